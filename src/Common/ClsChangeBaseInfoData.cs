@@ -39,7 +39,7 @@ namespace ProcessManagement.Common
 				IOLink.beginTran();
 
 				// 指定工事の竣工日更新
-				if (!IOBaseInfo.UpdateFeild(ConstrCode, (int)ConstructionBaseInfo.ConstrBaseData.LEDGER_COMPLETE_DATE, SetDate, false))
+				if (!IOBaseInfo.UpdateFeild(ConstrCode, (int)IOConstructionBaseInfo.TableColumn.LedgerComplateDate, SetDate, false))
 				{
 					IOBaseInfo.rollback();
 					return false;
@@ -327,7 +327,7 @@ namespace ProcessManagement.Common
 					// parent's TyingFlg is cleared. With more links the parent keeps its flag.
 					if ((CnstrBase.TyingFlg == 2) && (iTyingFlg == 1))
 					{
-						if (!IOBaseInfo.UpdateFeild(ibProject, (int)ConstructionBaseInfo.ConstrBaseData.TYINGFLG, 0, false))
+						if (!IOBaseInfo.UpdateFeild(ibProject, (int)IOConstructionBaseInfo.TableColumn.TyingFlg, 0, false))
 						{
 							bErr = false;
 						}
@@ -342,7 +342,7 @@ namespace ProcessManagement.Common
 						for (int i = 0; i < JoinCode.Count; i++)
 						{
 							// 当工事の連フラグ初期化
-							if (!IOBaseInfo.UpdateFeild(JoinCode[i], (int)ConstructionBaseInfo.ConstrBaseData.JOINFLG, 0, false))
+							if (!IOBaseInfo.UpdateFeild(JoinCode[i], (int)IOConstructionBaseInfo.TableColumn.JoinFlg, 0, false))
 							{
 								bErr = false;
 								break;
@@ -612,7 +612,7 @@ namespace ProcessManagement.Common
 				sbWhere.Append("SELECT DISTINCT(A.CONSTRUCTIONCODE), B.REQUESTEDDATE, 0, 0, 0, 0, F.DETAILSTRING, B.JOINFLG");
 				sbWhere.Append(" FROM CONSTRUCTIONLINK A");
 				sbWhere.Append(" LEFT OUTER JOIN CONSTRUCTIONBASEINFODETAIL F ON F.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
-				sbWhere.AppendFormat(" AND F.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.ConstrDetailData.SAKUBAN_NO);
+				sbWhere.AppendFormat(" AND F.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
 				sbWhere.Append(", CONSTRUCTIONBASEINFO B");
 				sbWhere.AppendFormat(" WHERE A.FLUCTUATIONCODE = {0}", SearchCode);
 				// FuncCnt sets the link type tried on each pass: 0 join, 1 tying, 2 join again.
@@ -620,13 +620,13 @@ namespace ProcessManagement.Common
 				switch (FuncCnt)
 				{
 					case 0:
-						sbWhere.AppendFormat(" AND A.LINKTYPE = {0}", (int)ConstructionLink.ConstrLinkType.TYPE_JOIN);
+						sbWhere.AppendFormat(" AND A.LINKTYPE = {0}", (int)ConstructionLink.DataTypeDef.JoinType);
 						break;
 					case 1:
-						sbWhere.AppendFormat(" AND A.LINKTYPE = {0}", (int)ConstructionLink.ConstrLinkType.TYPE_TYING);
+						sbWhere.AppendFormat(" AND A.LINKTYPE = {0}", (int)ConstructionLink.DataTypeDef.FluctuationType);
 						break;
 					case 2:
-						sbWhere.AppendFormat(" AND A.LINKTYPE = {0}", (int)ConstructionLink.ConstrLinkType.TYPE_JOIN);
+						sbWhere.AppendFormat(" AND A.LINKTYPE = {0}", (int)ConstructionLink.DataTypeDef.JoinType);
 						break;
 					default:
 						break;
@@ -661,7 +661,7 @@ namespace ProcessManagement.Common
 				// Column 7 is B.JOINFLG. The climb stops at a JOINFLG_MOTHER project and leaves
 				// its row in DataList. Otherwise the list is cleared and the search continues from
 				// that parent.
-				if (CommonMotions.cnvInt(Data[7]) != (int)ConstructionBaseInfo.ConstrJoinFlag.JOINFLG_MOTHER)
+				if (CommonMotions.cnvInt(Data[7]) != (int)ConstructionBaseInfo.JoinFlgDef.JoinParent)
 				{
 					int ConstrCode = CommonMotions.cnvInt(Data[0]);
 					DataList.Clear();
@@ -711,7 +711,7 @@ namespace ProcessManagement.Common
 				}
 
 				// 連工事フラグなし=該当工事にはｽﾃｰﾀｽ確定のために勝手にｽﾃｰﾀｽが変更される現場がない
-				if (ConstrBase.JoinFlg == ((int)ConstructionBaseInfo.ConstrJoinFlag.JOINFLG_NONE))
+				if (ConstrBase.JoinFlg == ((int)ConstructionBaseInfo.JoinFlgDef.Standard))
 				{
 					return true;
 				}
@@ -803,7 +803,7 @@ namespace ProcessManagement.Common
 				int iMaxStatus = CommonMotions.cnvInt(DataList[1]);
 
 				// 現在ﾘﾝｸをたどって親工事に最小現場の工事ステータス値を登録
-				if (!BaseDB.UpdateFeild(iTargetCode, (int)ConstructionBaseInfo.ConstrBaseData.CONSTRUCTIONSTATUSFLG, iMinStatus, false))
+				if (!BaseDB.UpdateFeild(iTargetCode, (int)IOConstructionBaseInfo.TableColumn.ConstructionStatusFlg, iMinStatus, false))
 				{
 					return false;
 				}

@@ -67,6 +67,14 @@ namespace ProcessManagement.Common
         private static List<int> m_CodeList = new List<int>();
 
         /// <summary>
+        /// 見積データの行番号（LineCount、1から）
+        /// </summary>
+        private enum EnmSeqNo
+        {
+            FirstSeq = 1,
+        }
+
+        /// <summary>
         /// Same lookup as GetParentConstrCode(int) when the caller already holds the flags. Join
         /// takes precedence over tying. Any lookup miss or exception returns InputCode, so the
         /// caller always gets a usable code.
@@ -96,7 +104,7 @@ namespace ProcessManagement.Common
 
                     return CommonMotions.cnvInt(((object[])alParam[0])[0]);
                 }
-                else if (InputTyingFlg == (int)EnmTyingFlg.Relation)
+                else if (InputTyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Tying)
                 {
                     // The job is looked up as the FluctuationCode side of a link, and the link's
                     // ConstructionCode is the parent.
@@ -161,7 +169,7 @@ namespace ProcessManagement.Common
 
                     return CommonMotions.cnvInt(((object[])alParam[0])[0]);
                 }
-                else if (ConsPara.TyingFlg == (int)EnmTyingFlg.Relation)
+                else if (ConsPara.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Tying)
                 {
                     String strWhere1 = String.Format(" WHERE FluctuationCode = {0}", InputCode);
                     ConstructionLink ConsLinkParam = new ConstructionLink();
@@ -222,10 +230,10 @@ namespace ProcessManagement.Common
                     return;
                 }
 
-                // Join is assumed unless JoinFlg equals NoneJoinFlg; any other value takes the
+                // Join is assumed unless JoinFlg equals Standard; any other value takes the
                 // Reform-link path.
                 bool JoinFlag = true;
-                if (CommonMotions.cnvInt(((object[])alParam[0])[1]) == (int)EnmJoinFlg.NoneJoinFlg)
+                if (CommonMotions.cnvInt(((object[])alParam[0])[1]) == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     JoinFlag = false;
                 }
@@ -234,8 +242,8 @@ namespace ProcessManagement.Common
                 // only from the joined columns, not from the A rows. First throws if the text is
                 // absent, and the exception is caught below.
                 int intProjectCode = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
-                int IntLinkReform = (int)EnmLinkType.Reform;
-                int IntLinkRelation = (int)EnmLinkType.Relation;
+                int IntLinkReform = (int)ConstructionLink.DataTypeDef.JoinType;
+                int IntLinkRelation = (int)ConstructionLink.DataTypeDef.FluctuationType;
 
                 // Joined job: each Reform child of the parent, together with each child's own
                 // Relation-linked job in column 2.
@@ -367,14 +375,14 @@ namespace ProcessManagement.Common
                 // Product types not listed add nothing beyond the return entry.
                 switch (ProductDefine.ProductType)
                 {
-                    case (int)EnmProductType.Originals:
+                    case (int)ProductDefine.ProductTypeDef.Originals:
                         GetProcessListOriginals(ref ProcList, OperationPrcess);
                         break;
-                    case (int)EnmProductType.MassProductionNormal:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
                         GetProcessListMassProductionType1(ref ProcList, OperationPrcess);
                         break;
-                    case (int)EnmProductType.MassProductionEnhance:
-                    case (int)EnmProductType.Consumer:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_2:
                         GetProcessListMassProductionType2(ref ProcList, OperationPrcess);
                         break;
                 }
@@ -405,126 +413,126 @@ namespace ProcessManagement.Common
 
                 if (ExistBaseInfoData())
                 {
-                    Key = (int)EnmExcutionProcess.BaseInfoManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionBaseInfo;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateData(OperationPrcess))
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimateInput;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateDataPrint())
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagementPrint;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimatePrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateBudget(OperationPrcess))
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagemenDiff;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimateBudget;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionBudget())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionBudget;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionBudget;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionDataCopy())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionDataCopyManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionCopy;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPurchaseOrder())
                 {
-                    Key = (int)EnmExcutionProcess.PurchaseOrderManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderEntry;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPurchasePrint())
                 {
-                    Key = (int)EnmExcutionProcess.PurchaseOrderPrint;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionLedger())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionLedgerManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionLedger;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistRequestInput())
                 {
-                    Key = (int)EnmExcutionProcess.Request;
+                    Key = (int)ClsExcute.ProcessExecuteNo.RequestInput;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistRequestPrint())
                 {
-                    Key = (int)EnmExcutionProcess.RequestExpenses;
+                    Key = (int)ClsExcute.ProcessExecuteNo.RequestPrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPaymentConf())
                 {
-                    Key = (int)EnmExcutionProcess.PaymentConfirmation;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PaymentConfirmation;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistTAndPCosts())
                 {
-                    Key = (int)EnmExcutionProcess.ForeManagementExpense;
+                    Key = (int)ClsExcute.ProcessExecuteNo.TAndPCosts;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistDRConstruction())
                 {
-                    Key = (int)EnmExcutionProcess.DailyReport;
+                    Key = (int)ClsExcute.ProcessExecuteNo.DRConstruction;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistProceedings())
                 {
-                    Key = (int)EnmExcutionProcess.ConSiteProceedings;
+                    Key = (int)ClsExcute.ProcessExecuteNo.Proceedings;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistDRWork())
                 {
-                    Key = (int)EnmExcutionProcess.QualityManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.DRWork;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistMaterialReserve())
                 {
-                    Key = (int)EnmExcutionProcess.MaterialReserveInput;
+                    Key = (int)ClsExcute.ProcessExecuteNo.MaterialReserve;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistMaterialReturn())
                 {
-                    Key = (int)EnmExcutionProcess.MaterialReturnInput;
+                    Key = (int)ClsExcute.ProcessExecuteNo.MaterialReturn;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
@@ -547,98 +555,98 @@ namespace ProcessManagement.Common
 
                 if (ExistBaseInfoData())
                 {
-                    Key = (int)EnmExcutionProcess.BaseInfoManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionBaseInfo;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateData(OperationPrcess))
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimateInput;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateDataPrint())
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagementPrint;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimatePrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateBudget(OperationPrcess))
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagemenDiff;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimateBudget;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionBudget())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionBudget;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionBudget;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionDataCopy())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionDataCopyManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionCopy;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPurchaseOrder())
                 {
-                    Key = (int)EnmExcutionProcess.PurchaseOrderManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderEntry;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPurchasePrint())
                 {
-                    Key = (int)EnmExcutionProcess.PurchaseOrderPrint;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionLedger())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionLedgerManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionLedger;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistRequestInput())
                 {
-                    Key = (int)EnmExcutionProcess.Request;
+                    Key = (int)ClsExcute.ProcessExecuteNo.RequestInput;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistRequestPrint())
                 {
-                    Key = (int)EnmExcutionProcess.RequestExpenses;
+                    Key = (int)ClsExcute.ProcessExecuteNo.RequestPrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPaymentConf())
                 {
-                    Key = (int)EnmExcutionProcess.PaymentConfirmation;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PaymentConfirmation;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistDRConstruction())
                 {
-                    Key = (int)EnmExcutionProcess.DailyReport;
+                    Key = (int)ClsExcute.ProcessExecuteNo.DRConstruction;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistProceedings())
                 {
-                    Key = (int)EnmExcutionProcess.ConSiteProceedings;
+                    Key = (int)ClsExcute.ProcessExecuteNo.Proceedings;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
@@ -661,126 +669,126 @@ namespace ProcessManagement.Common
 
                 if (ExistBaseInfoData())
                 {
-                    Key = (int)EnmExcutionProcess.BaseInfoManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionBaseInfo;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateData(OperationPrcess))
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimateInput;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateDataPrint())
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagementPrint;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimatePrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistEstimateBudget(OperationPrcess))
                 {
-                    Key = (int)EnmExcutionProcess.EstimateManagemenDiff;
+                    Key = (int)ClsExcute.ProcessExecuteNo.EstimateBudget;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionBudget())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionBudget;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionBudget;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionDataCopy())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionDataCopyManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionCopy;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPurchaseOrder())
                 {
-                    Key = (int)EnmExcutionProcess.PurchaseOrderManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderEntry;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPurchasePrint())
                 {
-                    Key = (int)EnmExcutionProcess.PurchaseOrderPrint;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistConstructionLedger())
                 {
-                    Key = (int)EnmExcutionProcess.ConstructionLedgerManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.ConstructionLedger;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistRequestInput())
                 {
-                    Key = (int)EnmExcutionProcess.Request;
+                    Key = (int)ClsExcute.ProcessExecuteNo.RequestInput;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistRequestPrint())
                 {
-                    Key = (int)EnmExcutionProcess.RequestExpenses;
+                    Key = (int)ClsExcute.ProcessExecuteNo.RequestPrint;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistPaymentConf())
                 {
-                    Key = (int)EnmExcutionProcess.PaymentConfirmation;
+                    Key = (int)ClsExcute.ProcessExecuteNo.PaymentConfirmation;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistTAndPCosts())
                 {
-                    Key = (int)EnmExcutionProcess.ForeManagementExpense;
+                    Key = (int)ClsExcute.ProcessExecuteNo.TAndPCosts;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistDRConstruction())
                 {
-                    Key = (int)EnmExcutionProcess.DailyReport;
+                    Key = (int)ClsExcute.ProcessExecuteNo.DRConstruction;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistProceedings())
                 {
-                    Key = (int)EnmExcutionProcess.ConSiteProceedings;
+                    Key = (int)ClsExcute.ProcessExecuteNo.Proceedings;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistDRWork())
                 {
-                    Key = (int)EnmExcutionProcess.QualityManagement;
+                    Key = (int)ClsExcute.ProcessExecuteNo.DRWork;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistMaterialReserve())
                 {
-                    Key = (int)EnmExcutionProcess.MaterialReserveInput;
+                    Key = (int)ClsExcute.ProcessExecuteNo.MaterialReserve;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
 
                 if (ExistMaterialReturn())
                 {
-                    Key = (int)EnmExcutionProcess.MaterialReturnInput;
+                    Key = (int)ClsExcute.ProcessExecuteNo.MaterialReturn;
                     Value = ClsExcute.ProcessExecuteName[Key].Replace("－", "").Replace("入力", "");
                     ProcList.Add(new KeyValuePair<int, string>(Key, Value));
                 }
@@ -841,7 +849,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.BaseInfoManagement, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.ConstructionBaseInfo, ref intUserLevel))
                 {
                     return false;
                 }
@@ -882,12 +890,12 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.EstimateManagement, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.EstimateInput, ref intUserLevel))
                 {
                     return false;
                 }
 
-                if (OperationPrcess == (int)EnmExcutionProcess.BaseInfoManagement)
+                if (OperationPrcess == (int)ClsExcute.ProcessExecuteNo.ConstructionBaseInfo)
                 {
                     return true;
                 }
@@ -895,7 +903,7 @@ namespace ProcessManagement.Common
                 StringBuilder sbSql = new StringBuilder();
                 // A non-joined job checks only its first SEQ; a joined job checks every code in
                 // the group.
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.Append(clsEstimate.CreatePrimarykeyString(m_ConstructionCode, (int)EnmSeqNo.FirstSeq));
                 }
@@ -941,7 +949,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.EstimateManagementPrint, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.EstimatePrint, ref intUserLevel))
                 {
                     return false;
                 }
@@ -950,7 +958,7 @@ namespace ProcessManagement.Common
                 sbSql.Append("SELECT A.CONSTRUCTIONCODE, B.APPROVALCODE, B.APPROVALSTATUS");
                 sbSql.Append(" FROM ESTIMATEDATA A, PROCESSAPPROVAL B");
 
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.AppendFormat(" WHERE A.CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                 }
@@ -960,10 +968,10 @@ namespace ProcessManagement.Common
                 }
 
                 sbSql.Append(" AND B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
-                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)EnmApprovalCode.Estimate);
+                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)CommonDefine.ExecApprovaryDiv.Price);
                 sbSql.AppendFormat(" AND B.ORDERNO = {0}", CommonDefine.s_Default_OrderNo);
                 sbSql.Append(" AND B.SEQNO = 1");
-                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)EnmStatusCode.StatusFinished);
+                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)CommonDefine.ApprovalStatus.Approved);
                 sbSql.Append(" GROUP BY A.CONSTRUCTIONCODE, B.APPROVALCODE, B.APPROVALSTATUS");
 
                 ArrayList alParam = new ArrayList();
@@ -1004,18 +1012,18 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.EstimateManagemenDiff, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.EstimateBudget, ref intUserLevel))
                 {
                     return false;
                 }
 
-                if (OperationPrcess != (int)EnmExcutionProcess.EstimateManagement)
+                if (OperationPrcess != (int)ClsExcute.ProcessExecuteNo.EstimateInput)
                 {
                     return true;
                 }
 
                 StringBuilder sbSql = new StringBuilder();
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.Append(clsEstimate.CreatePrimarykeyString(m_ConstructionCode, (int)EnmSeqNo.FirstSeq));
                 }
@@ -1061,7 +1069,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.ConstructionBudget, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.ConstructionBudget, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1070,7 +1078,7 @@ namespace ProcessManagement.Common
                 sbSql.Append("SELECT A.CONSTRUCTIONCODE, C.APPROVALCODE, C.APPROVALSTATUS");
                 sbSql.Append(" FROM CONSTRUCTIONBASEINFO A,ESTIMATEDATA B, PROCESSAPPROVAL C");
 
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.AppendFormat(" WHERE A.CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                 }
@@ -1082,10 +1090,10 @@ namespace ProcessManagement.Common
                 sbSql.Append(" AND A.CONSTRUCTIONPERSONCODE != 0");
                 sbSql.Append(" AND B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
                 sbSql.Append(" AND C.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
-                sbSql.AppendFormat(" AND C.APPROVALCODE = {0}", (int)EnmApprovalCode.Estimate);
+                sbSql.AppendFormat(" AND C.APPROVALCODE = {0}", (int)CommonDefine.ExecApprovaryDiv.Price);
                 sbSql.AppendFormat(" AND C.ORDERNO = {0}", CommonDefine.s_Default_OrderNo);
                 sbSql.Append(" AND C.SEQNO = 1");
-                sbSql.AppendFormat(" AND C.APPROVALSTATUS = {0}", (int)EnmStatusCode.StatusFinished);
+                sbSql.AppendFormat(" AND C.APPROVALSTATUS = {0}", (int)CommonDefine.ApprovalStatus.Approved);
                 sbSql.Append(" GROUP BY A.CONSTRUCTIONCODE, C.APPROVALCODE, C.APPROVALSTATUS");
 
                 ArrayList alConstructionParam = new ArrayList();
@@ -1125,7 +1133,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.ConstructionDataCopyManagement, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.ConstructionCopy, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1134,7 +1142,7 @@ namespace ProcessManagement.Common
                 sbSql.Append("SELECT A.CONSTRUCTIONCODE, COUNT(*)");
                 sbSql.Append(" FROM CONSTRUCTIONBASEINFO A,ESTIMATEDATA B");
 
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.AppendFormat(" WHERE A.CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                 }
@@ -1183,7 +1191,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.PurchaseOrderManagement, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.PurchaseOrderEntry, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1192,7 +1200,7 @@ namespace ProcessManagement.Common
                 sbSql.Append("SELECT A.CONSTRUCTIONCODE, B.APPROVALCODE, B.APPROVALSTATUS");
                 sbSql.Append(" FROM CONSTRUCTIONBUDGET A, PROCESSAPPROVAL B");
 
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.AppendFormat(" WHERE A.CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                 }
@@ -1202,10 +1210,10 @@ namespace ProcessManagement.Common
                 }
 
                 sbSql.Append(" AND B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
-                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)EnmApprovalCode.PurchaseOrder);
+                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)CommonDefine.ExecApprovaryDiv.Construction);
                 sbSql.AppendFormat(" AND B.ORDERNO = {0}", m_OrderNo);
                 sbSql.Append(" AND B.SEQNO = 1");
-                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)EnmStatusCode.StatusFinished);
+                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)CommonDefine.ApprovalStatus.Approved);
                 sbSql.Append(" GROUP BY A.CONSTRUCTIONCODE, B.APPROVALCODE, B.APPROVALSTATUS");
 
                 ArrayList alBudgetParam = new ArrayList();
@@ -1246,7 +1254,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.PurchaseOrderPrint, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1255,7 +1263,7 @@ namespace ProcessManagement.Common
                 sbSql.Append("SELECT A.CONSTRUCTIONCODE, B.APPROVALCODE, B.APPROVALSTATUS");
                 sbSql.Append(" FROM PURCHASEORDER A, PROCESSAPPROVAL B");
 
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.AppendFormat(" WHERE A.CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                 }
@@ -1265,10 +1273,10 @@ namespace ProcessManagement.Common
                 }
 
                 sbSql.Append(" AND B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
-                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)EnmApprovalCode.Print);
+                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)CommonDefine.ExecApprovaryDiv.Order);
                 sbSql.AppendFormat(" AND B.ORDERNO = {0}", m_OrderNo);
                 sbSql.Append(" AND B.SEQNO = 1");
-                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)EnmStatusCode.StatusFinished);
+                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)CommonDefine.ApprovalStatus.Approved);
                 sbSql.Append(" GROUP BY A.CONSTRUCTIONCODE, B.APPROVALCODE, B.APPROVALSTATUS");
 
                 ArrayList alParam = new ArrayList();
@@ -1310,7 +1318,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.ConstructionLedgerManagement, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.ConstructionLedger, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1320,10 +1328,10 @@ namespace ProcessManagement.Common
                 sbSql.Append(" FROM CONSTRUCTIONLEDGER A");
                 sbSql.Append(" LEFT JOIN PROCESSAPPROVAL B");
                 sbSql.Append(" ON B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
-                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)EnmApprovalCode.PurchaseOrder);
+                sbSql.AppendFormat(" AND B.APPROVALCODE = {0}", (int)CommonDefine.ExecApprovaryDiv.Construction);
                 sbSql.AppendFormat(" AND B.ORDERNO = {0}", CommonDefine.s_Default_OrderNo);
                 sbSql.Append(" AND B.SEQNO = 1");
-                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)EnmStatusCode.StatusFinished);
+                sbSql.AppendFormat(" AND B.APPROVALSTATUS = {0}", (int)CommonDefine.ApprovalStatus.Approved);
                 sbSql.Append(" LEFT JOIN CONSTRUCTIONLEDGER C");
                 sbSql.Append(" ON C.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
 
@@ -1367,13 +1375,13 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.ForeManagementExpense, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.TAndPCosts, ref intUserLevel))
                 {
                     return false;
                 }
 
                 StringBuilder sbSql = new StringBuilder();
-                if (m_BaseInfoJoinFlg == (int)EnmJoinFlg.NoneJoinFlg)
+                if (m_BaseInfoJoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     sbSql.Append(clsDB.CreatePrimarykeyString(m_ConstructionCode));
                 }
@@ -1413,7 +1421,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.DailyReport, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.DRConstruction, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1455,7 +1463,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.DailyReport, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.DRConstruction, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1513,7 +1521,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.DailyReport, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.DRConstruction, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1553,7 +1561,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.DailyReport, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.DRConstruction, ref intUserLevel))
                 {
                     return false;
                 }
@@ -1648,7 +1656,7 @@ namespace ProcessManagement.Common
             {
                 //権限判定
                 int intUserLevel = 0;
-                if (!ClsSecurityPermission.GetExecutePermission((int)EnmExcutionProcess.Request, ref intUserLevel))
+                if (!ClsSecurityPermission.GetExecutePermission((int)ClsExcute.ProcessExecuteNo.RequestInput, ref intUserLevel))
                 {
                     return false;
                 }

@@ -25,6 +25,20 @@ namespace ProcessManagement.Common
         private const int s_NonOrderDay = 93;
         private const string s_NonOrderComment = "受注できずに見積提出日より{0}日を過ぎましたので非受注とします。";
 
+        // 資材返却チェック（キー：チェック区分、値：返却予定日からの日数）
+        private static readonly KeyValuePair<int, int>[] MaterualStatusCheckList =
+        {
+            new KeyValuePair<int, int>(TermMaster.def_ImmediatelyPriorNotice, 0),
+            new KeyValuePair<int, int>(TermMaster.def_TransgressionRepetitionNotice, 1),
+        };
+
+        // 資材返却チェックの通知（件名、本文、背景色、文字色）
+        private static readonly string[,] MaterualLimitItem =
+        {
+            { "資材返却日", "本日が資材の返却予定日です。", "0xFFFFC0", "0x000000" },
+            { "資材返却期限超過", "資材の返却予定日を過ぎています。返却してください。", "0xFFC0C0", "0xFF0000" },
+        };
+
         private ArrayList m_TermCodeArray;
         private List<TermMaster> m_TermMstList;
         private DateTime m_lastsessionDate = DateTime.MinValue;
@@ -339,7 +353,7 @@ namespace ProcessManagement.Common
                 sQuery += string.Format(" LEFT JOIN PERSONINCHARGEMASTER C ON C.PERSONCODE = {0}", wrkRec.PersonCode);
                 sQuery += string.Format(", CONSTRUCTIONBASEINFODETAIL A");
                 sQuery += string.Format(" WHERE P.CONSTRUCTIONCODE = {0}", wrkRec.ConstructionCode);
-                sQuery += string.Format(" AND A.CONSTRUCTIONCODE = P.CONSTRUCTIONCODE AND A.DETAILNO = {0}", IOConstructionBaseInfoDetail.DetailItemNo);
+                sQuery += string.Format(" AND A.CONSTRUCTIONCODE = P.CONSTRUCTIONCODE AND A.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
 
                 ArrayList arraylist = new ArrayList();
                 if (!cbiDB.ExecuteReader(sQuery, ref arraylist, true))
@@ -380,7 +394,7 @@ namespace ProcessManagement.Common
                 // For example, criteria 5th and now 09:12 give the 5th at 09:12.
                 MBrec.WritingDate = CriteriaDate.Date + DateTime.Now.TimeOfDay;
                 MBrec.PersonCode = CommonDefine.s_MsgBoardSystemCode;
-                MBrec.ShareFlag = MessageBoardData.ShareDef_NG;
+                MBrec.ShareFlag = (int)MessageBoardData.Share.NotShared;
                 MBrec.BackColor = CheckRec.BackColor;
                 MBrec.MessageColor = CheckRec.ForeColor;
 
@@ -389,7 +403,7 @@ namespace ProcessManagement.Common
                 MBTecrec.ToName = sirokanName;
 
                 MBTrec.Add(MBTecrec);
-                MBrec.MessageFlag = MessageBoardData.MessageDef_UnSecret;
+                MBrec.MessageFlag = (int)MessageBoardData.MessageFlgDef.Secretary;
 
                 if (!ClsMessageBoradAccess.CreateMessage(mbdDB, mbtDB, mbhDB, RecDB, MBrec, MBTrec))
                 {
@@ -663,15 +677,15 @@ namespace ProcessManagement.Common
                             List<TermMaster> TermRec = new List<TermMaster>();
 
                             // 見積日特別チェック
-                            if (wrkRec.TyingFlg == ConstructionBaseInfo.TyingDef_OK &&
+                            if (wrkRec.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Tying &&
                                 SubmittedDateCheckApproval3(cbiDB, wrkRec.ConstructionCode))
                             {
                                 continue;
                             }
 
                             // 案件結合にしているプロジェクトは対象外とする
-                            if (wrkRec.JoinFlg == ConstructionBaseInfo.JoinFlg_Join ||
-                                wrkRec.JoinFlg == ConstructionBaseInfo.JoinFlg_Join_first)
+                            if (wrkRec.JoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.JoinChildren ||
+                                wrkRec.JoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.JoinParent)
                             {
                                 continue;
                             }
@@ -1015,7 +1029,7 @@ namespace ProcessManagement.Common
                 sQuery.Append(string.Format(" LEFT JOIN PERSONINCHARGEMASTER C ON C.PERSONCODE = P.CONSTRUCTIONPERSONCODE"));
                 sQuery.Append(string.Format(", CONSTRUCTIONBASEINFODETAIL A"));
                 sQuery.Append(string.Format(" WHERE P.CONSTRUCTIONCODE = {0}", wrkRec.ConstructionCode));
-                sQuery.Append(string.Format(" AND A.CONSTRUCTIONCODE = P.CONSTRUCTIONCODE AND A.DETAILNO = {0}", IOConstructionBaseInfoDetail.DetailItemNo));
+                sQuery.Append(string.Format(" AND A.CONSTRUCTIONCODE = P.CONSTRUCTIONCODE AND A.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName));
 
                 ArrayList arraylist = new ArrayList();
                 if (!cbiDB.ExecuteReader(sQuery.ToString(), ref arraylist, true))
@@ -1053,7 +1067,7 @@ namespace ProcessManagement.Common
                 MBrec.MessageContent = CheckRec.SendMessage;
                 MBrec.WritingDate = CriteriaDate.Date + DateTime.Now.TimeOfDay;
                 MBrec.PersonCode = CommonDefine.s_MsgBoardSystemCode;
-                MBrec.ShareFlag = MessageBoardData.ShareDef_NG;
+                MBrec.ShareFlag = (int)MessageBoardData.Share.NotShared;
                 MBrec.BackColor = CheckRec.BackColor;
                 MBrec.MessageColor = CheckRec.ForeColor;
 
@@ -1069,7 +1083,7 @@ namespace ProcessManagement.Common
                     MBTecrec.ToName = sMeishoName;
                 }
                 MBTrec.Add(MBTecrec);
-                MBrec.MessageFlag = MessageBoardData.MessageDef_UnSecret;
+                MBrec.MessageFlag = (int)MessageBoardData.MessageFlgDef.Secretary;
 
                 if (!ClsMessageBoradAccess.CreateMessage(mbdDB, mbtDB, mbhDB, RecDB, MBrec, MBTrec))
                 {
@@ -1107,7 +1121,7 @@ namespace ProcessManagement.Common
                 sbSQL.Append("SELECT A.CONSTRUCTIONCODE, B.DETAILSTRING");
                 sbSQL.Append(" FROM CONSTRUCTIONBASEINFO A");
                 sbSQL.Append(" LEFT JOIN CONSTRUCTIONBASEINFODETAIL B ON B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
-                sbSQL.AppendFormat(" AND B.DETAILNO = {0}", IOConstructionBaseInfoDetail.DetailEstimatesComments);
+                sbSQL.AppendFormat(" AND B.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.OrdersDecisionComment);
 
                 StringBuilder sbWhere = new StringBuilder();
                 // DateTime.MinValue is formatted with the current culture, so this comparison only
@@ -1118,7 +1132,7 @@ namespace ProcessManagement.Common
                 sbWhere.AppendFormat(" AND DATE(DATE_ADD(A.ESTIMATESSUBMITTEDDATE, INTERVAL '{0}' DAY))", s_NonOrderDay);
                 sbWhere.Append(" < STR_TO_DATE('"  + DateTime.Now.ToShortDateString() + "','%Y/%m/%d')");
                 sbWhere.AppendFormat(" AND A.CONSTRUCTIONSTATUSFLG IN({0}, {1})", nIrai, nMitumori);
-                sbWhere.AppendFormat(" AND A.ESTIMATETYPE IN ({0}, {1})", ConstructionBaseInfo.EstimateType_Budget, ConstructionBaseInfo.EstimateType_Estimates);
+                sbWhere.AppendFormat(" AND A.ESTIMATETYPE IN ({0}, {1})", (int)ConstructionBaseInfo.EstimateTypeDef.GetBudget, (int)ConstructionBaseInfo.EstimateTypeDef.Normal);
 
                 // The same WHERE text is reused for the UPDATE. The rows updated are therefore the
                 // ones selected, as long as nothing changes in between.
@@ -1167,7 +1181,7 @@ namespace ProcessManagement.Common
                     int ConstrCode = CommonMotions.cnvInt(obj[0]);
 
                     sbSQL.Clear();
-                    sbSQL.Append(CBIDDB.CreatePrimarykeyString(ConstrCode, IOConstructionBaseInfoDetail.DetailEstimatesComments));
+                    sbSQL.Append(CBIDDB.CreatePrimarykeyString(ConstrCode, (int)ConstructionBaseInfoDetail.DataNoDef.OrdersDecisionComment));
 
                     bool bRet = CBIDDB.SelectAction(sbSQL.ToString(), ref CBIDRec, false);
 
@@ -1188,7 +1202,7 @@ namespace ProcessManagement.Common
                             sSQLWhere = sSQLWhere.Substring(0, 120);
                         }
 
-                        if (!CBIDDB.UpdateFeild(ConstrCode, IOConstructionBaseInfoDetail.DetailEstimatesComments, (int)IOConstructionBaseInfoDetail.TableColumn.DETAILSTRING, sSQLWhere, false))
+                        if (!CBIDDB.UpdateFeild(ConstrCode, (int)ConstructionBaseInfoDetail.DataNoDef.OrdersDecisionComment, (int)IOConstructionBaseInfoDetail.TableColumn.DETAILSTRING, sSQLWhere, false))
                         {
                             CBIDB.rollback();
                             CBIDDB.rollback();
@@ -1243,7 +1257,7 @@ namespace ProcessManagement.Common
                 ConstructionBaseInfoDetail wrkRec = new ConstructionBaseInfoDetail();
 
                 wrkRec.ConstructionCode = ConstrCode;
-                wrkRec.DetailNo = IOConstructionBaseInfoDetail.DetailEstimatesComments;
+                wrkRec.DetailNo = (int)ConstructionBaseInfoDetail.DataNoDef.OrdersDecisionComment;
                 wrkRec.DetailString = strMsg;
 
                 if (!DetailDB.InsertAction(wrkRec, false))
@@ -1273,7 +1287,7 @@ namespace ProcessManagement.Common
 
                 System.Text.StringBuilder sbSQL = new System.Text.StringBuilder();
 
-                sbSQL.AppendFormat(" A WHERE A.ComplateFlg <> {0}", ConstructionLedger.def_Cnp_Complate);     // 完成
+                sbSQL.AppendFormat(" A WHERE A.ComplateFlg <> {0}", (int)ConstructionLedger.CompFlagDef.Complated);     // 完成
                 sbSQL.Append(" AND A.CONSTRUCTIONCODE IN (SELECT A1.CONSTRUCTIONCODE FROM CONSTRUCTIONBASEINFO A1");
                 sbSQL.AppendFormat(" WHERE A1.CONSTRUCTIONSTATUSFLG <> {0}", nNonOrdersFlg);
                 sbSQL.AppendFormat(" AND A1.CONSTRUCTIONSTATUSFLG <> {0}", nBuildRepair);
@@ -1350,13 +1364,13 @@ namespace ProcessManagement.Common
                     // objVal[1] and objVal[2] are the new values taken from the salary master.
                     // Positions 4 and 5 hold the current master values and are used only by the
                     // query filter.
-                    if (!ioPMDB.UpdateFeild(CommonMotions.cnvInt(objVal[0]), IOMPersonInCharge.FLDNo_MonthlySalary, CommonMotions.cnvDouble(objVal[1]), false))
+                    if (!ioPMDB.UpdateFeild(CommonMotions.cnvInt(objVal[0]), (int)IOMPersonInCharge.ColumnCnt.MonthlySalary, CommonMotions.cnvDouble(objVal[1]), false))
                     {
                         ioPMDB.rollback();
                         return false;
                     }
 
-                    if(!ioPMDB.UpdateFeild(CommonMotions.cnvInt(objVal[0]), IOMPersonInCharge.FLDNo_YearSalary, CommonMotions.cnvDouble(objVal[2]), false))
+                    if(!ioPMDB.UpdateFeild(CommonMotions.cnvInt(objVal[0]), (int)IOMPersonInCharge.ColumnCnt.YearSalary, CommonMotions.cnvDouble(objVal[2]), false))
                     {
                         ioPMDB.rollback();
                         return false;
@@ -1392,7 +1406,7 @@ namespace ProcessManagement.Common
                 // culture date format.
                 sbSQL.AppendFormat( " Where (DATE(EndDate) != DATE('{0}')", DateTime.MinValue.ToShortDateString());
                 sbSQL.Append( "       And DATE(EndDate) < DATE(NOW()))");
-                sbSQL.AppendFormat(" And DeleteFlg = {0}", IOMPersonInCharge.DeleteFlg_Off);
+                sbSQL.AppendFormat(" And DeleteFlg = {0}", (int)CommonDefine.DeleteFlg.OFF);
 
                 ArrayList arrList = new ArrayList();
                 if (!ioPMDB.ExecuteReader(sbSQL.ToString(), ref arrList, true))
@@ -1411,7 +1425,7 @@ namespace ProcessManagement.Common
 
                     // A failed update rolls back but the loop continues, and commit still runs
                     // afterwards. The return value is false in that case.
-                    if(!ioPMDB.UpdateFeild(sMPCRec.PersonCode, IOMPersonInCharge.FLDNo_RetireeFlg, IOMPersonInCharge.RetireeFlg_OK, false))
+                    if(!ioPMDB.UpdateFeild(sMPCRec.PersonCode, (int)IOMPersonInCharge.ColumnCnt.DeleteFlg, (int)CommonDefine.DeleteFlg.Deleted, false))
                     {
                         bRet = false;
                         ioPMDB.rollback();
@@ -1480,7 +1494,7 @@ namespace ProcessManagement.Common
                         return false;
                     }
 
-                    if (!BizPeriodHistoryDataEntry(ioMBPHiskDB, SysRec, IOBelnoFen.TermOfTypeDef_BusinessPeriod))   // 業務年度履歴
+                    if (!BizPeriodHistoryDataEntry(ioMBPHiskDB, SysRec, (int)BizPeriodHistory.PeriodFlagDef.BizPeriod))   // 業務年度履歴
                     {
                         ioSysDB.rollback();
                         ioMBPHiskDB.rollback();
@@ -1514,7 +1528,7 @@ namespace ProcessManagement.Common
                         return false;
                     }
 
-                    if (!BizPeriodHistoryDataEntry(ioMBPHiskDB, SysRec, IOBelnoFen.TermOfTypeDef_ConstrYear))   // 工事年度履歴
+                    if (!BizPeriodHistoryDataEntry(ioMBPHiskDB, SysRec, (int)BizPeriodHistory.PeriodFlagDef.ConstrYear))   // 工事年度履歴
                     {
                         ioSysDB.rollback();
                         ioMBPHiskDB.rollback();
@@ -1561,7 +1575,7 @@ namespace ProcessManagement.Common
                     switch (nPeriodFlag)//期間年度区分
                     {
                         // 業務年度履歴
-                        case IOBelnoFen.TermOfTypeDef_BusinessPeriod:
+                        case (int)BizPeriodHistory.PeriodFlagDef.BizPeriod:
                             // 期間数
                             // 0：当期
                             // 1：翌期
@@ -1582,7 +1596,7 @@ namespace ProcessManagement.Common
                             break;
 
                         // 工事年度
-                        case IOBelnoFen.TermOfTypeDef_ConstrYear:
+                        case (int)BizPeriodHistory.PeriodFlagDef.ConstrYear:
                             // 期間数
                             // 0：当期
                             // 1：翌期
@@ -1719,7 +1733,7 @@ namespace ProcessManagement.Common
                     int nOldDepCode = CommonMotions.cnvInt(objData[nOldDepPosi]);
 
                     // 事務所移管変更
-                    if (!iopMPC.UpdateFeild(PCode, IOMPersonInCharge.FLDNo_DepartmentCode, nDepCode, false))
+                    if (!iopMPC.UpdateFeild(PCode, (int)IOMPersonInCharge.ColumnCnt.DepartmentCode, nDepCode, false))
                     {
                         iopMPC.rollback();
                         iopMPD.rollback();
@@ -1751,7 +1765,7 @@ namespace ProcessManagement.Common
                     {
                         // The meaning of the trailing department argument 0 depends on
                         // IOMPersonDepartment.UpdateFeild.
-                        if (!iopMPD.UpdateFeild(PCode, (int)IOMPersonDepartment.TableColumn.AFFILIATIONFLG, 0, 0, false))
+                        if (!iopMPD.UpdateFeild(PCode, (int)IOMPersonDepartment.NameColumn.AffiliationFlg, 0, 0, false))
                         {
                             iopMPC.rollback();
                             iopMPD.rollback();
@@ -1837,7 +1851,7 @@ namespace ProcessManagement.Common
                     else
                     {
                         // 新部署レコードが有る場合は所属区分を変更する
-                        if (!iopMPD.UpdateFeild(PCode, (int)IOMPersonDepartment.TableColumn.AFFILIATIONFLG, 1, nDepCode, false))
+                        if (!iopMPD.UpdateFeild(PCode, (int)IOMPersonDepartment.NameColumn.AffiliationFlg, 1, nDepCode, false))
                         {
                             iopMPC.rollback();
                             iopMPD.rollback();
@@ -2062,9 +2076,9 @@ namespace ProcessManagement.Common
                 sbSQL.Append(", DATE_ADD(StartDate, INTERVAL " + nTargetMonth + " MONTH) As TargetDay");
                 sbSQL.Append(", PaidVacationDays");
                 sbSQL.Append(" From personinchargemaster");
-                sbSQL.Append(" Where EmployeeClassFlg = " + IOMPersonInCharge.EmployeeClassFlg_OK); // 雇用区分（０社員か１契約か）
-                sbSQL.Append(" And DeleteFlg = " + IOMPersonInCharge.DeleteFlg_Off); // 削除フラグ
-                sbSQL.Append(" And PaidDayOffFlg = " + IOMPersonInCharge.PaidDayOffFlg_Off);
+                sbSQL.Append(" Where EmployeeClassFlg = " + CommonDefine.s_EmployeeClassOwnCompanyID); // 雇用区分（０社員か１契約か）
+                sbSQL.Append(" And DeleteFlg = " + (int)CommonDefine.DeleteFlg.OFF); // 削除フラグ
+                sbSQL.Append(" And PaidDayOffFlg = " + (int)PersonInChargeMaster.PaidDayOffFlgDef.Available);
                 sbSQL.Append(" And DATE_FORMAT(DATE_ADD(StartDate, INTERVAL " + nTargetMonth + " MONTH), '%m%d')");
                 // Only month and day are compared, so a start date of 31 Aug matches nothing in a
                 // month without a 28 Feb counterpart, such as a leap-year 29 Feb start.
@@ -2195,7 +2209,7 @@ namespace ProcessManagement.Common
                 if (ioSysDB.SelectAction(sbSQL.ToString(), ref SMrec, true))
                 {
 
-                    if (!ioSysDB.UpdateFeild(CommonDefine.def_SystemMasterCode, (int)IOBelnoFen.TableColumn.ConsumptionTax, ConTaxRecs[0].TaxRate, true))
+                    if (!ioSysDB.UpdateFeild(CommonDefine.def_SystemMasterCode, (int)IOBelnoFen.SystemColumn.ConsumptionTax, ConTaxRecs[0].TaxRate, true))
                     {
                         return false;
                     }

@@ -29,6 +29,12 @@ namespace ProcessManagement.Common
         [DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         public static extern IntPtr SendMessage(IntPtr hWnd, Int32 Msg, IntPtr wParam, string lParam);
 
+        /// <summary>
+        /// GetMethodName に渡すスタック位置（自メソッド／呼出し元メソッド）
+        /// </summary>
+        public const int MY_METHOD = 1;
+        public const int PARENT_METHOD = 2;
+
         private static DefinitionFileRead m_dfr_model = null;
         private static SystemMaster m_systemMaster = new SystemMaster();
         private static List<ConsumptionTax> m_ConsumptionTax = new List<ConsumptionTax>();
@@ -4428,7 +4434,7 @@ namespace ProcessManagement.Common
                 ConsumptionTax dtTaxRow = m_ConsumptionTax.Where(x => x.StartDate.Date <= dateTime.Date && dateTime.Date <= x.ComplateDate.Date).First();
                 if (dtTaxRow != null)
                 {
-                    val = dtTaxRow.TaxRate;
+                    val = (double)dtTaxRow.TaxRate;
                 }
                 return val;
             }
@@ -4453,7 +4459,7 @@ namespace ProcessManagement.Common
                 ConsumptionTax dtTaxRow = m_ConsumptionTax.Where(x => x.StartDate.Date <= dtYMD.Date && dtYMD.Date <= x.ComplateDate.Date).First();
                 if (dtTaxRow != null)
                 {
-                    val = dtTaxRow.TaxRate;
+                    val = (double)dtTaxRow.TaxRate;
                 }
                 return val;
             }

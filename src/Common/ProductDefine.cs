@@ -78,6 +78,18 @@ namespace ProcessManagement.Common
         }
 
         /// <summary>
+        /// 稼働状態（ProductType の値で判定する）
+        /// 承認機能の無い工事管理機能版は、承認に代えて確認で運用する
+        /// </summary>
+        public static class ProductStatus
+        {
+            public const int IsProduction = (int)ProductTypeDef.ProductsModelType1;
+            public const int IsDemo = (int)ProductTypeDef.Originals;
+            public const int IsMaker = (int)ProductTypeDef.ProductsModelType6;
+            public const int Madoguchi = (int)ProductTypeDef.ProductsModelType5;
+        }
+
+        /// <summary>
         /// 更新処理
         /// </summary>
         public enum UpdateProcessDef : int

@@ -61,6 +61,14 @@ namespace ProcessManagement.DataModel
             Normal = 0,
             Secretary = 1
         }
+        /// <summary>
+        /// 共有化フラグ（ShareFlag）
+        /// </summary>
+        public enum Share
+        {
+            NotShared = 0,
+            Shared = 1
+        }
 
         #region プロパティ
         /// <summary>

@@ -21,7 +21,7 @@ namespace ProcessManagement.DB.IOAccess
 
         /// <summary>
         /// Column order here is the SELECT and INSERT column order, so it must match the order of
-        /// BillingPaymentSummary.TableColumn that Reader2Struct uses to index each row. The enum
+        /// the row indexes that Reader2Struct uses. The enum
         /// member names double as the database column names.
         /// </summary>
         public enum NameColumn
@@ -406,24 +406,24 @@ namespace ProcessManagement.DB.IOAccess
         {
             try
             {
-                wrk.CompanyCode = int.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.CompanyCode].ToString());
-                wrk.TargetDate = int.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.TargetDate].ToString());
-                wrk.ChargePaymentKind = int.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.ChargePaymentKind].ToString());
+                wrk.CompanyCode = int.Parse(objwrk[(int)NameColumn.CompanyCode].ToString());
+                wrk.TargetDate = int.Parse(objwrk[(int)NameColumn.TargetDate].ToString());
+                wrk.ChargePaymentKind = int.Parse(objwrk[(int)NameColumn.ChargePaymentKind].ToString());
                 // Payday is selected as raw column text, unlike EntryDate and UpdateDate, which
                 // are formatted in SQL.
-                wrk.Payday = DateTime.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.Payday].ToString());
-                wrk.BillPriceStotal = long.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.BillPriceStotal].ToString());
+                wrk.Payday = DateTime.Parse(objwrk[(int)NameColumn.Payday].ToString());
+                wrk.BillPriceStotal = long.Parse(objwrk[(int)NameColumn.BillPriceStotal].ToString());
                 // The rates go through cnvDouble rather than long.Parse.
-                wrk.ConsumptionTaxRate = CommonMotions.cnvDouble(objwrk[(int)BillingPaymentSummary.TableColumn.ConsumptionTaxRate]);
-                wrk.ConsumptionTaxPrice = long.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.ConsumptionTaxPrice].ToString());
-                wrk.HighwPriceStotal = long.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.HighwPriceStotal].ToString());
-                wrk.HardwPriceStotal = long.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.HardwPriceStotal].ToString());
-                wrk.IndsWasteTaxStotal = long.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.IndsWasteTaxStotal].ToString());
-                wrk.CnstrPriceRate = CommonMotions.cnvDouble(objwrk[(int)BillingPaymentSummary.TableColumn.CnstrPriceRate]);
-                wrk.CnstrPriceStotal = long.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.CnstrPriceStotal].ToString());
-                wrk.BillingPriceTotal = long.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.BillingPriceTotal].ToString());
-                wrk.EntryDate = DateTime.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.EntryDate].ToString());
-                wrk.UpdateDate = DateTime.Parse(objwrk[(int)BillingPaymentSummary.TableColumn.UpdateDate].ToString());
+                wrk.ConsumptionTaxRate = CommonMotions.cnvDouble(objwrk[(int)NameColumn.ConsumptionTaxRate]);
+                wrk.ConsumptionTaxPrice = long.Parse(objwrk[(int)NameColumn.ConsumptionTaxPrice].ToString());
+                wrk.HighwPriceStotal = long.Parse(objwrk[(int)NameColumn.HighwPriceStotal].ToString());
+                wrk.HardwPriceStotal = long.Parse(objwrk[(int)NameColumn.HardwPriceStotal].ToString());
+                wrk.IndsWasteTaxStotal = long.Parse(objwrk[(int)NameColumn.IndsWasteTaxStotal].ToString());
+                wrk.CnstrPriceRate = CommonMotions.cnvDouble(objwrk[(int)NameColumn.CnstrPriceRate]);
+                wrk.CnstrPriceStotal = long.Parse(objwrk[(int)NameColumn.CnstrPriceStotal].ToString());
+                wrk.BillingPriceTotal = long.Parse(objwrk[(int)NameColumn.BillingPriceTotal].ToString());
+                wrk.EntryDate = DateTime.Parse(objwrk[(int)NameColumn.EntryDate].ToString());
+                wrk.UpdateDate = DateTime.Parse(objwrk[(int)NameColumn.UpdateDate].ToString());
             }
             catch (MySqlException e)
             {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
-using Newtone.ProtectKit.Win.Password;
 using log4net;
 using log4net.Repository.Hierarchy;
 using MySql.Data.MySqlClient;
@@ -11,7 +10,6 @@ using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.Core;
 using ProcessManagement.DB.MySql;
-using ProcessManagement.DB.MySqlInfo;
 
 /// <summary>
 /// 工種内訳（Access)アクセスＩＯクラス（MySql版）

@@ -337,11 +337,11 @@ namespace ProcessManagement.DB.IOAccess
             try {
                 // On any parse error the remaining fields of wrk keep their earlier values and the
                 // error is only logged.
-                wrk.ConstructionCode = int.Parse(objwrk[(int)ConstructionLink.TableColumn.ConstructionCode].ToString());
-                wrk.FluctuationCode = int.Parse(objwrk[(int)ConstructionLink.TableColumn.FluctuationCode].ToString());
-                wrk.LinkType = int.Parse(objwrk[(int)ConstructionLink.TableColumn.LinkType].ToString());
-                wrk.EntryDate = DateTime.Parse(objwrk[(int)ConstructionLink.TableColumn.EntryDate].ToString());
-                wrk.UpdateDate = DateTime.Parse(objwrk[(int)ConstructionLink.TableColumn.UpdateDate].ToString());
+                wrk.ConstructionCode = int.Parse(objwrk[(int)TableColumn.ConstructionCode].ToString());
+                wrk.FluctuationCode = int.Parse(objwrk[(int)TableColumn.FluctuationCode].ToString());
+                wrk.LinkType = int.Parse(objwrk[(int)TableColumn.LinkType].ToString());
+                wrk.EntryDate = DateTime.Parse(objwrk[(int)TableColumn.EntryDate].ToString());
+                wrk.UpdateDate = DateTime.Parse(objwrk[(int)TableColumn.UpdateDate].ToString());
             }
             catch (MySqlException e)
             {
@@ -370,10 +370,10 @@ namespace ProcessManagement.DB.IOAccess
 
                 switch (FeildNo)
                 {
-                    case (int)ConstructionLink.TableColumn.ConstructionCode:
+                    case (int)TableColumn.ConstructionCode:
                         sbSQLCommand.AppendFormat(" ConstructionCode = {0}", ((int)value).ToString());
                         break;
-                    case (int)ConstructionLink.TableColumn.FluctuationCode:
+                    case (int)TableColumn.FluctuationCode:
                         sbSQLCommand.AppendFormat(" FluctuationCode = {0}", ((int)value).ToString());
                         break;
                 }
@@ -413,10 +413,10 @@ namespace ProcessManagement.DB.IOAccess
 
                 switch (FeildNo)
                 {
-                    case (int)ConstructionLink.TableColumn.ConstructionCode:
+                    case (int)TableColumn.ConstructionCode:
                         sbSQLCommand.AppendFormat(" ConstructionCode = {0}", ((int)value).ToString());
                         break;
-                    case (int)ConstructionLink.TableColumn.FluctuationCode:
+                    case (int)TableColumn.FluctuationCode:
                         sbSQLCommand.AppendFormat(" FluctuationCode = {0}", ((int)value).ToString());
                         break;
                 }

@@ -7,7 +7,6 @@ using System.Text;
 using DalnotroDB = ProcessManagement.DB.Core;
 using MySqlServer = ProcessManagement.DB.MySql;
 using MySqlClient = MySql.Data.MySqlClient;
-using ProcessManagement.DB.Logic;
 using ProcessManagement.Common;
 
 namespace ProcessManagement.DB.IOAccess

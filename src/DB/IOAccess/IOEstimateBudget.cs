@@ -10,7 +10,6 @@ using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.Core;
 using ProcessManagement.DB.MySql;
-using ProcessManagement.DB.MySqlInfo;
 
 /// <summary>
 /// 概算予算（Access)アクセスＩＯクラス（MySql版）

@@ -419,23 +419,23 @@ namespace ProcessManagement.DB.IOAccess
                 // value as int, so a boxed value of any other type throws and is logged.
                 switch (FeildNo)
                 {
-                    case (int)BudgetSumCode.NameColumn.BlockCode:
+                    case (int)TableColumn.BlockCode:
                         strSQL.AppendFormat(" BlockCode = {0}",
                         ((int)value).ToString());
                         break;
-                    case (int)BudgetSumCode.NameColumn.GroupCode:
+                    case (int)TableColumn.GroupCode:
                         strSQL.AppendFormat(" GroupCode = {0}",
                         ((int)value).ToString());
                         break;
-                    case (int)BudgetSumCode.NameColumn.ComponentCode:
+                    case (int)TableColumn.ComponentCode:
                         strSQL.AppendFormat(" ComponentCode = {0}",
                         ((int)value).ToString());
                         break;
-                    case (int)BudgetSumCode.NameColumn.ItemCode:
+                    case (int)TableColumn.ItemCode:
                         strSQL.AppendFormat(" ItemCode = {0}",
                         ((int)value).ToString());
                         break;
-                    case (int)BudgetSumCode.NameColumn.ElementsName:
+                    case (int)TableColumn.ElementsName:
                         // ElementsName is the only text column. It is escaped for a single-quoted
                         // literal and, unlike the other writers, gets no null fallback.
                         strSQL.AppendFormat(" ElementsName = '{0}'",
@@ -471,13 +471,13 @@ namespace ProcessManagement.DB.IOAccess
         {
             try
             {
-                wrk.BlockCode = int.Parse(objwrk[(int)BudgetSumCode.NameColumn.BlockCode].ToString());
-                wrk.GroupCode = int.Parse(objwrk[(int)BudgetSumCode.NameColumn.GroupCode].ToString());
-                wrk.ComponentCode = int.Parse(objwrk[(int)BudgetSumCode.NameColumn.ComponentCode].ToString());
-                wrk.ItemCode = int.Parse(objwrk[(int)BudgetSumCode.NameColumn.ItemCode].ToString());
-                wrk.ElementsName = objwrk[(int)BudgetSumCode.NameColumn.ElementsName].ToString();
-                wrk.EntryDate = DateTime.Parse(objwrk[(int)BudgetSumCode.NameColumn.EntryDate].ToString());
-                wrk.UpdateDate = DateTime.Parse(objwrk[(int)BudgetSumCode.NameColumn.UpdateDate].ToString());
+                wrk.BlockCode = int.Parse(objwrk[(int)TableColumn.BlockCode].ToString());
+                wrk.GroupCode = int.Parse(objwrk[(int)TableColumn.GroupCode].ToString());
+                wrk.ComponentCode = int.Parse(objwrk[(int)TableColumn.ComponentCode].ToString());
+                wrk.ItemCode = int.Parse(objwrk[(int)TableColumn.ItemCode].ToString());
+                wrk.ElementsName = objwrk[(int)TableColumn.ElementsName].ToString();
+                wrk.EntryDate = DateTime.Parse(objwrk[(int)TableColumn.EntryDate].ToString());
+                wrk.UpdateDate = DateTime.Parse(objwrk[(int)TableColumn.UpdateDate].ToString());
             }
             catch (MySqlException ex)
             {

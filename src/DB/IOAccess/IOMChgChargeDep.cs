@@ -9,7 +9,6 @@ using MySql.Data.MySqlClient;
 using ProcessManagement.DataModel;
 using ProcessManagement.Common;
 using ProcessManagement.DB.MySql;
-using ProcessManagement.DB.Interface;
 using ProcessManagement.DB.Core;
 
 namespace ProcessManagement.DB.IOAccess

@@ -5,8 +5,6 @@ using System.Text;
 using System.Reflection;
 using log4net;
 using MyCal = ProcessManagement.Common.CommonMotions;
-using MyConst = ProcessManagement.Common.CommonConstants;
-using MyStruct = ProcessManagement.DataModel.CommonStructs;
 using MyDM = ProcessManagement.DataModel;
 using MyDBCore = ProcessManagement.DB.Core;
 using MySql.Data.MySqlClient;

@@ -6,7 +6,6 @@ using System.Text;
 using System.Reflection;
 using ProcessManagement.DataModel;
 using ProcessManagement.Common;
-using ProcessManagement.Common.DataBase;
 using ProcessManagement.DB.MySql;
 
 namespace ProcessManagement.DB.IOAccess

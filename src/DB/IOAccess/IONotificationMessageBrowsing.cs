@@ -8,7 +8,6 @@ using MySql.Data.MySqlClient;
 using log4net;
 
 using ProcessManagement.Common;
-using ProcessManagement.Config;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.Core;
 using ProcessManagement.DB.MySql;
@@ -112,7 +111,7 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.AppendFormat("{0}{1}", CreateSelectSQL(), AddSQLString);
 
                 // SQL実行
-                if (!ExecuteReader(sbSQL.ToString(), out arylstMain, bConnect))
+                if (!ExecuteReader(sbSQL.ToString(), ref arylstMain, bConnect))
                 {
                     return false;
                 }
@@ -155,7 +154,7 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.AppendFormat("{0}{1}", CreateSelectSQL(), AddSQLString);
 
                 // SQL実行
-                if (!ExecuteReader(sbSQL.ToString(), out arylstMain, bConnect))
+                if (!ExecuteReader(sbSQL.ToString(), ref arylstMain, bConnect))
                 {
                     return false;
                 }

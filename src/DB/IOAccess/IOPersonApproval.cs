@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 
-using Common = ProcessManagement.Common.CommonMotions;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.MySql;
 using ProcessManagement.DB.Core;
 
 namespace ProcessManagement.DB.IOAccess
 {
+    using Common = ProcessManagement.Common.CommonMotions;
     /// <summary>
     /// 届出書類情報IO
     /// </summary>

@@ -428,12 +428,12 @@ namespace ProcessManagement.DB.IOAccess
             {
                 // Each field goes through ToString then parse, so a NULL column becomes text that
                 // int.Parse or DateTime.Parse rejects and is caught below.
-                wrk.InvoiceNo = int.Parse(objwrk[(int)RemInvoiceData.NameColumn.InvoiceNo].ToString());
-                wrk.RemPerson = int.Parse(objwrk[(int)RemInvoiceData.NameColumn.RemPerson].ToString());
-                wrk.RemDate = DateTime.Parse(objwrk[(int)RemInvoiceData.NameColumn.RemDate].ToString());
-                wrk.RemComment = objwrk[(int)RemInvoiceData.NameColumn.RemComment].ToString();
-                wrk.EntryDate = DateTime.Parse(objwrk[(int)RemInvoiceData.NameColumn.EntryDate].ToString());
-                wrk.UpdateDate = DateTime.Parse(objwrk[(int)RemInvoiceData.NameColumn.UpdateDate].ToString());
+                wrk.InvoiceNo = int.Parse(objwrk[(int)NameColumn.InvoiceNo].ToString());
+                wrk.RemPerson = int.Parse(objwrk[(int)NameColumn.RemPerson].ToString());
+                wrk.RemDate = DateTime.Parse(objwrk[(int)NameColumn.RemDate].ToString());
+                wrk.RemComment = objwrk[(int)NameColumn.RemComment].ToString();
+                wrk.EntryDate = DateTime.Parse(objwrk[(int)NameColumn.EntryDate].ToString());
+                wrk.UpdateDate = DateTime.Parse(objwrk[(int)NameColumn.UpdateDate].ToString());
             }
             catch (MySqlException ex)
             {

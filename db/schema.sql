@@ -1,0 +1,2412 @@
+-- ProcessManagement database schema, MariaDB dialect.
+-- The server runs with lower_case_table_names=1, so each table is created once and the
+-- program's SQL may name it in any letter case.
+-- Tables and columns follow the IO classes in src/DB/IOAccess (their INSERT column lists,
+-- in order: several INSERTs and INSERT ... SELECTs give no column list) and the SQL in
+-- src/Forms and src/Common. Each table's comment names the IO class that writes it.
+-- Primary keys follow the IO classes' CreatePrimarykeyString methods.
+-- Dates are written with STR_TO_DATE and read with DATE_FORMAT; a date the program leaves
+-- unset is DateTime.MinValue, stored as 0001-01-01.
+-- Amounts, quantities and rates that the data models hold as double or decimal are DOUBLE:
+-- the program reads them back as text with cnvInt/int.Parse as well as cnvDouble, so a whole
+-- value must come back as "1200", not "1200.00".
+
+-- IOActionScheduleData
+CREATE TABLE IF NOT EXISTS ActionScheduleData (
+  TargetDate DATE NOT NULL,
+  PersonCode INT NOT NULL DEFAULT 0,
+  ActionSchedule TEXT NOT NULL DEFAULT '',
+  TargetYear INT NOT NULL DEFAULT 0,
+  TargetMonth INT NOT NULL DEFAULT 0,
+  TargetDay INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (TargetDate, PersonCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMApproval
+CREATE TABLE IF NOT EXISTS ApprovalMaster (
+  ApprovalCode INT NOT NULL DEFAULT 0,
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ApprovalPerson INT NOT NULL DEFAULT 0,
+  ApprovalAuthority INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ApprovalCode, DepartmentCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOAttendanceDailyData
+CREATE TABLE IF NOT EXISTS AttendanceDailyData (
+  PersonCode INT NOT NULL DEFAULT 0,
+  AttendanceDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ActionResult TEXT NOT NULL DEFAULT '',
+  StartTime DATETIME NULL DEFAULT NULL,
+  CompTime DATETIME NULL DEFAULT NULL,
+  DayTimes DOUBLE NOT NULL DEFAULT 0,
+  Overtime DOUBLE NOT NULL DEFAULT 0,
+  OvertimeWA DOUBLE NOT NULL DEFAULT 0,
+  WorkingComment TEXT NOT NULL DEFAULT '',
+  WorkKindFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, AttendanceDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOAttendanceData
+CREATE TABLE IF NOT EXISTS AttendanceData (
+  PersonCode INT NOT NULL DEFAULT 0,
+  AttendanceMonth INT NOT NULL DEFAULT 0,
+  LastDays INT NOT NULL DEFAULT 0,
+  AttendDayCount INT NOT NULL DEFAULT 0,
+  NormalTimes DOUBLE NOT NULL DEFAULT 0,
+  OutEarlyTimes DOUBLE NOT NULL DEFAULT 0,
+  OverTimes DOUBLE NOT NULL DEFAULT 0,
+  HolidayWorkTimes DOUBLE NOT NULL DEFAULT 0,
+  TransferHolidayTimes DOUBLE NOT NULL DEFAULT 0,
+  CompensatoryHolidayTimes DOUBLE NOT NULL DEFAULT 0,
+  PaidHolidaysTimes DOUBLE NOT NULL DEFAULT 0,
+  AbsenceTimes DOUBLE NOT NULL DEFAULT 0,
+  LateTimes DOUBLE NOT NULL DEFAULT 0,
+  LeaveEarlyTimes DOUBLE NOT NULL DEFAULT 0,
+  GoOutTimes DOUBLE NOT NULL DEFAULT 0,
+  OrderDate INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, AttendanceMonth)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOAttendanceNotice
+CREATE TABLE IF NOT EXISTS AttendanceNotice (
+  PersonCode INT NOT NULL DEFAULT 0,
+  AttendanceNo INT NOT NULL DEFAULT 0,
+  AttendanceMonth INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  HolidayReason INT NOT NULL DEFAULT 0,
+  FromDate DATETIME NULL DEFAULT NULL,
+  ToDate DATETIME NULL DEFAULT NULL,
+  NoticePeriod DOUBLE NOT NULL DEFAULT 0,
+  TransferDay DATE NULL DEFAULT NULL,
+  Reason TEXT NOT NULL DEFAULT '',
+  Note TEXT NOT NULL DEFAULT '',
+  ApprovalDate INT NOT NULL DEFAULT 0,
+  ApprovalNo INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, AttendanceNo, AttendanceMonth, OrderNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOAttendanceNoticeLink
+CREATE TABLE IF NOT EXISTS AttendanceNoticeLink (
+  PersonCode INT NOT NULL DEFAULT 0,
+  AttendanceNo INT NOT NULL DEFAULT 0,
+  AttendanceMonth INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  DailyDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, AttendanceNo, AttendanceMonth, OrderNo, DailyDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOAttNoticeConstrction
+CREATE TABLE IF NOT EXISTS AttNoticeConstrction (
+  PersonCode INT NOT NULL DEFAULT 0,
+  AttendanceNo INT NOT NULL DEFAULT 0,
+  AttendanceMonth INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, AttendanceNo, AttendanceMonth, OrderNo, ConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOAttNPaidHolidyaLink
+CREATE TABLE IF NOT EXISTS AttNPaidHolidyaLink (
+  PersonCode INT NOT NULL DEFAULT 0,
+  AttendanceNo INT NOT NULL DEFAULT 0,
+  AttendanceMonth INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  PreviousYear DOUBLE NOT NULL DEFAULT 0,
+  CurrentYear DOUBLE NOT NULL DEFAULT 0,
+  Completed DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, AttendanceNo, AttendanceMonth, OrderNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOBankBusinessDayMaster
+CREATE TABLE IF NOT EXISTS BankBusinessDayMaster (
+  YearMonth INT NOT NULL DEFAULT 0,
+  BankBusinessDay INT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (YearMonth, BankBusinessDay)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOBeforeCreatingLedger
+CREATE TABLE IF NOT EXISTS BeforeCreatingLedger (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  GroupCount INT NOT NULL DEFAULT 0,
+  TargetMonth INT NOT NULL DEFAULT 0,
+  PaymentAmount DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, GroupCount, TargetMonth)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOBillingData
+CREATE TABLE IF NOT EXISTS BillingData (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  BillPrice BIGINT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOBillingDataDetail
+CREATE TABLE IF NOT EXISTS BillingDataDetail (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  LabourKind INT NOT NULL DEFAULT 0,
+  ConstructionCode BIGINT NOT NULL DEFAULT 0,
+  ConstructionRowCnt INT NOT NULL DEFAULT 0,
+  ConstructionColCnt INT NOT NULL DEFAULT 0,
+  LinkDataType INT NOT NULL DEFAULT 0,
+  FieldName VARCHAR(255) NOT NULL DEFAULT '',
+  BillPrice BIGINT NOT NULL DEFAULT 0,
+  HighwPrice BIGINT NOT NULL DEFAULT 0,
+  HardwPrice BIGINT NOT NULL DEFAULT 0,
+  IndsWasteTax BIGINT NOT NULL DEFAULT 0,
+  OverFlg INT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, SeqNo, LineCount, LabourKind)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOBillingPaymentSummary
+CREATE TABLE IF NOT EXISTS BillingPaymentSummary (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  ChargePaymentKind INT NOT NULL DEFAULT 0,
+  Payday DATE NULL DEFAULT NULL,
+  BillPriceStotal BIGINT NOT NULL DEFAULT 0,
+  ConsumptionTaxRate DOUBLE NOT NULL DEFAULT 0,
+  ConsumptionTaxPrice BIGINT NOT NULL DEFAULT 0,
+  HighwPriceStotal BIGINT NOT NULL DEFAULT 0,
+  HardwPriceStotal BIGINT NOT NULL DEFAULT 0,
+  IndsWasteTaxStotal BIGINT NOT NULL DEFAULT 0,
+  CnstrPriceRate DOUBLE NOT NULL DEFAULT 0,
+  CnstrPriceStotal BIGINT NOT NULL DEFAULT 0,
+  BillingPriceTotal BIGINT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, ChargePaymentKind)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMBizPeriodHistory
+CREATE TABLE IF NOT EXISTS BizPeriodHistory (
+  PeriodYear INT NOT NULL DEFAULT 0,
+  PeriodFlag INT NOT NULL DEFAULT 0,
+  BeginDate DATE NULL DEFAULT NULL,
+  CompleteDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PeriodYear, PeriodFlag)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMBudgetSumCode
+CREATE TABLE IF NOT EXISTS BudgetSumCode (
+  BlockCode INT NOT NULL DEFAULT 0,
+  GroupCode INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  ElementsName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (BlockCode, GroupCode, ComponentCode, ItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMBusinessType
+CREATE TABLE IF NOT EXISTS BusinessTypeMaster (
+  BusinessTypeCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  BusinessTypeName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (BusinessTypeCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMCategoryName
+CREATE TABLE IF NOT EXISTS CategoryNameMaster (
+  NameCode INT NOT NULL DEFAULT 0,
+  CategoryCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  CategoryName VARCHAR(255) NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (NameCode, CategoryCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMChgChargeDep
+CREATE TABLE IF NOT EXISTS ChgChargeDep (
+  PersonCode INT NOT NULL DEFAULT 0,
+  StartDate DATE NOT NULL,
+  CompDate DATE NULL DEFAULT NULL,
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  DepartmentName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, StartDate)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOChgConstrCharge
+CREATE TABLE IF NOT EXISTS ChgConstrCharge (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  Division INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  PersonCode INT NOT NULL DEFAULT 0,
+  StartDate DATE NULL DEFAULT NULL,
+  CompDate DATE NULL DEFAULT NULL,
+  SourceCode INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, Division, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOClosingDateOfMonth
+CREATE TABLE IF NOT EXISTS ClosingDateOfMonth (
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  StartDate DATE NULL DEFAULT NULL,
+  CompDate DATE NULL DEFAULT NULL,
+  PayPlansDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (TargetDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMCommonCostLarge
+CREATE TABLE IF NOT EXISTS CommonCostLarge (
+  LargeCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  LargeName VARCHAR(255) NOT NULL DEFAULT '',
+  CommentText TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (LargeCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMCommonCostLinkMS
+CREATE TABLE IF NOT EXISTS CommonCostLinkMS (
+  LargeCode INT NOT NULL DEFAULT 0,
+  MiddleCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (LargeCode, MiddleCode, ItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMCommonCostMiddle_Sql
+CREATE TABLE IF NOT EXISTS CommonCostMiddle (
+  LargeCode INT NOT NULL DEFAULT 0,
+  MiddleCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  MiddleName VARCHAR(255) NOT NULL DEFAULT '',
+  CommentText TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (LargeCode, MiddleCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMCommonCostMiddleSearchWord_Sql
+CREATE TABLE IF NOT EXISTS CommonCostMiddleSearchWord (
+  LargeCode INT NOT NULL DEFAULT 0,
+  MiddleCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  SearchWord VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (LargeCode, MiddleCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMComponentLink
+CREATE TABLE IF NOT EXISTS ComponentLinkMaster (
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ComponentCode, ItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMComponent
+CREATE TABLE IF NOT EXISTS ComponentMaster (
+  ComponentCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ComponentName VARCHAR(255) NOT NULL DEFAULT '',
+  SubitemsFlg INT NOT NULL DEFAULT 0,
+  DirectInputFlg INT NOT NULL DEFAULT 0,
+  MyExpensesFlg INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ComponentCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMComponentToType
+CREATE TABLE IF NOT EXISTS ComponentToTypeMaster (
+  TypeCode INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (TypeCode, ComponentCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstrLedgerExpenses
+CREATE TABLE IF NOT EXISTS ConstrLedgerExpenses (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  NameCode INT NOT NULL DEFAULT 0,
+  ExpensesRaito DOUBLE NOT NULL DEFAULT 0,
+  ExpensesValue BIGINT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, SeqNo, NameCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionBaseInfo
+CREATE TABLE IF NOT EXISTS ConstructionBaseInfo (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  TyingFlg INT NOT NULL DEFAULT 0,
+  JoinFlg INT NOT NULL DEFAULT 0,
+  ConstructionYear INT NOT NULL DEFAULT 0,
+  ConstructionPeriod INT NOT NULL DEFAULT 0,
+  RequestedDate DATE NULL DEFAULT NULL,
+  EstimatesSubmitDeadline DATE NULL DEFAULT NULL,
+  EstimatesSubmittedDate DATE NULL DEFAULT NULL,
+  ProvisionalOrderDate DATE NULL DEFAULT NULL,
+  OrderDate DATE NULL DEFAULT NULL,
+  OrderStartingDate DATE NULL DEFAULT NULL,
+  OrderCompletionDate DATE NULL DEFAULT NULL,
+  PreparationStartDate DATE NULL DEFAULT NULL,
+  ConstructionStartingDate DATE NULL DEFAULT NULL,
+  ConstructionCompletionDate DATE NULL DEFAULT NULL,
+  NonOrderDate DATE NULL DEFAULT NULL,
+  OrdersDecisionPrice DOUBLE NOT NULL DEFAULT 0,
+  OrdersDecisionPriceInTax DOUBLE NOT NULL DEFAULT 0,
+  SalesDepCode INT NOT NULL DEFAULT 0,
+  SalesPersonCode INT NOT NULL DEFAULT 0,
+  SalesSubDepCode INT NOT NULL DEFAULT 0,
+  SalesSubPersonCode INT NOT NULL DEFAULT 0,
+  ConstrDepCode INT NOT NULL DEFAULT 0,
+  ConstructionPersonCode INT NOT NULL DEFAULT 0,
+  ConstrSubDepCode INT NOT NULL DEFAULT 0,
+  ConstrSubPersonCode INT NOT NULL DEFAULT 0,
+  ConstrInstrDepCode INT NOT NULL DEFAULT 0,
+  ConstructionInstructor INT NOT NULL DEFAULT 0,
+  TransferConstruction INT NOT NULL DEFAULT 0,
+  TransferConstructionDate DATE NULL DEFAULT NULL,
+  OrderersDivision INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  EstimatesExpirationDate DATE NULL DEFAULT NULL,
+  ConstructionPeriodStart DATE NULL DEFAULT NULL,
+  ConstructionPeriodEnd DATE NULL DEFAULT NULL,
+  ConstructionPeriodStart2 DATE NULL DEFAULT NULL,
+  ConstructionPeriodEnd2 DATE NULL DEFAULT NULL,
+  StartDate DATE NULL DEFAULT NULL,
+  EndDate DATE NULL DEFAULT NULL,
+  PurchaseOrderMailingDate DATE NULL DEFAULT NULL,
+  PurchaseOrderReturnDate DATE NULL DEFAULT NULL,
+  PurchaseOrderReturnCheckDate DATE NULL DEFAULT NULL,
+  ConsumptionTaxFlg INT NOT NULL DEFAULT 0,
+  PrimeContractorFlg INT NOT NULL DEFAULT 0,
+  SalesCostFlg INT NOT NULL DEFAULT 0,
+  ConstructionStatusFlg INT NOT NULL DEFAULT 0,
+  ConstructionType INT NOT NULL DEFAULT 0,
+  EstimateType INT NOT NULL DEFAULT 0,
+  BillingStartDate DATE NULL DEFAULT NULL,
+  BillingDate DATE NULL DEFAULT NULL,
+  BillingSplitFlg INT NOT NULL DEFAULT 0,
+  BillingSendDate DATE NULL DEFAULT NULL,
+  LedgerComplateDate DATE NULL DEFAULT NULL,
+  InspectPlanningDate DATE NULL DEFAULT NULL,
+  InspectExecuteDate DATE NULL DEFAULT NULL,
+  RevCompleteDate DATE NULL DEFAULT NULL,
+  ExpectedOrder INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionBaseInfoDetail
+CREATE TABLE IF NOT EXISTS ConstructionBaseInfoDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  DetailNo INT NOT NULL DEFAULT 0,
+  DetailString TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, DetailNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionBudget
+CREATE TABLE IF NOT EXISTS ConstructionBudget (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  CreatorCode INT NOT NULL DEFAULT 0,
+  CreatorName VARCHAR(255) NOT NULL DEFAULT '',
+  CreatorCosts DOUBLE NOT NULL DEFAULT 0,
+  AssistantCode INT NOT NULL DEFAULT 0,
+  AssistantName VARCHAR(255) NOT NULL DEFAULT '',
+  AssistantCosts DOUBLE NOT NULL DEFAULT 0,
+  InstructorCode INT NOT NULL DEFAULT 0,
+  InstructorName VARCHAR(255) NOT NULL DEFAULT '',
+  InstructorCosts DOUBLE NOT NULL DEFAULT 0,
+  CreateDate DATE NULL DEFAULT NULL,
+  ConstructionTimes DOUBLE NOT NULL DEFAULT 0,
+  ConstructionStart DATE NULL DEFAULT NULL,
+  ConstructionEnd DATE NULL DEFAULT NULL,
+  InstructorTimes DOUBLE NOT NULL DEFAULT 0,
+  SalaryFlg INT NOT NULL DEFAULT 0,
+  SalaryDays INT NOT NULL DEFAULT 0,
+  A_SalaryFlg INT NOT NULL DEFAULT 0,
+  A_SalaryDays INT NOT NULL DEFAULT 0,
+  I_SalaryFlg INT NOT NULL DEFAULT 0,
+  I_SalaryDays INT NOT NULL DEFAULT 0,
+  OrdersDecisionPrice DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionBudgetDetail
+CREATE TABLE IF NOT EXISTS ConstructionBudgetDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  GroupCount INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  FirstString VARCHAR(255) NOT NULL DEFAULT '',
+  SecondString VARCHAR(255) NOT NULL DEFAULT '',
+  CompanyType INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  CompanyName VARCHAR(255) NOT NULL DEFAULT '',
+  EstimatePrice DOUBLE NOT NULL DEFAULT 0,
+  NegotiationPrice DOUBLE NOT NULL DEFAULT 0,
+  OrderDesiredAmount DOUBLE NOT NULL DEFAULT 0,
+  ExecutionAmount DOUBLE NOT NULL DEFAULT 0,
+  AmountConfigRate DOUBLE NOT NULL DEFAULT 0,
+  NegotiateFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, GroupCount, LineCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMConstructionItem
+CREATE TABLE IF NOT EXISTS ConstructionItemMaster (
+  ItemCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ItemName VARCHAR(255) NOT NULL DEFAULT '',
+  SubitemsFlg INT NOT NULL DEFAULT 0,
+  MyExpensesFlg INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionLedger
+CREATE TABLE IF NOT EXISTS ConstructionLedger (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionPeriod INT NOT NULL DEFAULT 0,
+  CreatorCode INT NOT NULL DEFAULT 0,
+  CreatorName VARCHAR(255) NOT NULL DEFAULT '',
+  CreateDate DATE NULL DEFAULT NULL,
+  ConstructionTimes DOUBLE NOT NULL DEFAULT 0,
+  ConstructionStart DATE NULL DEFAULT NULL,
+  ConstructionEnd DATE NULL DEFAULT NULL,
+  OrdersDecisionPrice DOUBLE NOT NULL DEFAULT 0,
+  CompanyExpenses DOUBLE NOT NULL DEFAULT 0,
+  DepartmentExpenses DOUBLE NOT NULL DEFAULT 0,
+  SalesExpenses DOUBLE NOT NULL DEFAULT 0,
+  TotalPayment DOUBLE NOT NULL DEFAULT 0,
+  GrossProfit DOUBLE NOT NULL DEFAULT 0,
+  Allowance DOUBLE NOT NULL DEFAULT 0,
+  NetProfit DOUBLE NOT NULL DEFAULT 0,
+  ComplateFlg INT NOT NULL DEFAULT 0,
+  IntegrationFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionLedgerDetail
+CREATE TABLE IF NOT EXISTS ConstructionLedgerDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  GroupCount INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  FirstString VARCHAR(255) NOT NULL DEFAULT '',
+  SecondString VARCHAR(255) NOT NULL DEFAULT '',
+  CompanyType INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  CompanyName VARCHAR(255) NOT NULL DEFAULT '',
+  EstimatePrice DOUBLE NOT NULL DEFAULT 0,
+  ExecutionAmount DOUBLE NOT NULL DEFAULT 0,
+  AmountConfigRate DOUBLE NOT NULL DEFAULT 0,
+  PaymentBurden DOUBLE NOT NULL DEFAULT 0,
+  FixDataFlg INT NOT NULL DEFAULT 0,
+  IndependentFlg INT NOT NULL DEFAULT 0,
+  FluctuationFlg INT NOT NULL DEFAULT 0,
+  SalaryFlg INT NOT NULL DEFAULT 0,
+  SalaryDays INT NOT NULL DEFAULT 0,
+  OperatingFlg INT NOT NULL DEFAULT 0,
+  SourceCode INT NOT NULL DEFAULT 0,
+  JoinTitleFlg INT NOT NULL DEFAULT 0,
+  SalaryOnRegist DOUBLE NOT NULL DEFAULT 0,
+  PurchaseOrderFlg INT NOT NULL DEFAULT 0,
+  DetailCount INT NOT NULL DEFAULT 0,
+  InvalidLine INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, GroupCount, LineCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionLedgerExcute
+CREATE TABLE IF NOT EXISTS ConstructionLedgerExcute (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  GroupCount INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ColumnCount INT NOT NULL DEFAULT 0,
+  PaymentAmount DOUBLE NOT NULL DEFAULT 0,
+  TargetMonth DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, GroupCount, LineCount, ColumnCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionLink
+CREATE TABLE IF NOT EXISTS ConstructionLink (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  FluctuationCode INT NOT NULL DEFAULT 0,
+  LinkType INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, FluctuationCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionMaterialInfo
+CREATE TABLE IF NOT EXISTS ConstructionMaterialInfo (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  MaterialItemCode INT NOT NULL DEFAULT 0,
+  ProcessDate DATE NOT NULL,
+  RentCount INT NOT NULL DEFAULT 0,
+  RepayCount INT NOT NULL DEFAULT 0,
+  JunkCount INT NOT NULL DEFAULT 0,
+  CompleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, MaterialItemCode, ProcessDate)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOConstructionProgressDate
+CREATE TABLE IF NOT EXISTS ConstructionProgressDate (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionStatusFlg INT NOT NULL DEFAULT 0,
+  PreviousStatusFlg INT NOT NULL DEFAULT 0,
+  ChangeDate DATETIME NOT NULL,
+  ChangePersonCode INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ChangeDate)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- ConstructionSpecMaster
+CREATE TABLE IF NOT EXISTS ConstructionSpecMaster (
+  ItemCode INT NOT NULL DEFAULT 0,
+  SpecCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ItemName VARCHAR(255) NOT NULL DEFAULT '',
+  SpecName VARCHAR(255) NOT NULL DEFAULT '',
+  UnitName VARCHAR(255) NOT NULL DEFAULT '',
+  UnitPrice DOUBLE NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ItemCode, SpecCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- ConstructionSpecMaster
+CREATE TABLE IF NOT EXISTS ConstructionSpecUnitPrice (
+  ConstructionTypeCode INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  SpecCode INT NOT NULL DEFAULT 0,
+  UnitPrice DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionTypeCode, ComponentCode, ItemCode, SpecCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMConstructionType
+CREATE TABLE IF NOT EXISTS ConstructionTypeMaster (
+  TypeCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  NameString VARCHAR(255) NOT NULL DEFAULT '',
+  PublicFlg INT NOT NULL DEFAULT 0,
+  RepairFlg INT NOT NULL DEFAULT 0,
+  SecRank INT NOT NULL DEFAULT 0,
+  ExpensesLink INT NOT NULL DEFAULT 0,
+  CompanyProp INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (TypeCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMConsumptionTax
+CREATE TABLE IF NOT EXISTS ConsumptionTax (
+  StartDate DATE NOT NULL,
+  ComplateDate DATE NULL DEFAULT NULL,
+  TaxRate DOUBLE NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (StartDate)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOCostDataOfDepartment
+CREATE TABLE IF NOT EXISTS CostDataOfDepartment (
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  ConstrYear INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  CostDate DATE NULL DEFAULT NULL,
+  DepartmentName VARCHAR(255) NOT NULL DEFAULT '',
+  SuppliersCode INT NOT NULL DEFAULT 0,
+  SuppliersName VARCHAR(255) NOT NULL DEFAULT '',
+  PaymentContent TEXT NOT NULL DEFAULT '',
+  SendReceiveFlg INT NOT NULL DEFAULT 0,
+  EntryPrice DOUBLE NOT NULL DEFAULT 0,
+  EntryTax DOUBLE NOT NULL DEFAULT 0,
+  Coment VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (DepartmentCode, ConstrYear, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOCostDataOfPerson
+CREATE TABLE IF NOT EXISTS CostDataOfPerson (
+  PersonCode INT NOT NULL DEFAULT 0,
+  ActionDate DATE NOT NULL,
+  DataType INT NOT NULL DEFAULT 0,
+  DataAddCount INT NOT NULL DEFAULT 0,
+  TargetMonth VARCHAR(255) NOT NULL DEFAULT '',
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SuppliersCode INT NOT NULL DEFAULT 0,
+  SuppliersName VARCHAR(255) NOT NULL DEFAULT '',
+  PaymentContent TEXT NOT NULL DEFAULT '',
+  PaymentType INT NOT NULL DEFAULT 0,
+  EntryPrice DOUBLE NOT NULL DEFAULT 0,
+  EntryPriceInTax DOUBLE NOT NULL DEFAULT 0,
+  SlipNumber VARCHAR(255) NOT NULL DEFAULT '',
+  ComplateFlg INT NOT NULL DEFAULT 0,
+  ApprovalFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, ActionDate, DataType, DataAddCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOCostomerRegist
+CREATE TABLE IF NOT EXISTS CostomerRegist (
+  CreatePersonCode INT NOT NULL DEFAULT 0,
+  CreateDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DataMode INT NOT NULL DEFAULT 0,
+  SourceCotegory INT NOT NULL DEFAULT 0,
+  SourceCode INT NOT NULL DEFAULT 0,
+  PetitionPeriod INT NOT NULL DEFAULT 0,
+  OrderFlg INT NOT NULL DEFAULT 0,
+  CorporateStatusName VARCHAR(255) NOT NULL DEFAULT '',
+  CorporateStatusPoint INT NOT NULL DEFAULT 0,
+  OrderersName1 VARCHAR(255) NOT NULL DEFAULT '',
+  OrderersName2 VARCHAR(255) NOT NULL DEFAULT '',
+  DepartmentName VARCHAR(255) NOT NULL DEFAULT '',
+  PersonName VARCHAR(255) NOT NULL DEFAULT '',
+  ZipCode VARCHAR(255) NOT NULL DEFAULT '',
+  Address1 VARCHAR(255) NOT NULL DEFAULT '',
+  Address2 VARCHAR(255) NOT NULL DEFAULT '',
+  Address3 VARCHAR(255) NOT NULL DEFAULT '',
+  PhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  FaxNumber VARCHAR(255) NOT NULL DEFAULT '',
+  MailAddress VARCHAR(255) NOT NULL DEFAULT '',
+  Note TEXT NOT NULL DEFAULT '',
+  OrderCotegory INT NOT NULL DEFAULT 0,
+  OrderDate INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  CreateDepartmentCode INT NOT NULL DEFAULT 0,
+  CreateDepartmentName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CreatePersonCode, CreateDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODailyDataConstruction
+CREATE TABLE IF NOT EXISTS DailyDataConstruction (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DailyDataDate DATE NOT NULL,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  Weather VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, DailyDataDate, ConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODailyDataDetail
+CREATE TABLE IF NOT EXISTS DailyDataDetail (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DailyDataDate DATE NOT NULL,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  JobCategoryCode INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TodayHeadCount DOUBLE NOT NULL DEFAULT 0,
+  TotalHeadCount DOUBLE NOT NULL DEFAULT 0,
+  TodayWork VARCHAR(255) NOT NULL DEFAULT '',
+  NextdayWork VARCHAR(255) NOT NULL DEFAULT '',
+  NextdayHeadCount DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, DailyDataDate, ConstructionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODailyDataField
+CREATE TABLE IF NOT EXISTS DailyDataField (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DailyDataDate DATE NOT NULL,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  PatrolTime DATETIME NULL DEFAULT NULL,
+  ContentsText TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, DailyDataDate, ConstructionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODailyDataMaterials
+CREATE TABLE IF NOT EXISTS DailyDataMaterials (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DailyDataDate DATE NOT NULL,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  Materials VARCHAR(255) NOT NULL DEFAULT '',
+  Quantity VARCHAR(255) NOT NULL DEFAULT '',
+  Production VARCHAR(255) NOT NULL DEFAULT '',
+  Delivery VARCHAR(255) NOT NULL DEFAULT '',
+  QualityControl VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, DailyDataDate, ConstructionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODailyDataSubcontractors
+CREATE TABLE IF NOT EXISTS DailyDataSubcontractors (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DailyDataDate DATE NOT NULL,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  Attendee TEXT NOT NULL DEFAULT '',
+  ContentsText TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, DailyDataDate, ConstructionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODailyDataVehicles
+CREATE TABLE IF NOT EXISTS DailyDataVehicles (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DailyDataDate DATE NOT NULL,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  Model VARCHAR(255) NOT NULL DEFAULT '',
+  Performance VARCHAR(255) NOT NULL DEFAULT '',
+  Owner VARCHAR(255) NOT NULL DEFAULT '',
+  Driver VARCHAR(255) NOT NULL DEFAULT '',
+  StartWorkingTime DATETIME NULL DEFAULT NULL,
+  EndWorkingTime DATETIME NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, DailyDataDate, ConstructionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODeadLineMaster
+CREATE TABLE IF NOT EXISTS DeadLineMaster (
+  LabourKind INT NOT NULL DEFAULT 0,
+  DeadLine INT NOT NULL DEFAULT 0,
+  PayDay INT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (LabourKind)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODepartmentCostData
+CREATE TABLE IF NOT EXISTS DepartmentCostData (
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  ConstructionPeriod INT NOT NULL DEFAULT 0,
+  DataCount INT NOT NULL DEFAULT 0,
+  EntryPersonCode INT NOT NULL DEFAULT 0,
+  SuppliersCode INT NOT NULL DEFAULT 0,
+  SuppliersName VARCHAR(255) NOT NULL DEFAULT '',
+  PaymentContent TEXT NOT NULL DEFAULT '',
+  DateOfBilling DATE NULL DEFAULT NULL,
+  DateOfPayment DATE NULL DEFAULT NULL,
+  EntryPrice BIGINT NOT NULL DEFAULT 0,
+  EntryPriceInTax BIGINT NOT NULL DEFAULT 0,
+  SlipNumber VARCHAR(255) NOT NULL DEFAULT '',
+  ComplateFlg INT NOT NULL DEFAULT 0,
+  ApprovalFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (DepartmentCode, ConstructionPeriod, DataCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMDepartmentExpenses
+CREATE TABLE IF NOT EXISTS DepartmentExpensesMaster (
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  ExpensesPeriod INT NOT NULL DEFAULT 0,
+  NameCode INT NOT NULL DEFAULT 0,
+  NameString VARCHAR(255) NOT NULL DEFAULT '',
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ExpensesRaito DOUBLE NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (DepartmentCode, ExpensesPeriod, NameCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMDepartment
+CREATE TABLE IF NOT EXISTS DepartmentMaster (
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  DepartmentString VARCHAR(255) NOT NULL DEFAULT '',
+  ActionScheduleFlg INT NOT NULL DEFAULT 0,
+  StaffAssignFlg INT NOT NULL DEFAULT 0,
+  StartDate DATE NULL DEFAULT NULL,
+  CompDate DATE NULL DEFAULT NULL,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (DepartmentCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODepositApprovalInfo
+CREATE TABLE IF NOT EXISTS DepositApprovalInfo (
+  OrderersDivision INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  TargetDate VARCHAR(255) NOT NULL DEFAULT '',
+  SeqNo INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ApprovalNo INT NOT NULL DEFAULT 0,
+  ApprovalPerson INT NOT NULL DEFAULT 0,
+  ApprovalPersonName VARCHAR(255) NOT NULL DEFAULT '',
+  ApprovalAuthority INT NOT NULL DEFAULT 0,
+  ApprovalDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (OrderersDivision, OrderersCode, TargetDate, SeqNo, LineCount, ApprovalNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODepositData
+CREATE TABLE IF NOT EXISTS DepositData (
+  OrderersDivision INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  BusinessPeriod INT NOT NULL DEFAULT 0,
+  DepositDate DATE NULL DEFAULT NULL,
+  DepositAmount BIGINT NOT NULL DEFAULT 0,
+  DepositAmountCash BIGINT NOT NULL DEFAULT 0,
+  DepositAmountBill BIGINT NOT NULL DEFAULT 0,
+  Fees BIGINT NOT NULL DEFAULT 0,
+  OtherAdjustments BIGINT NOT NULL DEFAULT 0,
+  CnstrPrice BIGINT NOT NULL DEFAULT 0,
+  RemainingClearing BIGINT NOT NULL DEFAULT 0,
+  DepositPersonCode INT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (OrderersDivision, OrderersCode, TargetDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IODepositDataDetail
+CREATE TABLE IF NOT EXISTS DepositDataDetail (
+  OrderersDivision INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  RequestNo INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  DepositMonth INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DepositAmount BIGINT NOT NULL DEFAULT 0,
+  TaxAmount BIGINT NOT NULL DEFAULT 0,
+  DiscountAmount BIGINT NOT NULL DEFAULT 0,
+  CnstrPrice BIGINT NOT NULL DEFAULT 0,
+  Fees BIGINT NOT NULL DEFAULT 0,
+  OtherAdjustments BIGINT NOT NULL DEFAULT 0,
+  DifferenceAmount BIGINT NOT NULL DEFAULT 0,
+  ConfirmationPersonCode INT NOT NULL DEFAULT 0,
+  ConfirmationDate DATE NULL DEFAULT NULL,
+  ConfirmationEndFlg INT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (OrderersDivision, OrderersCode, TargetDate, RequestNo, OrderNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMDivision
+CREATE TABLE IF NOT EXISTS DivisionMaster (
+  DivisionCode INT NOT NULL DEFAULT 0,
+  NameCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  NameString VARCHAR(255) NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (DivisionCode, NameCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOEstimateBudget
+CREATE TABLE IF NOT EXISTS EstimateBudget (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionTime DOUBLE NOT NULL DEFAULT 0,
+  IntegratedCode INT NOT NULL DEFAULT 0,
+  DataCreateDate DATETIME NULL DEFAULT NULL,
+  RetValue1 DOUBLE NOT NULL DEFAULT 0,
+  RetValue2 DOUBLE NOT NULL DEFAULT 0,
+  RetValue3 DOUBLE NOT NULL DEFAULT 0,
+  RetValue4 DOUBLE NOT NULL DEFAULT 0,
+  RetPercent DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOEstimateBudgetDetail
+CREATE TABLE IF NOT EXISTS EstimateBudgetDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  GroupCount INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  FirstString VARCHAR(255) NOT NULL DEFAULT '',
+  SecondString VARCHAR(255) NOT NULL DEFAULT '',
+  EstimatePrice DOUBLE NOT NULL DEFAULT 0,
+  NegotiationPrice DOUBLE NOT NULL DEFAULT 0,
+  Notes TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, GroupCount, LineCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOEstimateData
+CREATE TABLE IF NOT EXISTS EstimateData (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  FixedItemCode VARCHAR(255) NOT NULL DEFAULT '',
+  ItemName VARCHAR(255) NOT NULL DEFAULT '',
+  SpecName VARCHAR(255) NOT NULL DEFAULT '',
+  PriceValue DOUBLE NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  MyExpensesFlg INT NOT NULL DEFAULT 0,
+  InputFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, LineCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOEstimateDataBody
+CREATE TABLE IF NOT EXISTS EstimateDataBody (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  PageCount INT NOT NULL DEFAULT 0,
+  Category INT NOT NULL DEFAULT 0,
+  UnionComponentCode INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  SelectComponent INT NOT NULL DEFAULT 0,
+  PageTitle VARCHAR(255) NOT NULL DEFAULT '',
+  DetailLineCount INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, PageCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOEstimateDataDetail
+CREATE TABLE IF NOT EXISTS EstimateDataDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  PageCount INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  DataType INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  SpecCode INT NOT NULL DEFAULT 0,
+  ItemName VARCHAR(255) NOT NULL DEFAULT '',
+  SpecName VARCHAR(255) NOT NULL DEFAULT '',
+  UnitCount DOUBLE NOT NULL DEFAULT 0,
+  UnitName VARCHAR(255) NOT NULL DEFAULT '',
+  UnitPrice DOUBLE NOT NULL DEFAULT 0,
+  LineTotal DOUBLE NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  CompanyCode INT NOT NULL DEFAULT 0,
+  MyExpensesFlg INT NOT NULL DEFAULT 0,
+  InputFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, PageCount, LineCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMExpenses
+CREATE TABLE IF NOT EXISTS ExpensesMaster (
+  DivisionCode INT NOT NULL DEFAULT 0,
+  NameCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ExpensesRaito DOUBLE NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (DivisionCode, NameCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMHelpPage
+CREATE TABLE IF NOT EXISTS HelpPage (
+  ProcessNo INT NOT NULL DEFAULT 0,
+  HelpPageNo INT NOT NULL DEFAULT 0,
+  HelpFilePath VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ProcessNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMHolidayCalender
+CREATE TABLE IF NOT EXISTS HolidayCalenderMaster (
+  Holiday DATE NOT NULL,
+  BusinessYear INT NOT NULL DEFAULT 0,
+  TargetMonth INT NOT NULL DEFAULT 0,
+  TargetDay INT NOT NULL DEFAULT 0,
+  PRIMARY KEY (Holiday)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOInputBillingData
+CREATE TABLE IF NOT EXISTS InputBillingData (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  FieldName VARCHAR(255) NOT NULL DEFAULT '',
+  PersonName VARCHAR(255) NOT NULL DEFAULT '',
+  BillPrice BIGINT NOT NULL DEFAULT 0,
+  ConsumptionTax BIGINT NOT NULL DEFAULT 0,
+  OtherPrice BIGINT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOInputBillingDataDetail
+CREATE TABLE IF NOT EXISTS InputBillingDataDetail (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  LabourKind INT NOT NULL DEFAULT 0,
+  ConstructionCode BIGINT NOT NULL DEFAULT 0,
+  ConstructionRowCnt INT NOT NULL DEFAULT 0,
+  ConstructionColCnt INT NOT NULL DEFAULT 0,
+  FieldName VARCHAR(255) NOT NULL DEFAULT '',
+  SecondString VARCHAR(255) NOT NULL DEFAULT '',
+  BillPrice BIGINT NOT NULL DEFAULT 0,
+  HighwPrice BIGINT NOT NULL DEFAULT 0,
+  HardwPrice BIGINT NOT NULL DEFAULT 0,
+  IndsWasteTax BIGINT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, SeqNo, LineCount, LabourKind)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOInputBillingStatus
+CREATE TABLE IF NOT EXISTS InputBillingStatus (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  Status INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOInputSearchLogData
+CREATE TABLE IF NOT EXISTS InputSearchLogData (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  UsedProcessNo INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  DataType INT NOT NULL DEFAULT 0,
+  InputCode INT NOT NULL DEFAULT 0,
+  PRIMARY KEY (ConstructionCode, UsedProcessNo, DisplayOrder)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOInvoiceData
+CREATE TABLE IF NOT EXISTS InvoiceData (
+  InvoiceNo INT NOT NULL DEFAULT 0,
+  OrderersDivision INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  RequestMonth INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  CretateDate DATE NULL DEFAULT NULL,
+  RequestDate DATE NULL DEFAULT NULL,
+  RequestName VARCHAR(255) NOT NULL DEFAULT '',
+  TotalAmount BIGINT NOT NULL DEFAULT 0,
+  TaxAmount BIGINT NOT NULL DEFAULT 0,
+  Comment1 TEXT NOT NULL DEFAULT '',
+  Comment2 TEXT NOT NULL DEFAULT '',
+  Comment3 TEXT NOT NULL DEFAULT '',
+  Comment4 TEXT NOT NULL DEFAULT '',
+  Comment5 TEXT NOT NULL DEFAULT '',
+  CompleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (InvoiceNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMMailContentsMaster
+CREATE TABLE IF NOT EXISTS MailContentsMaster (
+  MailDelivery INT NOT NULL DEFAULT 0,
+  MailTitle VARCHAR(255) NOT NULL DEFAULT '',
+  MailContent TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (MailDelivery)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMaterialInfo
+CREATE TABLE IF NOT EXISTS MaterialInfo (
+  MaterialItemCode INT NOT NULL DEFAULT 0,
+  MaterialCount INT NOT NULL DEFAULT 0,
+  RentCount INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (MaterialItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMaterialItem
+CREATE TABLE IF NOT EXISTS MaterialItemMaster (
+  MaterialItemCode INT NOT NULL DEFAULT 0,
+  MaterialKindCode INT NOT NULL DEFAULT 0,
+  MaterialItemName VARCHAR(255) NOT NULL DEFAULT '',
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  VersionNo INT NOT NULL DEFAULT 0,
+  PRIMARY KEY (MaterialItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMaterialTypes
+CREATE TABLE IF NOT EXISTS MaterialKindMaster (
+  MaterialKindCode INT NOT NULL DEFAULT 0,
+  MaterialKindName VARCHAR(255) NOT NULL DEFAULT '',
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (MaterialKindCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMaterialRecordInfo
+CREATE TABLE IF NOT EXISTS MaterialRecordInfo (
+  MaterialItemCode INT NOT NULL DEFAULT 0,
+  ProcessDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  RecKind INT NOT NULL DEFAULT 0,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  PersonCode INT NOT NULL DEFAULT 0,
+  MaterialCount INT NOT NULL DEFAULT 0,
+  RepayPlanDate DATE NULL DEFAULT NULL,
+  CommentText TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (MaterialItemCode, ProcessDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMessageBoardData
+CREATE TABLE IF NOT EXISTS MessageBoardData (
+  RecordNumber INT NOT NULL DEFAULT 0,
+  BranchNumber INT NOT NULL DEFAULT 0,
+  FromCode INT NOT NULL DEFAULT 0,
+  FromName VARCHAR(255) NOT NULL DEFAULT '',
+  MessageTitile TEXT NOT NULL DEFAULT '',
+  MessageContent TEXT NOT NULL DEFAULT '',
+  LinkType INT NOT NULL DEFAULT 0,
+  LinkMessage TEXT NOT NULL DEFAULT '',
+  LinkCode VARCHAR(255) NOT NULL DEFAULT '',
+  WritingDate DATETIME NULL DEFAULT NULL,
+  PersonCode INT NOT NULL DEFAULT 0,
+  ShareFlag INT NOT NULL DEFAULT 0,
+  MessageColor VARCHAR(255) NOT NULL DEFAULT '',
+  BackColor VARCHAR(255) NOT NULL DEFAULT '',
+  MessageFlag INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RecordNumber, BranchNumber)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMessageBoardTerget
+CREATE TABLE IF NOT EXISTS MessageBoardTerget (
+  RecordNumber INT NOT NULL DEFAULT 0,
+  BranchNumber INT NOT NULL DEFAULT 0,
+  SeqNum INT NOT NULL DEFAULT 0,
+  ToCode INT NOT NULL DEFAULT 0,
+  ToName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RecordNumber, BranchNumber, SeqNum)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMessageBrowsingHistory
+CREATE TABLE IF NOT EXISTS MessageBrowsingHistory (
+  RecordNumber INT NOT NULL DEFAULT 0,
+  BranchNumber INT NOT NULL DEFAULT 0,
+  SeqNum INT NOT NULL DEFAULT 0,
+  BrowsingCode INT NOT NULL DEFAULT 0,
+  BrowsingDate DATETIME NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RecordNumber, BranchNumber, SeqNum)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IONotificationMessage
+CREATE TABLE IF NOT EXISTS NotificationMessage (
+  MessageDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  MessageTitle TEXT NOT NULL DEFAULT '',
+  MessageContent TEXT NOT NULL DEFAULT '',
+  PersonCode INT NOT NULL DEFAULT 0,
+  ShareFlag INT NOT NULL DEFAULT 0,
+  MessageColor VARCHAR(255) NOT NULL DEFAULT '',
+  BackColor VARCHAR(255) NOT NULL DEFAULT '',
+  QueSeqNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (MessageDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IONotificationMessageBrowsing
+CREATE TABLE IF NOT EXISTS NotificationMessageBrowsing (
+  MessageDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  BrowsingFlag INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (MessageDate, SeqNo, CompanyCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IONotificationMessageSelect
+CREATE TABLE IF NOT EXISTS NotificationMessageSelect (
+  MessageDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (MessageDate, SeqNo, CompanyCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMOrderers
+CREATE TABLE IF NOT EXISTS OrderersMaster (
+  OrderCotegory INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  OrderFlg INT NOT NULL DEFAULT 0,
+  CorporateStatusName VARCHAR(255) NOT NULL DEFAULT '',
+  CorporateStatusPoint INT NOT NULL DEFAULT 0,
+  OrderersName1 VARCHAR(255) NOT NULL DEFAULT '',
+  OrderersName2 VARCHAR(255) NOT NULL DEFAULT '',
+  DepartmentName VARCHAR(255) NOT NULL DEFAULT '',
+  ChargePersonName VARCHAR(255) NOT NULL DEFAULT '',
+  ZipCode VARCHAR(255) NOT NULL DEFAULT '',
+  Address1 VARCHAR(255) NOT NULL DEFAULT '',
+  Address2 VARCHAR(255) NOT NULL DEFAULT '',
+  Address3 VARCHAR(255) NOT NULL DEFAULT '',
+  PhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  FaxNumber VARCHAR(255) NOT NULL DEFAULT '',
+  MailAddress VARCHAR(255) NOT NULL DEFAULT '',
+  Note TEXT NOT NULL DEFAULT '',
+  PersonCode INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (OrderCotegory, OrderersCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOOrdersPriceData
+CREATE TABLE IF NOT EXISTS OrdersPriceData (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ChangeNo INT NOT NULL DEFAULT 0,
+  ChangeDate DATE NULL DEFAULT NULL,
+  ChangePersonCode INT NOT NULL DEFAULT 0,
+  ChangePersonName VARCHAR(255) NOT NULL DEFAULT '',
+  BeforeValue INT NOT NULL DEFAULT 0,
+  BeforeValueInTax INT NOT NULL DEFAULT 0,
+  AfterValue INT NOT NULL DEFAULT 0,
+  AfterValueInTax INT NOT NULL DEFAULT 0,
+  ChangeComment TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ChangeNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPaymentApprovalInfo
+CREATE TABLE IF NOT EXISTS PaymentApprovalInfo (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ApprovalNo INT NOT NULL DEFAULT 0,
+  ApprovalPerson INT NOT NULL DEFAULT 0,
+  ApprovalPersonName VARCHAR(255) NOT NULL DEFAULT '',
+  ApprovalAuthority INT NOT NULL DEFAULT 0,
+  ApprovalDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, SeqNo, LineCount, ApprovalNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPaymentDataDetail
+CREATE TABLE IF NOT EXISTS PaymentDataDetail (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  TargetDate INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  LabourKind INT NOT NULL DEFAULT 0,
+  BillPrice BIGINT NOT NULL DEFAULT 0,
+  DiscountPrice BIGINT NOT NULL DEFAULT 0,
+  OffsetPrice BIGINT NOT NULL DEFAULT 0,
+  NextCoPrice BIGINT NOT NULL DEFAULT 0,
+  HighwPrice BIGINT NOT NULL DEFAULT 0,
+  HardwPrice BIGINT NOT NULL DEFAULT 0,
+  IndsWasteTax BIGINT NOT NULL DEFAULT 0,
+  CnstrPrice BIGINT NOT NULL DEFAULT 0,
+  CnstrPriceExist INT NOT NULL DEFAULT 0,
+  ApprovalPersonCode INT NOT NULL DEFAULT 0,
+  ApprovalDate DATE NULL DEFAULT NULL,
+  ApprovalEndFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, TargetDate, SeqNo, LineCount, LabourKind)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPeriodAvoidance_Sql
+CREATE TABLE IF NOT EXISTS PeriodAvoidance (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionStatusFlg INT NOT NULL DEFAULT 0,
+  FieldNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ConstructionStatusFlg, FieldNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPersonApproval (InputComment: read by FrmApprovalPerson, written by no INSERT)
+CREATE TABLE IF NOT EXISTS PersonApproval (
+  PersonCode INT NOT NULL DEFAULT 0,
+  ApprovalCode INT NOT NULL DEFAULT 0,
+  OrderDate INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  PersonCodeApproval INT NOT NULL DEFAULT 0,
+  PetitionApprovalDate DATE NULL DEFAULT NULL,
+  ApprovalLimitDates DATE NULL DEFAULT NULL,
+  ApprovalStatus INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  InputComment TEXT NOT NULL DEFAULT '',
+  PRIMARY KEY (PersonCode, ApprovalCode, OrderDate, OrderNo, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPersonApprovalComment
+CREATE TABLE IF NOT EXISTS PersonApprovalComment (
+  PersonCode INT NOT NULL DEFAULT 0,
+  ApprovalCode INT NOT NULL DEFAULT 0,
+  OrderDate INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  CommentNo INT NOT NULL DEFAULT 0,
+  ParentNo INT NOT NULL DEFAULT 0,
+  ApproValComment TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, ApprovalCode, OrderDate, OrderNo, CommentNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMPersonDepartment
+CREATE TABLE IF NOT EXISTS PersonDepartmentMaster (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  AffiliationFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, DepartmentCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMPersonInCharge
+CREATE TABLE IF NOT EXISTS PersonInChargeMaster (
+  PersonCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  PersonName VARCHAR(255) NOT NULL DEFAULT '',
+  PersonNameKana VARCHAR(255) NOT NULL DEFAULT '',
+  Sex INT NOT NULL DEFAULT 0,
+  BloodType VARCHAR(255) NOT NULL DEFAULT '',
+  Birthday DATE NULL DEFAULT NULL,
+  ZipCode VARCHAR(255) NOT NULL DEFAULT '',
+  Address1 VARCHAR(255) NOT NULL DEFAULT '',
+  Address2 VARCHAR(255) NOT NULL DEFAULT '',
+  Address3 VARCHAR(255) NOT NULL DEFAULT '',
+  PhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  EmgPhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  EmgContact VARCHAR(255) NOT NULL DEFAULT '',
+  StartDate DATE NULL DEFAULT NULL,
+  EndDate DATE NULL DEFAULT NULL,
+  PassWord VARCHAR(255) NOT NULL DEFAULT '',
+  SecurityManagement INT NOT NULL DEFAULT 0,
+  SecCode INT NOT NULL DEFAULT 0,
+  MsgBackColor VARCHAR(255) NOT NULL DEFAULT '',
+  DisplayString VARCHAR(255) NOT NULL DEFAULT '',
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  MonthlySalary DOUBLE NOT NULL DEFAULT 0,
+  YearSalary DOUBLE NOT NULL DEFAULT 0,
+  Qualification VARCHAR(255) NOT NULL DEFAULT '',
+  SealPrintName VARCHAR(255) NOT NULL DEFAULT '',
+  EmployeeClassFlg INT NOT NULL DEFAULT 0,
+  LedgerFlg INT NOT NULL DEFAULT 0,
+  CommutingDistance DOUBLE NOT NULL DEFAULT 0,
+  CommuteCosts INT NOT NULL DEFAULT 0,
+  PaidVacationDays DOUBLE NOT NULL DEFAULT 0,
+  PaidVacationDaysPrev DOUBLE NOT NULL DEFAULT 0,
+  WorkingCode INT NOT NULL DEFAULT 0,
+  PaidDayOffFlg INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPersonQualification
+CREATE TABLE IF NOT EXISTS PersonQualification (
+  PersonCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DCode INT NOT NULL DEFAULT 0,
+  QCode INT NOT NULL DEFAULT 0,
+  DateOfAcquisition DATE NULL DEFAULT NULL,
+  Qualification VARCHAR(255) NOT NULL DEFAULT '',
+  Notes TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMPersonSalary
+CREATE TABLE IF NOT EXISTS PersonSalaryMaster (
+  PersonCode INT NOT NULL DEFAULT 0,
+  StartDate DATE NOT NULL,
+  MonthlySalary DOUBLE NOT NULL DEFAULT 0,
+  YearSalary DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, StartDate)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOProceedingsData
+CREATE TABLE IF NOT EXISTS ProceedingsData (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ProceedingsDataDate DATE NOT NULL,
+  StartMeetingTime INT NOT NULL DEFAULT 0,
+  EndMeetingTime INT NOT NULL DEFAULT 0,
+  CreatorCode INT NOT NULL DEFAULT 0,
+  PalceFlag INT NOT NULL DEFAULT 0,
+  MeetingPalce VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ProceedingsDataDate, StartMeetingTime)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOProceedingsDataAttend
+CREATE TABLE IF NOT EXISTS ProceedingsDataAttend (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ProceedingsDataDate DATE NOT NULL,
+  StartMeetingTime INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  Department VARCHAR(255) NOT NULL DEFAULT '',
+  AttendName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ProceedingsDataDate, StartMeetingTime, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOProceedingsDataDetail
+CREATE TABLE IF NOT EXISTS ProceedingsDataDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ProceedingsDataDate DATE NOT NULL,
+  StartMeetingTime INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  TitleNo VARCHAR(255) NOT NULL DEFAULT '',
+  Title VARCHAR(255) NOT NULL DEFAULT '',
+  ContentsText TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ProceedingsDataDate, StartMeetingTime, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOProcessApproval
+CREATE TABLE IF NOT EXISTS ProcessApproval (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ApprovalCode INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  PersonCode INT NOT NULL DEFAULT 0,
+  PetitionApprovalDate DATE NULL DEFAULT NULL,
+  ApprovalLimitDates DATE NULL DEFAULT NULL,
+  ApprovalStatus INT NOT NULL DEFAULT 0,
+  InputComment TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ApprovalCode, OrderNo, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOProcessApprovalComment
+CREATE TABLE IF NOT EXISTS ProcessApprovalComment (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ApprovalCode INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  CommentNo INT NOT NULL DEFAULT 0,
+  ParentNo INT NOT NULL DEFAULT 0,
+  ApproValComment TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ApprovalCode, OrderNo, CommentNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOProcessApprovalDetail
+CREATE TABLE IF NOT EXISTS ProcessApprovalDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ApprovalCode INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  SerialNo INT NOT NULL DEFAULT 0,
+  LinkCode INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, ApprovalCode, OrderNo, SerialNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMProcessExcute
+CREATE TABLE IF NOT EXISTS ProcessExcuteMaster (
+  SecCode INT NOT NULL DEFAULT 0,
+  ExecCode INT NOT NULL DEFAULT 0,
+  EditFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (SecCode, ExecCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPurchaseOrder
+CREATE TABLE IF NOT EXISTS PurchaseOrder (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  CreateDate DATE NULL DEFAULT NULL,
+  OrderPrice DOUBLE NOT NULL DEFAULT 0,
+  LastRowStringDate DATE NULL DEFAULT NULL,
+  OrderSheetType INT NOT NULL DEFAULT 0,
+  PaymentTerms INT NOT NULL DEFAULT 0,
+  CashRatio DOUBLE NOT NULL DEFAULT 0,
+  BillPeriod INT NOT NULL DEFAULT 0,
+  PrePayments INT NOT NULL DEFAULT 0,
+  PrePaymentsDays INT NOT NULL DEFAULT 0,
+  PrePaymentsPrice DOUBLE NOT NULL DEFAULT 0,
+  PartialPayment INT NOT NULL DEFAULT 0,
+  PartialPaymentMounth INT NOT NULL DEFAULT 0,
+  PartialPaymentDay1 INT NOT NULL DEFAULT 0,
+  PartialPaymentDay2 INT NOT NULL DEFAULT 0,
+  PartialPaymentPrice DOUBLE NOT NULL DEFAULT 0,
+  CompletionPayment INT NOT NULL DEFAULT 0,
+  CompletionPaymentDays INT NOT NULL DEFAULT 0,
+  CompletionPaymentPrice DOUBLE NOT NULL DEFAULT 0,
+  LeadEngineerCode INT NOT NULL DEFAULT 0,
+  LeadEngineerName VARCHAR(255) NOT NULL DEFAULT '',
+  SafetyOfficerCode INT NOT NULL DEFAULT 0,
+  SafetyOfficerName VARCHAR(255) NOT NULL DEFAULT '',
+  WorkersCount INT NOT NULL DEFAULT 0,
+  PrintoutDate DATE NULL DEFAULT NULL,
+  RePrintFlag INT NOT NULL DEFAULT 0,
+  OrderDate DATE NULL DEFAULT NULL,
+  OrderStatus INT NOT NULL DEFAULT 0,
+  OrderStDate DATE NULL DEFAULT NULL,
+  OrderEdDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPurchaseOrderDate
+CREATE TABLE IF NOT EXISTS PurchaseOrderDate (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  SendDate DATE NULL DEFAULT NULL,
+  ReturnDate DATE NULL DEFAULT NULL,
+  ReturnCheckDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOPurchaseOrderDetail
+CREATE TABLE IF NOT EXISTS PurchaseOrderDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  GroupCount INT NOT NULL DEFAULT 0,
+  LineCount INT NOT NULL DEFAULT 0,
+  ComponentCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  FirstString VARCHAR(255) NOT NULL DEFAULT '',
+  SecondString VARCHAR(255) NOT NULL DEFAULT '',
+  UnitCount DOUBLE NOT NULL DEFAULT 0,
+  UnitName VARCHAR(255) NOT NULL DEFAULT '',
+  UnitPrice DOUBLE NOT NULL DEFAULT 0,
+  OrdersLinePrice DOUBLE NOT NULL DEFAULT 0,
+  SourceCode BIGINT NOT NULL DEFAULT 0,
+  SourceDetailCnt INT NOT NULL DEFAULT 0,
+  DataTypeFlag INT NOT NULL DEFAULT 0,
+  StatutoryWelfareRate DOUBLE NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, SeqNo, GroupCount, LineCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMQualificationMaster
+CREATE TABLE IF NOT EXISTS QualificationMaster (
+  DCode INT NOT NULL DEFAULT 0,
+  QCode INT NOT NULL DEFAULT 0,
+  Qualification VARCHAR(255) NOT NULL DEFAULT '',
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (DCode, QCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORecordKey
+CREATE TABLE IF NOT EXISTS RecordKey (
+  KeyNo INT NOT NULL DEFAULT 0,
+  RecordNumber INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (KeyNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORemInvoiceData
+CREATE TABLE IF NOT EXISTS RemInvoiceData (
+  InvoiceNo INT NOT NULL DEFAULT 0,
+  RemPerson INT NOT NULL DEFAULT 0,
+  RemDate DATE NULL DEFAULT NULL,
+  RemComment TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (InvoiceNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORemInvoiceDataDetail
+CREATE TABLE IF NOT EXISTS RemInvoiceDataDetail (
+  InvoiceNo INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  RequestNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (InvoiceNo, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORemoveRequest
+CREATE TABLE IF NOT EXISTS RemoveRequest (
+  RemoveNo INT NOT NULL DEFAULT 0,
+  RemoveDate INT NOT NULL DEFAULT 0,
+  RemovePersonCode INT NOT NULL DEFAULT 0,
+  RemoveComment TEXT NOT NULL DEFAULT '',
+  RequestNo INT NOT NULL DEFAULT 0,
+  ReqConstructionCode INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  RequestMonth INT NOT NULL DEFAULT 0,
+  OrderersDivision INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  OrderersName VARCHAR(255) NOT NULL DEFAULT '',
+  ReqConstructionName VARCHAR(255) NOT NULL DEFAULT '',
+  RequestTotalAmount BIGINT NOT NULL DEFAULT 0,
+  RequestAmount BIGINT NOT NULL DEFAULT 0,
+  TaxAmount BIGINT NOT NULL DEFAULT 0,
+  UnpaidAmount BIGINT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  AssignedFlg INT NOT NULL DEFAULT 0,
+  InvoiceNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RemoveNo, RemoveDate)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORemoveRequestDetail
+CREATE TABLE IF NOT EXISTS RemoveRequestDetail (
+  RemoveNo INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  RequestNo INT NOT NULL DEFAULT 0,
+  MainConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionKind INT NOT NULL DEFAULT 0,
+  RequestAmount BIGINT NOT NULL DEFAULT 0,
+  TaxAmount BIGINT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RemoveNo, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORequestData
+CREATE TABLE IF NOT EXISTS RequestData (
+  RequestNo INT NOT NULL DEFAULT 0,
+  MainConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionName VARCHAR(255) NOT NULL DEFAULT '',
+  ContractAmount BIGINT NOT NULL DEFAULT 0,
+  PaidAmount BIGINT NOT NULL DEFAULT 0,
+  RequestAmount0 BIGINT NOT NULL DEFAULT 0,
+  RequestAmount1 BIGINT NOT NULL DEFAULT 0,
+  RequestAmount2 BIGINT NOT NULL DEFAULT 0,
+  RequestAmount3 BIGINT NOT NULL DEFAULT 0,
+  RequestAmount4 BIGINT NOT NULL DEFAULT 0,
+  RequestAmount5 BIGINT NOT NULL DEFAULT 0,
+  RequestAmount6 BIGINT NOT NULL DEFAULT 0,
+  UnclaimedAmount BIGINT NOT NULL DEFAULT 0,
+  UnpaidAmount BIGINT NOT NULL DEFAULT 0,
+  TaxAmount BIGINT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RequestNo, MainConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORequestDataDetail
+CREATE TABLE IF NOT EXISTS RequestDataDetail (
+  RequestNo INT NOT NULL DEFAULT 0,
+  MainConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  ConstructionKind INT NOT NULL DEFAULT 0,
+  RequestAmount BIGINT NOT NULL DEFAULT 0,
+  TaxAmount BIGINT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RequestNo, MainConstructionCode, ConstructionCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORequestHead
+CREATE TABLE IF NOT EXISTS RequestHead (
+  RequestNo INT NOT NULL DEFAULT 0,
+  ReqConstructionCode INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  RequestMonth INT NOT NULL DEFAULT 0,
+  OrderersDivision INT NOT NULL DEFAULT 0,
+  OrderersCode INT NOT NULL DEFAULT 0,
+  OrderersName VARCHAR(255) NOT NULL DEFAULT '',
+  ReqConstructionName VARCHAR(255) NOT NULL DEFAULT '',
+  RequestTotalAmount BIGINT NOT NULL DEFAULT 0,
+  RequestAmount BIGINT NOT NULL DEFAULT 0,
+  TaxAmount BIGINT NOT NULL DEFAULT 0,
+  UnpaidAmount BIGINT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  AssignedFlg INT NOT NULL DEFAULT 0,
+  InvoiceNo INT NOT NULL DEFAULT 0,
+  BillingDate DATE NULL DEFAULT NULL,
+  BillConfirmDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (RequestNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IORequestOrderDate
+CREATE TABLE IF NOT EXISTS RequestOrderDate (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  InvoiceNo INT NOT NULL DEFAULT 0,
+  SendDate DATE NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, InvoiceNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSalesGraphData
+CREATE TABLE IF NOT EXISTS SalesGraphData (
+  GraphDataCode INT NOT NULL DEFAULT 0,
+  ConstructionPeriod INT NOT NULL DEFAULT 0,
+  SalesDataDays DATE NOT NULL,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  DataName VARCHAR(255) NOT NULL DEFAULT '',
+  SalesAmount INT NOT NULL DEFAULT 0,
+  AdministrativeExpense INT NOT NULL DEFAULT 0,
+  GrossProfit INT NOT NULL DEFAULT 0,
+  NetIncome INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (GraphDataCode, ConstructionPeriod, SalesDataDays)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSecurity
+CREATE TABLE IF NOT EXISTS SecurityMaster (
+  SecCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  SecName VARCHAR(255) NOT NULL DEFAULT '',
+  SecRank INT NOT NULL DEFAULT 0,
+  SecRange INT NOT NULL DEFAULT 0,
+  GeneralAffairs INT NOT NULL DEFAULT 0,
+  SelectBackColor VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (SecCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSFPData
+CREATE TABLE IF NOT EXISTS SFPData (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  DataCount INT NOT NULL DEFAULT 0,
+  RequestDate DATETIME NULL DEFAULT NULL,
+  PersonCode INT NOT NULL DEFAULT 0,
+  StringValue VARCHAR(255) NOT NULL DEFAULT '',
+  OrderNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, DataCount)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSFPDataDetail
+CREATE TABLE IF NOT EXISTS SFPDataDetail (
+  ConstructionCode INT NOT NULL DEFAULT 0,
+  DataCount INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionCode, DataCount, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSubConMailQueue
+CREATE TABLE IF NOT EXISTS SubConMailQueue (
+  SeqNo INT NOT NULL DEFAULT 0,
+  CompanyCode INT NOT NULL DEFAULT 0,
+  MailDelivery INT NOT NULL DEFAULT 0,
+  Argument0 VARCHAR(255) NOT NULL DEFAULT '',
+  Argument1 VARCHAR(255) NOT NULL DEFAULT '',
+  Argument2 VARCHAR(255) NOT NULL DEFAULT '',
+  Argument3 VARCHAR(255) NOT NULL DEFAULT '',
+  Argument4 VARCHAR(255) NOT NULL DEFAULT '',
+  Status INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (SeqNo, CompanyCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSubConstrJobItemRegist
+CREATE TABLE IF NOT EXISTS SubConstrJobItemRegist (
+  PersonCode INT NOT NULL DEFAULT 0,
+  CreateDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, CreateDate, SeqNo, DisplayOrder)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSubConstrJobLinkRegist
+CREATE TABLE IF NOT EXISTS SubConstrJobLinkRegist (
+  PersonCode INT NOT NULL DEFAULT 0,
+  CreateDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  JobCategoryCode INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, CreateDate, SeqNo, DisplayOrder)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSubConstrRegist
+CREATE TABLE IF NOT EXISTS SubConstrRegist (
+  PersonCode INT NOT NULL DEFAULT 0,
+  CreateDate DATE NOT NULL,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DataMode INT NOT NULL DEFAULT 0,
+  SourceCode INT NOT NULL DEFAULT 0,
+  PetitionPeriod INT NOT NULL DEFAULT 0,
+  CorporateStatusName VARCHAR(255) NOT NULL DEFAULT '',
+  CorporateStatusPoint INT NOT NULL DEFAULT 0,
+  CompanyName VARCHAR(255) NOT NULL DEFAULT '',
+  CEOPositionName VARCHAR(255) NOT NULL DEFAULT '',
+  CEOName VARCHAR(255) NOT NULL DEFAULT '',
+  ContactPersonName VARCHAR(255) NOT NULL DEFAULT '',
+  ZipCode VARCHAR(255) NOT NULL DEFAULT '',
+  Address1 VARCHAR(255) NOT NULL DEFAULT '',
+  Address2 VARCHAR(255) NOT NULL DEFAULT '',
+  Address3 VARCHAR(255) NOT NULL DEFAULT '',
+  CellPhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  MailAddress VARCHAR(255) NOT NULL DEFAULT '',
+  PhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  FaxNumber VARCHAR(255) NOT NULL DEFAULT '',
+  JapaneseSyllabary VARCHAR(255) NOT NULL DEFAULT '',
+  StartDate DATE NULL DEFAULT NULL,
+  Note TEXT NOT NULL DEFAULT '',
+  labourKind INT NOT NULL DEFAULT 0,
+  OrderDate INT NOT NULL DEFAULT 0,
+  OrderNo INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, CreateDate, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSubContractorItem
+CREATE TABLE IF NOT EXISTS SubContractorItemMaster (
+  ItemCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  ItemName VARCHAR(255) NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSubContractorJobCategory
+CREATE TABLE IF NOT EXISTS SubContractorJobCategory (
+  JobCategoryCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  JobCategoryName VARCHAR(255) NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (JobCategoryCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSubContractorJobItem
+CREATE TABLE IF NOT EXISTS SubContractorJobItem (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  ItemCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, ItemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSubContractorJobLink
+CREATE TABLE IF NOT EXISTS SubContractorJobLink (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  JobCategoryCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, JobCategoryCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSubContractorMail
+CREATE TABLE IF NOT EXISTS SubContractorMail (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  MailAddress VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSubContractor
+CREATE TABLE IF NOT EXISTS SubContractorMaster (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  CorporateStatusName VARCHAR(255) NOT NULL DEFAULT '',
+  CorporateStatusPoint INT NOT NULL DEFAULT 0,
+  CompanyName VARCHAR(255) NOT NULL DEFAULT '',
+  CompanyNameKana VARCHAR(255) NOT NULL DEFAULT '',
+  CEOPositionName VARCHAR(255) NOT NULL DEFAULT '',
+  CEOName VARCHAR(255) NOT NULL DEFAULT '',
+  CEONameKana VARCHAR(255) NOT NULL DEFAULT '',
+  ContactPersonName VARCHAR(255) NOT NULL DEFAULT '',
+  ContactPersonNameKana VARCHAR(255) NOT NULL DEFAULT '',
+  ZipCode VARCHAR(255) NOT NULL DEFAULT '',
+  Address1 VARCHAR(255) NOT NULL DEFAULT '',
+  Address2 VARCHAR(255) NOT NULL DEFAULT '',
+  Address3 VARCHAR(255) NOT NULL DEFAULT '',
+  CellPhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  MailAddress VARCHAR(255) NOT NULL DEFAULT '',
+  PhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  FaxNumber VARCHAR(255) NOT NULL DEFAULT '',
+  JapaneseSyllabary VARCHAR(255) NOT NULL DEFAULT '',
+  StartDate DATE NULL DEFAULT NULL,
+  Note TEXT NOT NULL DEFAULT '',
+  labourKind INT NOT NULL DEFAULT 0,
+  RequestImputId VARCHAR(255) NOT NULL DEFAULT '',
+  Password VARCHAR(255) NOT NULL DEFAULT '',
+  BankCode INT NOT NULL DEFAULT 0,
+  BankName VARCHAR(255) NOT NULL DEFAULT '',
+  BankBranchCode INT NOT NULL DEFAULT 0,
+  BankBranchName VARCHAR(255) NOT NULL DEFAULT '',
+  BankAccountKind INT NOT NULL DEFAULT 0,
+  BankAccountNo INT NOT NULL DEFAULT 0,
+  BankAccountName VARCHAR(255) NOT NULL DEFAULT '',
+  TransferFees INT NOT NULL DEFAULT 0,
+  ConfirmedDate DATETIME NULL DEFAULT NULL,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSubContrMailDelivery
+CREATE TABLE IF NOT EXISTS SubContrMailDelivery (
+  CompanyCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  MailDelivery INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (CompanyCode, SeqNo, MailDelivery)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMSuppliers
+CREATE TABLE IF NOT EXISTS SuppliersMaster (
+  SuppliersCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  SuppliersName1 VARCHAR(255) NOT NULL DEFAULT '',
+  SuppliersName2 VARCHAR(255) NOT NULL DEFAULT '',
+  ZipCode VARCHAR(255) NOT NULL DEFAULT '',
+  Address1 VARCHAR(255) NOT NULL DEFAULT '',
+  Address2 VARCHAR(255) NOT NULL DEFAULT '',
+  Address3 VARCHAR(255) NOT NULL DEFAULT '',
+  PhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  FaxNumber VARCHAR(255) NOT NULL DEFAULT '',
+  Note TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (SuppliersCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOSystemExecute
+CREATE TABLE IF NOT EXISTS SystemExecute (
+  PrimaryCode INT NOT NULL DEFAULT 0,
+  TargetDate DATE NULL DEFAULT NULL,
+  SystemVersion INT NOT NULL DEFAULT 0,
+  UpDateCopyVersion INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PrimaryCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOBelnoFen
+CREATE TABLE IF NOT EXISTS SystemMaster (
+  SystemCode INT NOT NULL DEFAULT 0,
+  CompanyName1 VARCHAR(255) NOT NULL DEFAULT '',
+  CompanyName2 VARCHAR(255) NOT NULL DEFAULT '',
+  CEOName VARCHAR(255) NOT NULL DEFAULT '',
+  CEOPositionName VARCHAR(255) NOT NULL DEFAULT '',
+  ZipCode VARCHAR(255) NOT NULL DEFAULT '',
+  Address1 VARCHAR(255) NOT NULL DEFAULT '',
+  Address2 VARCHAR(255) NOT NULL DEFAULT '',
+  Address3 VARCHAR(255) NOT NULL DEFAULT '',
+  PhoneNumber VARCHAR(255) NOT NULL DEFAULT '',
+  FaxNumber VARCHAR(255) NOT NULL DEFAULT '',
+  HomePageURL VARCHAR(255) NOT NULL DEFAULT '',
+  ConsumptionTax DOUBLE NOT NULL DEFAULT 0,
+  CooperationRate DOUBLE NOT NULL DEFAULT 0,
+  StatutoryWelfareRate DOUBLE NOT NULL DEFAULT 0,
+  FuelPrice DOUBLE NOT NULL DEFAULT 0,
+  AreaDistance DOUBLE NOT NULL DEFAULT 0,
+  ExcelSavePath VARCHAR(255) NOT NULL DEFAULT '',
+  BusinessPeriod INT NOT NULL DEFAULT 0,
+  ConstrYear INT NOT NULL DEFAULT 0,
+  BusinessBeginDate DATE NULL DEFAULT NULL,
+  ConstrBeginDate DATE NULL DEFAULT NULL,
+  BusinessCompDate DATE NULL DEFAULT NULL,
+  ConstrCompDate DATE NULL DEFAULT NULL,
+  ConstructionNoBase INT NOT NULL DEFAULT 0,
+  SloganString1 VARCHAR(255) NOT NULL DEFAULT '',
+  SloganString2 VARCHAR(255) NOT NULL DEFAULT '',
+  SloganString3 VARCHAR(255) NOT NULL DEFAULT '',
+  OperationFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (SystemCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMTerm
+CREATE TABLE IF NOT EXISTS TermMaster (
+  ConstructionStatusFlg INT NOT NULL DEFAULT 0,
+  FieldNo INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  CheckSchdule INT NOT NULL DEFAULT 0,
+  TermDays INT NOT NULL DEFAULT 0,
+  SendTitile VARCHAR(255) NOT NULL DEFAULT '',
+  SendMessage TEXT NOT NULL DEFAULT '',
+  BackColor VARCHAR(255) NOT NULL DEFAULT '',
+  ForeColor VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (ConstructionStatusFlg, FieldNo, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOTranceportDailyData
+CREATE TABLE IF NOT EXISTS TranceportDailyData (
+  PersonCode INT NOT NULL DEFAULT 0,
+  AttendanceDate DATE NOT NULL,
+  StartDistance DOUBLE NOT NULL DEFAULT 0,
+  ComplateDistance DOUBLE NOT NULL DEFAULT 0,
+  TotalDistance DOUBLE NOT NULL DEFAULT 0,
+  OfficeGoFlg INT NOT NULL DEFAULT 0,
+  OfficeOutFlg INT NOT NULL DEFAULT 0,
+  TrancePayGoFlg INT NOT NULL DEFAULT 0,
+  TrancePayOutFlg INT NOT NULL DEFAULT 0,
+  WareHouseFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (PersonCode, AttendanceDate)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMTypeExpenses
+CREATE TABLE IF NOT EXISTS TypeExpensesMaster (
+  TypeCode INT NOT NULL DEFAULT 0,
+  ExpensesPeriod INT NOT NULL DEFAULT 0,
+  NameCode INT NOT NULL DEFAULT 0,
+  ExpensesRaito DOUBLE NOT NULL DEFAULT 0,
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (TypeCode, ExpensesPeriod, NameCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMUnit
+CREATE TABLE IF NOT EXISTS UnitMaster (
+  UnitKey INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  UnitName VARCHAR(255) NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (UnitKey)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMVehicle
+CREATE TABLE IF NOT EXISTS VehicleMaster (
+  VehicleCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  VehicleName VARCHAR(255) NOT NULL DEFAULT '',
+  RegistrationNumber VARCHAR(255) NOT NULL DEFAULT '',
+  IdentificationNumber VARCHAR(255) NOT NULL DEFAULT '',
+  ModelCode VARCHAR(255) NOT NULL DEFAULT '',
+  DepartmentCode INT NOT NULL DEFAULT 0,
+  VehicleScheduleFlg INT NOT NULL DEFAULT 0,
+  PurchaseDate DATE NULL DEFAULT NULL,
+  PurchaseName VARCHAR(255) NOT NULL DEFAULT '',
+  PurchaseContactPersons VARCHAR(255) NOT NULL DEFAULT '',
+  PurchasePhone VARCHAR(255) NOT NULL DEFAULT '',
+  LeaseDate DATE NULL DEFAULT NULL,
+  LeaseDestination VARCHAR(255) NOT NULL DEFAULT '',
+  LeaseContactPersons VARCHAR(255) NOT NULL DEFAULT '',
+  LeasePhone VARCHAR(255) NOT NULL DEFAULT '',
+  InsuranceCompany VARCHAR(255) NOT NULL DEFAULT '',
+  InsuranceContactPersons VARCHAR(255) NOT NULL DEFAULT '',
+  InsurancePhone VARCHAR(255) NOT NULL DEFAULT '',
+  Note TEXT NOT NULL DEFAULT '',
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (VehicleCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMVehicleRecordData
+CREATE TABLE IF NOT EXISTS VehicleRecordData (
+  VehicleCode INT NOT NULL DEFAULT 0,
+  DivisionCode INT NOT NULL DEFAULT 0,
+  SeqNo INT NOT NULL DEFAULT 0,
+  RecordDate DATE NULL DEFAULT NULL,
+  Mileage INT NOT NULL DEFAULT 0,
+  Content TEXT NOT NULL DEFAULT '',
+  PaymentCost INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (VehicleCode, DivisionCode, SeqNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOVehicleScheduleData
+CREATE TABLE IF NOT EXISTS VehicleScheduleData (
+  TargetDate DATE NOT NULL,
+  VehicleCode INT NOT NULL DEFAULT 0,
+  MorningAfternoon INT NOT NULL DEFAULT 0,
+  PersonCode INT NOT NULL DEFAULT 0,
+  TargetYear INT NOT NULL DEFAULT 0,
+  TargetMonth INT NOT NULL DEFAULT 0,
+  TargetDay INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (TargetDate, VehicleCode, MorningAfternoon)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMWorkingTime
+CREATE TABLE IF NOT EXISTS WorkingTime (
+  WorkingCode INT NOT NULL DEFAULT 0,
+  DisplayOrder INT NOT NULL DEFAULT 0,
+  WorkingName VARCHAR(255) NOT NULL DEFAULT '',
+  StartTime DATETIME NULL DEFAULT NULL,
+  CompTime DATETIME NULL DEFAULT NULL,
+  OverStartTime DATETIME NULL DEFAULT NULL,
+  OnCalender INT NOT NULL DEFAULT 0,
+  MonValue INT NOT NULL DEFAULT 0,
+  TueValue INT NOT NULL DEFAULT 0,
+  WedValue INT NOT NULL DEFAULT 0,
+  ThuValue INT NOT NULL DEFAULT 0,
+  FriValue INT NOT NULL DEFAULT 0,
+  SatValue INT NOT NULL DEFAULT 0,
+  SunValue INT NOT NULL DEFAULT 0,
+  Note TEXT NOT NULL DEFAULT '',
+  DeleteFlg INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (WorkingCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- IOMWorkingTimeBreak
+CREATE TABLE IF NOT EXISTS WorkingTimeBreak (
+  WorkingCode INT NOT NULL DEFAULT 0,
+  BreakNo INT NOT NULL DEFAULT 0,
+  StartTime DATETIME NULL DEFAULT NULL,
+  CompTime DATETIME NULL DEFAULT NULL,
+  EntryDate DATETIME NULL DEFAULT NULL,
+  UpdateDate DATETIME NULL DEFAULT NULL,
+  PRIMARY KEY (WorkingCode, BreakNo)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Year, month and day numbers; CommonMotions and FrmDRWorkList cross them to list calendar days.
+CREATE TABLE IF NOT EXISTS yearmaster (
+  years INT NOT NULL,
+  PRIMARY KEY (years)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS monthmaster (
+  month INT NOT NULL,
+  PRIMARY KEY (month)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS daymaster (
+  days INT NOT NULL,
+  PRIMARY KEY (days)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- ---------------------------------------------------------------------------------------
+-- Seed rows: the plainest data that starting and logging in need.
+-- ---------------------------------------------------------------------------------------
+
+-- Calendar numbers.
+INSERT IGNORE INTO yearmaster (years)
+  WITH RECURSIVE n (i) AS (SELECT 1990 UNION ALL SELECT i + 1 FROM n WHERE i < 2100) SELECT i FROM n;
+INSERT IGNORE INTO monthmaster (month)
+  WITH RECURSIVE n (i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 12) SELECT i FROM n;
+INSERT IGNORE INTO daymaster (days)
+  WITH RECURSIVE n (i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 31) SELECT i FROM n;
+
+-- The system master row that CommonMotions.SetSystemMaster reads (SystemCode = 1).
+-- Business period 1 and the construction year both run through the current calendar year;
+-- ConstructionNoBase 0 counts years by business period. Rates are percentages.
+INSERT IGNORE INTO SystemMaster (SystemCode, CompanyName1, CompanyName2, CEOName, CEOPositionName,
+  ZipCode, Address1, Address2, Address3, PhoneNumber, FaxNumber, HomePageURL,
+  ConsumptionTax, CooperationRate, StatutoryWelfareRate, FuelPrice, AreaDistance, ExcelSavePath,
+  BusinessPeriod, ConstrYear, BusinessBeginDate, ConstrBeginDate, BusinessCompDate, ConstrCompDate,
+  ConstructionNoBase, SloganString1, SloganString2, SloganString3, OperationFlg, EntryDate, UpdateDate)
+VALUES (1, '見本建設株式会社', '', '', '代表取締役',
+  '', '', '', '', '', '', '',
+  10, 0, 0, 0, 0, '',
+  1, YEAR(CURDATE()), MAKEDATE(YEAR(CURDATE()), 1), MAKEDATE(YEAR(CURDATE()), 1),
+  MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL 1 YEAR - INTERVAL 1 DAY,
+  MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL 1 YEAR - INTERVAL 1 DAY,
+  0, '', '', '', 0, NOW(), NOW());
+
+-- The business period and construction year above, as BizPeriodHistory rows
+-- (PeriodFlag 0: business period, 1: construction year).
+INSERT IGNORE INTO BizPeriodHistory (PeriodYear, PeriodFlag, BeginDate, CompleteDate, EntryDate, UpdateDate)
+VALUES (1, 0, MAKEDATE(YEAR(CURDATE()), 1), MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL 1 YEAR - INTERVAL 1 DAY, NOW(), NOW()),
+       (YEAR(CURDATE()), 1, MAKEDATE(YEAR(CURDATE()), 1), MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL 1 YEAR - INTERVAL 1 DAY, NOW(), NOW());
+
+-- Consumption tax rates by period (CommonMotions.SetconsumptionTax).
+INSERT IGNORE INTO ConsumptionTax (StartDate, ComplateDate, TaxRate, DeleteFlg, EntryDate, UpdateDate)
+VALUES ('1997-04-01', '2014-03-31', 5, 0, NOW(), NOW()),
+       ('2014-04-01', '2019-09-30', 8, 0, NOW(), NOW()),
+       ('2019-10-01', '9999-12-31', 10, 0, NOW(), NOW());
+
+-- One department.
+INSERT IGNORE INTO DepartmentMaster (DepartmentCode, DisplayOrder, DepartmentString, ActionScheduleFlg,
+  StaffAssignFlg, StartDate, CompDate, DeleteFlg, EntryDate, UpdateDate)
+VALUES (1, 1, '工事部', 1, 0, '2000-01-01', '9999-12-31', 0, NOW(), NOW());
+
+-- One security level with the top rank and range (SecRank/SecRange 1).
+INSERT IGNORE INTO SecurityMaster (SecCode, DisplayOrder, SecName, SecRank, SecRange, GeneralAffairs,
+  SelectBackColor, EntryDate, UpdateDate)
+VALUES (1, 1, 'システム管理者', 1, 1, 1, '', NOW(), NOW());
+
+-- The processes and maintenance screens that security level 1 may run and edit: the keys of
+-- ClsExcute.ProcessExecuteName and MaintenanceExecuteName, the same rights InitAdministrator
+-- gives the administrator.
+INSERT IGNORE INTO ProcessExcuteMaster (SecCode, ExecCode, EditFlg, EntryDate, UpdateDate)
+  WITH RECURSIVE n (i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 209)
+  SELECT 1, i, 1, NOW(), NOW() FROM n
+  WHERE i IN (1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 23, 26, 27, 29,
+              30, 31, 32, 38, 39, 41, 42, 43, 44, 45, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56,
+              103, 108, 109, 111, 112, 114, 115, 116, 117, 119, 122, 123, 125, 126, 127, 128, 130,
+              134, 135, 203, 204, 205, 209);
+
+-- One person in charge who can log in: code 1, password "pass" (FrmLogin compares it as
+-- stored), in department 1 with security level 1.
+INSERT IGNORE INTO PersonInChargeMaster (PersonCode, DisplayOrder, PersonName, PersonNameKana, Sex,
+  BloodType, Birthday, ZipCode, Address1, Address2, Address3, PhoneNumber, EmgPhoneNumber, EmgContact,
+  StartDate, EndDate, PassWord, SecurityManagement, SecCode, MsgBackColor, DisplayString, DepartmentCode,
+  MonthlySalary, YearSalary, Qualification, SealPrintName, EmployeeClassFlg, LedgerFlg, CommutingDistance,
+  CommuteCosts, PaidVacationDays, PaidVacationDaysPrev, WorkingCode, PaidDayOffFlg, DeleteFlg, EntryDate, UpdateDate)
+VALUES (1, 1, '管理者', 'カンリシャ', 0,
+  '', '0001-01-01', '', '', '', '', '', '', '',
+  '2000-01-01', '0001-01-01', 'pass', 1, 1, '', '管理者', 1,
+  0, 0, '', '管理者', 0, 0, 0,
+  0, 0, 0, 0, 0, 0, NOW(), NOW());
+
+-- The person's own department (AffiliationFlg 1) and its assignment period.
+INSERT IGNORE INTO PersonDepartmentMaster (PersonCode, DepartmentCode, AffiliationFlg, EntryDate, UpdateDate)
+VALUES (1, 1, 1, NOW(), NOW());
+INSERT IGNORE INTO ChgChargeDep (PersonCode, StartDate, CompDate, DepartmentCode, DepartmentName, EntryDate, UpdateDate)
+VALUES (1, '2000-01-01', '9999-12-31', 1, '工事部', NOW(), NOW());
+
+-- The message board numbering key (RecordKey.KeyNoDef.MessageKey = 1).
+INSERT IGNORE INTO RecordKey (KeyNo, RecordNumber, EntryDate, UpdateDate)
+VALUES (1, 0, NOW(), NOW());

@@ -1,0 +1,175 @@
+using System;
+using System.Windows.Forms;
+
+namespace ProcessManagement.Forms.CustomControls
+{
+    /// <summary>
+    /// 行の移動・追加・挿入・コピー・貼り付けを持つグリッド
+    /// </summary>
+    public class DataGridViewEX : DataGridView
+    {
+        /// <summary>コピーで退避した行の値</summary>
+        private object[] m_CopyValues = null;
+        /// <summary>コピーで退避した行の高さ</summary>
+        private int m_CopyHeight = 0;
+
+        #region 行移動
+        /// <summary>
+        /// 現在行を一つ上へ移動する（開始列～終了列の値を上の行と入れ替える）
+        /// </summary>
+        /// <param name="StartColumn">入れ替える開始列</param>
+        /// <param name="EndColumn">入れ替える終了列</param>
+        public void GridRowUpAction(int StartColumn, int EndColumn)
+        {
+            if (CurrentRow == null || CurrentRow.Index < 1) return;
+            SwapRowValues(CurrentRow.Index, CurrentRow.Index - 1, StartColumn, EndColumn);
+        }
+
+        /// <summary>
+        /// 現在行を一つ下へ移動する（開始列～終了列の値を下の行と入れ替える）
+        /// </summary>
+        /// <param name="StartColumn">入れ替える開始列</param>
+        /// <param name="EndColumn">入れ替える終了列</param>
+        public void GridRowDownAction(int StartColumn, int EndColumn)
+        {
+            if (CurrentRow == null || CurrentRow.Index + 1 >= DataRowCount()) return;
+            SwapRowValues(CurrentRow.Index, CurrentRow.Index + 1, StartColumn, EndColumn);
+        }
+
+        /// <summary>
+        /// 二行の指定列の値を入れ替え、カーソルを移動先の行へ移す
+        /// </summary>
+        private void SwapRowValues(int FromRow, int ToRow, int StartColumn, int EndColumn)
+        {
+            EndEdit();
+            int colIndex = CurrentCell.ColumnIndex;
+            int lastColumn = Math.Min(EndColumn, ColumnCount - 1);
+            for (int i = Math.Max(StartColumn, 0); i <= lastColumn; i++)
+            {
+                object work = Rows[FromRow].Cells[i].Value;
+                Rows[FromRow].Cells[i].Value = Rows[ToRow].Cells[i].Value;
+                Rows[ToRow].Cells[i].Value = work;
+            }
+            MoveCurrentRow(ToRow, colIndex);
+        }
+        #endregion
+
+        #region 行作成
+        /// <summary>
+        /// 指定位置に空白行を作成する
+        /// 位置が最終行より後ろの場合は末尾に追加し、位置を追加した行へ変える
+        /// </summary>
+        /// <param name="RowIndex">作成位置（作成した行の位置を返す）</param>
+        public void CreateNewLine(ref int RowIndex)
+        {
+            if (RowIndex < 0) RowIndex = 0;
+            if (RowIndex >= DataRowCount())
+            {
+                RowIndex = Rows.Add();
+            }
+            else
+            {
+                Rows.Insert(RowIndex, 1);
+            }
+        }
+
+        /// <summary>
+        /// 現在行の位置に空白行を挿入し、挿入した行を現在行にする
+        /// </summary>
+        public void RowInsertAction()
+        {
+            if (CurrentRow == null) return;
+            int colIndex = CurrentCell.ColumnIndex;
+            int rowIndex = CurrentRow.Index;
+            CreateNewLine(ref rowIndex);
+            MoveCurrentRow(rowIndex, colIndex);
+        }
+
+        /// <summary>
+        /// 最終行に空白行を追加し、追加した行を現在行にする
+        /// </summary>
+        public void RowAddAction()
+        {
+            int colIndex = (CurrentCell != null) ? CurrentCell.ColumnIndex : 0;
+            int rowIndex = DataRowCount();
+            CreateNewLine(ref rowIndex);
+            MoveCurrentRow(rowIndex, colIndex);
+        }
+
+        /// <summary>
+        /// 現在行を削除する
+        /// </summary>
+        public void RowRemoveAction()
+        {
+            if (CurrentRow == null || CurrentRow.IsNewRow) return;
+            Rows.RemoveAt(CurrentRow.Index);
+        }
+        #endregion
+
+        #region コピー・貼り付け
+        /// <summary>
+        /// 現在行の値と高さを退避する
+        /// </summary>
+        public void RowCopyAction()
+        {
+            if (CurrentRow == null) return;
+            EndEdit();
+            DataGridViewRow row = CurrentRow;
+            m_CopyValues = new object[row.Cells.Count];
+            for (int i = 0; i < m_CopyValues.Length; i++)
+            {
+                m_CopyValues[i] = row.Cells[i].Value;
+            }
+            m_CopyHeight = row.Height;
+        }
+
+        /// <summary>
+        /// 退避した行を貼り付ける
+        /// </summary>
+        /// <param name="bInsert">true:現在行の位置に行を挿入して貼り付ける false:現在行へ上書きする</param>
+        public void RowPasteAction(bool bInsert = false)
+        {
+            if (m_CopyValues == null || CurrentRow == null) return;
+            EndEdit();
+            int colIndex = CurrentCell.ColumnIndex;
+            int rowIndex = CurrentRow.Index;
+            if (bInsert)
+            {
+                CreateNewLine(ref rowIndex);
+            }
+            DataGridViewRow row = Rows[rowIndex];
+            for (int i = 0; i < m_CopyValues.Length && i < row.Cells.Count; i++)
+            {
+                row.Cells[i].Value = m_CopyValues[i];
+            }
+            row.Height = m_CopyHeight;
+            MoveCurrentRow(rowIndex, colIndex);
+        }
+        #endregion
+
+        #region 内部処理
+        /// <summary>
+        /// 新規行（AllowUserToAddRows の入力行）を除いた行数
+        /// </summary>
+        private int DataRowCount()
+        {
+            return (NewRowIndex >= 0) ? NewRowIndex : Rows.Count;
+        }
+
+        /// <summary>
+        /// カーソルを指定行へ移す（指定列が非表示なら先頭の表示列）
+        /// </summary>
+        private void MoveCurrentRow(int RowIndex, int ColumnIndex)
+        {
+            if (ColumnIndex < 0 || ColumnIndex >= ColumnCount || !Columns[ColumnIndex].Visible)
+            {
+                DataGridViewColumn col = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                if (col == null) return;
+                ColumnIndex = col.Index;
+            }
+            if (!Rows[RowIndex].Visible) return;
+            CurrentCell = Rows[RowIndex].Cells[ColumnIndex];
+        }
+        #endregion
+    }
+}

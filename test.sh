@@ -1,0 +1,50 @@
+#!/usr/bin/env bash
+# Installs what the machine lacks (Debian packages), starts MariaDB (lower_case_table_names=1)
+# and loads db/schema.sql, starts Xvfb for the tests that open forms, builds, and runs the tests.
+# Ends with the line "N passed, N failed".
+set -uo pipefail
+cd "$(dirname "$0")"
+ROOT="$(pwd)"
+
+need=()
+command -v mono >/dev/null || need+=(mono-complete)
+command -v Xvfb >/dev/null || need+=(xvfb)
+command -v mariadbd >/dev/null || command -v mysqld >/dev/null || need+=(mariadb-server)
+if [ ${#need[@]} -gt 0 ]; then
+  apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q "${need[@]}" || exit 1
+fi
+
+# One name for tables that the SQL spells in several letter cases.
+CNF=/etc/mysql/mariadb.conf.d/99-processmanagement.cnf
+[ -f "$CNF" ] || printf '[mysqld]\nlower_case_table_names=1\n' > "$CNF"
+if ! mysql -uroot -N -e 'SELECT 1' >/dev/null 2>&1; then
+  service mariadb start >/dev/null 2>&1 || (mysqld_safe >/dev/null 2>&1 &)
+fi
+for _ in $(seq 1 30); do mysql -uroot -N -e 'SELECT 1' >/dev/null 2>&1 && break; sleep 1; done
+if [ "$(mysql -uroot -N -e 'SELECT @@lower_case_table_names')" != "1" ]; then
+  service mariadb restart >/dev/null 2>&1
+fi
+db/setup.sh || exit 1
+
+export DISPLAY="${DISPLAY:-:99}"
+if ! xdpyinfo >/dev/null 2>&1 && [ ! -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
+  (Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &)
+  sleep 2
+fi
+
+dotnet build tests/ProcessManagement.Tests/ProcessManagement.Tests.csproj -c Release -nologo -v q -clp:ErrorsOnly || exit 1
+
+export MONO_IOMAP=all LANG=ja_JP.UTF-8
+RUNNER="$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
+LOG="$(mktemp)"
+mono "$RUNNER" tests/ProcessManagement.Tests/bin/Release/net48/ProcessManagement.Tests.dll -noshadow -parallel none 2>&1 | tee "$LOG"
+summary="$(grep -E 'Total: [0-9]+' "$LOG" | tail -1)"
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
+rm -f "$LOG"
+if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi
+failed=$((failed + errors))
+echo "$((total - failed - skipped)) passed, $failed failed"
+[ "$failed" -eq 0 ]

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.Core;
+using ProcessManagement.DB.IOAccess;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    public class FoundationTests
+    {
+        [Fact]
+        public void IOClassInsertsRowsAndSelectsThemBack()
+        {
+            TestDatabase.Execute("DELETE FROM UnitMaster WHERE UnitKey IN (9001, 9002)");
+            var io = new IOMUnit();
+            var rows = new List<UnitMaster>
+            {
+                new UnitMaster { UnitKey = 9001, DisplayOrder = 1, UnitName = "ｍ２" },
+                new UnitMaster { UnitKey = 9002, DisplayOrder = 2, UnitName = "式" },
+            };
+            Assert.True(io.InsertAction(rows));
+
+            var read = new List<UnitMaster>();
+            Assert.True(io.SelectAction(" WHERE UnitKey IN (9001, 9002) ORDER BY UnitKey", ref read));
+            Assert.Equal(new[] { "ｍ２", "式" }, read.ConvertAll(x => x.UnitName));
+            Assert.Equal(2, read[1].DisplayOrder);
+        }
+
+        [Fact]
+        public void TransactionRollbackDiscardsRows()
+        {
+            TestDatabase.Execute("DELETE FROM UnitMaster WHERE UnitKey = 9003");
+            var io = new IOMUnit();
+            io.connect();
+            io.beginTran();
+            Assert.True(io.InsertAction(new List<UnitMaster> { new UnitMaster { UnitKey = 9003, UnitName = "本" } }, false));
+            Assert.True(io.rollback());
+            io.close();
+
+            var read = new List<UnitMaster>();
+            Assert.True(io.SelectAction(" WHERE UnitKey = 9003", ref read));
+            Assert.Empty(read);
+        }
+
+        [Fact]
+        public void BadSqlReportsFailure()
+        {
+            TestDatabase.Initialize();
+            var list = new System.Collections.ArrayList();
+            Assert.False(new IOAllFreeSQL().ExecuteReader("SELECT NoSuchColumn FROM UnitMaster", ref list));
+        }
+
+        [Fact]
+        public void InitializeReadsDefinitionFileAndSystemMaster()
+        {
+            TestDatabase.Initialize();
+            Assert.Contains("Database=processmanagement", DBCommon.Instance.DBConnectString);
+            Assert.Equal(1, CommonMotions.SystemMasterData.SystemCode);
+            Assert.NotEmpty(CommonMotions.ConsumptionTax);
+        }
+
+        [Fact]
+        public void InitializeFailsWhenDefinitionFileNamesMissingDatabase()
+        {
+            TestDatabase.Initialize();
+            string dir = Path.Combine(Path.GetTempPath(), "pm-deffile-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string xml = File.ReadAllText(Path.Combine(TestDatabase.BinDirectory, CommonDefine.s_DefinitionFileName))
+                             .Replace("<DataBase>processmanagement</DataBase>", "<DataBase>pm_no_such_database</DataBase>");
+            File.WriteAllText(Path.Combine(dir, CommonDefine.s_DefinitionFileName), xml);
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                Assert.False(CommonMotions.Initialize());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = TestDatabase.BinDirectory;
+                Assert.True(CommonMotions.Initialize());
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
