@@ -10,16 +10,12 @@ using System.Windows.Forms;
 
 using log4net;
 
-using Newtone.ProtectKit.Win.Password;
 
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Forms.ControlsAction;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Forms.InputForms;
-using ProcessManagement.Forms.MasterForms;
-using ProcessManagement.Forms.ReportForms;
 
 using MySql.Data.MySqlClient;
 

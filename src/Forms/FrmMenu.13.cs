@@ -8,13 +8,11 @@ using System.Text;
 using System.Windows.Forms;
 
 
-using AxAcroPDFLib;
 
 using ProcessManagement.Common;
 using ProcessManagement.DB;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
-using ProcessManagement.Outputfile;
 
 
 using log4net;

@@ -15,13 +15,9 @@ using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.DataEntry;
 using ProcessManagement.Forms.ControlsAction;
-using ProcessManagement.Forms.TemplateList;
-using ProcessManagement.Forms.MasterBatch;
 
-using AcroPDFLib;
 
 using IOAccess = ProcessManagement.DB.IOAccess;
-using PasswordAuthentication = Newtone.ProtectKit.Win.Password;
 
 namespace ProcessManagement.Forms
 {

@@ -1,5 +1,4 @@
 using ProcessManagement.Common;
-using Newtone.ProtectKit.Win.Password;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.CustomControls;
 using System;

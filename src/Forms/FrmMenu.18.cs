@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ProcessManagement.Common;
-using ProcessManagement.Data;
 using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.Forms.DataEntry;
 

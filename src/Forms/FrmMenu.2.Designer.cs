@@ -1,4 +1,3 @@
-using ProcessManagement.Properties;
 
 namespace ProcessManagement.Forms
 {

@@ -3,10 +3,6 @@ using System.Windows.Forms;
 
 using MySql.Data.MySqlClient;
 using ProcessManagement.DataModel;
-using ProcessManagement.Processing;
-using ProcessManagement.Processing.DataBase;
-using ProcessManagement.Processing.DataBase.Menu;
-using ProcessManagement.Properties;
 
 namespace ProcessManagement.Forms
 {

@@ -5,11 +5,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ProcessManagement.Common;
-using ProcessManagement.Dao;
-using ProcessManagement.Dao.BusinessLogic;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Common.DataFileCommon;
-using ProcessManagement.Dto;
 using log4net;
 using System.IO.Compression;
 

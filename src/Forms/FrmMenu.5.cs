@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using PDF = AcroPDFLib;
 using MySql.Data.MySqlClient;
 using ProcessManagement.Forms;
 using log4net;
 using log4net.Config;
-using ProcessManagement.ClassParamenter;
-using ProcessManagement.ClassFunc;
 
 
 namespace ProcessManagement.Forms

@@ -1,16 +1,9 @@
-using ProcessManagement.Logic;
-using ProcessManagement.Props;
-using ProcessManagement.Data;
-using Constants = ProcessManagement.Logic.Constants;
 using System;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using ProcessManagement.Data.Access;
 using log4net;
-using ProcessManagement.Entities;
-using Model.Entities;
 
 namespace ProcessManagement.Forms {
     public partial class FrmMenu : Form {

@@ -12,11 +12,8 @@ using System.Windows.Forms;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.Properties;
 using ProcessManagement.Forms.ControlsAction;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Forms.ClassExten;
-using ProcessManagement.Forms.ClassExten.Menu;
 
 namespace ProcessManagement.Forms
 {

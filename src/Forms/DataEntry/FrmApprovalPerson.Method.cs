@@ -5,8 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using log4net;
 using ProcessManagement.Common;
-using ProcessManagement.Common.Constracts;
-using ProcessManagement.Common.Log4net;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Drawing;
 // Windowsフォーム
 using System.Windows.Forms;
-using ProcessManagement.DB.AlwaysAccess;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;

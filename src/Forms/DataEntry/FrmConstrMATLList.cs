@@ -16,7 +16,6 @@ using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
-using ProcessManagement.Entry.ConstructionManagement;
 
 #endregion
 

@@ -10,11 +10,7 @@ using log4net;
 using log4net.Config;
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DB.SystemAccess;
 using ProcessManagement.DataModel;
-using ProcessManagement.Forms.ConstructorLedgerUC;
-using ProcessManagement.Forms.MasterMaintenance;
-using ProcessManagement.Forms.SheetPreview;
 using ProcessManagement.Forms.SubForms;
 
 namespace ProcessManagement.Forms.DataEntry

@@ -4,14 +4,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using AxAcroPDFLib;
 
 using ProcessManagement;
 using ProcessManagement.DataModel;
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DB.SQLGenerator;
-using ProcessManagement.DB.Common;
 using ProcessManagement.Forms;
 using ProcessManagement.Forms.CustomControls;
 

@@ -8,7 +8,6 @@ using System.Collections;
 using ProcessManagement.Common;
 using System.Collections.Generic;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Forms.Search;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
 

@@ -10,12 +10,9 @@ using log4net;
 using log4net.Config;
 
 using ProcessManagement.Common;
-using ProcessManagement.Common.Utilities;
 using ProcessManagement.DB;
-using ProcessManagement.DB.SqlBuilder;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
-using ProcessManagement.Forms.DataEntry.UserControls;
 using ProcessManagement.Forms.CustomControls;
 
 #pragma warning disable 1591

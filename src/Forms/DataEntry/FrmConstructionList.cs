@@ -13,7 +13,6 @@ using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DB.SQLAccess;
 using ProcessManagement.Forms.ControlsAction;
 using ProcessManagement.Forms.CustomControls;
 

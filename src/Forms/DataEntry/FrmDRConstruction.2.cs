@@ -1,14 +1,10 @@
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DB.DataBaseAccess;
 using ProcessManagement.Forms.CustomControls;
 using log4net;
-using ProcessManagement.Report;
 using System;
 using System.Windows.Forms;
-using ProcessManagement.Util;
 using ProcessManagement.DataModel;
-using AxAcroPDFLib;
 using MySql.Data.MySqlClient;
 
 

@@ -1,8 +1,6 @@
 using log4net;
 using ProcessManagement.Common;
-using ProcessManagement.Controls;
 using ProcessManagement.Forms.Master;
-using ProcessManagement.Forms.OpenFile;
 using ProcessManagement.Forms.SubForms;
 using ProcessManagement.DataModel;
 using System;
@@ -13,7 +11,6 @@ using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.DB.IOAccess;
 using System.Text;
 using System.Collections.Generic;
-using ProcessManagement.Properties;
 using System.Xml.Serialization;
 
 namespace ProcessManagement.Forms.DataEntry

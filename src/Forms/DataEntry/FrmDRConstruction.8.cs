@@ -1,9 +1,5 @@
 namespace ProcessManagement.Forms.DataEntry
 {
-    using ProcessManagement.Classes;
-    using ProcessManagement.Classes.Reports;
-    using ProcessManagement.Classes.Utilities;
-    using ProcessManagement.Forms.Common;
     using System.Drawing;
     using System.Reflection;
     using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using ProcessManagement.DB.IOAccess;
 using System.Collections;
-using ProcessManagement.DB.DataAccess;
 using ProcessManagement.Common;
 using ProcessManagement.Forms.ControlsAction;
 using log4net;

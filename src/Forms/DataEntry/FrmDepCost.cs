@@ -11,7 +11,6 @@ using ProcessManagement.DB;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.Forms.ControlsAction;
-using ProcessManagement.Forms.Reqest;
 using ProcessManagement.Forms.SubForms;
 using ProcessManagement.Common;
 

@@ -1,10 +1,8 @@
 using log4net;
-using Newtone.ProtectKit.Win.Password;
 using MySql.Data.MySqlClient;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.Reports.ReportsClass.Core;
 using System;
 using System.Collections;
 using System.Collections.Generic;

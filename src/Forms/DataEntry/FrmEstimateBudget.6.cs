@@ -1,7 +1,6 @@
 #region Includes
 
 using log4net;
-using ProcessManagement.Business;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using System;

@@ -9,7 +9,6 @@ using System.Data.OleDb;
 using log4net;
 using log4net.Repository.Hierarchy;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Common.ClosedXML.Excel;
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;

@@ -3,7 +3,6 @@ using log4net.Core;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Forms.DataInquiry;
 using ProcessManagement.Forms.SubForms;
 using System;
 using System.ComponentModel;

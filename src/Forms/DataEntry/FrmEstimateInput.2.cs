@@ -1,7 +1,6 @@
 namespace ProcessManagement.Forms.DataEntry
 {
     using log4net;
-    using Newtone.ProtectKit.Win.Password;
     using ProcessManagement;
     using ProcessManagement.Common;
     using ProcessManagement.DataModel;

@@ -11,8 +11,6 @@ using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.Master;
-using ProcessManagement.DB.BusinessAccess;
-using ProcessManagement.Forms.Print;
 
 using Microsoft.VisualBasic;
 #endregion

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
-using AxAcroPDFLib;
 
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;

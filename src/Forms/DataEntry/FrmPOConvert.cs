@@ -11,9 +11,7 @@ using System.Reflection;
 using log4net;
 
 using ProcessManagement.Common;
-using ProcessManagement.Util;
 using ProcessManagement.DB;
-using ProcessManagement.Data;
 
 //テーブルエンティティ
 using ProcessManagement.DataModel;

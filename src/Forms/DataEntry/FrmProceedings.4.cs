@@ -2,13 +2,8 @@ using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using MyConstantsPKG;
-using DMSDK;
 using log4net;
-using Newtone.ProtectKit.Win.Password;
 using ProcessManagement.DataModel;
-using ProcessManagement.Data;
-using ProcessManagement.Excel;
 using ProcessManagement.Common;
 using ProcessManagement.Forms;
 namespace ProcessManagement.Forms.DataEntry

@@ -7,9 +7,6 @@ using log4net;
 
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
-using ProcessManagement.CommonArea;
-using ProcessManagement.Reports_PDF;
-using ProcessManagement.Forms.DataEntry.Sub;
 
 using MySql.Data.MySqlClient;
 using ProcessManagement.Forms.CustomControls;

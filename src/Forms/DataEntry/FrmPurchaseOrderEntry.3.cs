@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
-using ProcessManagement.CommonClass;
 
 namespace ProcessManagement.Forms.DataEntry
 {

@@ -6,15 +6,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using ProcessManagement.Common;
-using ProcessManagement.Common.iTextSharp.text.pdf;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Forms.Misc;
-using ProcessManagement.Forms.StdCodeMaster;
-using ProcessManagement.Forms.Prints;
-using ProcessManagement.Forms.Statistic;
-using ProcessManagement.Forms.TakeOff;
-using ProcessManagement.Forms.Setting;
 using ProcessManagement.DB.IOAccess;
 
 using log4net;

@@ -14,9 +14,7 @@
 using System;
 using System.Windows.Forms;
 
-using ProcessManagement.Classes;
 using ProcessManagement.Common;
-using ProcessManagement.Data;
 using ProcessManagement.Forms.CustomControls;
 
 namespace ProcessManagement.Forms.DataEntry {

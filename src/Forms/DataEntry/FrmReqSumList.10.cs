@@ -9,8 +9,6 @@ using System.Drawing;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DataManager;
-using ProcessManagement.Forms.Reports;
 using ProcessManagement.Forms.CustomControls;
 using log4net;
 

@@ -12,11 +12,9 @@ using log4net;
 
 using ProcessManagement.Common;
 using ProcessManagement.DB;
-using ProcessManagement.DB.DataAccess;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.ControlsAction;
-using ProcessManagement.Forms.InpDataLists;
 using ProcessManagement.Forms.CustomControls;
 
 namespace ProcessManagement.Forms.DataEntry

@@ -1,8 +1,6 @@
 using log4net;
 using ProcessManagement.Common;
-using ProcessManagement.Controls;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DB.IOAccess.JIKYUU;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.Forms.SubForms;

@@ -9,7 +9,6 @@ using System.Text;
 using log4net;
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DB.AccessClass;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.CustomControls;
 

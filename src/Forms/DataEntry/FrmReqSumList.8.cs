@@ -10,9 +10,6 @@ using ProcessManagement.Common;
 using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.DB.NonQuery;
-using ProcessManagement.Forms.PrintTool;
-using ProcessManagement.Dba;
 
 namespace ProcessManagement.Forms.DataEntry
 {

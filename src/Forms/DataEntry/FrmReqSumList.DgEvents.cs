@@ -1,9 +1,7 @@
-using Newtone.ProtectKit.Win.Password;
 using ProcessManagement.Common;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.CustomControls;
-using ProcessManagement.Forms.MessageInterface;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -16,7 +16,6 @@ using log4net;
 using ProcessManagement.DB;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
-using ProcessManagement.DataAccess;
 using ProcessManagement.Common;
 using ProcessManagement.Forms.SubForms;
 using static ProcessManagement.Common.ClsEntryControl;

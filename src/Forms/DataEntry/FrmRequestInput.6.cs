@@ -14,10 +14,7 @@ namespace ProcessManagement.Forms.DataEntry
 
     using ProcessManagement.Common;
     using ProcessManagement.DataModel;
-    using ProcessManagement.DB.DAC;
     using ProcessManagement.DB.IOAccess;
-    using Newtone.ProtectKit.Win.Password;
-    using AxAcroPDFLib;
     /// <summary>
     /// 請求入力クラスです。
     /// </summary>

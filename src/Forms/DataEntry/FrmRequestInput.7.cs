@@ -1,7 +1,5 @@
 using log4net;
 using ProcessManagement.Common;
-using ProcessManagement.HttpUtilityEx;
-using ProcessManagement.Processing;
 using System;
 using System.Reflection;
 using System.Windows.Forms;

@@ -7,10 +7,8 @@ using log4net;
 using System.Diagnostics;
 using ProcessManagement.DataModel;
 using ProcessManagement.Common;
-using ProcessManagement.DataAccess;
 using ProcessManagement.Forms.CustomControls;
 using System.Linq;
-using ProcessManagement.Forms.Popup;
 
 namespace ProcessManagement.Forms.DataEntry
 {

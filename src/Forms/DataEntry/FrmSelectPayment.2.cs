@@ -6,9 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ProcessManagement.Common;
-using ProcessManagement.Forms.Common;
 using ProcessManagement.Forms.ControlsAction;
-using ProcessManagement.Forms.ProcessingReport;
 using ProcessManagement.Forms.CustomControls;
 
 namespace ProcessManagement.Forms.DataEntry

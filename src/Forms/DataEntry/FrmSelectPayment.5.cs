@@ -1,5 +1,3 @@
-using Newtone.ProtectKit.Win;
-using Newtone.ProtectKit.Win.Password;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,7 +1,6 @@
 #region 名前空間
 using ProcessManagement.Common;
 using System.Windows.Forms;
-using ProcessManagement.Model;
 using ProcessManagement.DataModel;
 #endregion
 

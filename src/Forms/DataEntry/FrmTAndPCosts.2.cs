@@ -2,10 +2,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ProcessManagement.Models;
-using ProcessManagement.Utils;
-using ProcessManagement.Properties;
-using ProcessManagement.Const;
 using log4net;
 using System.Reflection;
 #endregion 

@@ -1,9 +1,7 @@
 #region Using Directives
 
 using log4net;
-using Newtone.Win.Forms.IntegerTextBox;
 using ProcessManagement.Common;
-using ProcessManagement.DataAccess;
 using ProcessManagement.DataModel;
 using ProcessManagement.Forms.SubForms;
 using System;
@@ -12,7 +10,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using RegistryAccess = ProcessManagement.Common.RegistryAccess;
 
 #endregion Using Directives
 

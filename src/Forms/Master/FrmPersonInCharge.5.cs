@@ -1,13 +1,6 @@
 using System.Reflection;
 using System.Windows.Forms;
 using log4net;
-using ProcessManagement.Classes;
-using ProcessManagement.Classes.Constants;
-using ProcessManagement.Classes.Util;
-using ProcessManagement.Enums;
-using ProcessManagement.Models;
-using ProcessManagement.Models.Extra;
-using ProcessManagement.Presenters.Master;
 
 namespace ProcessManagement.Forms.Master
 {

@@ -1,14 +1,10 @@
 using System;
-using ProcessManagement.Authentication;
 using ProcessManagement.Common;
 using ProcessManagement.DB;
 using System.Windows.Forms;
 using log4net;
-using Mgc;
 using ProcessManagement.Forms.SubForms;
 using ProcessManagement.DB.IOAccess;
-using ProcessManagement.Forms.Subcontractor;
-using ProcessManagement.Forms.Forman;
 using ProcessManagement.Forms.DataEntry;
 
 

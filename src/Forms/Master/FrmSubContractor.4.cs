@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ProcessManagement.Common;
-using ProcessManagement.Messages;
 
 namespace ProcessManagement.Forms.Master
 {

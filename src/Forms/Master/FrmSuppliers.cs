@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using ProcessManagement.DB;
-using ProcessManagement.DB.MySQLAccess;
 using ProcessManagement.Common;
 using ProcessManagement.Forms.SubForms;
 using ProcessManagement.DataModel;

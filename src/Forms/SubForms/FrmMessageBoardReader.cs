@@ -8,7 +8,6 @@ using ProcessManagement.Common;
 using ProcessManagement.DB;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
-using ProcessManagement.DB.Common;
 using ProcessManagement.Forms.DataEntry;
 using log4net;
 using System.Reflection;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using ProcessManagement.DataLogic;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Common;
 using System.Reflection;
