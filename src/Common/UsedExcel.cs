@@ -92,10 +92,9 @@ namespace ProcessManagement.Common
             try
             {
                 //Excel起動
-                Type xls = Type.GetTypeFromProgID("Excel.Application");
                 // A null result leaves xlsApp null and m_ExcelVersion at 0, and every later call
                 // on this instance fails inside its own catch.
-                xlsApp = Activator.CreateInstance(xls);
+                xlsApp = Interaction.CreateObject("Excel.Application");
                 if (null == xlsApp)
                 {
                     return;
