@@ -10,9 +10,14 @@ need=()
 command -v mono >/dev/null || need+=(mono-complete)
 command -v Xvfb >/dev/null || need+=(xvfb)
 command -v mariadbd >/dev/null || command -v mysqld >/dev/null || need+=(mariadb-server)
+command -v localedef >/dev/null || need+=(locales)
+fc-list :lang=ja 2>/dev/null | grep -q IPA || need+=(fonts-ipafont-gothic fonts-ipafont-mincho)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q "${need[@]}" || exit 1
 fi
+
+# The program is Japanese: its SQL formats dates the ja-JP way and its files are read as UTF-8.
+locale -a 2>/dev/null | grep -qi '^ja_JP.utf8$' || localedef -i ja_JP -f UTF-8 ja_JP.UTF-8
 
 # One name for tables that the SQL spells in several letter cases.
 CNF=/etc/mysql/mariadb.conf.d/99-processmanagement.cnf

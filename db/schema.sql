@@ -2410,3 +2410,9 @@ VALUES (1, '2000-01-01', '9999-12-31', 1, '工事部', NOW(), NOW());
 -- The message board numbering key (RecordKey.KeyNoDef.MessageKey = 1).
 INSERT IGNORE INTO RecordKey (KeyNo, RecordNumber, EntryDate, UpdateDate)
 VALUES (1, 0, NOW(), NOW());
+
+-- One reminder rule (TermMaster): the start's once-a-day processing (ClsSystemOnceExecute)
+-- needs at least one rule, or it treats the day as not done and runs again at every start.
+INSERT IGNORE INTO TermMaster (ConstructionStatusFlg, FieldNo, SeqNo, DisplayOrder, CheckSchdule, TermDays,
+  SendTitile, SendMessage, BackColor, ForeColor, EntryDate, UpdateDate)
+VALUES (0, 2, 1, 1, 1, 3, '見積提出期限', '見積提出期限が近づいています。', '0xFFFFC0', '0x000000', NOW(), NOW());

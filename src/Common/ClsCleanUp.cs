@@ -29,7 +29,7 @@ namespace ProcessManagement.Common
 				for (int i = 0; i < CurFile.Length; i++)
 				{
 					// 出力ファイル以外は消しちゃいます
-					if (!CurFile[i].Trim().Equals(CurDir + @"\" + "Error.log"))
+					if (!Path.GetFileName(CurFile[i].Trim()).Equals("Error.log"))
 					{
 						File.Delete(CurFile[i]);
 					}

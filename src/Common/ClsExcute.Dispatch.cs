@@ -174,6 +174,7 @@ namespace ProcessManagement.Common
                     // 呼出元・社員コード・対象年月
                     FrmDRWork frmDRWork = new FrmDRWork();
                     frmDRWork.PersonCode = (Para.IntExecParameter.Count > 1) ? IntPara(Para, 1) : CommonMotions.LoginUserData.PersonCode;
+                    frmDRWork.TargetDate = IntPara(Para, 2);
                     frmDRWork.EditLock = GetEditLock(ProcNo);
                     return frmDRWork;
 

@@ -58,7 +58,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.CONSTRUCTION_BASE_INFO;
+                int ProcessNo = (int)ClsExcute.ProcIndex.ConstructionBaseInfo;
                 // Work on a copy so the code chosen in the linking dialog can replace it without
                 // touching the parameter.
                 int buffConstrCode = ConstrCode;
@@ -115,7 +115,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.ESTIMATE_INPUT;
+                int ProcessNo = (int)ClsExcute.ProcIndex.EstimateInput;
                 int buffConstrCode = ConstrCode;
 
                 //工事選択（工事紐付きフォームの場合のみ）
@@ -158,7 +158,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.ESTIMATE_PRINT;
+                int ProcessNo = (int)ClsExcute.ProcIndex.EstimatePrint;
                 int buffConstrCode = ConstrCode;
 
                 //工事選択（工事紐付きフォームの場合のみ）
@@ -201,7 +201,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.ESTIMATE_BUDGET;
+                int ProcessNo = (int)ClsExcute.ProcIndex.EstimateBudget;
                 int buffConstrCode = ConstrCode;
 
                 //工事選択（工事紐付きフォームの場合のみ）
@@ -243,7 +243,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.CONSTRUCTION_BUDGET;
+                int ProcessNo = (int)ClsExcute.ProcIndex.ConstructionBudget;
                 int buffConstrCode = ConstrCode;
 
                 //工事選択（工事紐付きフォームの場合のみ）
@@ -287,7 +287,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.CONSTRUCTION_COPY;
+                int ProcessNo = (int)ClsExcute.ProcIndex.ConstructionCopyList;
                 int buffConstrCode = ConstrCode;
 
                 //工事選択（工事紐付きフォームの場合のみ）
@@ -299,9 +299,10 @@ namespace ProcessManagement.Common
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
 
-                // Unlike the other forms, this one gets no EditLock or SubForm flag; only the
-                // project code is handed over.
+                // Unlike the other forms, this one gets no EditLock; the project code is handed
+                // over.
                 frm.ConstructionCode = buffConstrCode;      //工事コード
+                frm.SubForm = true;                         //子画面フラグ..ON
                 frm.ShowInTaskbar = true;
 
                 frm.Show();
@@ -333,7 +334,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.PURCHASE_ORDER_ENTRY;
+                int ProcessNo = (int)ClsExcute.ProcIndex.PurchaseOrderEntry;
                 int buffConstrCode = ConstrCode;
 
                 //工事選択（工事紐付きフォームの場合のみ）
@@ -375,7 +376,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.PURCHASE_ORDER_PRINT;
+                int ProcessNo = (int)ClsExcute.ProcIndex.PurchaseOrderPrint;
                 int buffConstrCode = ConstrCode;
 
                 //工事選択（工事紐付きフォームの場合のみ）
@@ -418,7 +419,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.CONSTRUCTION_SHEET;
+                int ProcessNo = (int)ClsExcute.ProcIndex.GanttChart;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -455,7 +456,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.T_OR_P_COSTS_ENTRY;
+                int ProcessNo = (int)ClsExcute.ProcIndex.TAndPCosts;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -496,7 +497,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.D_OR_R;
+                int ProcessNo = (int)ClsExcute.ProcIndex.DRConstruction;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -537,7 +538,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.PROCEEDINGS;
+                int ProcessNo = (int)ClsExcute.ProcIndex.Proceedings;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -572,7 +573,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.D_OR_R_WORK;
+                int ProcessNo = (int)ClsExcute.ProcIndex.DRWork;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -613,7 +614,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.MATERIAL_RESERVE;
+                int ProcessNo = (int)ClsExcute.ProcIndex.MaterialReserve;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -650,7 +651,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.MATERIAL_RETURN;
+                int ProcessNo = (int)ClsExcute.ProcIndex.MaterialReturn;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -688,7 +689,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.INQUIRY_ENTRY;
+                int ProcessNo = (int)ClsExcute.ProcIndex.RequestInput;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -723,7 +724,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.INQUIRY_PRINT;
+                int ProcessNo = (int)ClsExcute.ProcIndex.RequestPrint;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);
@@ -760,7 +761,7 @@ namespace ProcessManagement.Common
             try
             {
                 //処理Noの定義
-                int ProcessNo = (int)CommonMotions.PROCESS_MENU.INQUIRY_ENTRY;
+                int ProcessNo = (int)ClsExcute.ProcIndex.PaymentConfirmation;
 
                 //子画面を前面に
                 ExecFormEntry(ProcessNo, CurProcNo, frm);

@@ -116,6 +116,8 @@ namespace ProcessManagement.Common
         {
             ITmanager = 3,
             GeneralAffairs = 3,
+            /// <summary>責任者</summary>
+            TeamLeader = 2,
         }
 
         /// <summary>
@@ -242,6 +244,10 @@ namespace ProcessManagement.Common
             NotApproved = 3,
             /// <summary>承認依頼・差戻しを対象に残すときに除く状態（承認済）</summary>
             NotApproval = 2,
+            /// <summary>保留（ApprovalStatusString[1]）</summary>
+            Hold = 1,
+            /// <summary>取消（ApprovalStatusString[4]）</summary>
+            Cancel = 4,
         }
 
         /// <summary>
@@ -824,8 +830,8 @@ namespace ProcessManagement.Common
 
         public enum EnumConstructionLedgerSeq
         {
-            ConstructionLedger1GroupFirst = 12,
-            ConstructionLedger1GroupSecond = 13,
+            ConstructionLedger1GroupFirst = 10,     // 副担当者給与
+            ConstructionLedger1GroupSecond = 11,    // 担当者給与
         }
 
         /// <summary>

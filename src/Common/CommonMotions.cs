@@ -26,8 +26,17 @@ namespace ProcessManagement.Common
     {
         private static readonly ILog logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
-        [DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        public static extern IntPtr SendMessage(IntPtr hWnd, Int32 Msg, IntPtr wParam, string lParam);
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+        private static extern IntPtr SendMessageW(IntPtr hWnd, Int32 Msg, IntPtr wParam, string lParam);
+
+        /// <summary>
+        /// Windowsのコントロールへメッセージを送る（user32.dll の無い Mono では何もしない）
+        /// </summary>
+        public static IntPtr SendMessage(IntPtr hWnd, Int32 Msg, IntPtr wParam, string lParam)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return IntPtr.Zero;
+            return SendMessageW(hWnd, Msg, wParam, lParam);
+        }
 
         /// <summary>
         /// GetMethodName に渡すスタック位置（自メソッド／呼出し元メソッド）
@@ -326,7 +335,7 @@ namespace ProcessManagement.Common
         /// </summary>
         /// <param name="sendData">Long型データ</param>
         /// <returns></returns>
-        public static long cnvLong(object sendData)
+        public static long cnvLong(this object sendData)
         {
             try
             {
@@ -350,7 +359,7 @@ namespace ProcessManagement.Common
         /// </summary>
         /// <param name="sendData">INTEGER型データ</param>
         /// <returns></returns>
-        public static int cnvInt(object sendData)
+        public static int cnvInt(this object sendData)
         {
             try
             {
@@ -964,7 +973,7 @@ namespace ProcessManagement.Common
         /// </summary>
         /// <param name="sendData">object型データ</param>
         /// <returns>Null:ture,以外Fsle</returns>
-        public static bool chkObjectIsNull(object sendData)
+        public static bool chkObjectIsNull(this object sendData)
         {
             try
             {
@@ -987,7 +996,7 @@ namespace ProcessManagement.Common
         /// <param name="CheckData">object型データ</param>
         /// <param name="indispensable">タグにIndispensableが設定されているかどうかを判定</param>
         /// <returns>true：数値変換OK false：数値変換不可</returns>
-        public static bool chkNumeric(object CheckData, bool indispensable = false)
+        public static bool chkNumeric(this object CheckData, bool indispensable = false)
         {
             try
             {
@@ -1187,7 +1196,7 @@ namespace ProcessManagement.Common
             return bResult;
         }
 
-        public static bool chkCellBlank(object objCell)
+        public static bool chkCellBlank(this object objCell)
         {
             try
             {
@@ -2165,7 +2174,7 @@ namespace ProcessManagement.Common
         /// </summary>
         /// <param name="objCtrl"></param>
         /// <param name="bPara"></param>
-        public static void chgBackColor(object objCtrl, bool bPara, bool bWarning = false)
+        public static void chgBackColor(object objCtrl, bool bPara = false, bool bWarning = false)
         {
 
             try

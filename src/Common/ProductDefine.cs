@@ -90,6 +90,26 @@ namespace ProcessManagement.Common
         }
 
         /// <summary>
+        /// 業種（売上集計の金額の取り方）
+        /// 製品構成はどれも工事管理のため、工事は既定の製品タイプ。製品・開発・製造に当たる製品タイプは無い
+        /// </summary>
+        public static class ProductTypes
+        {
+            public const int Construction = (int)ProductTypeDef.ProductsModelType2_1;
+            public const int Product = -1;
+            public const int Development = -2;
+            public const int Manufacture = -3;
+        }
+
+        /// <summary>
+        /// 掲示板の業務切替を使わない製品タイプ
+        /// </summary>
+        public enum EbiCustomType : int
+        {
+            NORMAL = (int)ProductTypeDef.Originals,
+        }
+
+        /// <summary>
         /// 更新処理
         /// </summary>
         public enum UpdateProcessDef : int

@@ -10,6 +10,18 @@ namespace ProcessManagement.DataModel
     {
         #region 基本情報詳細データ区分
         /// <summary>
+        /// 工程の希望・予定の明細番号（DataNoDefの後に続く）
+        /// </summary>
+        public enum ProcessKindData
+        {
+            CONSTRSTART = 25,           // 希望開工
+            CONSTRWORKEND,              // 希望完成
+            CONSTSTARTDATE,             // 着工日
+            PLANNEDPERIOD,              // 予定期間
+            NONOPERATINGPERIOD,         // 非稼働期間
+        }
+
+        /// <summary>
         /// 見積基本データ項目区分
         /// </summary>
         public enum DataNoDef

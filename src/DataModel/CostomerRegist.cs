@@ -7,6 +7,13 @@ namespace ProcessManagement.DataModel
 /// </summary>
 	public class CostomerRegist
 	{
+		/// <summary>申請の種類（DataMode）</summary>
+		public enum enumDataMode
+		{
+			cdmAdd = 0,		// 新規登録
+			cdmModify = 1,	// 修正
+		}
+
 		private int m_CreatePersonCode = 0;
 
 		/// <summary>

@@ -12,6 +12,28 @@ namespace ProcessManagement.DataModel
     public class PersonApproval
     {
         /// <summary>
+        /// 申請の種類（承認コード）
+        /// 出勤確認・発注者登録・協力会社登録の申請は承認コード8～10、それ以外はこの製品に承認コードの無い申請
+        /// </summary>
+        public enum ProcessKindData
+        {
+            ATTENDANCE = 8,             // 出勤簿
+            COMPLETIONREPORT = 9,       // 完了届（顧客登録）
+            SUBCONSTPERFORM = 10,       // 完成届（協力業者登録）
+            EXPENDITURE = 101,
+            CONSTCONTRACT,
+            SPOTCONTRACT,
+            CHANGECONTRACT,
+            CHANGESPOT,
+            CHANGECOSTCUST,
+            CHANGEPRODUCTION,
+            CHANGECOSTORDER,
+            CHANGECOSTBILLORDER,
+            CHANGECOSTBILL,
+            CHANGEPROGRESS,
+        }
+
+        /// <summary>
         /// XmlSerializer never touches private fields, so this attribute changes nothing. Data
         /// moves through the public property, and its name is the element name.
         /// </summary>

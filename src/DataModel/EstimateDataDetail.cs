@@ -8,6 +8,13 @@ namespace ProcessManagement.DataModel
     public class EstimateDataDetail
     {
         /// <summary>
+        /// 見積明細の検索区分（頁指定なし）
+        /// </summary>
+        public enum EstimateType
+        {
+            MYCOMMON = 0,
+        }
+        /// <summary>
         /// One detail line is identified by construction code, page number and line number
         /// together. This is the same construction code and page pair used by EstimateDataBody.
         /// </summary>

@@ -27,31 +27,6 @@ namespace ProcessManagement.Forms
 
         #region データベースの列数
 
-        /// <summary>
-        /// Lists the leading columns of the grid SELECT in order. GetNames also counts End_, so
-        /// code that sizes offsets with it gets 13, one more than the 12 named columns.
-        /// </summary>
-        private enum DBColumn1 : int
-        {
-            ConstructionCode,
-            ConstructionPeriod,
-            DetailSeqNo,
-            DetailString,
-            ConstructionStatus,
-            EstimatesSubmitDeadline,
-            PersonInCharge,
-            ConstructionPersonInCharge,
-            ConstructionStartDate,
-            ConstructionEndDate,
-            ConstructionActiveSeqNo,
-            ApprovalState,
-
-            /// <summary>
-            /// End_ marks the count and is never a column, yet it is part of every GetNames length
-            /// taken from this enum.
-            /// </summary>
-            End_
-        };
 
         #endregion
 
@@ -697,7 +672,7 @@ namespace ProcessManagement.Forms
                 // 施工種別リスト
                 List<int> typeList = new List<int>();
                 // Only one construction status belongs to this list.
-                typeList.Add((int)ProjectListConstructionStatus.InOperationReceipt);
+                typeList.Add((int)ConstructionBaseInfo.EstimateTypeDef.Normal);
 
                 // 変動フラグ リスト
                 SqlCommand += CreateListSQLFluctuation(false, strArias);
@@ -1086,7 +1061,7 @@ namespace ProcessManagement.Forms
                 // 施工種別リスト
                 List<int> typeList = new List<int>();
                 // Only the estimating-receipt status belongs to this grid.
-                typeList.Add((int)ProjectListConstructionStatus.EstimatingReceipt);
+                typeList.Add((int)ConstructionBaseInfo.EstimateTypeDef.Didding);
 
                 // 変動フラグ リスト
                 SqlCommand += CreateListSQLFluctuation(false, strArias);

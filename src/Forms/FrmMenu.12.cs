@@ -135,9 +135,9 @@ namespace ProcessManagement.Forms
                 Array.Clear(m_bDispFlag, 0, m_bDispFlag.Length);
 
                 // ユーザ権限の設定.
-                m_bDispFlag[(int)FunctionOparateType.ProcessManagement] = true;
-                m_bDispFlag[(int)FunctionOparateType.ExternalDataConvert] = true;
-                m_bDispFlag[(int)FunctionOparateType.BudgetStatusChapter] = true;
+                m_bDispFlag[(int)DispButtonDef.btnCopyFlg] = true;
+                m_bDispFlag[(int)DispButtonDef.btnReloadFlg] = true;
+                m_bDispFlag[(int)DispButtonDef.btnSearchFlg] = true;
 
                 // プログレスバーを表示.
                 DisplayControlProgressBar(true);
@@ -350,7 +350,7 @@ namespace ProcessManagement.Forms
             {
                 // Ⅰ.ステータスが見積済
                 List<int> l = new List<int>();
-                l.Add((int)ConstructionStatusFlg.ProposalPeriod);
+                l.Add((int)ConstructionBaseInfo.EstimateTypeDef.GetBudget);
 
                 // 最終見積済み検索ＳＱＬを作成.
                 strSQL += CreateListSQLFluctuation(false, strArias);
@@ -500,9 +500,9 @@ namespace ProcessManagement.Forms
                 Array.Clear(m_bDispFlag, 0, m_bDispFlag.Length);
 
                 // ユーザ権限の設定.
-                m_bDispFlag[(int)FunctionOparateType.ProcessManagement] = true;
-                m_bDispFlag[(int)FunctionOparateType.ExternalDataConvert] = true;
-                m_bDispFlag[(int)FunctionOparateType.BudgetStatusChapter] = true;
+                m_bDispFlag[(int)DispButtonDef.btnCopyFlg] = true;
+                m_bDispFlag[(int)DispButtonDef.btnReloadFlg] = true;
+                m_bDispFlag[(int)DispButtonDef.btnSearchFlg] = true;
 
                 // プログレスバーを表示.
                 DisplayControlProgressBar(true);
@@ -665,7 +665,7 @@ namespace ProcessManagement.Forms
 
                         // In this product type, the approval label is shown as "確認" instead of
                         // "承認".
-                        if (ProductDefine.ProductType == ProductType.AmuPlan)
+                        if (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.ProductsModelType1)
                         {
                             status = ClsExcute.AppovalList[codeCol].Replace("承認", "確認");
                         }

@@ -275,7 +275,7 @@ namespace ProcessManagement.Forms
                 {
                     if (UnApproval)
                     {
-                        if (ProductDefine.ProductType == (int)PRODUCT_NAME_CODE.PRODUCT_SYLALIO)
+                        if (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.ProductsModelType1)
                         {
                             CurCell.Value = CommonDefine.PetitionButtonString2[0];
                         }
@@ -462,9 +462,9 @@ namespace ProcessManagement.Forms
 
                 //計上確定非表示指定
                 Array.Clear(m_bDispFlag, 0, m_bDispFlag.Length);
-                m_bDispFlag[(int)ProcessFlgList.DispFlgNo.PROCESSFLGNO_MINUS1] = false;
-                m_bDispFlag[(int)ProcessFlgList.DispFlgNo.PROCESSFLGNO_999] = true;
-                m_bDispFlag[(int)ProcessFlgList.DispFlgNo.PROCESSFLGNO12] = true;
+                m_bDispFlag[(int)DispButtonDef.btnCopyFlg] = false;
+                m_bDispFlag[(int)DispButtonDef.btnReloadFlg] = true;
+                m_bDispFlag[(int)DispButtonDef.btnSearchFlg] = true;
 
                 // --------------------レコードセットの取得
                 var DataArray = new ArrayList();
@@ -533,7 +533,7 @@ namespace ProcessManagement.Forms
                     if (pcvApprovalCode != 0)
                     {
                         pcvApproval = ClsExcute.AppovalList[pcvApprovalCode];
-                        if (ProductDefine.ProductType == (int)PRODUCT_NAME_CODE.PRODUCT_SYLALIO)
+                        if (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.ProductsModelType1)
                         {
                             pcvApproval = ClsExcute.AppovalList[pcvApprovalCode].Replace("承認", "確認");
                         }

@@ -254,7 +254,7 @@ namespace ProcessManagement.Forms
                 // Display flags are reset, and then only the related-parties schedule flag is set.
                 Array.Clear(m_bDispFlag, 0, m_bDispFlag.Length);
 
-                m_bDispFlag[(int)ActivityContents.関係者用行動予定] = true;
+                m_bDispFlag[(int)DispButtonDef.btnReloadFlg] = true;
                 DisplayControlProgressBar(true);
 
                 ArrayList DataList = new ArrayList();
@@ -1007,9 +1007,10 @@ namespace ProcessManagement.Forms
                         DataGridViewTextBoxColumn DataColumn = new DataGridViewTextBoxColumn();
                         DataColumn.Name = string.Format("StaffColumn{0}_{1}", i, j);
                         DataColumn.HeaderText = string.Format("StaffColumn{0}_{1}", i, j);
-                        // Each day column is 1 pixel wide; only the labels at the 10-day split
-                        // points show.
-                        DataColumn.Width = 1;
+                        // Each day column is as narrow as a column can be (2 pixels); only the
+                        // labels at the 10-day split points show.
+                        DataColumn.MinimumWidth = 2;
+                        DataColumn.Width = 2;
 
                         //増設列
                         int iColadd = dgv.Columns.Add(DataColumn);

@@ -451,8 +451,8 @@ namespace ProcessManagement.Forms
             Int32 Thread_No = -1;
             try
             {
-                int iColumn = tblLayoutOrder.GetColumn(btnKey);
-                switch (tblLayoutOrder.GetRow(btnKey))
+                int iColumn = ((TableLayoutPanel)btnKey.Parent).GetColumn(btnKey);
+                switch (((TableLayoutPanel)btnKey.Parent).GetRow(btnKey))
                 {
                     case 1:
                         switch (iColumn)

@@ -190,6 +190,69 @@ namespace ProcessManagement.Forms
         /// </summary>
         private static ClsSystemOnceExecute m_CheckProc = null;
 
+        /// <summary>
+        /// メンテナンスメニューの1段分の高さ（40pxの行2つ）
+        /// </summary>
+        private static int s_MentenanceRowHeight = 80;
+
+        /// <summary>
+        /// タブの表示・非表示管理
+        /// </summary>
+        private ControlsAction.TabPageManager m_tabManager = null;
+
+        /// <summary>
+        /// プログラムのバージョン情報
+        /// </summary>
+        private System.Diagnostics.FileVersionInfo m_VersionInfo = CommonMotions.ProductVersionInfo;
+
+        /// <summary>
+        /// ヘルプ画面
+        /// </summary>
+        private Forms.DataEntry.FrmHelp helpfrm = null;
+
+        /// <summary>
+        /// タブ毎の一覧グリッドと初期の幅・列幅（SetInitObjectで設定）
+        /// </summary>
+        private CustomControls.DataGridViewEX[] m_Alldgv = null;
+        private int[] m_GridWidthSize = null;
+        private int[,] m_CellSize = null;
+        private int m_FormWidthSize = 0;
+
+        /// <summary>
+        /// 工事検索の条件（ConstructionSearchで設定）
+        /// </summary>
+        private bool m_bConstrSearchFlg = false;
+        private bool m_AllData = false;
+        private int m_Period = 0;
+
+        /// <summary>
+        /// 非受注・完了工事の部署コンボを作成した期
+        /// </summary>
+        private decimal m_NonOrderYear = 0;
+        private decimal m_CompletionYear = 0;
+
+        /// <summary>
+        /// ログイン・更新確認で終了する（終了確認をしない）
+        /// </summary>
+        private bool m_LoginEndFlg = false;
+
+        /// <summary>
+        /// 終了処理中
+        /// </summary>
+        private bool m_bEndingFlg = false;
+
+        /// <summary>
+        /// 売上グラフの再描画停止
+        /// </summary>
+        private bool bGraphNotDrow = false;
+
+        /// <summary>
+        /// 行動予定の全社・課巡視の行とスタッフ配置の横スクロールバー
+        /// </summary>
+        private int m_CompanyActionRow = 0;
+        private int m_DivisionActionRow = 0;
+        private HScrollBar m_StaffAssignVScroll = null;
+
         #endregion クラス内部データ定義
 
         #region インターフェイス定義情報
@@ -206,11 +269,11 @@ namespace ProcessManagement.Forms
 
             try
             {
-                // Buttons are located by their cell in tblLayoutOrder, so moving a button to
+                // Buttons are located by their cell in their table layout, so moving a button to
                 // another row or column changes which screen it opens even if its name and text
                 // stay the same.
-                int SelectColNo = this.tblLayoutOrder.GetColumn(btnKey);
-                int SelectRowNo = this.tblLayoutOrder.GetRow(btnKey);
+                int SelectColNo = ((TableLayoutPanel)btnKey.Parent).GetColumn(btnKey);
+                int SelectRowNo = ((TableLayoutPanel)btnKey.Parent).GetRow(btnKey);
 
                 switch (SelectRowNo)
                 {
@@ -402,8 +465,8 @@ namespace ProcessManagement.Forms
 
             try
             {
-                int SelectColNo = this.tblLayoutOrder.GetColumn(btnKey);
-                int SelectRowNo = this.tblLayoutOrder.GetRow(btnKey);
+                int SelectColNo = ((TableLayoutPanel)btnKey.Parent).GetColumn(btnKey);
+                int SelectRowNo = ((TableLayoutPanel)btnKey.Parent).GetRow(btnKey);
 
                 // Row 0 and row 2 have a screen in column 0 and a content display in column 2.
                 // Rows 4 to 8 have only column 2, so column 0 buttons there get the "not
@@ -561,8 +624,8 @@ namespace ProcessManagement.Forms
 
             try
             {
-                int SelectColNo = this.tblLayoutOrder.GetColumn(btnKey);
-                int SelectRowNo = this.tblLayoutOrder.GetRow(btnKey);
+                int SelectColNo = ((TableLayoutPanel)btnKey.Parent).GetColumn(btnKey);
+                int SelectRowNo = ((TableLayoutPanel)btnKey.Parent).GetRow(btnKey);
 
                 // Unlike the other handlers, this method switches on the column first and then the
                 // row. A button's row and column must be read in that order when adding cases.
@@ -710,8 +773,8 @@ namespace ProcessManagement.Forms
 
             try
             {
-                int SelectColNo = this.tblLayoutOrder.GetColumn(btnKey);
-                int SelectRowNo = this.tblLayoutOrder.GetRow(btnKey);
+                int SelectColNo = ((TableLayoutPanel)btnKey.Parent).GetColumn(btnKey);
+                int SelectRowNo = ((TableLayoutPanel)btnKey.Parent).GetRow(btnKey);
 
                 // This layout is shared by the second and third mass production menus, so a change
                 // here affects both button tables.

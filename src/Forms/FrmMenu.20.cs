@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using MySql.Data.MySqlClient;
+using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 
 namespace ProcessManagement.Forms
@@ -378,20 +379,160 @@ namespace ProcessManagement.Forms
         /// <summary>
         /// 行動予定入力グリッド列挙
         /// </summary>
-        private enum ActionSchduleGridCount : int
+        private enum ActionScheduleGridCount : int
         {
             DepartmentCode  = 0,
             VehicleCode     = 1,
-            DepartmentName  = 2,
+            Department      = 2,
             PersonCode      = 3,
             PersonName      = 4,
-            Action          = 5,
+            PlanAndResult   = 5,
             /// <summary>
             /// First of the per-day columns; day n sits at 6 + (n - 1), so day 31 is at 36. This
             /// value differs from StaffAssignmentGridCount.Days1 because that grid has one more
             /// fixed column before it.
             /// </summary>
-            Days1           = 6,//配置期間開始日（１カ月分）
+            start           = 6,//配置期間開始日（１カ月分）
+        }
+
+        /// <summary>
+        /// 行動予定グリッドの固定行（月・日・曜日）
+        /// </summary>
+        private enum ActionScheduleGridUseRow : int
+        {
+            Month   = 0,
+            Day     = 1,
+            WeekDay = 2,
+        }
+
+        /// <summary>
+        /// スタッフ配置グリッドの固定行（s_StaffAssignMonthLine・s_StaffAssignDaysLine）
+        /// </summary>
+        private enum StaffAssignGridUseRow : int
+        {
+            Month   = 0,
+            Day     = 1,
+        }
+
+        /// <summary>
+        /// 行動予定データの列（CreateActionSQLの並び）
+        /// </summary>
+        private enum ActionScheduleDataCount : int
+        {
+            DepartmentCode      = 0,
+            DepartmentString    = 1,
+            DepartmentOrder     = 2,
+            PersonCode          = 3,
+            PersonName          = 4,
+            PersonOrder         = 5,
+            ActionDate          = 6,
+            ActionPlan          = 7,
+            AttendanceDate      = 8,
+            ActionResult        = 9,
+            SeqNo               = 10,
+        }
+
+        /// <summary>
+        /// 課巡視データの列（DispPatrolのSQLの並び）
+        /// </summary>
+        private enum PatrolGridCount : int
+        {
+            ResKbn      = 0,
+            ResDate     = 1,
+            ResTime     = 2,
+            ResValue    = 3,
+        }
+
+        /// <summary>
+        /// 課巡視の承認コードと承認状態
+        /// </summary>
+        private enum ProcessApprovalNo : int
+        {
+            無し        = 0,     // 申請（承認待ち）
+            パトロール  = 13,    // 安全パトロール承認
+        }
+
+        /// <summary>
+        /// 個人申請の承認状態（CommonDefine.ApprovalStatusStringの位置）
+        /// </summary>
+        private enum ApprovalStatus : int
+        {
+            UNAPPROVAL  = 0,    // 申請
+            REMIND      = 1,    // 保留
+            APPROVAL    = 2,    // 承認
+            REMAND      = 3,    // 不承認
+            REVERT      = 4,    // 取消
+            NONE        = 5,    // 未処理
+        }
+
+        /// <summary>
+        /// 予算取り案件グリッドの列
+        /// </summary>
+        private enum GridLineNo1 : int
+        {
+            ConstructionCode    = 0,
+            LineNo              = 1,
+            YearOrPeriod        = 2,
+            Place               = 3,
+            ProgressRate        = 4,
+            Status              = 5,
+            ApprovalStatus      = 6,
+            Detail1             = 7,    // 見積提出期限
+            Detail2             = 8,    // 営業担当者
+            SubmittedDate       = 9,    // 工事担当者
+            CompletionDate      = 10,   // 着工日
+            ExcelPath           = 11,   // 完工日
+            EffortsSign         = 12,   // 施工場所
+            SalesMan            = 13,   // 発注者
+        }
+
+        /// <summary>
+        /// 受注工事グリッドの列
+        /// </summary>
+        private enum GridLineNo2 : int
+        {
+            ConstructionCode    = 0,
+            LineNo              = 1,
+            YearOrPeriod        = 2,
+            Place               = 3,
+            ProgressRate        = 4,
+            Status              = 5,
+            ApprovalStatus      = 6,
+        }
+
+        /// <summary>
+        /// 実行権限を確認する処理番号
+        /// </summary>
+        private enum SecurityProcessName : int
+        {
+            G0202 = 202,        // 工程管理
+        }
+
+        /// <summary>
+        /// メニューボタンから起動する処理（ClsExcute.ProcessExecuteNo、画面の無い処理は0）
+        /// </summary>
+        private enum DataTableName : int
+        {
+            ProcLift                        = (int)ClsExcute.ProcessExecuteNo.ConstructionList,
+            ProcessManagementMG             = (int)ClsExcute.ProcessExecuteNo.ApprovalList,
+            OrderProcInput                  = (int)ClsExcute.ProcessExecuteNo.ConstructionJoin,
+            EstimateProcInput               = (int)ClsExcute.ProcessExecuteNo.MainMenu,
+            ConstructionProcAdministrate    = (int)ClsExcute.ProcessExecuteNo.MainMenu,
+            ConstructionLedger              = (int)ClsExcute.ProcessExecuteNo.LedgerList,
+            ConstructionLedgerList          = (int)ClsExcute.ProcessExecuteNo.DepartmentLedgerList,
+            DailyReport                     = (int)ClsExcute.ProcessExecuteNo.DRWork,
+            DevelopMaterial                 = (int)ClsExcute.ProcessExecuteNo.MainMenu,
+            Action                          = (int)ClsExcute.ProcessExecuteNo.ActionSchedule,
+            ActionCollectManage             = (int)ClsExcute.ProcessExecuteNo.VehicleReservation,
+            DocGroup                        = (int)ClsExcute.ProcessExecuteNo.MainMenu,
+            WkOrderInstruction              = (int)ClsExcute.ProcessExecuteNo.MaterialEntryList,
+            LayoutDrowings                  = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderStatus,
+            ReceiptInspection               = (int)ClsExcute.ProcessExecuteNo.RequestInputList,
+            EndingProceProcInput            = (int)ClsExcute.ProcessExecuteNo.RequestPrintList,
+            DeliveInspection                = (int)ClsExcute.ProcessExecuteNo.BillingStatus,
+            StockProperty                   = (int)ClsExcute.ProcessExecuteNo.RequestStatus,
+            ConstructionCompleIFacePrintPage = (int)ClsExcute.ProcessExecuteNo.PaymentList,
+            CorrectionProcInput             = (int)ClsExcute.ProcessExecuteNo.MainMenu,
         }
 
         /// <summary>

@@ -243,16 +243,16 @@ namespace ProcessManagement.Forms
                 // Only the Original product shows the new-version notice on each reload.
                 switch (ProductDefine.ProductType)
                 {
-                    case (int)CompanyProduct.ProductIndex.Original:
+                    case (int)ProductDefine.ProductTypeDef.Originals:
                         SysUpDateMesage();
                         break;
-                    case (int)CompanyProduct.ProductIndex.Gemba50:
-                    case (int)CompanyProduct.ProductIndex.Gemba100:
-                    case (int)CompanyProduct.ProductIndex.Gemba300:
-                    case (int)CompanyProduct.ProductIndex.Gemba500:
-                    case (int)CompanyProduct.ProductIndex.Gemba1000:
-                    case (int)CompanyProduct.ProductIndex.Gemba2000:
-                    case (int)CompanyProduct.ProductIndex.Gemba2000Over:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_2:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType3:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType4:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType5:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType6:
                         //なし
                         break;
                 }
@@ -507,20 +507,20 @@ namespace ProcessManagement.Forms
                     string wrkFix = string.Empty;
                     switch (ProductDefine.ProductType)
                     {
-                        case (int)CompanyProduct.ProductIndex.Original:
+                        case (int)ProductDefine.ProductTypeDef.Originals:
                             wrkText = "人員配置";
                             // The full-width spaces (U+3000) spread the characters out for the
                             // label heading. For a product type with no case here, both strings
                             // stay empty.
                             wrkFix = "人\u3000\u3000員\u3000\u3000配\u3000\u3000置\u3000\u3000一\u3000\u3000覧";
                             break;
-                        case (int)CompanyProduct.ProductIndex.Gemba50:
-                        case (int)CompanyProduct.ProductIndex.Gemba100:
-                        case (int)CompanyProduct.ProductIndex.Gemba300:
-                        case (int)CompanyProduct.ProductIndex.Gemba500:
-                        case (int)CompanyProduct.ProductIndex.Gemba1000:
-                        case (int)CompanyProduct.ProductIndex.Gemba2000:
-                        case (int)CompanyProduct.ProductIndex.Gemba2000Over:
+                        case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
+                        case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
+                        case (int)ProductDefine.ProductTypeDef.ProductsModelType2_2:
+                        case (int)ProductDefine.ProductTypeDef.ProductsModelType3:
+                        case (int)ProductDefine.ProductTypeDef.ProductsModelType4:
+                        case (int)ProductDefine.ProductTypeDef.ProductsModelType5:
+                        case (int)ProductDefine.ProductTypeDef.ProductsModelType6:
                             wrkText = "工事一覧";
                             wrkFix = "工\u3000\u3000事\u3000\u3000予\u3000\u3000定\u3000\u3000一\u3000\u3000覧";
                             break;
@@ -575,17 +575,17 @@ namespace ProcessManagement.Forms
                 int[,] workMenteData = null;
                 switch (ProductDefine.ProductType)
                 {
-                    case (int)CompanyProduct.ProductIndex.Original:
+                    case (int)ProductDefine.ProductTypeDef.Originals:
                         workMenteData = MentMenuButtonOrg;
                         break;
-                    case (int)CompanyProduct.ProductIndex.Gemba50:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
                         workMenteData = MentMenuButtonPro1;
                         break;
-                    case (int)CompanyProduct.ProductIndex.Gemba100:
-                    case (int)CompanyProduct.ProductIndex.Gemba300:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_2:
                         workMenteData = MentMenuButtonPro2;
                         break;
-                    case (int)CompanyProduct.ProductIndex.Gemba500:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType3:
                         workMenteData = MentMenuButtonPro3;
                         break;
                 }
@@ -661,7 +661,7 @@ namespace ProcessManagement.Forms
                 btnOrder0301.Visible = false;
                 switch (ProductDefine.ProductType)
                 {
-                    case (int)CompanyProduct.ProductIndex.Original:
+                    case (int)ProductDefine.ProductTypeDef.Originals:
                         if ((CommonMotions.LoginUserSecurity.SecRank == CommonDefine.SecurityRankList[workRankIndex1].Key) ||
                                  (CommonMotions.LoginUserSecurity.SecRank == CommonDefine.SecurityRankList[workRankIndex2].Key)) // 権限ランク
                         {
@@ -669,13 +669,13 @@ namespace ProcessManagement.Forms
                             btnOrder0301.Visible = true;
                         }
                         break;
-                    case (int)CompanyProduct.ProductIndex.Gemba50:
-                    case (int)CompanyProduct.ProductIndex.Gemba100:
-                    case (int)CompanyProduct.ProductIndex.Gemba300:
-                    case (int)CompanyProduct.ProductIndex.Gemba500:
-                    case (int)CompanyProduct.ProductIndex.Gemba1000:
-                    case (int)CompanyProduct.ProductIndex.Gemba2000:
-                    case (int)CompanyProduct.ProductIndex.Gemba2000Over:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_2:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType3:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType4:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType5:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType6:
                         //なし
                         break;
                 }

@@ -189,9 +189,9 @@ namespace ProcessManagement.Forms
                 // 更新起動確認
                 if (m_KidouCheck && Common.ProductDefine.ProductType == 0)
                 {
-                    // Any result other than None from the update check ends the application before
+                    // Any result other than ExecNormal from the update check ends the application before
                     // login.
-                    if (InitUpdateProc() != DialogResult.None)
+                    if (InitUpdateProc() != SystemUpdate.ExecNormal)
                     {
                         m_LoginEndFlg = true;
                         Close();
@@ -509,8 +509,8 @@ namespace ProcessManagement.Forms
                 {
                     this.Visible = false;
                 }
-                // Only tabs 5, 6, 7, 8, 10 and 11 pass their screen number. Other tabs launch
-                // process 8 with no integer argument.
+                // Tabs 5, 6, 7, 8, 10 and 11 list constructions: the selected one is the copy
+                // source. Other tabs launch process 8 with no integer argument.
                 int iExeCode = Common.ClsExcute.NextProcess(8);
 
                 string TabName = this.tabMenu.SelectedTab.Name;
@@ -518,23 +518,15 @@ namespace ProcessManagement.Forms
 
                 switch (ScreenNumber)
                 {
-                    case 6:
-                        Common.ClsExcute.ProcControlPara[iExeCode].IntExecParameter.Add(6);
-                        break;
-                    case 7:
-                        Common.ClsExcute.ProcControlPara[iExeCode].IntExecParameter.Add(7);
-                        break;
                     case 5:
-                        Common.ClsExcute.ProcControlPara[iExeCode].IntExecParameter.Add(5);
-                        break;
+                    case 6:
+                    case 7:
                     case 8:
-                        Common.ClsExcute.ProcControlPara[iExeCode].IntExecParameter.Add(8);
-                        break;
                     case 10:
-                        Common.ClsExcute.ProcControlPara[iExeCode].IntExecParameter.Add(10);
-                        break;
                     case 11:
-                        Common.ClsExcute.ProcControlPara[iExeCode].IntExecParameter.Add(11);
+                        DataGridViewRow CurRow = m_Alldgv[ScreenNumber - 1].CurrentRow;
+                        Common.ClsExcute.ProcControlPara[iExeCode].IntExecParameter.Add(
+                            (CurRow == null) ? 0 : Common.CommonMotions.cnvInt(CurRow.Cells[(int)MenuGridCount.ConstructionCode].Value));
                         break;
                 }
                 Common.ClsExcute.ProcesscExecute();

@@ -150,7 +150,11 @@ namespace StandIn.Excel
         private readonly IXLRange m_Range;
         internal Range(IXLRange range) { m_Range = range; }
 
-        /// <summary>A two-dimensional array fills the range cell by cell; any other value goes into every cell.</summary>
+        /// <summary>
+        /// A two-dimensional array fills the range cell by cell; any other value goes into every cell.
+        /// Text is kept as the program wrote it (ClosedXML would read "2日" as a date); a leading
+        /// apostrophe only marks it as text, as in Excel.
+        /// </summary>
         public object Value
         {
             get
@@ -167,14 +171,21 @@ namespace StandIn.Excel
                 var values = value as object[,];
                 if (values == null)
                 {
-                    foreach (IXLCell cell in m_Range.Cells()) cell.Value = value;
+                    foreach (IXLCell cell in m_Range.Cells()) Put(cell, value);
                     return;
                 }
                 int rowBase = values.GetLowerBound(0), colBase = values.GetLowerBound(1);
                 for (int r = 0; r < Math.Min(values.GetLength(0), m_Range.RowCount()); r++)
                     for (int c = 0; c < Math.Min(values.GetLength(1), m_Range.ColumnCount()); c++)
-                        m_Range.Cell(r + 1, c + 1).Value = values[r + rowBase, c + colBase];
+                        Put(m_Range.Cell(r + 1, c + 1), values[r + rowBase, c + colBase]);
             }
+        }
+
+        private static void Put(IXLCell cell, object value)
+        {
+            string text = value as string;
+            if (text != null && !text.StartsWith("'")) cell.SetValue(text);
+            else cell.Value = value;
         }
 
         private static readonly Dictionary<int, XLAlignmentHorizontalValues> s_Horizontal = new Dictionary<int, XLAlignmentHorizontalValues>

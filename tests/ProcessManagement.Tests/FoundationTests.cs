@@ -57,7 +57,7 @@ namespace ProcessManagement.Tests
         public void InitializeReadsDefinitionFileAndSystemMaster()
         {
             TestDatabase.Initialize();
-            Assert.Contains("Database=processmanagement", DBCommon.Instance.DBConnectString);
+            Assert.Contains("Database=" + CommonMotions.DFRModel.DataBaseConnect.DataBase + ";", DBCommon.Instance.DBConnectString);
             Assert.Equal(1, CommonMotions.SystemMasterData.SystemCode);
             Assert.NotEmpty(CommonMotions.ConsumptionTax);
         }
@@ -68,8 +68,9 @@ namespace ProcessManagement.Tests
             TestDatabase.Initialize();
             string dir = Path.Combine(Path.GetTempPath(), "pm-deffile-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string xml = File.ReadAllText(Path.Combine(TestDatabase.BinDirectory, CommonDefine.s_DefinitionFileName))
-                             .Replace("<DataBase>processmanagement</DataBase>", "<DataBase>pm_no_such_database</DataBase>");
+            string xml = System.Text.RegularExpressions.Regex.Replace(
+                File.ReadAllText(Path.Combine(TestDatabase.BinDirectory, CommonDefine.s_DefinitionFileName)),
+                "<DataBase>[^<]*</DataBase>", "<DataBase>pm_no_such_database</DataBase>");
             File.WriteAllText(Path.Combine(dir, CommonDefine.s_DefinitionFileName), xml);
             try
             {

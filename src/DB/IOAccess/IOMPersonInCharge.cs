@@ -633,6 +633,26 @@ namespace ProcessManagement.DB.IOAccess
         }
         
         /// <summary>
+        /// 単独帳簿有無（LedgerFlg）
+        /// </summary>
+        public enum LedgerFlags : int
+        {
+            NotUse = 0,
+            Use = 1,
+        }
+
+        /// <summary>
+        /// CommonMotions.CreateMan2DepInfoSQLの取得列
+        /// </summary>
+        public enum GetData2 : int
+        {
+            PersonCode = 0,
+            PersonName,
+            DepartmentCode,
+            DepartmentName,
+        }
+
+        /// <summary>
         /// 担当者マスタのColunm数
         /// </summary>
         public enum ColumnCnt : int

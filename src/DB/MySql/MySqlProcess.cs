@@ -143,7 +143,8 @@ namespace ProcessManagement.DB.MySql
             }
             finally
             {
-                if (bConnect) close();
+                // 開始中のトランザクションはこの呼出で閉じない（commit/rollbackまで同じ接続で続ける）
+                if (bConnect && m_Transaction == null) close();
             }
         }
 
@@ -170,7 +171,8 @@ namespace ProcessManagement.DB.MySql
             }
             finally
             {
-                if (bConnect) close();
+                // 開始中のトランザクションはこの呼出で閉じない（commit/rollbackまで同じ接続で続ける）
+                if (bConnect && m_Transaction == null) close();
             }
         }
 

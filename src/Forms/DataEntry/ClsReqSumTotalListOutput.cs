@@ -105,7 +105,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// DB取得用のSQL作成
         /// </summary>
         /// <param name="strSQL"></param>
-        private void CreateSQL(ref StringBuilder strSQL)
+        internal void CreateSQL(ref StringBuilder strSQL)
         {
             try
             {

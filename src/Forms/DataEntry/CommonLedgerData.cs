@@ -18,6 +18,25 @@ namespace ProcessManagement.Forms.DataEntry
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
+        /// 担当者が帳簿に載る請負区分（指導員・副担当者・担当者の給与行）
+        /// </summary>
+        public enum GroupCountKind
+        {
+            Outsource = 9,
+            Self = 10,
+            Expenses = 11,
+        }
+
+        /// <summary>
+        /// 給与行の稼働区分
+        /// </summary>
+        public enum OperatingFlag
+        {
+            NotUse = 0,
+            Use = 1,
+        }
+
+        /// <summary>
         /// 帳簿データ検索条件
         /// </summary>
         public enum GetPersonTerm

@@ -105,7 +105,7 @@ namespace ProcessManagement.Forms.DataEntry {
                     MessageBox.Show("申請に失敗しました。", "申請エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                // Slots 6 and 2 are NowPerson and Person in the DispHeader order that
+                // Slots 6 and 2 are PetitionName and ApprovalName in the DispHeader order that
                 // SetDisplayObject uses. The request is approved straight away only when the
                 // current approver shown is the logged-in user.
                 string strNowApp = m_dispLabelControl[6].Text;
@@ -217,18 +217,18 @@ namespace ProcessManagement.Forms.DataEntry {
             // slot left unset stays null, and ClearDisplay skips it.
             int nEnmCount = Enum.GetNames(typeof(DispHeader)).Length;
             m_dispLabelControl = new Control[nEnmCount];
-            m_dispLabelControl[(int)DispHeader.EntryPerson] = lblLabel03;
-            m_dispLabelControl[(int)DispHeader.EntryBelong] = lblLabel04;
-            m_dispLabelControl[(int)DispHeader.Person] = lblLabel05;
-            m_dispLabelControl[(int)DispHeader.Belong] = lblLabel06;
-            m_dispLabelControl[(int)DispHeader.DisPlayPerson] = lblLabel07;
-            m_dispLabelControl[(int)DispHeader.DisplayBelong] = lblLabel08;
-            m_dispLabelControl[(int)DispHeader.NowPerson] = lblLabel09;
-            m_dispLabelControl[(int)DispHeader.AnswerSituation] = lblLabel10;
-            m_dispLabelControl[(int)DispHeader.Date] = txtHoppesDate;
-            m_dispLabelControl[(int)DispHeader.Comment] = lblLabel13;
-            m_dispLabelControl[(int)DispHeader.ApprovalMethod] = lblLabel12;
-            m_dispLabelControl[(int)DispHeader.EntryDate] = lblLabel14;
+            m_dispLabelControl[(int)DispHeader.PersonName] = lblLabel03;
+            m_dispLabelControl[(int)DispHeader.DepartmentName] = lblLabel04;
+            m_dispLabelControl[(int)DispHeader.ApprovalName] = lblLabel05;
+            m_dispLabelControl[(int)DispHeader.ApprovalStatus] = lblLabel06;
+            m_dispLabelControl[(int)DispHeader.ApprovalDepartmentName] = lblLabel07;
+            m_dispLabelControl[(int)DispHeader.ApprovalDisplayString] = lblLabel08;
+            m_dispLabelControl[(int)DispHeader.PetitionName] = lblLabel09;
+            m_dispLabelControl[(int)DispHeader.PetitionStatus] = lblLabel10;
+            m_dispLabelControl[(int)DispHeader.PetitionHopeDates] = txtHoppesDate;
+            m_dispLabelControl[(int)DispHeader.PetitionDepartmentName] = lblLabel13;
+            m_dispLabelControl[(int)DispHeader.ApprovalProcess] = lblLabel12;
+            m_dispLabelControl[(int)DispHeader.ApprovalDate] = lblLabel14;
         }
 
         /// <summary>
@@ -461,11 +461,11 @@ namespace ProcessManagement.Forms.DataEntry {
                 if (!ioss.ExecuteReader(strWhere.ToString(), ref arrLore, true)) return false;
                 if (arrLore.Count < 1) return false;
                 object[] Obj = (object[])arrLore[0];
-                m_dispLabelControl[(int)DispHeader.EntryPerson].Text = CommonMotions.cnvString(Obj[1]);
-                m_dispLabelControl[(int)DispHeader.EntryBelong].Text = CommonMotions.cnvString(Obj[3]);
+                m_dispLabelControl[(int)DispHeader.PersonName].Text = CommonMotions.cnvString(Obj[1]);
+                m_dispLabelControl[(int)DispHeader.DepartmentName].Text = CommonMotions.cnvString(Obj[3]);
                 // The approval code is used directly as an index into the list of approval names,
                 // so it must be a valid position in that list.
-                m_dispLabelControl[(int)DispHeader.ApprovalMethod].Text = ClsExcute.AppovalList[m_ApprovalCode];
+                m_dispLabelControl[(int)DispHeader.ApprovalProcess].Text = ClsExcute.AppovalList[m_ApprovalCode];
 
                 return true;
             } catch (Exception ex) {
@@ -544,13 +544,13 @@ namespace ProcessManagement.Forms.DataEntry {
                 }
                 // The status code indexes the string and colour tables directly, so it must lie
                 // within those tables.
-                m_dispLabelControl[(int)DispHeader.AnswerSituation].Text = CommonDefine.ApprovalStatusString[nAState];
-                m_dispLabelControl[(int)DispHeader.AnswerSituation].BackColor = CommonDefine.ApprovalBackStatusColor[nAState];
-                m_dispLabelControl[(int)DispHeader.AnswerSituation].ForeColor = CommonDefine.ApprovalForeStatusColor[nAState];
-                m_dispLabelControl[(int)DispHeader.NowPerson].Text = strPName;
-                m_dispLabelControl[(int)DispHeader.Date].Text = strLimitDate;
-                m_dispLabelControl[(int)DispHeader.Comment].Text = strPDepart;
-                m_dispLabelControl[(int)DispHeader.EntryDate].Text = strEntryDate;
+                m_dispLabelControl[(int)DispHeader.PetitionStatus].Text = CommonDefine.ApprovalStatusString[nAState];
+                m_dispLabelControl[(int)DispHeader.PetitionStatus].BackColor = CommonDefine.ApprovalBackStatusColor[nAState];
+                m_dispLabelControl[(int)DispHeader.PetitionStatus].ForeColor = CommonDefine.ApprovalForeStatusColor[nAState];
+                m_dispLabelControl[(int)DispHeader.PetitionName].Text = strPName;
+                m_dispLabelControl[(int)DispHeader.PetitionHopeDates].Text = strLimitDate;
+                m_dispLabelControl[(int)DispHeader.PetitionDepartmentName].Text = strPDepart;
+                m_dispLabelControl[(int)DispHeader.ApprovalDate].Text = strEntryDate;
 
                 DispRePetitionButton(nAState);
                 return;
@@ -572,7 +572,7 @@ namespace ProcessManagement.Forms.DataEntry {
                 dgvEntryData.Rows.Clear();
                 // With more than five approvers, the comment column is narrowed to 140 to leave
                 // room for the scrollbar.
-                if (m_ApprovalList.Count > 5) dgvEntryData.Columns[(int)EntryColumn.InputComment].Width = 140;
+                if (m_ApprovalList.Count > 5) dgvEntryData.Columns[(int)DspGridCol.DisplayString].Width = 140;
                 StringBuilder sbSql = new StringBuilder();
                 foreach (object[] objVal in m_ApprovalList) {
                     int nPersonID = CommonMotions.cnvInt(objVal[0]);
@@ -624,19 +624,18 @@ namespace ProcessManagement.Forms.DataEntry {
                     }
                     int nRowNo = dgvEntryData.Rows.Add(1);
                     DataGridViewRow Row = dgvEntryData.Rows[nRowNo];
-                    Row.Cells[(int)EntryColumn.PersonCode].Value = nPersonID;
-                    // The grid reuses columns to hold hidden values. SeqNo or DisplayOrder goes
-                    // into DepartmentName, the display string into InputComment, and slot 2 of the
-                    // list into HoppesDate.
-                    Row.Cells[(int)EntryColumn.DepartmentName].Value = nSeqNo;
-                    Row.Cells[(int)EntryColumn.PersonName].Value = strPersonNM;
-                    Row.Cells[(int)EntryColumn.AnswerSituation].Value = CommonDefine.ApprovalStatusString[nAState];
-                    Row.Cells[(int)EntryColumn.AppealsColumn].Value = strAPName;
-                    Row.Cells[(int)EntryColumn.DepartmentString].Value = strDepartNM;
-                    Row.Cells[(int)EntryColumn.InputComment].Value = strPersonDC;
-                    Row.Cells[(int)EntryColumn.HoppesDate].Value = nDepNo;
-                    Row.Cells[(int)EntryColumn.AnswerSituation].Style.BackColor = CommonDefine.ApprovalBackStatusColor[nAState];
-                    Row.Cells[(int)EntryColumn.AnswerSituation].Style.ForeColor = CommonDefine.ApprovalForeStatusColor[nAState];
+                    Row.Cells[(int)DspGridCol.ApprovalPersonCode].Value = nPersonID;
+                    // SeqNo or DisplayOrder goes into LineCount and slot 2 of the list into
+                    // ApprovalAuthority.
+                    Row.Cells[(int)DspGridCol.LineCount].Value = nSeqNo;
+                    Row.Cells[(int)DspGridCol.ApprovalName].Value = strPersonNM;
+                    Row.Cells[(int)DspGridCol.ApprovalStatus].Value = CommonDefine.ApprovalStatusString[nAState];
+                    Row.Cells[(int)DspGridCol.ApprovalExecuteDate].Value = strAPName;
+                    Row.Cells[(int)DspGridCol.DepartmentName].Value = strDepartNM;
+                    Row.Cells[(int)DspGridCol.DisplayString].Value = strPersonDC;
+                    Row.Cells[(int)DspGridCol.ApprovalAuthority].Value = nDepNo;
+                    Row.Cells[(int)DspGridCol.ApprovalStatus].Style.BackColor = CommonDefine.ApprovalBackStatusColor[nAState];
+                    Row.Cells[(int)DspGridCol.ApprovalStatus].Style.ForeColor = CommonDefine.ApprovalForeStatusColor[nAState];
                 }
                 return true;
             } catch (Exception ex) {
@@ -660,8 +659,8 @@ namespace ProcessManagement.Forms.DataEntry {
             try {
                 bool bUserSetting = false;
                 foreach (DataGridViewRow Row in dgvEntryData.Rows) {
-                    if (CommonMotions.chkCellBlank(Row.Cells[(int)EntryColumn.PersonCode].Value)) continue;
-                    if (CommonMotions.cnvInt(Row.Cells[(int)EntryColumn.PersonCode].Value) == CommonMotions.LoginUserData.PersonCode) {
+                    if (CommonMotions.chkCellBlank(Row.Cells[(int)DspGridCol.ApprovalPersonCode].Value)) continue;
+                    if (CommonMotions.cnvInt(Row.Cells[(int)DspGridCol.ApprovalPersonCode].Value) == CommonMotions.LoginUserData.PersonCode) {
                         bUserSetting = true;
                         break;
                     }
@@ -682,8 +681,8 @@ namespace ProcessManagement.Forms.DataEntry {
                 if (iosa.SelectAction(sb.ToString(), ref PRec, true)) {
                     strAppovalStatus = CommonDefine.ApprovalStatusString[PRec.ApprovalStatus];
                 }
-                m_dispLabelControl[(int)DispHeader.Person].Text = CommonMotions.LoginUserData.PersonName;
-                m_dispLabelControl[(int)DispHeader.DisPlayPerson].Text = Rec.DepartmentString;
+                m_dispLabelControl[(int)DispHeader.ApprovalName].Text = CommonMotions.LoginUserData.PersonName;
+                m_dispLabelControl[(int)DispHeader.ApprovalDepartmentName].Text = Rec.DepartmentString;
                 string strUserDisp = string.Empty;
                 // The display string is cut to 7 characters so it fits its label.
                 if (CommonMotions.LoginUserData.DisplayString.Length > 7) {
@@ -691,8 +690,8 @@ namespace ProcessManagement.Forms.DataEntry {
                 } else {
                     strUserDisp = CommonMotions.LoginUserData.DisplayString;
                 }
-                m_dispLabelControl[(int)DispHeader.DisplayBelong].Text = strUserDisp;
-                m_dispLabelControl[(int)DispHeader.Belong].Text = strAppovalStatus;
+                m_dispLabelControl[(int)DispHeader.ApprovalDisplayString].Text = strUserDisp;
+                m_dispLabelControl[(int)DispHeader.ApprovalStatus].Text = strAppovalStatus;
                 return true;
             } catch (Exception ex) {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
@@ -713,7 +712,7 @@ namespace ProcessManagement.Forms.DataEntry {
             bool bRet = true;
             try {
                 // Only the date field is checked. Passing true appears to require a value.
-                bHopDate = CommonMotions.DispFieldDateCheck(m_dispLabelControl[(int)DispHeader.Date], true);
+                bHopDate = CommonMotions.DispFieldDateCheck(m_dispLabelControl[(int)DispHeader.PetitionHopeDates], true);
                 bRet &= bHopDate;
                 if (!bRet) {
                     MessageBox.Show("入力値にエラーがあります、確認してください。", "データ確認", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -731,7 +730,7 @@ namespace ProcessManagement.Forms.DataEntry {
         /// </summary>
         private bool CheckUserAppStat() {
             try {
-                int nPersonCodeNo = (int)EntryColumn.PersonCode;
+                int nPersonCodeNo = (int)DspGridCol.ApprovalPersonCode;
                 // Rows are matched on person code. Blank padding rows convert to a code that does
                 // not match a real user, so they are left out.
                 DataGridViewRow[] Row = (from ROW in dgvEntryData.Rows.Cast<DataGridViewRow>()
@@ -740,7 +739,7 @@ namespace ProcessManagement.Forms.DataEntry {
                 if (Row.Count() < 1) {
                     return false;
                 }
-                int nNo = (int)EntryColumn.AnswerSituation;
+                int nNo = (int)DspGridCol.ApprovalStatus;
                 string strPState = CommonMotions.cnvString(Row[0].Cells[nNo].Value);
                 int nCode = (int)ApprovalStatusKind.Approval;
                 string strMyState = CommonDefine.ApprovalStatusString[nCode];

@@ -108,13 +108,13 @@ namespace ProcessManagement.Forms.DataEntry
                 sbWhere.AppendFormat(" AND (SeqNo > 1 And PersonCodeApproval != {0})", CommonMotions.LoginUserData.PersonCode);
                 pAppDB.ExecuteNonQuery(sbWhere.ToString(), false);
 
-                if (!pAppDB.UpdateFeild(m_PersonCode, m_ApprovalCode, m_OrderDate, m_OrderNo, CommonDefine.s_Default_ChargeNo, CommonIdentifier.const_RPData_RePetNo, 0, false)) 
+                if (!pAppDB.UpdateFeild(m_PersonCode, m_ApprovalCode, m_OrderDate, m_OrderNo, CommonDefine.s_Default_ChargeNo, (int)IOPersonApproval.ColumnName.ApprovalStatus, 0, false)) 
                 {
                     MessageBox.Show("再申請データリセットに失敗しました。", "再申請エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
 
-                if (!pAppDB.UpdateFeild(m_PersonCode, m_ApprovalCode, m_OrderDate, m_OrderNo, CommonDefine.s_Default_ChargeNo, CommonIdentifier.const_RPData_PetDate, dtPetitionDate, false))
+                if (!pAppDB.UpdateFeild(m_PersonCode, m_ApprovalCode, m_OrderDate, m_OrderNo, CommonDefine.s_Default_ChargeNo, (int)IOPersonApproval.ColumnName.PetitionApprovalDate, dtPetitionDate, false))
                 {
                     MessageBox.Show("再申請データリセットに失敗しました。", "再申請エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
@@ -185,7 +185,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 //***** 画面実行データ作成 *****
                 int iCurNo = ClsExcute.NextProcess(iDispExecNo);
-                ClsExecParameter pExecPara = ClsExcute.ProcControlPara[iCurNo];
+                ProcessParameter pExecPara = ClsExcute.ProcControlPara[iCurNo];
 
                 pExecPara.IntExecParameter.Add((int)CommonDefine.ClassDisp.NomalDisp);
 

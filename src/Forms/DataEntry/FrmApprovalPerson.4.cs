@@ -426,9 +426,9 @@ namespace ProcessManagement.Forms.DataEntry {
 		private bool CreateSubConstr(IOMSubContractor SubDB, IOSubConstrRegist RegistDB, ref SubConstrRegist RegistRec, string SourceSQL) {
 			try {
 				//会社コード
-				int iMaxCode = SubDB.SelectMaxCompanyCodeCount() + 1;
+				int iMaxCode = SubDB.SelectMaxCompanyCodeCount("") + 1;
 				//表示順
-				int iMaxOrder = SubDB.SelectMaxDisplayOrderCount() + 1;
+				int iMaxOrder = SubDB.SelectMaxDisplayOrderCount("") + 1;
 				// The selected values must follow SUBCONTRACTORMASTER's column order. The leading
 				// code and display order, and the trailing 0 and two NOW() values, are positional.
 				string strWhere = "INSERT INTO SUBCONTRACTORMASTER";
@@ -834,7 +834,7 @@ namespace ProcessManagement.Forms.DataEntry {
 				sbSelect.Append("       And Bdd.SEQNO = Pdd.SEQNO");
 				sbSelect.Append("       And Bdd.LINECOUNT = Pdd.LINECOUNT");
 				sbSelect.Append("       And Bdd.LABOURKIND = Pdd.LABOURKIND");
-				sbSelect.AppendFormat(" And Bdd.DELETEFLG = {0}", (int)DeleteFlagCode.NoDel);
+				sbSelect.AppendFormat(" And Bdd.DELETEFLG = {0}", (int)CommonDefine.DeleteFlg.OFF);
 				sbSelect.Append("       And Cbi.ConstructionCode = Bdd.ConstructionCode");
 				sbSelect.AppendFormat(" And Cbi.ConstrDepCode = {0}", m_CurDepCode);
 				sbSelect.AppendFormat(" And Cbi.ConstructionPersonCode = {0}", m_PersonCode);

@@ -162,10 +162,10 @@ namespace ProcessManagement.Forms.DataEntry
                 // Current-year balance is used first; only the shortfall (PreDay) is taken from
                 // last year's carry-over. Example: balance 3, request 5 gives CurrentYear 3,
                 // PreDay 2.
-                if (ManRec.PaidVacationDays >= NoticeRec.NoticePeriod)
+                if (ManRec.PaidVacationDays >= (decimal)NoticeRec.NoticePeriod)
                 {
-                    PaidHoLink.CurrentYear = NoticeRec.NoticePeriod;
-                    ManRec.PaidVacationDays -= NoticeRec.NoticePeriod;
+                    PaidHoLink.CurrentYear = (decimal)NoticeRec.NoticePeriod;
+                    ManRec.PaidVacationDays -= (decimal)NoticeRec.NoticePeriod;
                 }
                 else
                 {
@@ -174,17 +174,17 @@ namespace ProcessManagement.Forms.DataEntry
                     if (ManRec.PaidVacationDays > 0)
                     {
                         //今年度有給が残日数を使用する
-                        PreDay = NoticeRec.NoticePeriod - ManRec.PaidVacationDays;
+                        PreDay = (decimal)NoticeRec.NoticePeriod - ManRec.PaidVacationDays;
                         // Equals the remaining current-year balance, since PreDay is the request
                         // minus that balance. Example: request 5, balance 3 gives 5 - 2 = 3.
-                        PaidHoLink.CurrentYear = NoticeRec.NoticePeriod - PreDay;
+                        PaidHoLink.CurrentYear = (decimal)NoticeRec.NoticePeriod - PreDay;
 
                         ManRec.PaidVacationDays = 0;
                     }
                     else
                     {
                         //今年有給が残数が0日の場合
-                        PreDay = NoticeRec.NoticePeriod;
+                        PreDay = (decimal)NoticeRec.NoticePeriod;
                     }
                 }
 

@@ -211,44 +211,11 @@ namespace ProcessManagement.Forms.DataEntry
 
 
         /// <summary>
-        /// 減算要素の休憩時間
-        /// </summary>
-        class BreakTime
-        {
-            /// <summary>
-            /// メモ
-            /// </summary>
-            public string s_Memo;
-            /// <summary>
-            /// 始業時間
-            /// </summary>
-            public int s_StartTime;
-            /// <summary>
-            /// 終業時間
-            /// </summary>
-            public int s_EndTime;
-            /// <summary>
-            /// 時間
-            /// </summary>
-            public int s_Time;
-            /// <summary>
-            /// 割増有無
-            /// </summary>
-            public int s_PremiumFlg;
-        }
-
-        /// <summary>
         /// 休憩 Listオブジェクト
         /// </summary>
         System.Collections.Generic.List<BreakTime> m_SubTime = 
             new System.Collections.Generic.List<BreakTime>();
  
-        /// <summary>
-        /// ログ出力オブジェクト
-        /// </summary>
-        private static readonly ILog logger = LogManager.GetLogger
-            (System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-
         /// <summary>
         /// デフォルトのコンストラクタ
         /// </summary>

@@ -974,10 +974,10 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 子工事
-                if (m_ConstrBaseRec.JoinFlg == (int)PlayDataFlag.OFF)
+                if (m_ConstrBaseRec.JoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     // 幹工事
-                    if (m_ConstrBaseRec.TyingFlg != (int)PlayTyingFlag.OFF)
+                    if (m_ConstrBaseRec.TyingFlg != (int)ConstructionBaseInfo.TyingFlgDef.Standard)
                     {
 
                         if (!MakingLedgerData())
@@ -1069,7 +1069,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 if (!lpBCLDB.SelectAction(
                     strPrimaryKey.ToString(),
-                    out BCLList,
+                    ref BCLList,
                     true))
                 {
                     return false;
@@ -1098,7 +1098,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // 台帳詳細情報
                     if (!lpCLDDB.SelectAction(
                         strPrimaryKey.ToString(),
-                        out LDRec,
+                        ref LDRec,
                         true))
                     {
                         // A group without a ledger detail row is skipped, and its parked amount
@@ -1211,11 +1211,11 @@ namespace ProcessManagement.Forms.DataEntry
                 string strCondition = string.Format(" WHERE FLUCTUATIONCODE = {0}",
                     m_ConstructionCode);
                 strCondition += string.Format(" AND LINKTYPE = {0}",
-                    (int)ConstructionLinkType.Budget);
+                    (int)ConstructionLink.DataTypeDef.JoinType);
 
                 ConstructionLink lnkRec = new ConstructionLink();
                 // とりあえず結合工事番号取得
-                if (!lCLDB.SelectAction(strCondition, out lnkRec, false))
+                if (!lCLDB.SelectAction(strCondition, ref lnkRec, false))
                 {
                     return false;
                 }
@@ -1223,7 +1223,7 @@ namespace ProcessManagement.Forms.DataEntry
                 string strPrimaryKey = lCLRDB.CreatePrimarykeyString(m_ConstructionCode);
                 ConstructionLedger lRec = new ConstructionLedger();
 
-                if (!lCLRDB.SelectAction(strPrimaryKey, out lRec, false))
+                if (!lCLRDB.SelectAction(strPrimaryKey, ref lRec, false))
                 {
                     return false;
                 }
@@ -1232,7 +1232,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // this construction's period. Start and end are checked separately.
                 if(lRec.ConstructionStart > m_ConstrBaseRec.ConstructionPeriodStart)
                 {
-                    if(!lBIDB.UpdateFeild(m_ConstructionCode,(int)ConstructionState.TMP_KOJYOBI
+                    if(!lBIDB.UpdateFeild(m_ConstructionCode,(int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodStart
                         ,m_ConstrBaseRec.ConstructionPeriodStart,false))
                     {
                         return false;
@@ -1241,7 +1241,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 if(lRec.ConstructionEnd < m_ConstrBaseRec.ConstructionPeriodEnd)
                 {
-                    if(!lBIDB.UpdateFeild(m_ConstructionCode,(int)ConstructionState.TMP_KOJYORBI,
+                    if(!lBIDB.UpdateFeild(m_ConstructionCode,(int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodEnd,
                         m_ConstrBaseRec.ConstructionPeriodEnd,false))
                     {
                         return false;
@@ -1318,7 +1318,7 @@ namespace ProcessManagement.Forms.DataEntry
                     = new ProcessManagement.DataModel.RequestHead();
 
                 // 請求予定月
-                if (!lpRHDB.SelectAction(strSQL.ToString(), out rhRec, true))
+                if (!lpRHDB.SelectAction(strSQL.ToString(), ref rhRec, true))
                 {
                     return false;
                 }
@@ -1342,7 +1342,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 ArrayList alTemp = new ArrayList();
 
-                if (!lpRHDB.ExecuteReader(strSQL.ToString(), out alTemp, true))
+                if (!lpRHDB.ExecuteReader(strSQL.ToString(), ref alTemp, true))
                 {
                     return false;
                 }
@@ -1361,7 +1361,7 @@ namespace ProcessManagement.Forms.DataEntry
 
 
                 List<ConstructionLedger> CLList = new List<ConstructionLedger>();
-                if (!lpCLDB.SelectAction(strSQL.ToString(), out CLList, true))
+                if (!lpCLDB.SelectAction(strSQL.ToString(), ref CLList, true))
                 {
                     return false;
                 }
@@ -1390,7 +1390,7 @@ namespace ProcessManagement.Forms.DataEntry
                     (int)PaymentLine.SalesAmount, 
                     0, ""));
 
-                if (!lpCLDDB.SelectAction(strSQL.ToString(), out CLDList, true))
+                if (!lpCLDDB.SelectAction(strSQL.ToString(), ref CLDList, true))
                 {
                     return false;
                 }
@@ -1412,7 +1412,7 @@ namespace ProcessManagement.Forms.DataEntry
                 List<ConstructionLedgerExcute> CLEList
                     = new List<ConstructionLedgerExcute>();
 
-                if (!lpCLEDB.SelectAction(strSQL.ToString(), out CLEList, true))
+                if (!lpCLEDB.SelectAction(strSQL.ToString(), ref CLEList, true))
                 {
                     return false;
                 }
@@ -1520,7 +1520,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 if (!BCLDB.SelectAction(
                     sb.ToString(),
-                    out BCLList,
+                    ref BCLList,
                     true))
                 {
                     return false;
@@ -1576,7 +1576,7 @@ namespace ProcessManagement.Forms.DataEntry
                 PersonInChargeMaster pICMRec = new PersonInChargeMaster();
 
                 // 工事担当者エラーは致命的
-                if (!lpPICMDB.SelectAction(strSQL.ToString(), out pICMRec, true))
+                if (!lpPICMDB.SelectAction(strSQL.ToString(), ref pICMRec, true))
                 {
                     return false;
                 }
@@ -1612,7 +1612,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 ArrayList alTemp = new ArrayList();
 
-                if (!lpAFDB.ExecuteReader(strSQL.ToString(), out alTemp, true))
+                if (!lpAFDB.ExecuteReader(strSQL.ToString(), ref alTemp, true))
                 {
                     return false;
                 }
@@ -1647,7 +1647,7 @@ namespace ProcessManagement.Forms.DataEntry
                     Rec.Argument0 = strDetail;
                     Rec.Argument1 = PersonName;
                     Rec.Argument2 = m_OrderNo.ToString();
-                    Rec.Status = (int)MailStat.Wait;
+                    Rec.Status = (int)SubConMailQueue.StatusDef.UnSent;
 
                     lpMQList.Add(Rec);
                 }
@@ -2006,7 +2006,7 @@ namespace ProcessManagement.Forms.DataEntry
                 List<EstimateBudget> EBList = new List<EstimateBudget>();
                 if (!lpEBDB.SelectAction(
                     strSQL.ToString(),
-                    out EBList,
+                    ref EBList,
                     true))
                 {
                     return false;
@@ -2053,8 +2053,8 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 幹工事の時は、関係なし
-                if (m_ConstrBaseRec.TyingFlg == (int)PlayTyingFlag.On
-                    || m_ConstrBaseRec.TyingFlg == (int)PlayTyingFlag.Concatenate)
+                if (m_ConstrBaseRec.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Parent
+                    || m_ConstrBaseRec.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Tying)
                 {
                     return true;
                 }
@@ -2069,7 +2069,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" AND B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
 
                 ArrayList alTemp = new ArrayList();
-                if (!lpCLDB.ExecuteReader(strSQL.ToString(), out alTemp, true))
+                if (!lpCLDB.ExecuteReader(strSQL.ToString(), ref alTemp, true))
                 {
                     return false;
                 }
@@ -2123,7 +2123,7 @@ namespace ProcessManagement.Forms.DataEntry
                     CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.ApprovalCode] = m_ApprovalCode;
                     CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.OrderNo] = m_OrderNo;
                     CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.SeqNo] = Rec.SeqNo;
-                    CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.ApprovalStat] = Rec.ApprovalStatus;
+                    CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.StatusFlg] = Rec.ApprovalStatus;
                     CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.ConstructionName] = m_ConstrBaseDetailRec.DetailString;
                 }
 
@@ -2218,7 +2218,7 @@ namespace ProcessManagement.Forms.DataEntry
                 CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.ApprovalCode] = m_ApprovalCode;
                 CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.OrderNo] = m_OrderNo;
                 CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.SeqNo] = appRec.SeqNo;
-                CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.ApprovalStat] = appRec.ApprovalStatus;
+                CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.StatusFlg] = appRec.ApprovalStatus;
                 CommonArray[(int)ClsCommonApproval.MsgObjOrderConstr.ConstructionName] = m_ConstrBaseDetailRec.DetailString;
 
                 // 申請スケジュールデータ更新
@@ -2250,19 +2250,17 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         // The estimate side pairs with the budget only when an estimate budget
                         // exists. The budget side below always pairs with the estimate.
-                        if (!ExistEstimateBudget())
+                        if (ExistEstimateBudget())
                         {
-                            return true;
+                            // m_ApprovalCode is swapped only for the nested call. The nested call
+                            // catches its own exceptions, so the restore on the next line always runs.
+                            m_ApprovalCode = nBugDetail;
+                            // 積算予算のほうも処理し、積算見積にもどす
+                            ApprovalDataUpDate(statusCode, bInSideFlg, false);
+                            // The code is restored before the final-step check below, which must see
+                            // this screen's own code.
+                            m_ApprovalCode = nEstimate;
                         }
-
-                        // m_ApprovalCode is swapped only for the nested call. The nested call
-                        // catches its own exceptions, so the restore on the next line always runs.
-                        m_ApprovalCode = nBugDetail;
-                        // 積算予算のほうも処理し、積算見積にもどす
-                        ApprovalDataUpDate(statusCode, bInSideFlg, false);
-                        // The code is restored before the final-step check below, which must see
-                        // this screen's own code.
-                        m_ApprovalCode = nEstimate;
                     }
                     else if (nBugDetail
                         == m_ApprovalCode)
@@ -2488,7 +2486,7 @@ namespace ProcessManagement.Forms.DataEntry
                 ProcessApproval Rec = new ProcessApproval();
                 if (!ProApDB.SelectAction(
                     strPrimaryKey.ToString(),
-                    out Rec,
+                    ref Rec,
                     true))
                 {
                     Rec.ApprovalStatus = ApprovalPersonStat.StatusMasta;
@@ -2646,18 +2644,18 @@ namespace ProcessManagement.Forms.DataEntry
                 // 工事基本情報問い合わせ
                 if (!ConstrBaseDB.SelectAction(
                     strPrimaryKey.ToString(),
-                    out m_ConstrBaseRec, true))
+                    ref m_ConstrBaseRec, true))
                 {
                     return false;
                 }
 
                 strPrimaryKey.Clear();
                 strPrimaryKey.Append(ConstrDetailDB.CreatePrimarykeyString(
-                    m_ConstructionCode, (int)ConstrDetail.EstimationTitle));
+                    m_ConstructionCode, (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName));
 
                 if (!ConstrDetailDB.SelectAction(
                     strPrimaryKey.ToString(),
-                    out m_ConstrBaseDetailRec, true))
+                    ref m_ConstrBaseDetailRec, true))
                 {
                     return false;
                 }
@@ -2734,7 +2732,7 @@ namespace ProcessManagement.Forms.DataEntry
                 ArrayList alTemp = new ArrayList();
                 if (!mAppDB.ExecuteReader(
                     strSQL.ToString(),
-                    out alTemp, true))
+                    ref alTemp, true))
                 {
                     return;
                 }
@@ -2799,7 +2797,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 if (!AppHisLtDB.ExecuteReader(
                     strSQL.ToString(),
-                    out alTemp, true))
+                    ref alTemp, true))
                 {
                     return false;
                 }
@@ -2867,7 +2865,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 申請データ問い合わせ
                 if (!IOLocalDB.SelectAction(
                     strPrimaryKey.ToString(),
-                    out m_PettionData, true))
+                    ref m_PettionData, true))
                 {
                     return false;
                 }
@@ -2904,8 +2902,8 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(", CONSTRUCTIONBASEINFODETAIL B");
                 strSQL.AppendFormat(" Where A.ConstructionCode = {0}", m_ConstructionCode);
                 strSQL.AppendFormat(" AND B.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE AND B.DETAILNO IN ({0}, {1})"
-                    ,(int)ConstrDetail.EstimationTitle
-                    ,(int)ConstrDetail.OrdersTitle);
+                    ,(int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName
+                    ,(int)ConstructionBaseInfoDetail.DataNoDef.OrderersName);
                 // Detail rows come sorted by DETAILNO descending. Row 0 gives the construction
                 // name and row 1 the orderer name.
                 strSQL.Append("ORDER BY B.DETAILNO DESC");
@@ -2913,7 +2911,7 @@ namespace ProcessManagement.Forms.DataEntry
                 ArrayList alTemp = new ArrayList();
                 if (!ConstrDetailDB.ExecuteReader(
                     strSQL.ToString(),
-                    out alTemp, true))
+                    ref alTemp, true))
                 {
                     return false;
                 }
@@ -2961,13 +2959,13 @@ namespace ProcessManagement.Forms.DataEntry
                 // An unlisted estimate type leaves the label empty.
                 switch(m_ConstrBaseRec.EstimateType)
                 {
-                    case (int)EstimateType.Normal:
+                    case (int)ConstructionBaseInfo.EstimateTypeDef.Normal:
                         strName = "通常見積";
                         break;
-                    case (int)EstimateType.Tender:
+                    case (int)ConstructionBaseInfo.EstimateTypeDef.Didding:
                         strName = "入札物件";
                         break;
-                    case (int)EstimateType.Budget:
+                    case (int)ConstructionBaseInfo.EstimateTypeDef.GetBudget:
                         strName = "予算取り見積";
                         break;
                 }
@@ -3028,7 +3026,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 申請データ問い合わせ
                 if (!IOLocalDB.SelectAction(
                     strPrimaryKey.ToString(),
-                    out Rec, true))
+                    ref Rec, true))
                 {
                     Rec.PersonCode = CommonMotions.LoginUserData.PersonCode;
                     Rec.ApprovalStatus = ApprovalPersonStat.StatusMasta;
@@ -3060,7 +3058,7 @@ namespace ProcessManagement.Forms.DataEntry
                 ArrayList alTemp = new ArrayList();
                 if (!IOLocalDB.ExecuteReader(
                     strSQL.ToString(),
-                    out alTemp, true))
+                    ref alTemp, true))
                 {
                     return;
                 }
@@ -3177,7 +3175,7 @@ namespace ProcessManagement.Forms.DataEntry
                     ArrayList alTemp = new ArrayList();
                     if (!IOLocalDB.ExecuteReader(
                         strSQL.ToString(),
-                        out alTemp, true))
+                        ref alTemp, true))
                     {
                         return false;
                     }
@@ -3292,7 +3290,7 @@ namespace ProcessManagement.Forms.DataEntry
                 DepartmentMaster DepMRec = new DepartmentMaster();
                 string strPrimaryKey = IOLDPDB.CreatePrimarykeyString(
                     CommonMotions.LoginUserData.DepartmentCode);
-                IOLDPDB.SelectAction(strPrimaryKey, out DepMRec, true);
+                IOLDPDB.SelectAction(strPrimaryKey, ref DepMRec, true);
 
                 string strReOpinion = "未　定";
 
@@ -3309,7 +3307,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 ProcessApproval acRec = new ProcessApproval();
                 // 過去に承認をおこなったことがあるか確認
-                if (IOLocalDB.SelectAction(strSQL.ToString(), out acRec, true))
+                if (IOLocalDB.SelectAction(strSQL.ToString(), ref acRec, true))
                 {
                     strReOpinion = CommonDefine.ApprovalStatusString[acRec.ApprovalStatus];
                 }
@@ -3502,7 +3500,7 @@ namespace ProcessManagement.Forms.DataEntry
                 pAppDB.ExecuteNonQuery(strSQL.ToString(), false);
 
                 // 承認状態の初期化
-                if (!pAppDB.UpdateFeild(m_ConstructionCode, (int)ProcessApprovalField.Approval, (Object)0, false,
+                if (!pAppDB.UpdateFeild(m_ConstructionCode, (int)IOProcessApproval.ColumnName.ApprovalStatus, (Object)0, false,
                         CurApprovalCode, m_OrderNo, 1))
                 {
                     MessageBox.Show("再申請データリセットに失敗しました。", "再申請エラー",
@@ -3511,7 +3509,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 申請年月日の書き込み
-                if (!pAppDB.UpdateFeild(m_ConstructionCode, (int)ProcessApprovalField.Petition, dtPetitionDate, false,
+                if (!pAppDB.UpdateFeild(m_ConstructionCode, (int)IOProcessApproval.ColumnName.PetitionApprovalDate, dtPetitionDate, false,
                         CurApprovalCode, m_OrderNo, 1))
                 {
                     MessageBox.Show("再申請データリセットに失敗しました。", "再申請エラー",
@@ -4080,7 +4078,7 @@ namespace ProcessManagement.Forms.DataEntry
                     0,
                     ""));
 
-                PACommentDB.SelectAction(strPrimaryKey.ToString(), out CommentList, true);
+                PACommentDB.SelectAction(strPrimaryKey.ToString(), ref CommentList, true);
             }
             finally
             {
@@ -4123,7 +4121,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 if (!PACommentDB.ExecuteReader(
                     strSQL.ToString(),
-                    out alTemp, true))
+                    ref alTemp, true))
                 {
                     return;
                 }
@@ -4439,7 +4437,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 strSQL.AppendFormat(" Where PERSONNAME = '{0}'", EscapeSqlString(strPersonName));
 
-                if (!IOPICMDB.SelectAction(strSQL.ToString(), out PICMRec, true))
+                if (!IOPICMDB.SelectAction(strSQL.ToString(), ref PICMRec, true))
                 {
                     return false;
                 }
@@ -4450,7 +4448,7 @@ namespace ProcessManagement.Forms.DataEntry
                     return true;
                 }
 
-                int nCount = (int)SecurityRank.TeamLeader;
+                int nCount = (int)CommonDefine.SecurityRank.TeamLeader;
 
                 // チーム
                 if (CommonMotions.LoginUserSecurity.SecRank

@@ -757,7 +757,7 @@ namespace ProcessManagement.Forms.DataEntry
                     strSQL.Append(" ON CA.SalesDepCode = CC.DEPARTMENTCODE");
                     strSQL.Append(" LEFT JOIN constructionbaseinfodetail As CD");
                     strSQL.Append(" ON CD.ConstructionCode = CA.ConstructionCode");
-                    strSQL.AppendFormat(" And CD.DetailNo = {0}",(int)eConstructionBaseInfoDetailNo.AccountsReceivableSales);
+                    strSQL.AppendFormat(" And CD.DetailNo = {0}",(int)ConstructionBaseInfoDetail.DataNoDef.SalesDepartmentName);
                     strSQL.Append(" WHERE");
                     // The inner queries repeat the period condition, so the joined C and D rows
                     // come from the same period.
@@ -789,7 +789,7 @@ namespace ProcessManagement.Forms.DataEntry
                     strSQL.Append(" )");
                     strSQL.Append(" LEFT JOIN constructionbaseinfodetail As DD");
                     strSQL.Append(" ON DD.ConstructionCode = DA.ConstructionCode");
-                    strSQL.AppendFormat(" And DD.DetailNo = {0}",(int)eConstructionBaseInfoDetailNo.AccountsReceivableConstruction);
+                    strSQL.AppendFormat(" And DD.DetailNo = {0}",(int)ConstructionBaseInfoDetail.DataNoDef.ConstrDepartmentName);
                     strSQL.Append(" WHERE");
                     if (CommonMotions.BasePeriodYear())
                         strSQL.AppendFormat(" DA.CONSTRUCTIONPERIOD = {0}", numUDConstPro.Value);
@@ -824,9 +824,9 @@ namespace ProcessManagement.Forms.DataEntry
                     else
                         strSQL.AppendFormat(" WHERE A.ConstructionYear = {0}", numUDConstPro.Value);
                     // Rows marked Noshow are left out of both passes.
-                    strSQL.AppendFormat(" AND A.TYINGFLG != {0}", (int)eIVTyig.Noshow);
+                    strSQL.AppendFormat(" AND A.TYINGFLG != {0}", (int)ConstructionBaseInfo.TyingFlgDef.Tying);
                     strSQL.Append(" AND A.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE");
-                    strSQL.AppendFormat(" AND B.DETAILNO = {0}", (int)eConstructionBaseInfoDetail.ConstructionName);
+                    strSQL.AppendFormat(" AND B.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
 
                     switch (TypeNum)
                     {
@@ -902,7 +902,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" FROM CONSTRUCTIONBASEINFO A");
                 strSQL.Append(" LEFT JOIN CONSTRUCTIONBASEINFODETAIL B");
                 strSQL.Append(" ON A.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE");
-                strSQL.AppendFormat(" AND B.DETAILNO = {0}",(int)eConstructionBaseInfoDetail.ConstructionName);
+                strSQL.AppendFormat(" AND B.DETAILNO = {0}",(int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 strSQL.Append(" LEFT JOIN(");
                 strSQL.Append(" SELECT");
                 strSQL.Append(" CA.CONSTRUCTIONCODE");
@@ -920,7 +920,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" ON CA.SalesDepCode = CC.DEPARTMENTCODE");
                 strSQL.Append(" LEFT JOIN constructionbaseinfodetail As CD");
                 strSQL.Append(" ON CD.ConstructionCode = CA.ConstructionCode");
-                strSQL.AppendFormat(" And CD.DetailNo = {0}",(int)eConstructionBaseInfoDetailNo.AccountsReceivableSales);
+                strSQL.AppendFormat(" And CD.DetailNo = {0}",(int)ConstructionBaseInfoDetail.DataNoDef.SalesDepartmentName);
                 strSQL.Append(" WHERE");
                 if (CommonMotions.BasePeriodYear())
                     strSQL.AppendFormat(" CA.CONSTRUCTIONPERIOD = {0}", numUDConstPro.Value);
@@ -949,7 +949,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" )");
                 strSQL.Append(" LEFT JOIN constructionbaseinfodetail As DD");
                 strSQL.Append(" ON DD.ConstructionCode = DA.ConstructionCode");
-                strSQL.AppendFormat(" And DD.DetailNo = {0}",(int)eConstructionBaseInfoDetailNo.AccountsReceivableConstruction);
+                strSQL.AppendFormat(" And DD.DetailNo = {0}",(int)ConstructionBaseInfoDetail.DataNoDef.ConstrDepartmentName);
                 strSQL.Append(" WHERE");
                 if (CommonMotions.BasePeriodYear())
                     strSQL.AppendFormat(" DA.CONSTRUCTIONPERIOD = {0}", numUDConstPro.Value);
@@ -962,7 +962,7 @@ namespace ProcessManagement.Forms.DataEntry
                     strSQL.AppendFormat(" WHERE A.CONSTRUCTIONPERIOD = {0}", numUDConstPro.Value);
                 else
                     strSQL.AppendFormat(" WHERE A.ConstructionYear = {0}", numUDConstPro.Value);
-                strSQL.AppendFormat(" AND A.TYINGFLG != {0}",(int)eIVTyig.Noshow);
+                strSQL.AppendFormat(" AND A.TYINGFLG != {0}",(int)ConstructionBaseInfo.TyingFlgDef.Tying);
                 strSQL.Append(" AND E.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
                 strSQL.Append(GetPersonString());
                 StringBuilder strSecuritySQL = new StringBuilder();
@@ -987,10 +987,10 @@ namespace ProcessManagement.Forms.DataEntry
                 // ExecuteFlg chooses the query. For any other value nothing is appended.
                 switch (m_ExecuteFlg)
                 {
-                    case (int)eProcessControl.Material:
+                    case (int)ClsExcute.DocOpenMode.WkOrderInstruction:
                         CreateSQL01(ref strSQL);
                         break;
-                    case (int)eProcessControl.CompleteUnload:
+                    case (int)ClsExcute.DocOpenMode.EndFile:
                         CreateSQL02(ref strSQL);
                         break;
                 }
@@ -1165,7 +1165,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     // 部署担当者が選択できる場合はMAXの部署&担当者の権限のみ初期化
                     // できない場合はセキュリティの部署&担当者で初期化
-                    int iProjectRes = (int)eSecurityRankList.ProjectResponsible;
+                    int iProjectRes = (int)CommonDefine.SecurityRank.TeamLeader;
                     // The list holds a blank entry, so more than 2 items means at least two real
                     // departments. In that case only ProjectResponsible rank gets a preset
                     // selection, and the others start unfiltered.
@@ -1540,8 +1540,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // データ分加える
                 foreach (object[] row in arList)
                 {
-                    var pair = new KeyValuePair<int, string>(CommonMotions.cnvInt(row[(int)IOMDepartment.TABLE.DEPARTMENTCODE]),
-                                                             CommonMotions.cnvString(row[(int)IOMDepartment.TABLE.DETAILSTRING]));
+                    var pair = new KeyValuePair<int, string>(CommonMotions.cnvInt(row[(int)CommonDefine.GetDepartmentCombBox.Code]),
+                                                             CommonMotions.cnvString(row[(int)CommonDefine.GetDepartmentCombBox.Name]));
                     list.Add(pair);
                 }
 
@@ -1670,7 +1670,7 @@ namespace ProcessManagement.Forms.DataEntry
                 object[] row = (object[])arList[0];
 
                 PersonInChargeMaster dmData = new PersonInChargeMaster();
-                dmData.DepartmentCode = CommonMotions.cnvInt(row[(int)IOMPersonInCharge.TABLE.DEPARTMENTCODE]);
+                dmData.DepartmentCode = CommonMotions.cnvInt(row[(int)IOMPersonInCharge.GetData2.DepartmentCode]);
 
                 // Setting the department with its handler detached avoids a second refresh; the
                 // caller runs DataDisplay once.

@@ -252,7 +252,7 @@ namespace ProcessManagement.Forms.DataEntry
                     inRec[(int)GridColumn.NegoStatus] = s_NegoStr[DetailRec.NegotiateFlg];
 
                     // 技術料共通の場合の処理と示別解説追加処理
-                    double dNew_Man = CommonMotions.cnvDouble(m_DspLabelCtrl[(int)FrmHeaderColumn.ConstructionPeriodValue].Text);
+                    double dNew_Man = CommonMotions.cnvDouble(m_DspLabelCtrl[(int)DspLblCtrlName.TotalPeriod].Text);
                     switch (DetailRec.GroupCount)
                     {
                         case 1:   //共通仮設

@@ -383,7 +383,7 @@ namespace ProcessManagement.Forms.DataEntry
             DataGridViewEX tmpGrd = dgvAllDisplay;
 
             //*** 明細表無し
-            if( ProductDefine.ProductType == ProductDefine.ProductTypes.PRICE_EVALUATION_SYSTEM && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
+            if( ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
             {
                 return;
             }
@@ -554,7 +554,7 @@ namespace ProcessManagement.Forms.DataEntry
             DataGridViewEX tmpGrd = dgvAllDisplay;
 
             //*** 明細表無し
-            if( ProductDefine.ProductType == ProductDefine.ProductTypes.PRICE_EVALUATION_SYSTEM && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
+            if( ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
             {
                 return;
             }
@@ -790,7 +790,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 //*** 明細表無し
-                if( ProductDefine.ProductType == ProductDefine.ProductTypes.PRICE_EVALUATION_SYSTEM && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
+                if( ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
                 {
                     return;
                 }
@@ -899,7 +899,7 @@ namespace ProcessManagement.Forms.DataEntry
             DataGridViewEX tmpGrd = dgvAllDisplay;
 
             //*** 明細表無し
-            if( ProductDefine.ProductType == ProductDefine.ProductTypes.PRICE_EVALUATION_SYSTEM && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
+            if( ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
             {
                 return;
             }
@@ -925,7 +925,7 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewEX       tmpGrd = dgvAllDisplay;
 
                 //*** 明細表無し
-                if( ProductDefine.ProductType == ProductDefine.ProductTypes.PRICE_EVALUATION_SYSTEM && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
+                if( ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
                 {
                     return;
                 }
@@ -1019,7 +1019,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // The same product rule as the builders: with no detail table there are no rows to
                 // clear.
-                if( ProductDefine.ProductType == ProductDefine.ProductTypes.PRICE_EVALUATION_SYSTEM && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
+                if( ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16 )
                 {
                     return;
                 }

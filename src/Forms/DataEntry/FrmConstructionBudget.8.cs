@@ -159,7 +159,9 @@ namespace ProcessManagement.Forms.DataEntry
             }
 
             // The calculation runs as soon as the value commits rather than waiting for the cell
-            // to be left, and the screen is marked as changed for saving.
+            // to be left, and the screen is marked as changed for saving. The position is cleared
+            // first: Mono raises CellValueChanged again for the value the calculation writes back.
+            m_BeforeColumnCount = -1;
             dgvAllDisplay_CellValidated(sender, e);
             m_bChengeAns = true;
 
@@ -936,7 +938,7 @@ namespace ProcessManagement.Forms.DataEntry
                 helpfrm = new FrmHelp();
                 helpfrm.FormClosed += new FormClosedEventHandler(this.FrmHelp_FormClosed);
 
-                helpfrm.ProcessNo = (int)DataModel.Constants.ScreenProcessChain.enumScreenProcess.ProcSDataEntryFrmConstructionBudget;
+                helpfrm.ProcessNo = s_CurrentProcessNo;
                 // Passing this form as owner keeps the help window above it.
                 helpfrm.Show(this); //オーナーフォームを指定する
 

@@ -157,34 +157,24 @@ namespace ProcessManagement.Forms.DataEntry
            ,TitleFlg        // 16
            ,TotalFlg        // 17
            ,BlankFlg        // 18
+           // 同じ列の別名（明細作成・タイトル行で使用）
+           ,LineNo = No, TotalNo = No, ORIGINAL_NO = No
+           ,Select = FixFlg, Expansion = FixFlg, MeisaiFlg = FixFlg
+           ,GroupCode = GroupCount, GroupNo = GroupCount, DisplayNo = GroupCount
+           ,Composition = ItemName, Content = ItemName, Reserve5 = ItemName
+           ,Specification = TextName, PayrollCreator = TextName, WorkName1 = TextName
+           ,DataType = CompanyType
+           ,SubCode = CompanyCode
+           ,EstimateAmount = EstimatePrice, Unit = EstimatePrice
+           ,NegoPrice = NegotiationPrice
+           ,OrderDesirePrice = HopePrice, HopeCost = HopePrice
+           ,NegoStatus = Negotiation
+           ,ExecutePrice = ExecPrice, ExecutionCost = ExecPrice
+           ,ExecutePriceRate = Percent, AmountConfigRate = Percent
+           ,Reserve16 = TitleFlg
         }
         #endregion
 
-        #region 　［コントロール名判別列挙定数］
-        /// <summary>
-        /// Implicit values run from ConstCode = 0 to OrdersName = 15; inserting a member shifts
-        /// every later value.
-        /// </summary>
-        enum DspLblCtrlName
-        {
-            ConstCode             //＝ 0
-           ,ConstName
-           ,ConstPlace
-           ,CreatorName
-           ,AssistantName
-           ,InstructorName
-           ,CreateDate
-           ,OrdersPrice
-           ,StartingDate
-           ,CompleteDate
-           ,BetweenTimes
-           ,ConstructionType
-           ,SalaryDays
-           ,A_SalaryDays
-           ,I_SalaryDays
-           ,OrdersName
-        }
-        #endregion
 
         #region 行選択色
         private static Color s_RowSelectColor     = Color.GreenYellow;

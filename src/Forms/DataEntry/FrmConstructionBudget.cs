@@ -89,19 +89,6 @@ namespace ProcessManagement.Forms.DataEntry
         /// 工事原価行ID
         /// </summary>
         private int[] m_CostsRowCount = null;
-        /// <summary>
-        /// The values 53 to 57 are row identifiers, not indices. m_CostsRowCount is sized from the
-        /// number of names, six here, not from these values.
-        /// </summary>
-        private enum CostsRowLine
-        {
-            AllClear = -1,
-            OneLineCosts = 53,
-            TotalCost = 54,
-            Total = 55,
-            Rate = 56,
-            OtherCalc = 57 
-        };
 
         // ヘッダ部コントロールツールチップ
         private ToolTip m_HeaderToolTip;
@@ -252,7 +239,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 SetExecMenuStrip();
                 // 工事予算書承認されているか確認
-                if (ClsCommonApproval.CheckProcessApproval(m_ConstructionCode, (int)ProcessCode.ConstrBudget, CommonDefine.s_Default_OrderNo))
+                if (ClsCommonApproval.CheckProcessApproval(m_ConstructionCode, (int)CommonDefine.ProcessKind.ConstructionBudget, CommonDefine.s_Default_OrderNo))
                 {
                     m_ApprovalFlg = true;
                     m_EditLock = true;
@@ -268,7 +255,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 工期１５ケ月未満は、給与補足を使用しない
-                if(ProductDefine.ProductType == (int)ProductType.Constructor && m_ConstructionBaseInfo.ConstructionPeriod < 16)
+                if(ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16)
                 {
                     m_ExpensesList.Add(new object[] { CommonDefine.BeforeExpenses[0].Key, CommonDefine.BeforeExpenses[0].Value });
                     m_ExpensesList.Add(new object[] { CommonDefine.BeforeExpenses[1].Key, CommonDefine.BeforeExpenses[1].Value });
@@ -300,7 +287,7 @@ namespace ProcessManagement.Forms.DataEntry
                 CreateProcessContextMenu(m_SubForm);
 
                 // 工事台帳参照権限時に承認パネル表示しない ※工事台帳からの起動時
-                ClsCommonApproval.CtrlConstrAppPanel((int)ProcessCode.ConstrBudget, m_ConstructionCode, 1, m_ApplPnlList);
+                ClsCommonApproval.CtrlConstrAppPanel((int)CommonDefine.ProcessKind.ConstructionBudget, m_ConstructionCode, 1, m_ApplPnlList);
 
                 // 工事台帳からアクセスした場合は、申請リスト表示しない
                 if(m_SubForm)
@@ -387,7 +374,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 型別処理
                 switch (ProductDefine.ProductType)
                 {
-                    case (int)ProductType.JCAD:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
                         // 給与追加分表示
                         this.label20.Visible = false; 
                         this.label21.Visible = false;
@@ -396,12 +383,12 @@ namespace ProcessManagement.Forms.DataEntry
                         this.label12.Visible = false;
                         this.label13.Visible = false;
                         break;
-                    case (int)ProductType.Constructor:
+                    case (int)ProductDefine.ProductTypeDef.Originals:
                         break;
-                    case (int)ProductType.OSAKA:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
                         break;
 
-                    case (int)ProductType.BUILD:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_2:
                         break;
                 }
             }
@@ -486,11 +473,11 @@ namespace ProcessManagement.Forms.DataEntry
                 switch (m_ConstructionBaseInfo.TyingFlg)
                 {
                     // A same-construction record is its own parent, so no link query is built.
-                    case (int)TyingFlag.SameConstFlgOn:
+                    case (int)ConstructionBaseInfo.TyingFlgDef.Parent:
                         m_ParentBaseInfo = m_ConstructionBaseInfo;
                         break;
 
-                    case (int)TyingFlag.SameConstFlgOff:
+                    case (int)ConstructionBaseInfo.TyingFlgDef.Tying:
                         strSql = "SELECT CONSTRUCTIONCODE FROM CONSTRUCTIONLINK";
                         strSql += string.Format(" WHERE FLUCTUATIONCODE = {0}", m_ConstructionCode);
                         break;
@@ -561,7 +548,7 @@ namespace ProcessManagement.Forms.DataEntry
                 int PendKey = ClsExcute.AppovalList.First(x => x.Value.Equals("工事予算書承認")).Key;
 
                 // 保留の場合は申請可能
-                string strwhere = Access.CreatePrimarykeyString(m_ConstructionCode, PendKey, CommonDefine.s_Default_OrderNo, (int)SlipNoInfo.Invalidity, "");
+                string strwhere = Access.CreatePrimarykeyString(m_ConstructionCode, PendKey, CommonDefine.s_Default_OrderNo, (int)CommonDefine.ApprovalState.Approval, "");
 
                 ProcessApproval NewData = new ProcessApproval();
                 // 保留情報が見つからない場合は申請不可
@@ -572,7 +559,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // Only a record on hold allows reapplying. Any other status, or no record at all,
                 // blocks it.
-                if (NewData.ApprovalStatus != (int)SystemApprovalCode.OnHold)
+                if (NewData.ApprovalStatus != CommonDefine.CommonState.Suspend)
                 {
                     return false;
                 }
@@ -833,7 +820,7 @@ namespace ProcessManagement.Forms.DataEntry
                 //コードセット
                 m_DspLabelCtrl[(int)DspLblCtrlName.TokuisakiCode].Text = CommonMotions.cnvStringCodeFromInt(m_ConstructionBaseInfo.ConstructionCode, "-", 8);
                 // 工事基本情報から工事名を取得
-                strwhere = Access.CreatePrimarykeyString(m_ConstructionCode, (int)DetailNumber.ConstructionName);
+                strwhere = Access.CreatePrimarykeyString(m_ConstructionCode, (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 
                 ConstructionBaseInfoDetail NewDetail = new ConstructionBaseInfoDetail();
                 // Without a construction-name detail, the header fails, and no later field is
@@ -846,12 +833,12 @@ namespace ProcessManagement.Forms.DataEntry
                 m_HeaderToolTip.SetToolTip(m_DspLabelCtrl[(int)DspLblCtrlName.ConstructName], NewDetail.DetailString);
                 
                 // 「客先住所（上中下段）」取得
-                strwhere = Access.CreatePrimarykeyString(m_ConstructionCode, (int)DetailNumber.CustomerAdress);
+                strwhere = Access.CreatePrimarykeyString(m_ConstructionCode, (int)CommonDefine.DetailDivNo.ConstMain);
                 // The three address lines are ordered by DetailNo and joined with no separator.
                 strwhere += string.Format(" And (DetailNo = {0} Or DetailNo = {1} Or DetailNo = {2})"
-                                                , (int)DetailNumber.TherdAdress
-                                                , (int)DetailNumber.SecAdress
-                                                , (int)DetailNumber.FourthAdress);
+                                                , (int)CommonDefine.DetailNo.ConstMain
+                                                , (int)CommonDefine.DetailNo.ConstSub
+                                                , (int)CommonDefine.DetailNo.ConstMainSub);
                 strwhere += " Order By DetailNo";
                 List<ConstructionBaseInfoDetail> NewAdress = new List<ConstructionBaseInfoDetail>();
                 // The result is not checked, so a missing address shows as an empty label.
@@ -875,7 +862,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Stringに変換し、カンマ付きに表示
                 int ConstructionMoney = (int)(m_ConstructionBaseInfo.OrdersDecisionPrice);
                 // 承認されている場合
-                if (ClsCommonApproval.CheckProcessApproval(m_ConstructionCode, (int)ProcessCode.ConstrBudget, (int)SlipNoInfo.BeforeAppl)
+                if (ClsCommonApproval.CheckProcessApproval(m_ConstructionCode, (int)CommonDefine.ProcessKind.ConstructionBudget, CommonDefine.s_Default_OrderNo)
                     && NewData.OrdersDecisionPrice != 0)
                 {
                     ConstructionMoney = (int)(NewData.OrdersDecisionPrice);
@@ -1062,16 +1049,16 @@ namespace ProcessManagement.Forms.DataEntry
                 switch (Flag)
                 {
                     // 製品指示に同じ
-                    case (int)SalaryFlag.Direct:
+                    case (int)CommonDefine.SalaryFlg.Simply:
                         rdButton1.Checked = true;
                         break;
                     // 工程に同じ
-                    case (int)SalaryFlag.Process:
+                    case (int)CommonDefine.SalaryFlg.Worker:
                         rdButton2.Checked = true;
                         break;
                     // 職別月額
                     // 対象テキストボックスを入力可能に変更
-                    case (int)SalaryFlag.Work:
+                    case (int)CommonDefine.SalaryFlg.Direct:
                         rdButton3.Checked = true;
                         // Only this option makes the day/amount textbox editable.
                         txtBox.Enabled = true;
@@ -1123,7 +1110,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // タイトル行はRead Only
                 dgv.Rows[RowCount].ReadOnly = true;
                 // 下請発注内訳集計はタイトルに集計結果を入力
-                if (TitleNo == (int)ProcessContract.LeaseCosts)
+                if (TitleNo == (int)DataGroup.CommonTempCosts)
                 {
                     SetCustomTitle(dgv.Rows[RowCount]);
                 }

@@ -1799,7 +1799,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // Resets JoinFlg on each source in list order. The first failed reset ends the
                     // undo before any delete runs.
                     if (!BaseDB.UpdateFeild(DateCodeList[i],
-                                            (int)IOConstructionBaseInfo.Colmun.JoinFlg,
+                                            (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
                                             (object)CommonDefine.flgFalse, false))
                     {
                         return;
@@ -1909,7 +1909,7 @@ namespace ProcessManagement.Forms.DataEntry
                             }
                             //結合済み処理
                             if (!BaseDB.UpdateFeild(forCode,
-                                                    (int)IOConstructionBaseInfo.Colmun.JoinFlg,
+                                                    (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
                                                     (object)2, false))
                             {
                                 return false;
@@ -1947,7 +1947,7 @@ namespace ProcessManagement.Forms.DataEntry
                                     foreach (ConstructionLink item in LinkList)
                                     {
                                         if (!BaseDB.UpdateFeild(item.FluctuationCode,
-                                                                (int)IOConstructionBaseInfo.Colmun.JoinFlg,
+                                                                (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
                                                                 (object)2, false))
                                         {
                                             return false;
@@ -1980,27 +1980,27 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 //紐付け区分を初期化
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
-                                        (int)IOConstructionBaseInfo.Colmun.TyingFlg,
+                                        (int)IOConstructionBaseInfo.TableColumn.TyingFlg,
                                         (object)0, false))
                 {
                     return false;
                 }
                 //結合済みに変更
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
-                                        (int)IOConstructionBaseInfo.Colmun.JoinFlg,
+                                        (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
                                         (object)1, false))
                 {
                     return false;
                 }
                 //工期決定
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
-                                        (int)IOConstructionBaseInfo.Colmun.PeriodFr,
+                                        (int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodStart,
                                         (object)SDate, false))
                 {
                     return false;
                 }
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
-                                        (int)IOConstructionBaseInfo.Colmun.PeriodTo,
+                                        (int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodEnd,
                                         (object)CDate, false))
                 {
                     return false;
@@ -2184,7 +2184,7 @@ namespace ProcessManagement.Forms.DataEntry
                             forCode = CommonMotions.cnvInt(Collect);
                             //結合済み処理
                             if (!BaseDB.UpdateFeild(forCode,
-                                                    (int)IOConstructionBaseInfo.Colmun.JoinFlg,
+                                                    (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
                                                     (object)2, false))
                             {
                                 return false;
@@ -2226,7 +2226,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (lgWork.ConstructionStart > SDate)
                 {
                     if (!BaseDB.UpdateFeild(m_ConstructionCode,
-                                            (int)IOConstructionBaseInfo.Colmun.PeriodFr,
+                                            (int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodStart,
                                             SDate, false))
                     {
                         return false;
@@ -2235,7 +2235,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (lgWork.ConstructionEnd < CDate)
                 {
                     if (!BaseDB.UpdateFeild(m_ConstructionCode,
-                                            (int)IOConstructionBaseInfo.Colmun.PeriodTo,
+                                            (int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodEnd,
                                             CDate, false))
                     {
                         return false;
@@ -2319,7 +2319,7 @@ namespace ProcessManagement.Forms.DataEntry
                         if (!DailyData1.UpdateFeild(data.PersonCode,
                                                     data.DailyDataDate,
                                                     data.ConstructionCode,
-                                                    (int)IODailyDataConstruction.Colmun.ConstructionCode,
+                                                    (int)IODailyDataConstruction.TableColumn.ConstructionCode,
                                                     m_ConstructionCode, false))
                         {
                             DailyData1.rollback();

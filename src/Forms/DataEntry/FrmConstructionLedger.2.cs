@@ -53,7 +53,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 基本版で期が16未満の場合は旧経費区分を使用する
-                if (ProductDefine.ProductType == (int)ProductDefine.EnumProductType.Basic &&
+                if (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals &&
                     m_ConstructionBaseInfo.ConstructionPeriod < 16)
                 {
                     m_ExpensesList.Add(new object[] { CommonDefine.BeforeExpenses[0].Key, CommonDefine.BeforeExpenses[0].Value });
@@ -186,18 +186,18 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 switch (ProductDefine.ProductType)
                 {
-                    case (int)ProductDefine.EnumProductType.EzSolar:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
                         label20.Visible = false;
                         label21.Visible = false;
                         pnlGroup2.Visible = false;
                         label12.Visible = false;
                         label13.Visible = false;
                         break;
-                    case (int)ProductDefine.EnumProductType.Basic:
+                    case (int)ProductDefine.ProductTypeDef.Originals:
                         break;
-                    case (int)ProductDefine.EnumProductType.BasicSolar:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
                         break;
-                    case (int)ProductDefine.EnumProductType.BasicMaintenance:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_2:
                         break;
                 }
             }

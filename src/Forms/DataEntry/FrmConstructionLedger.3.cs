@@ -653,9 +653,9 @@ namespace ProcessManagement.Forms.DataEntry
                 Color newforecolor = System.Drawing.Color.Black;
 
                 //通常行設定
-                if (iLineCount != this.m_CostsRowCount[(int)ClsCommonCosts.CostsRowsType.Transport]
-                    && iLineCount != this.m_CostsRowCount[(int)ClsCommonCosts.CostsRowsType.Work]
-                    && iLineCount != this.m_CostsRowCount[(int)ClsCommonCosts.CostsRowsType.Rental]
+                if (iLineCount != this.m_CostsRowCount[(int)CostsRowLine.Others1Line]
+                    && iLineCount != this.m_CostsRowCount[(int)CostsRowLine.WorkLine]
+                    && iLineCount != this.m_CostsRowCount[(int)CostsRowLine.MachineLine]
                     )
                 {
                     //空行の場合は、白く表示
@@ -1166,7 +1166,7 @@ namespace ProcessManagement.Forms.DataEntry
                 CreateTitleRow(lLineCount, s_GroupTitle[lLineCount]);
 
                 //最終行プラスタイトル行を加える（マイナス1）
-                this.m_CostsRowCount[(int)ClsCommonCosts.CostsRowsType.ConstructionChg] = wGridView.RowCount - 1;
+                this.m_CostsRowCount[(int)CostsRowLine.ExpensesLine] = wGridView.RowCount - 1;
 
                 //共通費一覧の取得
                 this.GetBudgetExpensesList();

@@ -547,9 +547,9 @@ namespace ProcessManagement.Forms.DataEntry
                 // always shown.
                 switch (ProductDefine.ProductType)
                 {
-                    case (int)ProductDefine.ProductKind.Civil:
-                    case (int)ProductDefine.ProductKind.Appraisal:
-                    case (int)ProductDefine.ProductKind.Building:
+                    case (int)ProductDefine.ProductTypeDef.Originals:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType1:
+                    case (int)ProductDefine.ProductTypeDef.ProductsModelType2_1:
                         GetDispDataFromConstructionBudget(DetailList, nGrpNo,
                                                         12,
                                                         ++nDataCnt);

@@ -270,7 +270,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // The closing parenthesis of the subquery is written here, so the ORDER NO and
                 // status conditions apply to the outer CONSTRUCTIONBASEINFO query, not to the link
                 // or approval rows.
-                strSQL += string.Format(" AND B.APPROVALCODE = {0})", (int)EApprovalSection.BID);
+                strSQL += string.Format(" AND B.APPROVALCODE = {0})", (int)CommonDefine.ProcessKind.ConstructionBudget);
                 strSQL += string.Format(" AND B.ORDERNO = {0}", CommonDefine.s_Default_OrderNo);
                 // First throws if no status carries that exact label; the catch then makes the
                 // method report false.
@@ -444,7 +444,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" Inner Join CONSTRUCTIONBUDGET As B");
                 strSQL.Append("        On B.ConstructionCode = A.ConstructionCode");            // B工事予算
                 strSQL.Append(" Inner Join divisionmaster As C");                           // C：部品名称を取得するため（工事部品マスター）
-                strSQL.AppendFormat("  On C.DivisionCode = {0}", (int)EDivision.Components);    // 工事部品
+                strSQL.AppendFormat("  On C.DivisionCode = {0}", (int)CommonDefine.DivisionMaster.LedgerExpensesKind);    // 工事部品
                 strSQL.Append("        And C.NameCode = A.ComponentCode");
                 strSQL.AppendFormat(" Where A.ConstructionCode = {0}", ConstrCode);
                 strSQL.AppendFormat(" AND A.GROUPCOUNT = {0}", (int)CONSTRUCTIONGROUPINFO.GROUP_APPORTIONEDEXPENSES);   // 普通経費 以外は表示しない

@@ -220,7 +220,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// </summary>
         private static string[] s_SQLPart5Tying = {
                 " WHERE A.CONSTRUCTIONPERIOD = {0}",
-                String.Format(" AND A.TYINGFLG != {0}", (int)ConstructionBaseInfo.TyingStatus.Tying)
+                String.Format(" AND A.TYINGFLG != {0}", (int)ConstructionBaseInfo.TyingFlgDef.Tying)
         };
 
         /// <summary>
@@ -1413,7 +1413,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(s_SQLPart3_2[4]);
 
                 // 承認済
-                strSQL.AppendFormat(" And App.ApprovalStatus = {0})", (int)ExecApproval.Approved);
+                strSQL.AppendFormat(" And App.ApprovalStatus = {0})", (int)CommonDefine.ApprovalStatus.Approved);
 
                 strSQL.Append(GetDepartmentString());
                 strSQL.Append(GetPersonString());
@@ -1782,7 +1782,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.AppendFormat(s_SQLPart3_2[3], CommonDefine.s_Default_OrderNo);
                 strSQL.Append(s_SQLPart3_2[4]);
                 // 承認済
-                strSQL.AppendFormat(" And App.ApprovalStatus = {0}", (int)ExecApproval.Approved);
+                strSQL.AppendFormat(" And App.ApprovalStatus = {0}", (int)CommonDefine.ApprovalStatus.Approved);
                 strSQL.Append(") ");
 
                 // 追加工事以外
@@ -2027,7 +2027,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" WHERE B1.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE)");
 
                 // ｔｙｉｎｇがOFFだったら仮受注から施工開始まで
-                strSQL.AppendFormat(" And ((A.TYINGFLG != {0}", (int)ConstructionBaseInfo.TyingStatus.Tying);
+                strSQL.AppendFormat(" And ((A.TYINGFLG != {0}", (int)ConstructionBaseInfo.TyingFlgDef.Tying);
                 // The status window depends on the tying flag. Without Tying, it runs from 仮 受 注
                 // up to and including 施工開始. With Tying, it runs up to and including 施工完了. A
                 // project with the Join flag qualifies at any status. The three cases are ORed
@@ -2036,18 +2036,18 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.AppendFormat(" And A.ConstructionStatusFlg <= {0}))", (int)iStateMAX);
 
                 // ｔｙｉｎｇがONだったら仮受注から施工完了まで
-                strSQL.AppendFormat(" OR (A.TYINGFLG = {0}", (int)ConstructionBaseInfo.TyingStatus.Tying);
+                strSQL.AppendFormat(" OR (A.TYINGFLG = {0}", (int)ConstructionBaseInfo.TyingFlgDef.Tying);
                 strSQL.AppendFormat(" AND ({0} <= A.ConstructionStatusFlg", (int)iStateNext);
                 strSQL.AppendFormat(" And A.ConstructionStatusFlg <= {0}))", (int)iStateDeadline);
 
                 // 合併
-                strSQL.AppendFormat(" OR (A.JOINFLG = {0}))", (int)ConstructionBaseInfo.JoinStatus.Join);
+                strSQL.AppendFormat(" OR (A.JOINFLG = {0}))", (int)ConstructionBaseInfo.JoinFlgDef.JoinParent);
 
                 // 工事担当者のいるもの
                 strSQL.Append("       AND A.ConstructionPersonCode != 0");
 
                 // 工事規模抽出
-                strSQL.AppendFormat(" AND ((ConstrType.PublicFlg != {0}", (int)ConstructionType.PublicDiv.Public);
+                strSQL.AppendFormat(" AND ((ConstrType.PublicFlg != {0}", (int)ConstructionTypeMaster.PublicFlgDef.Community);
                 // A project qualifies when one company's total EXECUTIONAMOUNT reaches the
                 // threshold for its type; company codes 0 and -1 are excluded. Totals are per
                 // company, so with a threshold of 100, two companies at 60 and 50 do not qualify.
@@ -2057,7 +2057,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append("                                         WHERE AA1.COMPANYCODE != 0 AND AA1.COMPANYCODE != -1");
                 strSQL.Append("                                         GROUP BY AA1.CONSTRUCTIONCODE, AA1.COMPANYCODE");
                 strSQL.AppendFormat("                                   HAVING SUM(AA1.EXECUTIONAMOUNT) >= {0})))", CommonDefine.s_PrintOutPrice);
-                strSQL.AppendFormat(" OR (ConstrType.PublicFlg = {0}", (int)ConstructionType.PublicDiv.Public);
+                strSQL.AppendFormat(" OR (ConstrType.PublicFlg = {0}", (int)ConstructionTypeMaster.PublicFlgDef.Community);
                 strSQL.Append("           And (A.ConstructionCode IN (SELECT AA1.CONSTRUCTIONCODE FROM CONSTRUCTIONBUDGETDETAIL AA1");
                 strSQL.Append("                                       WHERE AA1.COMPANYCODE != 0 AND AA1.COMPANYCODE != -1");
                 strSQL.Append("                                       GROUP BY AA1.CONSTRUCTIONCODE, AA1.COMPANYCODE");
@@ -2073,7 +2073,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(s_SQLPart3_2[4]);
 
                 // 承認済
-                strSQL.AppendFormat(" And App.ApprovalStatus = {0})", (int)ExecApproval.Approved);
+                strSQL.AppendFormat(" And App.ApprovalStatus = {0})", (int)CommonDefine.ApprovalStatus.Approved);
 
                 strSQL.Append(GetDepartmentString());
                 strSQL.Append(GetPersonString());
@@ -2317,7 +2317,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(s_SQLPart3_2[4]);
 
                 // 承認済
-                strSQL.AppendFormat(" And App.ApprovalStatus = {0}", (int)ExecApproval.Approved);
+                strSQL.AppendFormat(" And App.ApprovalStatus = {0}", (int)CommonDefine.ApprovalStatus.Approved);
                 strSQL.Append(") ");
                 strSQL.Append(" AND (A.CONSTRUCTIONCODE = A2.CONSTRUCTIONCODE)");
 
@@ -2609,10 +2609,10 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.AppendFormat("  And A1.PurchaseOrderFlg <> {0})", 9);
 
                 // 規模抽出
-                strSQL.AppendFormat("  And ((ConstrType.PublicFlg != {0}", (int)ConstructionType.PublicDiv.Public);
+                strSQL.AppendFormat("  And ((ConstrType.PublicFlg != {0}", (int)ConstructionTypeMaster.PublicFlgDef.Community);
                 strSQL.AppendFormat("    And A1.EXECUTIONAMOUNT >= {0})", CommonDefine.s_PrintOutPrice);
 
-                strSQL.AppendFormat("    OR (ConstrType.PublicFlg = {0}", (int)ConstructionType.PublicDiv.Public);
+                strSQL.AppendFormat("    OR (ConstrType.PublicFlg = {0}", (int)ConstructionTypeMaster.PublicFlgDef.Community);
                 strSQL.AppendFormat("    And A1.EXECUTIONAMOUNT >= {0}))", CommonDefine.s_PrintOutPricePublic);
 
                 strSQL.Append(" Order By");
@@ -2646,7 +2646,7 @@ namespace ProcessManagement.Forms.DataEntry
                     }
                     else if (iFanFare == 1)
                     {
-                        if (iApprovalStatus != (int)ExecApproval.Approved)
+                        if (iApprovalStatus != (int)CommonDefine.ApprovalStatus.Approved)
                         {
                             // 途中
                             bPrint = false;

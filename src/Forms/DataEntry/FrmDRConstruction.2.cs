@@ -1068,8 +1068,8 @@ namespace ProcessManagement.Forms.DataEntry
                 //フォームの高さ（コンテキストメニュー設定時保存用）
                 m_WindowHeight = this.Height;
 
-                //作成日初期値
-                dTPCreateDate.Value = DateTime.Now.Date;
+                //作成日初期値（新規作成でなければ呼出元から渡された日報日付）
+                dTPCreateDate.Value = (m_CreateData || m_ReportDate == DateTime.MinValue) ? DateTime.Now.Date : m_ReportDate.Date;
             }
             catch (Exception exp)
             {
@@ -1098,8 +1098,8 @@ namespace ProcessManagement.Forms.DataEntry
                     return false;
                 }
 
-                //[取得] 工事基本明細情報（固定車両）
-                l_PrimaryKey = IOCobID.CreatePrimarykeyString(m_ConstructionCode, (int)EnumBaseInfoDetail.FixVehicles);
+                //[取得] 工事基本明細情報（工事名称）
+                l_PrimaryKey = IOCobID.CreatePrimarykeyString(m_ConstructionCode, (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 if (!IOCobID.SelectAction(l_PrimaryKey, ref this.m_ConstructionBaseInfoDetail, true))
                 {
                     return false;

@@ -899,7 +899,7 @@ namespace ProcessManagement.Forms.DataEntry
                 try
                 {
                     Frm2.ConstructionCode = m_ConstructionCode;
-                    Frm2.ExecuteProcNo = (int)(Syusei.ExcelPrintOutputListID.日報出力);
+                    Frm2.ExecuteProcNo = (int)ClsExcute.ProcessExecuteNo.DRConstruction;
 
                     Frm2.ShowDialog();
 

@@ -5,10 +5,12 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using log4net;
+using MySql.Data.MySqlClient;
 
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB;
+using ProcessManagement.DB.Core;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Forms.DataEntry;
 using ProcessManagement.Forms;
@@ -517,6 +519,177 @@ namespace ProcessManagement.Forms.DataEntry
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
                 return CommonDefine.RetunAnswer.Answer1;
             }
+        }
+
+        /// <summary>
+        /// 工事日報印刷処理（印刷範囲の日報を1日1シートで出力する）
+        /// </summary>
+        public void PrintMain()
+        {
+            CommonDefine.RetunAnswer rtAns = CommonDefine.RetunAnswer.Answer0;
+            IODailyDataConstruction ioReport = new IODailyDataConstruction();
+            try
+            {
+                m_UsedExcel = new UsedExcel();
+                this.Invoke(new SetProgressValueDelegate(SetProgressValue), ++m_ProgressCount);
+
+                if (!m_UsedExcel.ExcelBookOpen(Environment.CurrentDirectory + CommonDefine.s_ExcelOriginalFileName))
+                {
+                    rtAns = CommonDefine.RetunAnswer.Answer5;
+                    return;
+                }
+                this.Invoke(new SetProgressValueDelegate(SetProgressValue), ++m_ProgressCount);
+
+                foreach (DailyDataConstruction DailyRec in GetPrintReports())
+                {
+                    if (m_Canceled)
+                    {
+                        rtAns = CommonDefine.RetunAnswer.Answer7;
+                        return;
+                    }
+
+                    ArrayList DetailList = ReadPrintData(ioReport, DailyRec, "SELECT B.JOBCATEGORYNAME, C.COMPANYNAME, A.TODAYHEADCOUNT, A.TOTALHEADCOUNT, A.TODAYWORK, A.NEXTDAYWORK, A.NEXTDAYHEADCOUNT, A.COMPANYCODE FROM DAILYDATADETAIL A LEFT JOIN SUBCONTRACTORJOBCATEGORY B ON A.JOBCATEGORYCODE = B.JOBCATEGORYCODE LEFT JOIN SUBCONTRACTORMASTER C ON A.COMPANYCODE = C.COMPANYCODE");
+                    ArrayList VehiclesList = ReadPrintData(ioReport, DailyRec, "SELECT OWNER, MODEL, PERFORMANCE, DRIVER, STARTWORKINGTIME, ENDWORKINGTIME FROM DAILYDATAVEHICLES");
+                    ArrayList MaterialsList = ReadPrintData(ioReport, DailyRec, "SELECT MATERIALS, QUANTITY, PRODUCTION, DELIVERY, QUALITYCONTROL FROM DAILYDATAMATERIALS");
+                    ArrayList SubcontrList = ReadPrintData(ioReport, DailyRec, "SELECT ATTENDEE, CONTENTSTEXT FROM DAILYDATASUBCONTRACTORS");
+                    ArrayList FieldList = ReadPrintData(ioReport, DailyRec, "SELECT SEQNO, PATROLTIME, CONTENTSTEXT FROM DAILYDATAFIELD");
+
+                    // 各ブロックの行数からページ数を求める
+                    int PageCnt = 1;
+                    PageCnt = Math.Max(PageCnt, (DetailList.Count + s_FixDetailListRow - 1) / s_FixDetailListRow);
+                    PageCnt = Math.Max(PageCnt, (VehiclesList.Count + 4) / 5);
+                    PageCnt = Math.Max(PageCnt, (MaterialsList.Count + 4) / 5);
+                    PageCnt = Math.Max(PageCnt, (SubcontrList.Count + s_FixSubcontrListRow - 1) / s_FixSubcontrListRow);
+
+                    // テンプレートから日報シートを作り、2ページ目以降はテンプレートの行を複写する
+                    m_UsedExcel.ExcelSheetGet(s_SheetName, true, DailyRec.DailyDataDate.ToString("yyyyMMdd") + "_" + DailyRec.PersonCode.ToString());
+                    for (int i = 1; i < PageCnt; i++)
+                    {
+                        string PrintArea = string.Format("$A$1:$AD${0}", s_NumberOfRowInDetail * (i + 1));
+                        m_UsedExcel.ExcelSheetGet(s_SheetName, false, "");
+                        m_UsedExcel.ExcelCopyRow(string.Format("1:{0}", s_NumberOfRowInDetail), string.Format("{0}:{1}", s_NumberOfRowInDetail * i + 1, s_NumberOfRowInDetail * (i + 1)), PrintArea, i + 1);
+                    }
+
+                    double TotalCount = 0;
+                    foreach (object[] o in DetailList) TotalCount += CommonMotions.cnvDouble(o[3]);
+
+                    if (SetBlock1Data(DailyRec, PageCnt) != CommonDefine.RetunAnswer.Answer0
+                        || SetBlock2Data(DetailList, (int)TotalCount) != CommonDefine.RetunAnswer.Answer0
+                        || SetBlock3Data(VehiclesList) != CommonDefine.RetunAnswer.Answer0
+                        || SetBlock4Data(MaterialsList) != CommonDefine.RetunAnswer.Answer0
+                        || SetBlock5Data(SubcontrList) != CommonDefine.RetunAnswer.Answer0
+                        || SetBlock6Data(FieldList) != CommonDefine.RetunAnswer.Answer0)
+                    {
+                        rtAns = CommonDefine.RetunAnswer.Answer6;
+                        return;
+                    }
+                    this.Invoke(new SetProgressValueDelegate(SetProgressValue), ++m_ProgressCount);
+                }
+
+                if (m_PrintresRet == DialogResult.Yes)
+                {
+                    m_UsedExcel.ExcelSheetPrint();
+                }
+                else if (m_PrintresRet == DialogResult.No)
+                {
+                    string filePath = m_SelectSaveExcel;
+                    if (CommonMotions.ChkDirPath(filePath, true))
+                    {
+                        filePath += string.Format("\\{0}{1}", m_ConstructionCode, s_ExcelBookName);
+                        m_UsedExcel.SaveSwitch = true;
+                        m_UsedExcel.ExcelSaveBook(filePath);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                rtAns = CommonDefine.RetunAnswer.Answer1;
+            }
+            finally
+            {
+                ioReport.close();
+                ioReport = null;
+                this.Invoke(new ThreadCompletedDelegate(ThreadCompleted));
+                if (m_UsedExcel != null)
+                {
+                    m_UsedExcel.ExcelBookClose();
+                }
+                m_UsedExcel = null;
+                if (rtAns != CommonDefine.RetunAnswer.Answer0)
+                {
+                    MessageBox.Show(rtAns == CommonDefine.RetunAnswer.Answer7 ? "印刷中断" : "印刷エラー", "印刷エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (m_PrintresRet == DialogResult.No)
+                {
+                    MessageBox.Show("保存が終了しました。", "終　了", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 印刷範囲の日報（全期間、または指定期間）
+        /// </summary>
+        private List<DailyDataConstruction> GetPrintReports()
+        {
+            List<DailyDataConstruction> lstReport = new List<DailyDataConstruction>();
+            string strSql = "SELECT PERSONCODE, DAILYDATADATE, WEATHER FROM DAILYDATACONSTRUCTION WHERE CONSTRUCTIONCODE = @ConstrCode";
+            if (m_PrintRange == 1)
+            {
+                strSql += " AND DAILYDATADATE BETWEEN @StartDate AND @CompDate";
+            }
+            strSql += " ORDER BY DAILYDATADATE, PERSONCODE";
+
+            using (MySqlConnection con = new MySqlConnection(DBCommon.Instance.DBConnectString))
+            using (MySqlCommand cmd = new MySqlCommand(strSql, con))
+            {
+                cmd.Parameters.AddWithValue("@ConstrCode", m_ConstructionCode);
+                cmd.Parameters.AddWithValue("@StartDate", m_PrintStartDate.Date);
+                cmd.Parameters.AddWithValue("@CompDate", m_PrintCompDate.Date);
+                con.Open();
+                using (MySqlDataReader reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        DailyDataConstruction rec = new DailyDataConstruction();
+                        rec.PersonCode = CommonMotions.cnvInt(reader.GetValue(0));
+                        rec.DailyDataDate = CommonMotions.cnvDate(reader.GetValue(1));
+                        rec.ConstructionCode = m_ConstructionCode;
+                        rec.Weather = CommonMotions.cnvString(reader.GetValue(2));
+                        lstReport.Add(rec);
+                    }
+                }
+            }
+            return lstReport;
+        }
+
+        /// <summary>
+        /// 日報1日分の明細読込（日報の識別キーで絞り、連番順）
+        /// </summary>
+        private ArrayList ReadPrintData(IODailyDataConstruction ioReport, DailyDataConstruction DailyRec, string strSelect)
+        {
+            ArrayList arList = new ArrayList();
+            string strKey = new IODailyDataDetail().CreatePrimarykeyString(DailyRec.PersonCode, DailyRec.DailyDataDate, m_ConstructionCode, 0);
+            ioReport.ExecuteReader(strSelect + strKey + " ORDER BY SEQNO", ref arList, true);
+            return arList;
+        }
+
+        /// <summary>
+        /// 進捗ゲージの更新
+        /// </summary>
+        private void SetProgressValue(int num)
+        {
+            PrintProgress.Value = Math.Min(num, PrintProgress.Maximum);
+            PrintProgress.Update();
+        }
+
+        /// <summary>
+        /// 印刷終了時の画面復帰
+        /// </summary>
+        private void ThreadCompleted()
+        {
+            PrintProgress.Visible = false;
+            PrintButtonVisbleControl(false);
         }
 		#endregion
 

@@ -812,11 +812,11 @@ namespace ProcessManagement.Forms.DataEntry
                 // Any other value leaves the designer's daily report texts.
                 switch (m_ExecuteFlg)
                 {
-                    case ((int)MainMenu.MainMenuButtonList.DailyReportList):
+                    case ((int)ClsExcute.ProcessExecuteNo.DRConstruction):
                         label1.Text = "工　事　日　報　一　覧";
                         btnDataEntry.Text = "新規に日報作成する";
                         break;
-                    case ((int)MainMenu.MainMenuButtonList.ProceedingsList):
+                    case ((int)ClsExcute.ProcessExecuteNo.Proceedings):
                         label1.Text = "打　合　わ　せ　議　事　録　一　覧";
                         btnDataEntry.Text = "新規に議事録作成する";
                         break;
@@ -877,7 +877,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // BoolExecParameter[0] the new-entry flag.
                 ClsExcute.ProcControlPara[nNextProcessNo].IntExecParameter.Add(nConCode);
                 // 呼出元
-                ClsExcute.ProcControlPara[nNextProcessNo].IntExecParameter.Add((int)MainMenu.MainMenuButtonList.DailyReportList);
+                ClsExcute.ProcControlPara[nNextProcessNo].IntExecParameter.Add((int)ClsExcute.ProcessExecuteNo.DRConstruction);
                 ClsExcute.ProcControlPara[nNextProcessNo].IntExecParameter.Add(CommonDefine.s_Default_OrderNo);
                 int nRowPersonCode = CommonMotions.cnvInt(dgvr.Cells[(int)DispColumn.PersonCode].Value);
                 // Same early return when the row has no person code.
@@ -1044,7 +1044,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // people have reported appears here with an empty date, and again in the second
                 // half under each reporter.
                 sbSQL.Append(@" AND Z.PERSONCODE = A.CONSTRUCTIONPERSONCODE)");
-                sbSQL.AppendFormat(@" And A.TyingFlg != {0}", (int)ProjectDefine.TyingFlagDefine.PORELATION);
+                sbSQL.AppendFormat(@" And A.TyingFlg != {0}", (int)ConstructionBaseInfo.TyingFlgDef.Tying);
                 sbSQL.AppendFormat(@" AND (({0}", nOrderCode);
                 sbSQL.AppendFormat(@" <= A.CONSTRUCTIONSTATUSFLG And A.CONSTRUCTIONSTATUSFLG < {0})", nConfirm);
                 sbSQL.AppendFormat(@" OR (A.CONSTRUCTIONSTATUSFLG = {0}", nConfirm);
@@ -1058,7 +1058,7 @@ namespace ProcessManagement.Forms.DataEntry
                     sbSQL.AppendFormat(@" OR A.ConstrSubPersonCode = {0})", nConPerCode);
                 }
                 sbSQL.Append(@" AND (A.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE");
-                sbSQL.AppendFormat(@" AND B.DETAILNO = {0})", (int)Construction.NormalConstruction);
+                sbSQL.AppendFormat(@" AND B.DETAILNO = {0})", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 sbSQL.Append(@" AND A.CONSTRUCTIONPERSONCODE = C.PERSONCODE");
                 if (nDepartmentCode > 0)
                 {
@@ -1115,7 +1115,7 @@ namespace ProcessManagement.Forms.DataEntry
                     sbSQL2.AppendFormat(@" WHERE A.ConstructionYear = {0}", numUDConstPro.Value);
                 }
                 sbSQL2.Append(@" AND (A.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE");
-                sbSQL2.AppendFormat(@" AND B.DETAILNO = {0})", (int)Construction.NormalConstruction);
+                sbSQL2.AppendFormat(@" AND B.DETAILNO = {0})", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 sbSQL2.Append(@" AND A.CONSTRUCTIONCODE = C.CONSTRUCTIONCODE");
                 sbSQL2.Append(@" AND C.PERSONCODE = D.PERSONCODE");
                 sbSQL2.Append(@" AND D.DEPARTMENTCODE = E.DEPARTMENTCODE");
@@ -1203,7 +1203,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Unlike the daily report query, any minutes row for the project excludes it,
                 // whoever wrote it, and there is no lower status bound.
                 sbSQL.Append(@" WHERE NOT EXISTS (SELECT * FROM PROCEEDINGSDATA Z WHERE Z.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE)");
-                sbSQL.AppendFormat(@" And A.TyingFlg != {0}", (int)ProjectDefine.TyingFlagDefine.PORELATION);
+                sbSQL.AppendFormat(@" And A.TyingFlg != {0}", (int)ConstructionBaseInfo.TyingFlgDef.Tying);
                 sbSQL.AppendFormat(@" AND ((A.CONSTRUCTIONSTATUSFLG < {0})", nConfirm);
                 sbSQL.AppendFormat(@" OR (A.CONSTRUCTIONSTATUSFLG = {0}", nConfirm);
                 sbSQL.AppendFormat(@" AND STR_TO_DATE('{0}','%Y/%m/%d') <= DATE(A.BILLINGDATE)))", DateTime.Now.AddDays(-7).ToShortDateString());
@@ -1212,7 +1212,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     sbSQL.AppendFormat(@" AND (A.ConstructionPersonCode = {0} OR A.ConstructionInstructor = {0} OR A.ConstrSubPersonCode = {0})", nConPerCode);
                 }
-                sbSQL.AppendFormat(@" AND (A.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE AND B.DETAILNO = {0})", (int)Construction.NormalConstruction);
+                sbSQL.AppendFormat(@" AND (A.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE AND B.DETAILNO = {0})", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 sbSQL.Append(@" AND A.CONSTRUCTIONPERSONCODE = C.PERSONCODE");
                 if (nDepartmentCode > 0)
                 {
@@ -1249,7 +1249,7 @@ namespace ProcessManagement.Forms.DataEntry
                 sbSQL2.Append(@"     CONSTRUCTIONBASEINFO A");
                 sbSQL2.Append(@"     Inner Join CONSTRUCTIONBASEINFODETAIL B");
                 sbSQL2.Append(@"       ON A.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE");
-                sbSQL2.AppendFormat(@" AND B.DETAILNO = {0}", (int)Construction.NormalConstruction);
+                sbSQL2.AppendFormat(@" AND B.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 sbSQL2.Append(@"     left join CONSTRUCTIONLEDGER F");
                 sbSQL2.Append(@"       on F.CONSTRUCTIONCODE = A.CONSTRUCTIONCODE");
                 sbSQL2.Append(@"     , PROCEEDINGSDATA C ");
@@ -1318,10 +1318,10 @@ namespace ProcessManagement.Forms.DataEntry
                 // Any other value builds no query text.
                 switch (m_ExecuteFlg)
                 {
-                    case ((int)MainMenu.MainMenuButtonList.DailyReportList):
+                    case ((int)ClsExcute.ProcessExecuteNo.DRConstruction):
                         CreateInitSQL1(ref strSQL);
                         break;
-                    case ((int)MainMenu.MainMenuButtonList.ProceedingsList):
+                    case ((int)ClsExcute.ProcessExecuteNo.Proceedings):
                         CreateInitSQL2(ref strSQL);
                         break;
                     default:

@@ -195,6 +195,59 @@ namespace ProcessManagement.Forms.DataEntry
         private RetunAnswer m_rtAns;
 
         /// <summary>
+        /// 出勤種類（s_TitleString・s_WorkKindColorの並び）
+        /// </summary>
+        private enum WorkKind
+        {
+            Normal = 0,     // 通常勤務
+            Early,          // 早出
+            Overtime,       // 残業
+            Lateness,       // 遅刻
+            Leaving,        // 早退
+            Exit,           // 外出
+            Paidholiday,    // 有給休暇
+            Holiday,        // 欠勤
+            Myday,          // 振替休日
+            Dayoff,         // 休日出勤
+            Substitute,     // 代休
+            Holiday_,       // 休日
+        }
+
+        /// <summary>
+        /// 勤怠届の種類（出勤種類と同じ番号、ClsConvertCode.ConvWorkingToAppNoの勤務コード）
+        /// </summary>
+        private enum PrintSheetWorkingOrder
+        {
+            IOAN_Early = (int)WorkKind.Early,
+            IOAN_WorkTime = (int)WorkKind.Overtime,
+            IOAN_Lateness = (int)WorkKind.Lateness,
+            IOAN_Leaving = (int)WorkKind.Leaving,
+            IOAN_Exit = (int)WorkKind.Exit,
+            IOAN_Paidholiday = (int)WorkKind.Paidholiday,
+            IOAN_Holiday = (int)WorkKind.Holiday,
+            IOAN_Myday = (int)WorkKind.Myday,
+            IOAN_DayOff = (int)WorkKind.Dayoff,
+            RoUn_Substitute = (int)WorkKind.Substitute,
+        }
+
+        /// <summary>
+        /// 勤怠届シートの種類（PrintSheetWorkingOrderと同じ番号）
+        /// </summary>
+        private enum WorkingListOrder
+        {
+            IOAN_Early = (int)PrintSheetWorkingOrder.IOAN_Early,
+            IOAN_WorkTime = (int)PrintSheetWorkingOrder.IOAN_WorkTime,
+            IOAN_Lateness = (int)PrintSheetWorkingOrder.IOAN_Lateness,
+            IOAN_Leaving = (int)PrintSheetWorkingOrder.IOAN_Leaving,
+            IOAN_Exit = (int)PrintSheetWorkingOrder.IOAN_Exit,
+            IOAN_Paidholiday = (int)PrintSheetWorkingOrder.IOAN_Paidholiday,
+            IOAN_Holiday = (int)PrintSheetWorkingOrder.IOAN_Holiday,
+            IOAN_Myday = (int)PrintSheetWorkingOrder.IOAN_Myday,
+            IOAN_DayOff = (int)PrintSheetWorkingOrder.IOAN_DayOff,
+            RoUn_Substitute = (int)PrintSheetWorkingOrder.RoUn_Substitute,
+        }
+
+        /// <summary>
         /// Column indexes of dgvList. They follow the AddRange order in the designer, and
         /// PersonCode is the hidden first column.
         /// </summary>
@@ -552,7 +605,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.AppendFormat("   AND E.APPROVALCODE = {0}", 8);
                 strSQL.AppendFormat("   AND E.OrderDate = {0}", TaisYM);
                 strSQL.Append("         AND E.ORDERNO = 1 AND E.SEQNO = 1");
-                strSQL.AppendFormat("   AND E.APPROVALSTATUS = {0}", (int)Approval.Status2);
+                strSQL.AppendFormat("   AND E.APPROVALSTATUS = {0}", (int)CommonDefine.ApprovalStatus.Approved);
 
                 // 対象年月と稼動日数の対象年月を一致させるための
                 strSQL.Append(" LEFT JOIN");
@@ -910,7 +963,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // 承認
                     drw.Cells[(int)DispColumn.Approval].Value = "未";
                     drw.Cells[(int)DispColumn.Approval].Style.ForeColor = Color.Red;
-                    if (CommonMotions.cnvInt(objDates[(int)PersonDataOrder.ApprovalStatus]) == (int)Approval.Status2)
+                    if (CommonMotions.cnvInt(objDates[(int)PersonDataOrder.ApprovalStatus]) == (int)CommonDefine.ApprovalStatus.Approved)
                     {
                         drw.Cells[(int)DispColumn.Approval].Value = "済";
                         drw.Cells[(int)DispColumn.Approval].Style.ForeColor = Color.Black;
@@ -1734,7 +1787,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.AppendFormat("                      AND E.APPROVALCODE = {0}", 8);
                 strSQL.AppendFormat("                      AND E.OrderDate = {0}", m_TargetDate);
                 strSQL.Append("                            AND E.ORDERNO = 1 AND E.SEQNO = 1");
-                strSQL.AppendFormat("                      AND E.APPROVALSTATUS = {0}", (int)Approval.Status2);
+                strSQL.AppendFormat("                      AND E.APPROVALSTATUS = {0}", (int)CommonDefine.ApprovalStatus.Approved);
 
                 // 稼働日数
                 int OrderDate = m_TargetDate * 100 + 1;
@@ -3188,7 +3241,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 m_UsedExcel.ExcelCellSet("C5", string.Format("{0}年{1}月{2}日", NoticeItems[0].EntryDate.Year, NoticeItems[0].EntryDate.Month, NoticeItems[0].EntryDate.Day));
-                if (NoticeItems[0].ApprovalStatus == (int)Approval.Status2) // 承認済み
+                if (NoticeItems[0].ApprovalStatus == (int)CommonDefine.ApprovalStatus.Approved) // 承認済み
                 {
                     m_UsedExcel.ExcelCellSet("C6", string.Format("{0}年{1}月{2}日", NoticeItems[0].PetitionApprovalDate.Year, NoticeItems[0].PetitionApprovalDate.Month, NoticeItems[0].PetitionApprovalDate.Day));
                 }

@@ -692,14 +692,14 @@ namespace ProcessManagement.Forms.DataEntry
 					// Adding twice would subscribe twice, so each true call must follow a false
 					// call, apart from the first call in Load.
 					numUDConstPro.ValueChanged += new EventHandler(numUDConstPro_ValueChanged);
-					cmbDepartment.TextChanged += new EventHandler(cmbDepartment_TextChanged);
+					cmbDepartment.SelectedIndexChanged += new EventHandler(cmbDepartment_TextChanged);
 				}
 				else
 				{
 					// A new delegate for the same method and instance compares equal, so this
 					// removes the existing subscription.
 					numUDConstPro.ValueChanged -= new EventHandler(numUDConstPro_ValueChanged);
-					cmbDepartment.TextChanged -= new EventHandler(cmbDepartment_TextChanged);
+					cmbDepartment.SelectedIndexChanged -= new EventHandler(cmbDepartment_TextChanged);
 				}
 			}
 			catch (Exception ex)
@@ -1224,6 +1224,8 @@ namespace ProcessManagement.Forms.DataEntry
 				{
 					gridView.RowCount = gridView.RowCount + nDispCount;
 				}
+				// 読込中に編集開始したセルの編集欄を読込んだ値に合わせる（Monoは値を入れる前に編集を始める）
+				if (gridView.IsCurrentCellInEditMode) gridView.RefreshEdit();
 				// セル値変更イベントを再度有効化
 				dgvMaster.CellValueChanged += new DataGridViewCellEventHandler(dgvMaster_CellValueChanged);
 			}
@@ -2144,7 +2146,7 @@ namespace ProcessManagement.Forms.DataEntry
 				switch (e.ColumnIndex)
 				{
 					case 5:		// 支出時
-						nSendRecType = (int)DataSendReceiveFlg.Payment;
+						nSendRecType = (int)CostDataOfDepartment.SendReceiveFlgDef.Payment;
 						strSendReceiveName = s_SendReceiveName[nSendRecType];
 						// Subtracting 5 maps the two button columns to 0 and 1, the payment mark
 						// "▲" and the receipt mark "●". The array is new on every click, so the
@@ -2152,7 +2154,7 @@ namespace ProcessManagement.Forms.DataEntry
 						strPaySendReceiveFlg[(int)DispColType2.SRButton1 - 5] = s_SRTypeMark[(int)DispColType2.SRButton1 - 5];
 						break;
 					case 6:		// 領収時
-						nSendRecType = (int)DataSendReceiveFlg.Receive;
+						nSendRecType = (int)CostDataOfDepartment.SendReceiveFlgDef.Revenue;
 						strSendReceiveName = s_SendReceiveName[nSendRecType];
 						strPaySendReceiveFlg[(int)DispColType2.SRButton2 - 5] = s_SRTypeMark[(int)DispColType2.SRButton2 - 5];
 						break;
@@ -2596,7 +2598,7 @@ namespace ProcessManagement.Forms.DataEntry
 				DataGridViewEX dataGridView = dgvMaster;
 
 				// 部署別出納帳からの起動であることを渡す
-				frmSelect.StartupSource = (int)ScreenClass.DepartmentCoat;
+				frmSelect.StartupSource = (int)ClsExcute.ProcessExecuteNo.DepartmentCost;
 				frmSelect.ShowDialog();
 				// Cancelling the dialog changes nothing.
 				if (frmSelect.EndButton != DialogResult.OK)
@@ -2657,7 +2659,7 @@ namespace ProcessManagement.Forms.DataEntry
 				if (helpfrm != null) return;
 				helpfrm = new FrmHelp();
 				helpfrm.FormClosed += FrmHelp_FormClosed;
-				helpfrm.ProcessNo = (int)ScreenClass.DepartmentCoat;
+				helpfrm.ProcessNo = (int)ClsExcute.ProcessExecuteNo.DepartmentCost;
 				helpfrm.Show(this);
 			}
 			catch (Exception ex)

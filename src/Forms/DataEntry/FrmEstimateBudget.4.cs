@@ -326,7 +326,7 @@ namespace ProcessManagement.Forms.DataEntry
                 ClsCostCulculation.CalcFieldManageType1(
                     nExecNo, dblCalcVal
                     , nConstructionTime, ref retValue1, ref retValue2
-                    , ref retValue3, ref retValue4, ref retValue5);
+                    , ref retValue3, ref retValue5);
 
                 // retValue5 is the rate here, handled the same way: a percentage rounded to two
                 // decimals, then divided by 100.

@@ -28,21 +28,6 @@ namespace ProcessManagement.Forms.DataEntry
         /// <summary>
         /// 表示情報を設定するために使用する
         /// </summary>
-        private enum DispControl
-        {
-            ConstructionCode,           //!< 工事コード
-            ConstructionName,           //!< 工事名称
-            ConstructionType,           //!< 工事区分
-            SubmittedDate,              //!< 提出予定日
-            PredeterminedPrice,         //!< 発注予定金額
-            ConstructionTime,           //!< 工　期
-            IntegratedPerson,           //!< 総合担当者
-            OrdersName                  //!< 発注者名
-        }
-
-        /// <summary>
-        /// 表示情報を設定するために使用する
-        /// </summary>
         private enum DispGridColumn
         {
             No,                         //!< No                        0

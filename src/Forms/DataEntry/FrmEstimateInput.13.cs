@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using log4net;
+using ProcessManagement.Common;
 
 namespace ProcessManagement.Forms.DataEntry
 {
@@ -59,6 +60,24 @@ namespace ProcessManagement.Forms.DataEntry
             ColumF = 5,
             ColumG = 6,
             ColumH = 7
+        }
+
+        /// <summary>内訳詳細　印刷列(A~H)とグリッドの名称列</summary>
+        private enum eManagement
+        {
+            No = DetailColumCharctor.ColumA,
+            Item = DetailColumCharctor.ColumB,
+            Spec = DetailColumCharctor.ColumC,
+            Quantity = DetailColumCharctor.ColumD,
+            Unit = DetailColumCharctor.ColumE,
+            Biko = DetailColumCharctor.ColumH,
+            Sub = GridTotalColumn.ItemName
+        }
+
+        /// <summary>明細ページの区分</summary>
+        private enum eCategoryComposition
+        {
+            Category1 = CommonDefine.TabCotegory.Component
         }
 
         /// <summary>メニュー番号</summary>

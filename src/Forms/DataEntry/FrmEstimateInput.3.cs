@@ -1,6 +1,7 @@
 #region 使用クラス
 using ProcessManagement.Common;
 using System;
+using System.Linq;
 using System.Windows.Forms;
 #endregion
 namespace ProcessManagement.Forms.DataEntry
@@ -18,7 +19,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int iIndex = (int)SubFormIndex.FrmTAndPCosts;
+                int iIndex = (int)ClsExcute.ProcIndex.TAndPCosts;
                 // Read ParentEnd before ProcFormClose below, because that call removes this slot's
                 // handle and clears its launch flag. If the cast fails, the catch logs it and the
                 // slot is never released.
@@ -60,7 +61,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int iIndex = (int)SubFormIndex.FrmDRConstruction;
+                int iIndex = (int)ClsExcute.ProcIndex.DRConstruction;
                 // Same pattern as the other child handlers: take ParentEnd from the typed child
                 // first, then release slot iIndex.
                 FrmDRConstruction oFrmDRConstruction = (FrmDRConstruction)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
@@ -97,7 +98,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int iIndex = (int)SubFormIndex.FrmProceedings;
+                int iIndex = (int)ClsExcute.ProcIndex.Proceedings;
                 // The slot must still hold an FrmProceedings here. Any other type throws, and the
                 // catch only logs it.
                 FrmProceedings oFrmProceedings = (FrmProceedings)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
@@ -134,7 +135,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int iIndex = (int)SubFormIndex.FrmDRWork;
+                int iIndex = (int)ClsExcute.ProcIndex.DRWork;
                 // ParentEnd must be read while the handle at iIndex is still registered.
                 FrmDRWork oFrmDRWork = (FrmDRWork)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
                 //親子Form間制御フラグ取得
@@ -170,7 +171,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int iIndex = (int)SubFormIndex.FrmMaterialReserveEntry;
+                int iIndex = (int)ClsExcute.ProcIndex.MaterialReserve;
                 // ParentEnd must be read before ProcFormClose frees slot iIndex.
                 FrmMaterialReserveEntry oFrmMaterialReserveEntry = (FrmMaterialReserveEntry)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
                 //親子Form間制御フラグ取得
@@ -206,7 +207,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int iIndex = (int)SubFormIndex.FrmMaterialReturnEntry;
+                int iIndex = (int)ClsExcute.ProcIndex.MaterialReturn;
                 // ParentEnd must be read before ProcFormClose frees slot iIndex.
                 FrmMaterialReturnEntry oFrmMaterialReturnEntry = (FrmMaterialReturnEntry)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
                 //親子Form間制御フラグ取得
@@ -242,7 +243,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int iIndex = (int)SubFormIndex.FrmRequestInput;
+                int iIndex = (int)ClsExcute.ProcIndex.RequestInput;
                 // ParentEnd must be read before ProcFormClose frees slot iIndex.
                 FrmRequestInput oFrmRequestInput = (FrmRequestInput)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
                 //親子Form間制御フラグ取得
@@ -280,7 +281,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // This output-format picker has no ParentEnd check. Closing it never closes this
                 // form; it always refreshes the menu and reactivates.
-                int iIndex = (int)SubFormIndex.FrmRequestPrintSel;
+                int iIndex = (int)ClsExcute.ProcIndex.RequestPrint;
                 FrmRequestPrintSel oFrmRequestPrintSel = (FrmRequestPrintSel)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
                 //ハンドル削除とサブフォーム起動フラグ初期化
                 ClsOtherProc.ProcFormClose(iIndex);
@@ -305,7 +306,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // Like the print picker, closing this one never ends the parent. It only releases
                 // slot iIndex, refreshes the menu and reactivates.
-                int iIndex = (int)SubFormIndex.FrmSelectPayment;
+                int iIndex = (int)ClsExcute.ProcIndex.PaymentConfirmation;
                 FrmSelectPayment oFrmRequestPrintSel = (FrmSelectPayment)ClsExcute.SubFormHandleList[iIndex].SubFormHandle;
                 //ハンドル削除とサブフォーム起動フラグ初期化
                 ClsOtherProc.ProcFormClose(iIndex);
@@ -341,12 +342,12 @@ namespace ProcessManagement.Forms.DataEntry
                 SetDisplayObject();
 
                 //稟議申請パネルの表示制御
-                ClsCommonApproval.CtrlConstrAppPanel((int)ClsControlTank.ProcExecKind.EstimateInput,
+                ClsCommonApproval.CtrlConstrAppPanel(ClsExcute.AppovalList.First(x => x.Value.Equals("積算見積書承認")).Key,
                                                      m_ConstructionCode, CommonDefine.s_Default_OrderNo, m_ApplPnlList);
 
                 // 承認状態確認
                 if (ClsCommonApproval.CheckProcessApproval(m_ConstructionCode,
-                                     (int)ClsControlTank.ProcExecKind.EstimateInput, CommonDefine.s_Default_OrderNo))
+                                     ClsExcute.AppovalList.First(x => x.Value.Equals("積算見積書承認")).Key, CommonDefine.s_Default_OrderNo))
                 {
                     //承認状態にする
                     m_ApprovalFlag     = true;

@@ -262,29 +262,24 @@ namespace ProcessManagement.Forms.DataEntry
                 newpage.EnrtyTextBoxColumn[1].HeaderText = "工事コード";
                 newpage.EnrtyTextBoxColumn[1].Name = staticColumnName + 1 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[1].ReadOnly = true;
-                // Hidden zero-width key column. SetRowClearData resets columns 1 to 5 to "0".
+                // Hidden key column. SetRowClearData resets columns 1 to 5 to "0".
                 newpage.EnrtyTextBoxColumn[1].Visible = false;
-                newpage.EnrtyTextBoxColumn[1].Width = 0;
                 newpage.EnrtyTextBoxColumn[2].HeaderText = "ページ番号";
                 newpage.EnrtyTextBoxColumn[2].Name = staticColumnName + 2 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[2].ReadOnly = true;
                 newpage.EnrtyTextBoxColumn[2].Visible = false;
-                newpage.EnrtyTextBoxColumn[2].Width = 0;
                 newpage.EnrtyTextBoxColumn[3].HeaderText = "構成キー";
                 newpage.EnrtyTextBoxColumn[3].Name = staticColumnName + 3 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[3].ReadOnly = true;
                 newpage.EnrtyTextBoxColumn[3].Visible = false;
-                newpage.EnrtyTextBoxColumn[3].Width = 0;
                 newpage.EnrtyTextBoxColumn[4].HeaderText = "工種キー";
                 newpage.EnrtyTextBoxColumn[4].Name = staticColumnName + 4 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[4].ReadOnly = true;
                 newpage.EnrtyTextBoxColumn[4].Visible = false;
-                newpage.EnrtyTextBoxColumn[4].Width = 0;
                 newpage.EnrtyTextBoxColumn[5].HeaderText = "規格・寸法キー";
                 newpage.EnrtyTextBoxColumn[5].Name = staticColumnName + 5 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[5].ReadOnly = true;
                 newpage.EnrtyTextBoxColumn[5].Visible = false;
-                newpage.EnrtyTextBoxColumn[5].Width = 0;
                 newpage.EnrtyTextBoxColumn[6].Frozen = true;
                 newpage.EnrtyTextBoxColumn[6].HeaderText = "名　　称";
                 newpage.EnrtyTextBoxColumn[6].Name = staticColumnName + 6 + ipagecnt.ToString();
@@ -354,7 +349,6 @@ namespace ProcessManagement.Forms.DataEntry
                 newpage.EnrtyTextBoxColumn[13].Name = staticColumnName + 13 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[13].ReadOnly = true;
                 newpage.EnrtyTextBoxColumn[13].Visible = false;
-                newpage.EnrtyTextBoxColumn[13].Width = 0;
                 newpage.EnrtyTextBoxColumn[14].HeaderText = "協力会社";
                 newpage.EnrtyTextBoxColumn[14].Name = staticColumnName + 14 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[14].ReadOnly = true;
@@ -367,14 +361,12 @@ namespace ProcessManagement.Forms.DataEntry
                 newpage.EnrtyTextBoxColumn[15].SortMode 
                                             = DataGridViewColumnSortMode.NotSortable;
                 newpage.EnrtyTextBoxColumn[15].Visible = false;
-                newpage.EnrtyTextBoxColumn[15].Width = 0;
                 newpage.EnrtyTextBoxColumn[16].HeaderText = "入力フラグ";
                 newpage.EnrtyTextBoxColumn[16].Name = staticColumnName + 16 + ipagecnt.ToString();
                 newpage.EnrtyTextBoxColumn[16].ReadOnly = true;
                 newpage.EnrtyTextBoxColumn[16].SortMode 
                                             = DataGridViewColumnSortMode.NotSortable;
                 newpage.EnrtyTextBoxColumn[16].Visible = false;
-                newpage.EnrtyTextBoxColumn[16].Width = 0;
                 if (CotegoryFlg == CommonDefine.TabCotegory.Item){
                     newpage.EnrtyCheckBoxColumn[0].AutoSizeMode 
                                             = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;

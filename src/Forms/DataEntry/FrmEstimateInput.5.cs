@@ -26,9 +26,9 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 object[] valObj = new object[7];
-                valObj[0] = rowData.Cells[(int)GridComponentColumn.ProductName].Value;
+                valObj[0] = rowData.Cells[(int)GridComponentColumn.ItemName].Value;
                 valObj[1] = rowData.Cells[(int)GridComponentColumn.SpecName].Value;
-                valObj[2] = rowData.Cells[(int)GridComponentColumn.Units].Value;
+                valObj[2] = rowData.Cells[(int)GridComponentColumn.UnitName].Value;
                 valObj[3] = rowData.Cells[(int)GridComponentColumn.Note].Value;
                 valObj[4] = rowData.Cells[(int)GridComponentColumn.UnitCount].Value;
                 valObj[5] = rowData.Cells[(int)GridComponentColumn.UnitPrice].Value;
@@ -65,13 +65,13 @@ namespace ProcessManagement.Forms.DataEntry
                 // When bFixCheck is false, the component cell must also hold a number.
                 if (!bFixCheck)
                 {
-                    if (CommonMotions.chkObjectIsNull(rowData.Cells[(int)GridComponentColumn.Comopornent].Value))
+                    if (CommonMotions.chkObjectIsNull(rowData.Cells[(int)GridComponentColumn.ComponentCode].Value))
                     {
                         return false;
                     }
                     else
                     {
-                        if (!CommonMotions.chkNumeric(rowData.Cells[(int)GridComponentColumn.Comopornent].Value, false))
+                        if (!CommonMotions.chkNumeric(rowData.Cells[(int)GridComponentColumn.ComponentCode].Value, false))
                         {
                             return false;
                         }
@@ -123,7 +123,7 @@ namespace ProcessManagement.Forms.DataEntry
                     }
                 }
 
-                objWork = rowData.Cells[(int)GridComponentColumn.ProductName].Value;
+                objWork = rowData.Cells[(int)GridComponentColumn.ItemName].Value;
                 objWorkBuy = rowData.Cells[(int)GridComponentColumn.SpecName].Value;
                 // At least one of the product name and the spec name must be non-blank.
                 if (CommonMotions.chkObjectIsNull(objWork) && CommonMotions.chkObjectIsNull(objWorkBuy))
@@ -230,7 +230,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 下から上へ見る
                 for (int i = m_EntryPage[myTabCnt].EntryDGV.Rows.Count - 1; i >= 0; i--)
                 {
-                    if (CommonMotions.cnvInt(ent[(int)GridComponentColumn.Comopornent, i].Value) != 0)
+                    if (CommonMotions.cnvInt(ent[(int)GridComponentColumn.ComponentCode, i].Value) != 0)
                     {
                         // 品名コードを持つ対象行数を取り出す
                         RowToTabCount(myTabCnt, i, ref DeleteTabCnt);
@@ -639,10 +639,10 @@ namespace ProcessManagement.Forms.DataEntry
         {
             DataGridViewRow rowData = m_EntryPage[tabcnt].EntryDGV.Rows[linecnt];
             rowData.Cells[(int)GridComponentColumn.ConstructionCode].Value = Datalist.ConstructionCode;
-            rowData.Cells[(int)GridComponentColumn.Comopornent].Value = Datalist.ComponentCode;
-            rowData.Cells[(int)GridComponentColumn.Chategory].Value = Datalist.ItemCode;
-            rowData.Cells[(int)GridComponentColumn.Purpose].Value = Datalist.SpecCode;
-            rowData.Cells[(int)GridComponentColumn.ProductName].Value = Datalist.ItemName;
+            rowData.Cells[(int)GridComponentColumn.ComponentCode].Value = Datalist.ComponentCode;
+            rowData.Cells[(int)GridComponentColumn.ItemCode].Value = Datalist.ItemCode;
+            rowData.Cells[(int)GridComponentColumn.SpecCode].Value = Datalist.SpecCode;
+            rowData.Cells[(int)GridComponentColumn.ItemName].Value = Datalist.ItemName;
             rowData.Cells[(int)GridComponentColumn.SpecName].Value = Datalist.SpecName;
 
             if (Datalist.UnitCount != 0)
@@ -655,26 +655,26 @@ namespace ProcessManagement.Forms.DataEntry
                 rowData.Cells[(int)GridComponentColumn.UnitCount].Value = Datalist.UnitCount.ToString("#,#.##");
             }
 
-            rowData.Cells[(int)GridComponentColumn.Units].Value = Datalist.UnitName;
+            rowData.Cells[(int)GridComponentColumn.UnitName].Value = Datalist.UnitName;
             rowData.Cells[(int)GridComponentColumn.UnitPrice].Value = Datalist.UnitPrice.ToString("#,#");
             rowData.Cells[(int)GridComponentColumn.LineTotal].Value = Datalist.LineTotal.ToString("#,#");
             rowData.Cells[(int)GridComponentColumn.Note].Value = Datalist.Note;
-            rowData.Cells[(int)GridComponentColumn.SubConstructorCode].Value = Datalist.CompanyCode;
+            rowData.Cells[(int)GridComponentColumn.SubConstractorCode].Value = Datalist.CompanyCode;
             // bDBAccess decides whether the subcontractor name is read from the master or taken
             // from the SubConstr argument.
             if (bDBAccess)
             {
-                rowData.Cells[(int)GridComponentColumn.SubConstructorName].Value = GetSubConstructorName(Datalist.CompanyCode);
+                rowData.Cells[(int)GridComponentColumn.SubConstractorName].Value = GetSubConstructorName(Datalist.CompanyCode);
             }
             else
             {
-                rowData.Cells[(int)GridComponentColumn.SubConstructorName].Value = GetSubConstructorName(Datalist.CompanyCode, SubConstr);
+                rowData.Cells[(int)GridComponentColumn.SubConstractorName].Value = GetSubConstructorName(Datalist.CompanyCode, SubConstr);
             }
 
             if (m_EntryPage[tabcnt].Cotegory == CommonDefine.TabCotegory.Component)
             {
                 rowData.Cells[(int)GridComponentColumn.InputFlg].Value = Datalist.InputFlg;
-                rowData.Cells[(int)GridComponentColumn.MyExpensesFlg].Value = Datalist.MyExpensesFlg;
+                rowData.Cells[(int)GridComponentColumn.ExpensesFlg].Value = Datalist.MyExpensesFlg;
                 // An InputFlg of 0 makes the line total read-only, so it can only come from the
                 // calculation.
                 if (Datalist.InputFlg == 0)
@@ -690,8 +690,8 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 if (m_EntryPage[tabcnt].Cotegory == CommonDefine.TabCotegory.Item)
                 {
-                    rowData.Cells[(int)GridComponentColumn.MyExpensesFlg].ReadOnly = false;
-                    rowData.Cells[(int)GridComponentColumn.MyExpensesFlg].ToolTipText = "チェックボックスをＯＮにして、\n[マスタ登録]ボタンを押すと、\n項目が小項目マスタへ登録されます。";
+                    rowData.Cells[(int)GridComponentColumn.ExpensesFlg].ReadOnly = false;
+                    rowData.Cells[(int)GridComponentColumn.ExpensesFlg].ToolTipText = "チェックボックスをＯＮにして、\n[マスタ登録]ボタンを押すと、\n項目が小項目マスタへ登録されます。";
                 }
             }
         }
@@ -709,9 +709,9 @@ namespace ProcessManagement.Forms.DataEntry
         {
             DataGridViewRow rowData = m_EntryPage[tabcnt].EntryDGV.Rows[linecnt];
             rowData.Cells[(int)GridComponentColumn.ConstructionCode].Value = Datalist.ConstructionCode;
-            rowData.Cells[(int)GridComponentColumn.Comopornent].Value = Datalist.ComponentCode;
-            rowData.Cells[(int)GridComponentColumn.Chategory].Value = Datalist.ItemCode;
-            rowData.Cells[(int)GridComponentColumn.ProductName].Value = Datalist.ItemName;
+            rowData.Cells[(int)GridComponentColumn.ComponentCode].Value = Datalist.ComponentCode;
+            rowData.Cells[(int)GridComponentColumn.ItemCode].Value = Datalist.ItemCode;
+            rowData.Cells[(int)GridComponentColumn.ItemName].Value = Datalist.ItemName;
             rowData.Cells[(int)GridComponentColumn.SpecName].Value = Datalist.SpecName;
             if (Datalist.UnitCount != 0)
             {
@@ -721,7 +721,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 rowData.Cells[(int)GridComponentColumn.UnitCount].Value = Datalist.UnitCount.ToString("#,#.##");
             }
-            rowData.Cells[(int)GridComponentColumn.Units].Value = Datalist.UnitName;
+            rowData.Cells[(int)GridComponentColumn.UnitName].Value = Datalist.UnitName;
             rowData.Cells[(int)GridComponentColumn.UnitPrice].Value = Datalist.UnitPrice.ToString("#,#");
 
             rowData.Cells[(int)GridComponentColumn.SpecName].ReadOnly = false;
@@ -731,8 +731,8 @@ namespace ProcessManagement.Forms.DataEntry
             rowData.Cells[(int)GridComponentColumn.Note].Value = Datalist.Note;
             // Unlike SetItemWorkRowData, this stores MyExpensesFlg and InputFlg in the
             // subcontractor code and name columns.
-            rowData.Cells[(int)GridComponentColumn.SubConstructorCode].Value = Datalist.MyExpensesFlg;
-            rowData.Cells[(int)GridComponentColumn.SubConstructorName].Value = Datalist.InputFlg;
+            rowData.Cells[(int)GridComponentColumn.SubConstractorCode].Value = Datalist.MyExpensesFlg;
+            rowData.Cells[(int)GridComponentColumn.SubConstractorName].Value = Datalist.InputFlg;
         }
 
         /// <summary>
@@ -848,8 +848,8 @@ namespace ProcessManagement.Forms.DataEntry
                                                              CommonMotions.AdaptationConsumptionTax(DateTime.Now).ToString("0.0"));
                         }
                     }
-                    dgvEntryData.Rows[iRowCount].Cells[(int)GridComponentColumn.Comopornent].Value = CalcItemCode;
-                    dgvEntryData.Rows[iRowCount].Cells[(int)GridComponentColumn.ProductName].Value = CalcItemName;
+                    dgvEntryData.Rows[iRowCount].Cells[(int)GridComponentColumn.ComponentCode].Value = CalcItemCode;
+                    dgvEntryData.Rows[iRowCount].Cells[(int)GridComponentColumn.ItemName].Value = CalcItemName;
                     dgvEntryData.Rows[iRowCount].Cells[(int)GridComponentColumn.LineCount].Value = "";
                     dgvEntryData.Rows[iRowCount].Cells[(int)GridComponentColumn.UnitCount].Value = "";
                     dgvEntryData.Rows[iRowCount].Cells[(int)GridComponentColumn.UnitPrice].Value = "";
@@ -1053,9 +1053,9 @@ namespace ProcessManagement.Forms.DataEntry
                     DataGridViewRow rowData = ent.Rows[i];
                     if (ChkGridLineEffectiveness(rowData))
                     {
-                        double dIlItemCode = CommonMotions.cnvDouble(rowData.Cells[(int)GridComponentColumn.Comopornent].Value);
-                        double dIlCategoryCode = CommonMotions.cnvDouble(rowData.Cells[(int)GridComponentColumn.Chategory].Value);
-                        double dIlSpecCode = CommonMotions.cnvDouble(rowData.Cells[(int)GridComponentColumn.Purpose].Value);
+                        double dIlItemCode = CommonMotions.cnvDouble(rowData.Cells[(int)GridComponentColumn.ComponentCode].Value);
+                        double dIlCategoryCode = CommonMotions.cnvDouble(rowData.Cells[(int)GridComponentColumn.ItemCode].Value);
+                        double dIlSpecCode = CommonMotions.cnvDouble(rowData.Cells[(int)GridComponentColumn.SpecCode].Value);
                         // A row that has component, category and spec codes is an ordinary line.
                         // Any other row stands for a child tab, and its total is taken from that
                         // tab's page total.
@@ -1129,7 +1129,7 @@ namespace ProcessManagement.Forms.DataEntry
                     DataGridViewRow rowData = dgvEntryData.Rows[i];
                     // Only rows whose component cell holds a number count as material. The total
                     // rows keyed by TotalTitleKeysList are meant to be excluded this way.
-                    if (ChkGridLineEffectiveness(rowData) && CommonMotions.chkNumeric(rowData.Cells[(int)GridComponentColumn.Comopornent].Value, false))
+                    if (ChkGridLineEffectiveness(rowData) && CommonMotions.chkNumeric(rowData.Cells[(int)GridComponentColumn.ComponentCode].Value, false))
                     {
                         iMaterial += CommonMotions.cnvInt(rowData.Cells[(int)GridComponentColumn.LineTotal].Value);
                     }
@@ -1148,24 +1148,24 @@ namespace ProcessManagement.Forms.DataEntry
                     // These rows are matched by the key strings in TotalTitleKeysList. They are
                     // processed top to bottom, so key 0 must come before keys 1 and 2, and key 3
                     // before key 4. Otherwise the subtotal or tax is read before it is set.
-                    if (!CommonMotions.chkObjectIsNull(row.Cells[(int)GridComponentColumn.Comopornent].Value))
+                    if (!CommonMotions.chkObjectIsNull(row.Cells[(int)GridComponentColumn.ComponentCode].Value))
                     {
-                        if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.Comopornent].Value).Equals(TotalTitleKeysList[0]))
+                        if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.ComponentCode].Value).Equals(TotalTitleKeysList[0]))
                         {
                             row.Cells[(int)GridComponentColumn.LineTotal].Value = iMaterial.ToString("#,#");
                             // This resets the running subtotal to the material sum. Each key-1 row
                             // after it adds its own line total to that subtotal.
                             iBlackLine = iMaterial;
                         }
-                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.Comopornent].Value).Equals(TotalTitleKeysList[1]))
+                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.ComponentCode].Value).Equals(TotalTitleKeysList[1]))
                         {
                             iBlackLine = iBlackLine + CommonMotions.cnvInt(row.Cells[(int)GridComponentColumn.LineTotal].Value);
                         }
-                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.Comopornent].Value).Equals(TotalTitleKeysList[2]))
+                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.ComponentCode].Value).Equals(TotalTitleKeysList[2]))
                         {
                             row.Cells[(int)GridComponentColumn.LineTotal].Value = iBlackLine.ToString("#,#");
                         }
-                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.Comopornent].Value).Equals(TotalTitleKeysList[3]))
+                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.ComponentCode].Value).Equals(TotalTitleKeysList[3]))
                         {
                             double dCnsmpRate = 0;
                             if (m_ApprovalFlag)
@@ -1193,7 +1193,7 @@ namespace ProcessManagement.Forms.DataEntry
                             // 消費税 = 小計 × 消費税率
                             row.Cells[(int)GridComponentColumn.LineTotal].Value = iTextTotal.ToString("#,#");
                         }
-                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.Comopornent].Value).Equals(TotalTitleKeysList[4]))
+                        else if (CommonMotions.cnvString(row.Cells[(int)GridComponentColumn.ComponentCode].Value).Equals(TotalTitleKeysList[4]))
                         {
                             // 総額 = 小計 + 消費税
                             row.Cells[(int)GridComponentColumn.LineTotal].Value = (iBlackLine + iTextTotal).ToString("#,#");

@@ -830,7 +830,7 @@ namespace ProcessManagement.Forms.DataEntry
 				{
 					return false;
 				}
-				m_dispLabelControl[0].Text = CommonMotions.cnvStringCodeFromInt(m_ConstructionBaseInfo.ConstructionCode);
+				m_dispLabelControl[0].Text = CommonMotions.cnvStringCodeFromInt(m_ConstructionBaseInfo.ConstructionCode, "-", 8);
 				m_dispLabelControl[2].Text = CommonMotions.cnvDateToUndecidedString(m_ConstructionBaseInfo.EstimatesSubmittedDate);
 				m_dispLabelControl[3].Text = CommonMotions.cnvDateToUndecidedString(m_ConstructionBaseInfo.StartDate);
 				m_dispLabelControl[4].Text = CommonMotions.cnvDateToUndecidedString(m_ConstructionBaseInfo.EndDate);

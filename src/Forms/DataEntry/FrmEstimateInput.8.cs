@@ -628,18 +628,18 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach ( object[] colData in DataList )
                 {
                     EstimateData item = new EstimateData();
-                    item.ConstructionCode = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.CONSTRUCTIONCODE] );
-                    item.LineCount = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.LINECOUNT] );
-                    item.ComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.COMPONENTCODE] );
-                    item.FixedItemCode = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.FIXEDITEMCODE] );
-                    item.ItemName = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.ITEMNAME] ); ;
-                    item.SpecName = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.SPECNAME] );
-                    item.PriceValue = CommonMotions.cnvDouble( colData[(int)IOEstimateData.TableColumn.PRICEVALUE] );
-                    item.Note = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.NOTE] );
-                    item.MyExpensesFlg = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.MYEXPENSESFLG] );
-                    item.InputFlg = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.INPUTFLG] );
-                    item.EntryDate = CommonMotions.cnvDate( colData[(int)IOEstimateData.TableColumn.ENTRYDATE] );
-                    item.UpdateDate = CommonMotions.cnvDate( colData[(int)IOEstimateData.TableColumn.UPDATEDATE] );
+                    item.ConstructionCode = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.ConstructionCode] );
+                    item.LineCount = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.LineCount] );
+                    item.ComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.ComponentCode] );
+                    item.FixedItemCode = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.FixedItemCode] );
+                    item.ItemName = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.ItemName] ); ;
+                    item.SpecName = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.SpecName] );
+                    item.PriceValue = CommonMotions.cnvDouble( colData[(int)IOEstimateData.TableColumn.PriceValue] );
+                    item.Note = CommonMotions.cnvString( colData[(int)IOEstimateData.TableColumn.Note] );
+                    item.MyExpensesFlg = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.MyExpensesFlg] );
+                    item.InputFlg = CommonMotions.cnvInt( colData[(int)IOEstimateData.TableColumn.InputFlg] );
+                    item.EntryDate = CommonMotions.cnvDate( colData[(int)IOEstimateData.TableColumn.EntryDate] );
+                    item.UpdateDate = CommonMotions.cnvDate( colData[(int)IOEstimateData.TableColumn.UpdateDate] );
 
                     LargeList.Add( item );
 
@@ -847,17 +847,17 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach ( object[] colData in DataList )
                 {
                     EstimateDataBody item = new EstimateDataBody();
-                    item.ConstructionCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.CONSTRUCTIONCODE] );
-                    item.PageCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.PAGECOUNT] );
-                    item.Category = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.CATEGORY] );
-                    item.UnionComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.UNIONCOMPONENTCODE] );
-                    item.ComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.COMPONENTCODE] );
-                    item.ItemCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.ITEMCODE] );
-                    item.SelectComponent = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.SELECTCOMPONENT] );
-                    item.PageTitle = CommonMotions.cnvString( colData[(int)IOEstimateDataBody.TableColumn.PAGETITLE] );
-                    item.DetailLineCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.DETAILLINECOUNT] );
-                    item.EntryDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataBody.TableColumn.ENTRYDATE] );
-                    item.UpdateDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataBody.TableColumn.UPDATEDATE] );
+                    item.ConstructionCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.ConstructionCode] );
+                    item.PageCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.PageCount] );
+                    item.Category = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.Category] );
+                    item.UnionComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.UnionComponentCode] );
+                    item.ComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.ComponentCode] );
+                    item.ItemCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.ItemCode] );
+                    item.SelectComponent = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.SelectComponent] );
+                    item.PageTitle = CommonMotions.cnvString( colData[(int)IOEstimateDataBody.TableColumn.PageTitle] );
+                    item.DetailLineCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataBody.TableColumn.DetailLineCount] );
+                    item.EntryDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataBody.TableColumn.EntryDate] );
+                    item.UpdateDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataBody.TableColumn.UpdateDate] );
 
                     MiddleList.Add( item );
 
@@ -895,25 +895,25 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach ( object[] colData in DataList )
                 {
                     EstimateDataDetail item = new EstimateDataDetail();
-                    item.ConstructionCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.CONSTRUCTIONCODE] );
-                    item.PageCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.PAGECOUNT] );
-                    item.LineCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.LINECOUNT] );
-                    item.DataType = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.DATATYPE] );
-                    item.ComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.COMPONENTCODE] );
-                    item.ItemCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.ITEMCODE] );
-                    item.SpecCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.SPECCODE] );
-                    item.ItemName = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.ITEMNAME] );
-                    item.SpecName = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.SPECNAME] );
-                    item.UnitCount = CommonMotions.cnvDouble( colData[(int)IOEstimateDataDetail.TableColumn.UNITCOUNT] );
-                    item.UnitName = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.UNITNAME] );
-                    item.UnitPrice = CommonMotions.cnvDouble( colData[(int)IOEstimateDataDetail.TableColumn.UNITPRICE] );
-                    item.LineTotal = CommonMotions.cnvDouble( colData[(int)IOEstimateDataDetail.TableColumn.LINETOTAL] );
-                    item.Note = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.NOTE] );
-                    item.CompanyCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.COMPANYCODE] );
-                    item.MyExpensesFlg = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.MYEXPENSESFLG] );
-                    item.InputFlg = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.INPUTFLG] );
-                    item.EntryDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataDetail.TableColumn.ENTRYDATE] );
-                    item.UpdateDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataDetail.TableColumn.UPDATEDATE] );
+                    item.ConstructionCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.ConstructionCode] );
+                    item.PageCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.PageCount] );
+                    item.LineCount = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.LineCount] );
+                    item.DataType = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.DataType] );
+                    item.ComponentCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.ComponentCode] );
+                    item.ItemCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.ItemCode] );
+                    item.SpecCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.SpecCode] );
+                    item.ItemName = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.ItemName] );
+                    item.SpecName = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.SpecName] );
+                    item.UnitCount = CommonMotions.cnvDouble( colData[(int)IOEstimateDataDetail.TableColumn.UnitCount] );
+                    item.UnitName = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.UnitName] );
+                    item.UnitPrice = CommonMotions.cnvDouble( colData[(int)IOEstimateDataDetail.TableColumn.UnitPrice] );
+                    item.LineTotal = CommonMotions.cnvDouble( colData[(int)IOEstimateDataDetail.TableColumn.LineTotal] );
+                    item.Note = CommonMotions.cnvString( colData[(int)IOEstimateDataDetail.TableColumn.Note] );
+                    item.CompanyCode = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.CompanyCode] );
+                    item.MyExpensesFlg = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.MyExpensesFlg] );
+                    item.InputFlg = CommonMotions.cnvInt( colData[(int)IOEstimateDataDetail.TableColumn.InputFlg] );
+                    item.EntryDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataDetail.TableColumn.EntryDate] );
+                    item.UpdateDate = CommonMotions.cnvDate( colData[(int)IOEstimateDataDetail.TableColumn.UpdateDate] );
 
                     SmallList.Add( item );      //工事項目明細
 

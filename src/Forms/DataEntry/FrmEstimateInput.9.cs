@@ -96,6 +96,12 @@ namespace ProcessManagement.Forms.DataEntry
                     return false;
                 }
 
+                // The estimate is committed first: the budget screen refreshed below reads it
+                // through its own connections.
+                EstimateDataDB.commit();
+                EstimateDataBodyDB.commit();
+                EstimateDataDetailDB.commit();
+
                 //■積算予算書情報の更新
                 if (!UpDateEstimateBudget(EstimateBudgetDB))
                 {
@@ -108,9 +114,6 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // データベースコミット処理
-                EstimateDataDB.commit();
-                EstimateDataBodyDB.commit();
-                EstimateDataDetailDB.commit();
                 EstimateBudgetDB.commit();
                 EstimateBudgetDetailDB.commit();
 

@@ -645,7 +645,7 @@ namespace ProcessManagement.Forms.DataEntry
                 List<ConstructionBaseInfoDetail> estimationListNameDetail = new List<ProcessManagement.DataModel.ConstructionBaseInfoDetail>();
                 sb.Clear();
                 sb.AppendFormat(" Where ConstructionCode = {0}", m_ConstructionCode);
-                sb.AppendFormat(" And DetailNo = {0}", (int)ProcessManagement.Forms.DataEntry.FrmConstruction.DetailKind.MaikuraEstimationList_2);
+                sb.AppendFormat(" And DetailNo = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 if (!ioMConstructionBaseInfoDetail.SelectAction(sb.ToString(), ref estimationListNameDetail, true))
                 {
                     return CommonDefine.RetunAnswer.Answer3;

@@ -243,7 +243,7 @@ namespace ProcessManagement.Forms.DataEntry
                 StringBuilder sbwhere = new StringBuilder();
                 //Where句
                 sbwhere.AppendFormat(" Where ConstructionCode = {0}", ConstructionCode);
-                sbwhere.AppendFormat(" And DETAILNO = {0}", (int)DefCommon.ConstructionBaseInfoDetail.DetailNo.ConstructionName);
+                sbwhere.AppendFormat(" And DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
 
                 //工事情報出力
                 var record = new ConstructionBaseInfoDetail();
@@ -658,7 +658,7 @@ namespace ProcessManagement.Forms.DataEntry
                 MaterialRecordInfo objMRIRec = new MaterialRecordInfo();
                 objMRIRec.MaterialItemCode = nMaterialItemCode;
                 objMRIRec.ProcessDate = dtProcessDate;
-                objMRIRec.RecKind = (int)DefCommon.MaterialRecord.Rentalo;
+                objMRIRec.RecKind = (int)MaterialRecordInfo.RecKindDef.Rental;
                 objMRIRec.ConstructionCode = m_ConstructionCode;
                 objMRIRec.PersonCode = CommonMotions.LoginUserData.PersonCode;
                 objMRIRec.MaterialCount = nMaterialCount;
@@ -678,7 +678,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                     if (objRowState == DataRowState.Added)
                     {
-                        objMRIRec.RecKind = (int)DefCommon.MaterialRecord.Rentalo;
+                        objMRIRec.RecKind = (int)MaterialRecordInfo.RecKindDef.Rental;
                     }
 
                     recordSetMRI.Clear();
@@ -696,7 +696,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // Narrows the key to lending records of this construction, so history records
                     // of other kinds, or of other constructions on the same item and day, are not
                     // touched.
-                    sbwhereMRI.AppendFormat(" And RECKIND = {0} ",(int)DefCommon.MaterialRecord.Rentalo);
+                    sbwhereMRI.AppendFormat(" And RECKIND = {0} ",(int)MaterialRecordInfo.RecKindDef.Rental);
                     sbwhereMRI.AppendFormat(" And ConstructionCode = {0}", m_ConstructionCode);
 
                     objMRIRec.SeqNo = IoMri.SelectMaxMaterialRecordKeyCount(sbwhereMRI.ToString(), false);
@@ -905,7 +905,7 @@ namespace ProcessManagement.Forms.DataEntry
                 sbSql.AppendLine(" And Mri.CONSTRUCTIONCODE = Cmi.CONSTRUCTIONCODE");
                 sbSql.AppendLine(" And Mri.MATERIALITEMCODE = Cmi.MATERIALITEMCODE");
                 sbSql.AppendLine(" And DATE(Mri.PROCESSDATE) = DATE(Cmi.PROCESSDATE)");
-                sbSql.AppendFormat(" And Mri.RECKIND = {0} ", (int)DefCommon.MaterialRecord.Rentalo);
+                sbSql.AppendFormat(" And Mri.RECKIND = {0} ", (int)MaterialRecordInfo.RecKindDef.Rental);
 
                 // 取得
                 if (!IoCmi.ExecuteReader(sbSql.ToString(), ref recordSet, true))
@@ -1986,7 +1986,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// This screen's process number. It is used to leave this screen out of the menu and is
         /// passed to every child as the caller.
         /// </summary>
-        private static int s_CurrentProcessNo = (int)(ProcessNumber.MaterialReserve);
+        private static int s_CurrentProcessNo = (int)(ClsExcute.ProcessExecuteNo.MaterialReserve);
         /// <summary>
         /// コンテキストメニューの生成
         /// </summary>
@@ -2050,58 +2050,58 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         switch (process.Key)
                         {
-                            case (int)ProcessNumber.ConstructionBaseInfo:   // 工事一覧(基本情報入力)
+                            case (int)ClsExcute.ProcessExecuteNo.ConstructionBaseInfo:   // 工事一覧(基本情報入力)
                                 SetDropDownItems(process.Value, ProcessExecute_ConstructionBaseInfo, ref Group01Item, ref CFlg[0]);
                                 break;
-                            case (int)ProcessNumber.EstimateInput:          // 見積入力
+                            case (int)ClsExcute.ProcessExecuteNo.EstimateInput:          // 見積入力
                                 SetDropDownItems(process.Value, ProcessExecute_EstimateInput, ref Group01Item, ref CFlg[0]);
                                 break;
-                            case (int)ProcessNumber.EstimatePrint:          // 見積書印刷
+                            case (int)ClsExcute.ProcessExecuteNo.EstimatePrint:          // 見積書印刷
                                 SetDropDownItems(process.Value, ProcessExecute_EstimatePrint, ref Group01Item, ref CFlg[0]);
                                 break;
-                            case (int)ProcessNumber.EstimateBudget:         // 決裁/見積一覧
+                            case (int)ClsExcute.ProcessExecuteNo.EstimateBudget:         // 決裁/見積一覧
                                 SetDropDownItems(process.Value, ProcessExecute_EstimateBudget, ref Group01Item, ref CFlg[0]);
                                 break;
-                            case (int)ProcessNumber.ConstructionBudget:     // 決裁/工事一覧
+                            case (int)ClsExcute.ProcessExecuteNo.ConstructionBudget:     // 決裁/工事一覧
                                 SetDropDownItems(process.Value, ProcessExecute_ConstructionBudget, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.ConstructionCopyList:   // 工事情報複製一覧
+                            case (int)ClsExcute.ProcessExecuteNo.ConstructionCopy:   // 工事情報複製一覧
                                 SetDropDownItems(process.Value, ProcessExecute_ConstructionCopyList, ref Group03Item, ref CFlg[2]);
                                 break;
-                            case (int)ProcessNumber.PurchaseOrderEntry:     // 発注登録(集計)
+                            case (int)ClsExcute.ProcessExecuteNo.PurchaseOrderEntry:     // 発注登録(集計)
                                 SetDropDownItems(process.Value, ProcessExecute_PurchaseOrderEntry, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.PurchaseOrderPrint:     // 発注書印刷
+                            case (int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint:     // 発注書印刷
                                 SetDropDownItems(process.Value, ProcessExecute_PurchaseOrderPrint, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.ConstructionLedger:     // 工事台帳印刷
+                            case (int)ClsExcute.ProcessExecuteNo.ConstructionLedger:     // 工事台帳印刷
                                 SetDropDownItems(process.Value, ProcessExecute_ConstructionLedger, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.TAndPCosts:             // 旅費・日当入力
+                            case (int)ClsExcute.ProcessExecuteNo.TAndPCosts:             // 旅費・日当入力
                                 SetDropDownItems(process.Value, ProcessExecute_TAndPCosts, ref Group03Item, ref CFlg[2]);
                                 break;
-                            case (int)ProcessNumber.DRConstruction:         // 工事日報入力
+                            case (int)ClsExcute.ProcessExecuteNo.DRConstruction:         // 工事日報入力
                                 SetDropDownItems(process.Value, ProcessExecute_DRConstruction, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.Proceedings:            // 議事録入力
+                            case (int)ClsExcute.ProcessExecuteNo.Proceedings:            // 議事録入力
                                 SetDropDownItems(process.Value, ProcessExecute_Proceedings, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.DRWork:                 // 作業日報入力
+                            case (int)ClsExcute.ProcessExecuteNo.DRWork:                 // 作業日報入力
                                 SetDropDownItems(process.Value, ProcessExecute_DRWork, ref Group03Item, ref CFlg[2]);
                                 break;
-                            case (int)ProcessNumber.MaterialReserve:        // 資材貸出登録
+                            case (int)ClsExcute.ProcessExecuteNo.MaterialReserve:        // 資材貸出登録
                                 SetDropDownItems(process.Value, ProcessExecute_MaterialReserve, ref Group03Item, ref CFlg[2]);
                                 break;
-                            case (int)ProcessNumber.MaterialReturn:         // 資材返却登録
+                            case (int)ClsExcute.ProcessExecuteNo.MaterialReturn:         // 資材返却登録
                                 SetDropDownItems(process.Value, ProcessExecute_MaterialReturn, ref Group03Item, ref CFlg[2]);
                                 break;
-                            case (int)ProcessNumber.PaymentConfirmation:    // 支払い確認登録/印刷
+                            case (int)ClsExcute.ProcessExecuteNo.PaymentConfirmation:    // 支払い確認登録/印刷
                                 SetDropDownItems(process.Value, ProcessExecute_PaymentConfirmation, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.RequestInput:           // 請求書発行入力
+                            case (int)ClsExcute.ProcessExecuteNo.RequestInput:           // 請求書発行入力
                                 SetDropDownItems(process.Value, ProcessExecute_RequestInput, ref Group02Item, ref CFlg[1]);
                                 break;
-                            case (int)ProcessNumber.RequestPrint:           // 請求書印刷
+                            case (int)ClsExcute.ProcessExecuteNo.RequestPrint:           // 請求書印刷
                                 SetDropDownItems(process.Value, ProcessExecute_RequestPrint, ref Group02Item, ref CFlg[1]);
                                 break;
                         }
@@ -2179,7 +2179,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     return false;
                 }
-                else if (ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()].ProcNo == (int)(ProcessNumber.FormEstimateBudgetApprovalData))
+                else if (ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()].ProcNo == (int)(ClsExcute.ProcessExecuteNo.ApprovalScreen))
                 {
                     return true;
                 }
@@ -2239,7 +2239,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionBaseInfo);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionBaseInfo);
                 // Each child screen has a slot in SubFormHandleList indexed by its process number.
                 // A filled slot means the screen is already open, so it is brought forward instead
                 // of being opened a second time.
@@ -2273,7 +2273,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.EstimateInput);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.EstimateInput);
                 var frm = (FrmEstimateInput)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2301,7 +2301,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.EstimatePrint);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.EstimatePrint);
                 var frm = (FrmEstimatePrint)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2328,7 +2328,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.EstimateBudget);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.EstimateBudget);
                 var frm = (FrmEstimateBudget)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2355,7 +2355,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionBudget);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionBudget);
                 var frm = (FrmConstructionBudget)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2382,7 +2382,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionCopyList);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionCopy);
                 var frm = (FrmNewOrContinueCopy)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2409,7 +2409,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.PurchaseOrderEntry);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.PurchaseOrderEntry);
                 var frm = (FrmPurchaseOrderEntry)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2436,7 +2436,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.PurchaseOrderPrint);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.PurchaseOrderPrint);
                 var frm = (FrmPurchaseOrderPrint)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2463,7 +2463,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionLedger);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionLedger);
                 var frm = (FrmConstructionLedger)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2487,7 +2487,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.TAndPCosts);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.TAndPCosts);
                 var frm = (FrmTAndPCosts)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2516,7 +2516,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.DRConstruction);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.DRConstruction);
                 var frm = (FrmDRConstruction)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2545,7 +2545,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.Proceedings);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.Proceedings);
                 var frm = (FrmProceedings)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2573,7 +2573,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.DRWork);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.DRWork);
                 var frm = (FrmDRWork)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2603,7 +2603,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.MaterialReserve);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.MaterialReserve);
                 var frm = (FrmMaterialReserveEntry)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2628,7 +2628,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.MaterialReturn);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.MaterialReturn);
                 var frm = (FrmMaterialReturnEntry)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2653,7 +2653,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.RequestInput);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.RequestInput);
                 var frm = (FrmRequestInput)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2677,7 +2677,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.RequestPrint);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.RequestPrint);
                 var frm = (FrmRequestPrintSel)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2701,7 +2701,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.PaymentConfirmation);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.PaymentConfirmation);
                 var frm = (FrmSelectPayment)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // すでに開いているか確認
@@ -2728,7 +2728,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionBaseInfo);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionBaseInfo);
                 var frm = (FrmConstructionBaseInfo)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // The child's ParentEnd and DataChenge are read from the slot before ProcFormClose
@@ -2767,7 +2767,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.EstimateInput);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.EstimateInput);
                 var frm = (FrmEstimateInput)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -2800,7 +2800,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.EstimatePrint);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.EstimatePrint);
                 var frm = (FrmEstimatePrint)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -2828,7 +2828,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.EstimateBudget);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.EstimateBudget);
                 var frm = (FrmEstimateBudget)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -2860,7 +2860,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionBudget);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionBudget);
                 var frm = (FrmConstructionBudget)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -2892,7 +2892,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionCopyList);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionCopy);
                 var frm = (FrmNewOrContinueCopy)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 // 選択工事情報確認
@@ -2924,7 +2924,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.PurchaseOrderEntry);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.PurchaseOrderEntry);
                 var frm = (FrmPurchaseOrderEntry)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -2957,7 +2957,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.PurchaseOrderPrint);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.PurchaseOrderPrint);
                 var frm = (FrmPurchaseOrderPrint)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -2985,7 +2985,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.ConstructionLedger);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.ConstructionLedger);
                 var frm = (FrmConstructionLedger)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3013,7 +3013,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.TAndPCosts);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.TAndPCosts);
                 var frm = (FrmTAndPCosts)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3041,7 +3041,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.DRConstruction);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.DRConstruction);
                 var frm = (FrmDRConstruction)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3068,7 +3068,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.Proceedings);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.Proceedings);
                 var frm = (FrmProceedings)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3095,7 +3095,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.DRWork);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.DRWork);
                 var frm = (FrmDRWork)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3123,7 +3123,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.MaterialReserve);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.MaterialReserve);
                 var frm = (FrmMaterialReserveEntry)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3151,7 +3151,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.MaterialReturn);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.MaterialReturn);
                 var frm = (FrmMaterialReturnEntry)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3179,7 +3179,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.RequestInput);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.RequestInput);
                 var frm = (FrmRequestInput)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
 
                 bool blnWork = frm.ParentEnd;
@@ -3206,7 +3206,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.RequestPrint);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.RequestPrint);
                 var frm = (FrmRequestPrintSel)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
                 // Closing this child never closes the parent; it only rebuilds the menu and
                 // reactivates this screen.
@@ -3225,7 +3225,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cnstProc = (int)(ProcessNumber.PaymentConfirmation);
+                int cnstProc = (int)(ClsExcute.ProcessExecuteNo.PaymentConfirmation);
                 var frm = (FrmSelectPayment)ClsExcute.SubFormHandleList[cnstProc].SubFormHandle;
                 ClsOtherProc.ProcFormClose(cnstProc);
 
@@ -3262,7 +3262,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 helpfrm = new FrmHelp();
                 helpfrm.FormClosed += new FormClosedEventHandler(FrmHelp_FormClosed);
-                helpfrm.ProcessNo = (int)DefCommon.ProcessNumber.MaterialReserve;
+                helpfrm.ProcessNo = (int)ClsExcute.ProcessExecuteNo.MaterialReserve;
                 helpfrm.Show(this);
             }
             catch (Exception ex)

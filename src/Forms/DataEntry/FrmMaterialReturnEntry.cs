@@ -87,8 +87,17 @@ namespace ProcessManagement.Forms.DataEntry
         ,   ComplateFlg                 //完了フラグ
         }
 
+        /// <summary>他の処理メニューのグループ（区切り判定の添字）</summary>
+        private enum Mydiv
+        {
+            status = 0,             //受注管理
+            constructioncontrol,    //施工管理
+            businesscontrol,        //業務管理
+            end
+        }
+
         /// <summary>現在のフォーム番号</summary>
-        private static int s_CurrentProcessNo = (int)EditProcPreserve.MaterialReturn;
+        private static int s_CurrentProcessNo = (int)ClsExcute.ProcIndex.MaterialReturn;
 
         /// <summary>一覧画面の最大行数</summary>
         private const int s_ListMaxLineCount = 53;
@@ -874,7 +883,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 //2013/05/20 Add
                 //---------------------------------
-                strSQL.AppendFormat(" And Mri.RECKIND = {0}", (int)EnumInOutKind.貸出);
+                strSQL.AppendFormat(" And Mri.RECKIND = {0}", (int)MaterialRecordInfo.RecKindDef.Rental);
                 //---------------------------------
 
                 strSQL.AppendLine(" order by");
@@ -1510,7 +1519,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 helpfrm = new FrmHelp();
                 helpfrm.FormClosed += new FormClosedEventHandler(FrmHelp_FormClosed);//イベントの追加   
-                helpfrm.ProcessNo = (int)EditProcPreserve.MaterialReturn;
+                helpfrm.ProcessNo = (int)ClsExcute.ProcIndex.MaterialReturn;
                 helpfrm.Show(this);
             }
             catch (Exception exp)
@@ -2223,58 +2232,58 @@ namespace ProcessManagement.Forms.DataEntry
                             switch (w1.Key)
                             {
                                 //現場
-                                case (int)EditProcPreserve.ConstructionBaseInfo://2
+                                case (int)ClsExcute.ProcIndex.ConstructionBaseInfo://2
                                     SetDropDownItems(w1.Value, ProcessExecute_ConstructionBaseInfo, ref tsiStatusControl, ref bflg[(int)Mydiv.status]);
                                     break;
-                                case (int)EditProcPreserve.EstimateInput://3 見積もり登録
+                                case (int)ClsExcute.ProcIndex.EstimateInput://3 見積もり登録
                                     SetDropDownItems(w1.Value, ProcessExecute_EstimateInput, ref tsiStatusControl, ref bflg[(int)Mydiv.status]);
                                     break;
-                                case (int)EditProcPreserve.EstimatePrint://4 見積もり印刷
+                                case (int)ClsExcute.ProcIndex.EstimatePrint://4 見積もり印刷
                                     SetDropDownItems(w1.Value, ProcessExecute_EstimatePrint, ref tsiStatusControl, ref bflg[(int)Mydiv.status]);
                                     break;
-                                case (int)EditProcPreserve.EstimateBudget://5 見積もり予算
+                                case (int)ClsExcute.ProcIndex.EstimateBudget://5 見積もり予算
                                     SetDropDownItems(w1.Value, ProcessExecute_EstimateBudget, ref tsiStatusControl, ref bflg[(int)Mydiv.status]);
                                     break;
-                                case (int)EditProcPreserve.ConstructionBudget://6 工事用予算
+                                case (int)ClsExcute.ProcIndex.ConstructionBudget://6 工事用予算
                                     SetDropDownItems(w1.Value, ProcessExecute_ConstructionBudget, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.ConstructionCopyList://8 新規工事・工事引継ぎ
+                                case (int)ClsExcute.ProcIndex.ConstructionCopyList://8 新規工事・工事引継ぎ
                                     SetDropDownItems(w1.Value, ProcessExecute_ConstructionCopyList, ref tsiBusinessControl, ref bflg[(int)Mydiv.businesscontrol]);
                                     break;
-                                case (int)EditProcPreserve.PurchaseOrderEntry://9 発注登録
+                                case (int)ClsExcute.ProcIndex.PurchaseOrderEntry://9 発注登録
                                     SetDropDownItems(w1.Value, ProcessExecute_PurchaseOrderEntry, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.PurchaseOrderPrint://10 発注印刷
+                                case (int)ClsExcute.ProcIndex.PurchaseOrderPrint://10 発注印刷
                                     SetDropDownItems(w1.Value, ProcessExecute_PurchaseOrderPrint, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.ConstructionLedger://13 工事台帳
+                                case (int)ClsExcute.ProcIndex.GanttChart://13 工事台帳
                                     SetDropDownItems(w1.Value, ProcessExecute_ConstructionLedger, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.TAndPCosts://14 部位別工事予算
+                                case (int)ClsExcute.ProcIndex.TAndPCosts://14 部位別工事予算
                                     SetDropDownItems(w1.Value, ProcessExecute_TAndPCosts, ref tsiBusinessControl, ref bflg[(int)Mydiv.businesscontrol]);
                                     break;
-                                case (int)EditProcPreserve.DRConstruction://16 16:日報入力
+                                case (int)ClsExcute.ProcIndex.DRConstruction://16 16:日報入力
                                     SetDropDownItems(w1.Value, ProcessExecute_DRConstruction, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.Proceedings://17 17:工事打合せ
+                                case (int)ClsExcute.ProcIndex.Proceedings://17 17:工事打合せ
                                     SetDropDownItems(w1.Value, ProcessExecute_Proceedings, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.DRWork://18 18:日報検索
+                                case (int)ClsExcute.ProcIndex.DRWork://18 18:日報検索
                                     SetDropDownItems(w1.Value, ProcessExecute_DRWork, ref tsiBusinessControl, ref bflg[(int)Mydiv.businesscontrol]);
                                     break;
-                                case (int)EditProcPreserve.MaterialReserve://26 26:資材貸出
+                                case (int)ClsExcute.ProcIndex.MaterialReserve://26 26:資材貸出
                                     SetDropDownItems(w1.Value, ProcessExecute_MaterialReserve, ref tsiBusinessControl, ref bflg[(int)Mydiv.businesscontrol]);
                                     break;
-                                case (int)EditProcPreserve.MaterialReturn://27 27:資材返却
+                                case (int)ClsExcute.ProcIndex.MaterialReturn://27 27:資材返却
                                     SetDropDownItems(w1.Value, ProcessExecute_MaterialReturn, ref tsiBusinessControl, ref bflg[(int)Mydiv.businesscontrol]);
                                     break;
-                                case (int)EditProcPreserve.PaymentConfirmation://30
+                                case (int)ClsExcute.ProcIndex.PaymentConfirmation://30
                                     SetDropDownItems(w1.Value, ProcessExecute_PaymentConfirmation, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.RequestInput://31 新規発行 追加
+                                case (int)ClsExcute.ProcIndex.RequestInput://31 新規発行 追加
                                     SetDropDownItems(w1.Value, ProcessExecute_RequestInput, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
-                                case (int)EditProcPreserve.RequestPrint://32 コメント欄と申請書の印刷
+                                case (int)ClsExcute.ProcIndex.RequestPrint://32 コメント欄と申請書の印刷
                                     SetDropDownItems(w1.Value, ProcessExecute_RequestPrint, ref tsiConstructionControl, ref bflg[(int)Mydiv.constructioncontrol]);
                                     break;
                             }
@@ -2377,7 +2386,7 @@ namespace ProcessManagement.Forms.DataEntry
                     return false;
                 }
 
-                if (ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()].ProcNo == (int)ProcedureKind.WorkFlow)
+                if (ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()].ProcNo == (int)ClsExcute.ProcessExecuteNo.ApprovalScreen)
                 {
                     return true;
                 }
@@ -2471,7 +2480,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Every menu handler follows this pattern: an open form in its slot is just
                 // activated; otherwise a new one is created. FormClosed is hooked before ProcExec_
                 // shows it, so closing is always seen here.
-                int cn = (int)EditProcPreserve.ConstructionBaseInfo;
+                int cn = (int)ClsExcute.ProcIndex.ConstructionBaseInfo;
                 FrmConstructionBaseInfo frmwk = (FrmConstructionBaseInfo)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2507,7 +2516,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.EstimateInput;
+                int cn = (int)ClsExcute.ProcIndex.EstimateInput;
                 FrmEstimateInput frmwk = (FrmEstimateInput)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2544,7 +2553,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.EstimatePrint;
+                int cn = (int)ClsExcute.ProcIndex.EstimatePrint;
                 FrmEstimatePrint frmwk = (FrmEstimatePrint)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2581,7 +2590,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.EstimateBudget;
+                int cn = (int)ClsExcute.ProcIndex.EstimateBudget;
                 FrmEstimateBudget frmwk = (FrmEstimateBudget)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2618,7 +2627,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.ConstructionBudget;
+                int cn = (int)ClsExcute.ProcIndex.ConstructionBudget;
                 FrmConstructionBudget frmwk = (FrmConstructionBudget)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2654,7 +2663,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.ConstructionCopyList;
+                int cn = (int)ClsExcute.ProcIndex.ConstructionCopyList;
                 FrmNewOrContinueCopy frmwk = (FrmNewOrContinueCopy)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2690,7 +2699,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.PurchaseOrderEntry;
+                int cn = (int)ClsExcute.ProcIndex.PurchaseOrderEntry;
                 FrmPurchaseOrderEntry frmwk = (FrmPurchaseOrderEntry)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2727,7 +2736,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.PurchaseOrderPrint;
+                int cn = (int)ClsExcute.ProcIndex.PurchaseOrderPrint;
                 FrmPurchaseOrderPrint frmwk = (FrmPurchaseOrderPrint)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2764,7 +2773,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.ConstructionLedger;
+                int cn = (int)ClsExcute.ProcIndex.GanttChart;
                 FrmConstructionLedger frmwk = (FrmConstructionLedger)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2798,7 +2807,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.TAndPCosts;
+                int cn = (int)ClsExcute.ProcIndex.TAndPCosts;
                 FrmTAndPCosts frmwk = (FrmTAndPCosts)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2839,7 +2848,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.DRConstruction;
+                int cn = (int)ClsExcute.ProcIndex.DRConstruction;
                 FrmDRConstruction frmwk = (FrmDRConstruction)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2877,7 +2886,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.Proceedings;
+                int cn = (int)ClsExcute.ProcIndex.Proceedings;
                 FrmProceedings frmwk = (FrmProceedings)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2913,7 +2922,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.DRWork;
+                int cn = (int)ClsExcute.ProcIndex.DRWork;
                 FrmDRWork frmwk = (FrmDRWork)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2948,7 +2957,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.MaterialReserve;
+                int cn = (int)ClsExcute.ProcIndex.MaterialReserve;
                 FrmMaterialReserveEntry frmwk = (FrmMaterialReserveEntry)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -2982,7 +2991,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.MaterialReturn;
+                int cn = (int)ClsExcute.ProcIndex.MaterialReturn;
                 FrmMaterialReturnEntry frmwk = (FrmMaterialReturnEntry)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -3016,7 +3025,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.RequestInput;
+                int cn = (int)ClsExcute.ProcIndex.RequestInput;
                 FrmRequestInput frmwk = (FrmRequestInput)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -3050,7 +3059,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.RequestPrint;
+                int cn = (int)ClsExcute.ProcIndex.RequestPrint;
                 FrmRequestPrintSel frmwk = (FrmRequestPrintSel)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -3085,7 +3094,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.PaymentConfirmation;
+                int cn = (int)ClsExcute.ProcIndex.PaymentConfirmation;
                 FrmSelectPayment frmwk = (FrmSelectPayment)ClsExcute.SubFormHandleList[cn].SubFormHandle;
 
                 //起動しているならばアクティブにする
@@ -3121,7 +3130,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.ConstructionBaseInfo;
+                int cn = (int)ClsExcute.ProcIndex.ConstructionBaseInfo;
                 FrmConstructionBaseInfo frmwk = (FrmConstructionBaseInfo)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 // The flags are copied while the slot still gives the child form. Everything after
                 // ProcFormClose uses only these copies.
@@ -3172,7 +3181,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.EstimateInput;
+                int cn = (int)ClsExcute.ProcIndex.EstimateInput;
                 FrmEstimateInput frmwk = (FrmEstimateInput)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3215,7 +3224,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.EstimatePrint;
+                int cn = (int)ClsExcute.ProcIndex.EstimatePrint;
                 FrmEstimatePrint frmwk = (FrmEstimatePrint)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3251,7 +3260,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.EstimateBudget;
+                int cn = (int)ClsExcute.ProcIndex.EstimateBudget;
                 FrmEstimateBudget frmwk = (FrmEstimateBudget)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3292,7 +3301,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.ConstructionBudget;
+                int cn = (int)ClsExcute.ProcIndex.ConstructionBudget;
                 FrmConstructionBudget frmwk = (FrmConstructionBudget)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3333,7 +3342,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.ConstructionCopyList;
+                int cn = (int)ClsExcute.ProcIndex.ConstructionCopyList;
                 FrmNewOrContinueCopy frmwk = (FrmNewOrContinueCopy)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 System.Windows.Forms.DialogResult wEndStatus = frmwk.EndButton;
 
@@ -3366,7 +3375,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.PurchaseOrderEntry;
+                int cn = (int)ClsExcute.ProcIndex.PurchaseOrderEntry;
                 FrmPurchaseOrderEntry frmwk = (FrmPurchaseOrderEntry)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3407,7 +3416,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.PurchaseOrderPrint;
+                int cn = (int)ClsExcute.ProcIndex.PurchaseOrderPrint;
                 FrmPurchaseOrderPrint frmwk = (FrmPurchaseOrderPrint)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3443,7 +3452,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.ConstructionLedger;
+                int cn = (int)ClsExcute.ProcIndex.GanttChart;
                 FrmConstructionLedger frmwk = (FrmConstructionLedger)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3479,7 +3488,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.TAndPCosts;
+                int cn = (int)ClsExcute.ProcIndex.TAndPCosts;
                 FrmTAndPCosts frmwk = (FrmTAndPCosts)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3515,7 +3524,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.DRConstruction;
+                int cn = (int)ClsExcute.ProcIndex.DRConstruction;
                 FrmDRConstruction frmwk = (FrmDRConstruction)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3551,7 +3560,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.Proceedings;
+                int cn = (int)ClsExcute.ProcIndex.Proceedings;
                 FrmProceedings frmwk = (FrmProceedings)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3587,7 +3596,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.DRWork;
+                int cn = (int)ClsExcute.ProcIndex.DRWork;
                 FrmDRWork frmwk = (FrmDRWork)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3623,7 +3632,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.MaterialReserve;
+                int cn = (int)ClsExcute.ProcIndex.MaterialReserve;
                 FrmMaterialReserveEntry frmwk = (FrmMaterialReserveEntry)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3659,7 +3668,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.MaterialReturn;
+                int cn = (int)ClsExcute.ProcIndex.MaterialReturn;
                 FrmMaterialReturnEntry frmwk = (FrmMaterialReturnEntry)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3695,7 +3704,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.RequestInput;
+                int cn = (int)ClsExcute.ProcIndex.RequestInput;
                 FrmRequestInput frmwk = (FrmRequestInput)ClsExcute.SubFormHandleList[cn].SubFormHandle;
                 bool ParentEnd = frmwk.ParentEnd;
 
@@ -3731,7 +3740,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.RequestPrint;
+                int cn = (int)ClsExcute.ProcIndex.RequestPrint;
 
                 //サブフォームを閉じなければならない
                 ClsOtherProc.ProcFormClose(cn);
@@ -3758,7 +3767,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int cn = (int)EditProcPreserve.PaymentConfirmation;
+                int cn = (int)ClsExcute.ProcIndex.PaymentConfirmation;
 
                 //サブフォームを閉じなければならない
                 ClsOtherProc.ProcFormClose(cn);

@@ -1131,7 +1131,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// <returns>処理結果：</returns>
         private bool FetchData(ref ArrayList GetData)
         {
-            IOAccess.IOAllFreeSQL clGetSQLIO = new IOAccess.IOAllFreeSQL();
+            DB.IOAccess.IOAllFreeSQL clGetSQLIO = new DB.IOAccess.IOAllFreeSQL();
             try
             {
                 StringBuilder sb = new StringBuilder();
@@ -1257,7 +1257,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// <returns></returns>
         private int GetDataCount()
         {
-            IOAccess.IOAllFreeSQL clGetSQLIO = new IOAccess.IOAllFreeSQL();
+            DB.IOAccess.IOAllFreeSQL clGetSQLIO = new DB.IOAccess.IOAllFreeSQL();
             try
             {
                 int[] nReflectionConstrStatus = {

@@ -176,7 +176,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// </summary>
         private void SetnumUDYearOrMonth()
         {
-            IOAccess.IOAllFreeSQL clGetSQLIO = new IOAccess.IOAllFreeSQL();
+            DB.IOAccess.IOAllFreeSQL clGetSQLIO = new DB.IOAccess.IOAllFreeSQL();
             try
             {
                 StringBuilder sb = new StringBuilder();

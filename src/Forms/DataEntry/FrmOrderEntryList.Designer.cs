@@ -503,6 +503,8 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column2.Frozen = true;
             this.Column2.HeaderText = "選択";
             this.Column2.Name = "Column2";
+            // 選択は dgvAllDisplay_CellClick が切り替える（Mono はクリックでも切り替えるため読取専用にする）
+            this.Column2.ReadOnly = true;
             this.Column2.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.Column2.Width = 50;
             // 

@@ -461,7 +461,7 @@ namespace ProcessManagement.Forms.DataEntry
                 helpfrm = new FrmHelp();
                 helpfrm.FormClosed += FrmHelp_FormClosed;
 
-                helpfrm.ProcessNo = (int)ProcessNoDefine.DataEntryPurchaseOrderEntry;
+                helpfrm.ProcessNo = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderEntry;
                 helpfrm.Show(this);
 
             }
@@ -646,13 +646,13 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach (object[] objValue in objlist)
                 {
                     int intDetailNo = CommonMotions.cnvInt(objValue[1]);
-                    if (intDetailNo == (int)IOConstructionBaseInfoDetail.ColumnKey.ConstructionName)
+                    if (intDetailNo == (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName)
                     {
                         strConstName = CommonMotions.cnvString(objValue[2]);
                     }
-                    else if (intDetailNo == (int)IOConstructionBaseInfoDetail.ColumnKey.ConstructionPlace
-                        || intDetailNo == (int)IOConstructionBaseInfoDetail.ColumnKey.Requester
-                        || intDetailNo == (int)IOConstructionBaseInfoDetail.ColumnKey.SetupPlace)
+                    else if (intDetailNo == (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionPlace1
+                        || intDetailNo == (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionPlace2
+                        || intDetailNo == (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionPlace3)
                     {
                         strConstPlace += CommonMotions.cnvString(objValue[2]);
                     }
@@ -740,7 +740,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 元請工事名称取得用
                 strSQL.Append(" LEFT JOIN CONSTRUCTIONBASEINFODETAIL B");
                 strSQL.Append("       ON B.CONSTRUCTIONCODE = A.SOURCECODE");
-                strSQL.AppendFormat(" AND B.DETAILNO = {0}", (int)IOConstructionBaseInfoDetail.ColumnKey.ConstructionName);
+                strSQL.AppendFormat(" AND B.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                 //　工事場所公共フラグの取得用
                 strSQL.Append(" Inner Join constructionbaseinfo AS Base");
                 strSQL.Append("    On Base.ConstructionCode = A.ConstructionCode");
@@ -751,16 +751,16 @@ namespace ProcessManagement.Forms.DataEntry
                 // ParentCode selects the ledger and SearchCode the source construction.
                 // GetDisplayDataList decides which codes are passed.
                 strSQL.AppendFormat(" AND A.SOURCECODE = {0}", SearchCode);
-                strSQL.AppendFormat(" AND A.GROUPCOUNT = {0}", (int)ConstructionLedgerDetail.GroupCount.TradeCost);
+                strSQL.AppendFormat(" AND A.GROUPCOUNT = {0}", 2);
                 strSQL.Append("       AND A.COMPANYCODE > 0");
-                strSQL.AppendFormat(" AND A.COMPANYTYPE != {0}", (int)Constants.PayType.Salary);
+                strSQL.AppendFormat(" AND A.COMPANYTYPE != {0}", (int)ConstructionLedgerDetail.CompanyTypeDef.Person);
                 // This part takes only rows whose flag is above NotFlag and is not OrderSheet.
-                strSQL.AppendFormat(" AND (A.PurchaseOrderFlg > {0}", (int)IOConstructionLedgerDetail.PurType.NotFlag);
-                strSQL.AppendFormat(" AND A.PurchaseOrderFlg != {0})", (int)IOConstructionLedgerDetail.PurType.OrderSheet);
+                strSQL.AppendFormat(" AND (A.PurchaseOrderFlg > {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.ChangeOld);
+                strSQL.AppendFormat(" AND A.PurchaseOrderFlg != {0})", (int)ConstructionLedgerDetail.PurOrderFlgDef.Making);
 
                 if (m_NewApprovalFlg)
                 {
-                    strSQL.AppendFormat(" AND A.PurchaseOrderFlg = {0}", (int)IOConstructionLedgerDetail.PurType.OrderSheet);
+                    strSQL.AppendFormat(" AND A.PurchaseOrderFlg = {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.Making);
                 }
 
                 strSQL.Append(" Group by");
@@ -798,36 +798,36 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" Inner Join constructiontypemaster As ConstrType On ConstrType.TypeCode = Base.ConstructionType");
                 //-----テーブル結合------
                 strSQL.Append(" Inner JOIN PURCHASEORDERDETAIL E ON E.CONSTRUCTIONCODE = A.SOURCECODE");
-                strSQL.AppendFormat(" AND E.GroupCount = {0}", (int)PurchaseOrder.GroupCOunt.TradeCost);
+                strSQL.AppendFormat(" AND E.GroupCount = {0}", (int)PurchaseOrderDetail.GroupCountDef.Detail);
                 strSQL.Append(" AND E.SourceDetailCnt = A.DetailCount");
 
                 strSQL.Append(" Inner JOIN PURCHASEORDER F ON F.CONSTRUCTIONCODE = A.SOURCECODE");
                 strSQL.Append("    AND F.SeqNo = E.SeqNo");
 
                 strSQL.Append(" LEFT JOIN CONSTRUCTIONBASEINFODETAIL B ON B.CONSTRUCTIONCODE = A.SOURCECODE");
-                strSQL.AppendFormat(" AND B.DETAILNO = {0}", (int)IOConstructionBaseInfoDetail.ColumnKey.ConstructionName);
+                strSQL.AppendFormat(" AND B.DETAILNO = {0}", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
 
                 strSQL.Append(" LEFT JOIN PROCESSAPPROVALDETAIL G ON G.CONSTRUCTIONCODE = E.CONSTRUCTIONCODE");
-                strSQL.AppendFormat(" AND G.APPROVALCODE = {0} AND G.LINKCODE = E.SEQNO", (int)IOProcessAppDetail.ApprovalNo.OrderSheet);
+                strSQL.AppendFormat(" AND G.APPROVALCODE = {0} AND G.LINKCODE = E.SEQNO", (int)CommonDefine.ExecApprovaryDiv.Order);
 
                 strSQL.Append(" LEFT JOIN subcontractormaster H ON H.CompanyCode = F.CompanyCode");
 
                 strSQL.Append(" LEFT JOIN PROCESSAPPROVAL C ON C.CONSTRUCTIONCODE = G.CONSTRUCTIONCODE");
-                strSQL.AppendFormat(" AND C.APPROVALCODE = {0}", (int)IOProcessAppDetail.ApprovalNo.OrderSheet);
+                strSQL.AppendFormat(" AND C.APPROVALCODE = {0}", (int)CommonDefine.ExecApprovaryDiv.Order);
                 strSQL.Append(" AND C.ORDERNO = G.ORDERNO AND C.SEQNO = 1");
 
                 //-----データ取得条件------
                 strSQL.AppendFormat(" WHERE A.CONSTRUCTIONCODE = {0}", ParentCode);
                 strSQL.AppendFormat(" AND A.SOURCECODE = {0}", SearchCode);
-                strSQL.AppendFormat(" AND A.GROUPCOUNT = {0}", (int)ConstructionLedgerDetail.GroupCount.TradeCost);
-                strSQL.AppendFormat(" AND A.PurchaseOrderFlg = {0}", (int)IOConstructionLedgerDetail.PurType.OrderSheet);
+                strSQL.AppendFormat(" AND A.GROUPCOUNT = {0}", 2);
+                strSQL.AppendFormat(" AND A.PurchaseOrderFlg = {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.Making);
                 strSQL.Append("       AND A.COMPANYCODE > 0");
-                strSQL.AppendFormat(" AND A.COMPANYTYPE <> {0}", (int)Constants.PayType.Salary);
+                strSQL.AppendFormat(" AND A.COMPANYTYPE <> {0}", (int)ConstructionLedgerDetail.CompanyTypeDef.Person);
                 strSQL.Append("       AND F.COMPANYCODE = A.COMPANYCODE");
 
                 if (m_NewApprovalFlg)
                 {
-                    strSQL.AppendFormat(" AND A.PurchaseOrderFlg = {0}", (int)IOConstructionLedgerDetail.PurType.OrderSheet);
+                    strSQL.AppendFormat(" AND A.PurchaseOrderFlg = {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.Making);
                     // With m_NewApprovalFlg set, only order sheets with no approval detail row at
                     // all are listed.
                     strSQL.Append(" AND NOT EXISTS(");
@@ -866,18 +866,18 @@ namespace ProcessManagement.Forms.DataEntry
                 StringBuilder strSQL = new StringBuilder();
                 int ParentCode = m_ConstructionCode;
                 //子工事の親
-                if (m_ConstructionBaseInfo.JoinFlg == (int)Constants.JointType.Child)
+                if (m_ConstructionBaseInfo.JoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.JoinChildren)
                 {
                     ParentCode = ClsProcessExist.GetParentConstrCode(m_ConstructionCode);
 
                     CreateSQL(ref strSQL, ParentCode, ParentCode);
                 }
-                else if (m_ConstructionBaseInfo.JoinFlg == (int)Constants.JointType.Parents)
+                else if (m_ConstructionBaseInfo.JoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.JoinParent)
                 {
                     ParentCode = ClsProcessExist.GetParentConstrCode(m_ConstructionCode);
                     CreateSQL(ref strSQL, ParentCode, ConstructionCode);
                 }
-                else if (m_ConstructionBaseInfo.TyingFlg != (int)IOConstructionBaseInfo.TyingType.NotTying)
+                else if (m_ConstructionBaseInfo.TyingFlg != (int)ConstructionBaseInfo.TyingFlgDef.Standard)
                 {
                     ParentCode = ClsProcessExist.GetParentConstrCode(m_ConstructionCode);
 
@@ -1011,7 +1011,7 @@ namespace ProcessManagement.Forms.DataEntry
                         datPrintDate, intReadOrderNo, ref intApprovalCnt, ref intBaseDataCnt);
 
                     // 行固定
-                    if (intPurchaseOrderFlg == (int)IOConstructionLedgerDetail.PurType.DontCreate)
+                    if (intPurchaseOrderFlg == (int)ConstructionLedgerDetail.PurOrderFlgDef.NotMakingData)
                     {
                         // Rows with this flag cannot be ticked for execution.
                         detailRow.Cells[(int)GridColumn.SelectExec].ReadOnly = true;
@@ -1083,7 +1083,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // having no purchase order yet.
                 int intSeqNo = CommonMotions.cnvInt(detailDisplay.Rows[CurRowCnt].Cells[(int)GridColumn.SeqNo].Value);
                 // Rows with this flag are counted in neither total and show no procedure number.
-                if (Orderflg == (int)IOConstructionLedgerDetail.PurType.DontCreate)
+                if (Orderflg == (int)ConstructionLedgerDetail.PurOrderFlgDef.NotMakingData)
                 {
                     strStatus = DataStatusString[(int)DataStatusNo.NotMaking];
                     colCellBack = Color.White;
@@ -1098,12 +1098,12 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 else if (intSeqNo > 0)
                 {
-                    if (AppStat == (int)IOProcessAppDetail.ApprovalStatus.Making)
+                    if (AppStat == -1)
                     {
                         strStatus = DataStatusString[(int)DataStatusNo.Making];
                         colCellBack = Color.LightCyan;
                     }
-                    else if (AppStat == (int)IOProcessAppDetail.ApprovalStatus.Approvals)
+                    else if (AppStat == (int)CommonDefine.ApprovalStatus.Approved)
                     {
                         strStatus = DataStatusString[(int)DataStatusNo.Approvals];
                         colCellBack = Color.LightGray;
@@ -1383,13 +1383,13 @@ namespace ProcessManagement.Forms.DataEntry
                     // Every listed company is first reset to NotCreate, then the ticked ones are
                     // set to DontCreate. This order lets an unticked company leave the excluded
                     // state; reversing it would undo the new exclusions.
-                    sbSQL.AppendFormat("UPDATE CONSTRUCTIONLEDGERDETAIL SET PURCHASEORDERFLG = {0}", (int)IOConstructionLedgerDetail.PurType.NotCreate);
+                    sbSQL.AppendFormat("UPDATE CONSTRUCTIONLEDGERDETAIL SET PURCHASEORDERFLG = {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.NoCreate);
                     sbSQL.AppendFormat(" WHERE CONSTRUCTIONCODE = {0}", intParentCode);
-                    sbSQL.AppendFormat(" AND GROUPCOUNT = {0}", (int)ConstructionLedgerDetail.GroupCount.TradeCost);
+                    sbSQL.AppendFormat(" AND GROUPCOUNT = {0}", 2);
                     // Rows that are already OrderSheet or have NotFlag are left alone by both
                     // statements.
-                    sbSQL.AppendFormat(" AND (PURCHASEORDERFLG != {0}", (int)IOConstructionLedgerDetail.PurType.OrderSheet);
-                    sbSQL.AppendFormat(" AND PURCHASEORDERFLG != {0})", (int)IOConstructionLedgerDetail.PurType.NotFlag);
+                    sbSQL.AppendFormat(" AND (PURCHASEORDERFLG != {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.Making);
+                    sbSQL.AppendFormat(" AND PURCHASEORDERFLG != {0})", (int)ConstructionLedgerDetail.PurOrderFlgDef.ChangeOld);
                     sbSQL.AppendFormat(" AND CompanyCode IN ({0})", sbUpd.ToString());
 
                     sqlCnst.ExecuteNonQuery(sbSQL.ToString(), false);
@@ -1398,11 +1398,11 @@ namespace ProcessManagement.Forms.DataEntry
                 if (sbCrt.ToString().Length > 0)
                 {
                     sbSQL.Clear();
-                    sbSQL.AppendFormat("UPDATE CONSTRUCTIONLEDGERDETAIL SET PURCHASEORDERFLG = {0}", (int)IOConstructionLedgerDetail.PurType.DontCreate);
+                    sbSQL.AppendFormat("UPDATE CONSTRUCTIONLEDGERDETAIL SET PURCHASEORDERFLG = {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.NotMakingData);
                     sbSQL.AppendFormat(" WHERE CONSTRUCTIONCODE = {0}", intParentCode);
-                    sbSQL.AppendFormat(" AND GROUPCOUNT = {0}", (int)ConstructionLedgerDetail.GroupCount.TradeCost);
-                    sbSQL.AppendFormat(" AND (PURCHASEORDERFLG != {0}", (int)IOConstructionLedgerDetail.PurType.OrderSheet);
-                    sbSQL.AppendFormat(" AND PURCHASEORDERFLG != {0})", (int)IOConstructionLedgerDetail.PurType.NotFlag);
+                    sbSQL.AppendFormat(" AND GROUPCOUNT = {0}", 2);
+                    sbSQL.AppendFormat(" AND (PURCHASEORDERFLG != {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.Making);
+                    sbSQL.AppendFormat(" AND PURCHASEORDERFLG != {0})", (int)ConstructionLedgerDetail.PurOrderFlgDef.ChangeOld);
                     sbSQL.AppendFormat(" AND CompanyCode IN ({0})", sbCrt.ToString());
 
                     if (!sqlCnst.ExecuteNonQuery(sbSQL.ToString(), false))
@@ -1487,7 +1487,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // Only rows with the OrderSheet flag are ticked. The same-procedure grouping
                     // of GridSelectData is not applied here, and ticks on other rows are left as
                     // they are.
-                    if (CommonMotions.cnvInt(detailRow.Cells[(int)GridColumn.PurchaseOrderFlg].Value) != (int)IOConstructionLedgerDetail.PurType.OrderSheet)
+                    if (CommonMotions.cnvInt(detailRow.Cells[(int)GridColumn.PurchaseOrderFlg].Value) != (int)ConstructionLedgerDetail.PurOrderFlgDef.Making)
                     {
                         continue;
                     }

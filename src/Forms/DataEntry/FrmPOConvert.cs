@@ -170,7 +170,7 @@ namespace ProcessManagement.Forms.DataEntry
                         LedgerDDB.CreatePrimarykeyString(DRecord.ConstructionCode, DRecord.GroupCount, DRecord.LineCount, ""));
                     // An update failure shows a message and stops at once. Rows before it have
                     // already been updated through LedgerDDB.
-                    if (!LedgerDDB.UpdateFeild(txtFilter.ToString(), (int)IOConstructionLedgerDetail.index.DetailCount, nDetailCnt, false))
+                    if (!LedgerDDB.UpdateFeild(txtFilter.ToString(), (int)IOConstructionLedgerDetail.TableColumn.DetailCount, nDetailCnt, false))
                     {
                         System.Windows.Forms.MessageBox.Show("工事台帳明細：明細番号更新エラー");
                         return false;
@@ -225,7 +225,7 @@ namespace ProcessManagement.Forms.DataEntry
                             DRecord.ConstructionCode, DRecord.SeqNo, DRecord.GroupCount, DRecord.LineCount, ""));
                         // SourceDetailCnt is replaced with the DetailCount assigned in the loop
                         // above, so that loop must finish first.
-                        if (!PurOrderDDB.UpdateFeild(txtFilter.ToString(), (int)IOPurchaseOrderDetail.index.SourceDetailCnt
+                        if (!PurOrderDDB.UpdateFeild(txtFilter.ToString(), (int)IOPurchaseOrderDetail.TableColumn.SourceDetailCnt
                                                     , LedgerRow.DetailCount, false))
                         {
                             System.Windows.Forms.MessageBox.Show("注文書明細：明細番号更新エラー");
@@ -284,7 +284,7 @@ namespace ProcessManagement.Forms.DataEntry
                             DRecord.GroupCount,
                             DRecord.LineCount,
                             DRecord.ColumnCount));
-                    if (!ExecDB.UpdateFeild(txtFilter.ToString(), (int)ProcessManagement.DB.IOAccess.IOConstructionLedgerExcute.index.ColumnCount,
+                    if (!ExecDB.UpdateFeild(txtFilter.ToString(), (int)ProcessManagement.DB.IOAccess.IOConstructionLedgerExcute.TableColumn.ColumnCount,
                                           (DRecord.ColumnCount + 1),
                                           false))
                     {
@@ -318,7 +318,7 @@ namespace ProcessManagement.Forms.DataEntry
                             DRecord.GroupCount,
                             DRecord.LineCount,
                             ""));
-                    if (!LedgerDDB.UpdateFeild(txtFilter.ToString(), (int)IOConstructionLedgerDetail.index.LineCount,
+                    if (!LedgerDDB.UpdateFeild(txtFilter.ToString(), (int)IOConstructionLedgerDetail.TableColumn.LineCount,
                                           (DRecord.LineCount * 10),
                                           false))
                     {
@@ -354,7 +354,7 @@ namespace ProcessManagement.Forms.DataEntry
                             DRecord.GroupCount,
                             DRecord.LineCount,
                             DRecord.ColumnCount));
-                    if (!ExecDB.UpdateFeild(txtFilter.ToString(), (int)ProcessManagement.DB.IOAccess.IOConstructionLedgerExcute.index.LineCount,
+                    if (!ExecDB.UpdateFeild(txtFilter.ToString(), (int)ProcessManagement.DB.IOAccess.IOConstructionLedgerExcute.TableColumn.LineCount,
                                           (DRecord.LineCount * 10),
                                           false))
                     {
@@ -434,7 +434,7 @@ namespace ProcessManagement.Forms.DataEntry
                                 ""));
                         if (!LedgerDDB.UpdateFeild(
                             txtFilter.ToString(), 
-                            (int)IOConstructionLedgerDetail.index.LineCount,
+                            (int)IOConstructionLedgerDetail.TableColumn.LineCount,
                             (DRecord.LineCount * 10),
                             false))
                         {
@@ -497,7 +497,7 @@ namespace ProcessManagement.Forms.DataEntry
                                 DRecord.LineCount,
                                 DRecord.ColumnCount));
                         if (!ExecDB.UpdateFeild(txtFilter.ToString(),
-                            (int)ProcessManagement.DB.IOAccess.IOConstructionLedgerExcute.index.LineCount,
+                            (int)ProcessManagement.DB.IOAccess.IOConstructionLedgerExcute.TableColumn.LineCount,
                             (DRecord.LineCount * 10),
                             false))
                         {

@@ -1178,10 +1178,10 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         switch (ii)
                         {
-                            case (int)ConstructionLedger.CompFlagDef.Ongoing:
+                            case (int)ConstructionLedger.CompFlagDef.Operateing:
                                 DisplayTotalRow((int)RowTitleNum.DataType3, DataArea);
                                 break;
-                            case (int)ConstructionLedger.CompFlagDef.Complate:
+                            case (int)ConstructionLedger.CompFlagDef.Complated:
                                 InsertZeroTotalRow((int)RowTitleNum.DataType2, DataArea);
                                 break;
                         }
@@ -2176,7 +2176,7 @@ namespace ProcessManagement.Forms.DataEntry
                 helpfrm = new FrmHelp();
                 helpfrm.FormClosed += new FormClosedEventHandler(this.FrmHelp_FormClosed);
 
-                helpfrm.ProcessNo = (int)ClsSecurityPermission.TransitionSource.FrmPriceOfBudget;
+                helpfrm.ProcessNo = (int)CommonDefine.PreserveKey.ConstructionCostBoasting;
                 helpfrm.Show(this);
             }
             catch (Exception ex)

@@ -14,8 +14,11 @@ using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.Forms.SubForms;
 
 using System.Data.SqlClient;
+using MySql.Data.MySqlClient;
+using ProcessManagement.DB.Core;
 
 using Microsoft.VisualBasic;
+using ProcessID = ProcessManagement.Common.ClsExcute.ProcessExecuteNo;
 
 namespace ProcessManagement.Forms.DataEntry
 {
@@ -186,7 +189,7 @@ namespace ProcessManagement.Forms.DataEntry
                     return true;
                 }
                 System.Text.StringBuilder sbSQL = new StringBuilder();
-                CommonMotions.CreateMan2DepInfoSQL(ref sbSQL, nowYearOrPeriod, PersonCode, DateTime.MinValue);
+                CommonMotions.CreateMan2DepInfoSQL(ref sbSQL, nowYearOrPeriod, GetConstructionPersonCode(), DateTime.MinValue);
                 System.Collections.ArrayList alResult = new ArrayList();
                 if (!Persons.ExecuteReader(sbSQL.ToString(), ref alResult, true))
                     return false;
@@ -388,7 +391,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                // ReadPoint selects first, previous, next or last, using the readPosition values.
+                // ReadPoint selects first, previous, next or last, using the ReadData values.
                 DateTime FPNDataDate = GetFPNDataDate(ReadPoint);
 
                 // A date later than now is never shown. Navigation stops and the form keeps its
@@ -440,11 +443,11 @@ namespace ProcessManagement.Forms.DataEntry
                 // count as one step.
                 switch (ReadPoint)
                 {
-                    case (int)readPosition.First:
+                    case (int)ReadData.First:
                         strSQL = "SELECT MIN(PROCEEDINGSDATADATE) FROM PROCEEDINGSDATA";
                         strSQL += string.Format(" WHERE CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                         break;
-                    case (int)readPosition.Prev:
+                    case (int)ReadData.Previous:
                         strSQL = "SELECT MAX(PROCEEDINGSDATADATE) FROM PROCEEDINGSDATA";
                         strSQL += string.Format(" WHERE CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                         // The date is passed as ToShortDateString text and parsed with the
@@ -452,12 +455,12 @@ namespace ProcessManagement.Forms.DataEntry
                         // year/month/day for this comparison to match.
                         strSQL += string.Format(" AND DATE(PROCEEDINGSDATADATE) < STR_TO_DATE('{0}','%Y/%m/%d')", dtMeetingDate.Value.ToShortDateString());
                         break;
-                    case (int)readPosition.Next:
+                    case (int)ReadData.Next:
                         strSQL = "SELECT MIN(PROCEEDINGSDATADATE) FROM PROCEEDINGSDATA";
                         strSQL += string.Format(" WHERE CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                         strSQL += string.Format(" AND DATE(PROCEEDINGSDATADATE) > STR_TO_DATE('{0}','%Y/%m/%d')", dtMeetingDate.Value.ToShortDateString());
                         break;
-                    case (int)readPosition.Last:
+                    case (int)ReadData.Final:
                         strSQL = "SELECT MAX(PROCEEDINGSDATADATE) FROM PROCEEDINGSDATA";
                         strSQL += string.Format(" WHERE CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                         break;
@@ -705,7 +708,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (m_PrintresRet == DialogResult.No)         //Excel保存を選択したら
                 {
                     //保存種別
-                    frmSFP.SaveType = (int)Common.CommonEnumerator.SaveType.Excel;
+                    frmSFP.SaveType = 0;
                     frmSFP.ShowDialog();
                     if (frmSFP.EndButton == DialogResult.Cancel)
                         return;
@@ -745,6 +748,175 @@ namespace ProcessManagement.Forms.DataEntry
                 FrmPConf.Close();
                 FrmPConf = null;
             }
+        }
+
+        /// <summary>
+        /// 印刷対象の議事録件数
+        /// </summary>
+        private int GetProcessCount()
+        {
+            return GetPrintMeetings().Count;
+        }
+
+        /// <summary>
+        /// 打合せ議事録印刷処理（印刷範囲の議事録を1件1シートで出力する）
+        /// </summary>
+        public void PrintMain()
+        {
+            bool bError = false;
+            IOProceedingsDataAttend IOPAtt = new IOProceedingsDataAttend();
+            IOProceedingsDataDetail IOPDet = new IOProceedingsDataDetail();
+            IOMPersonInCharge IOPerson = new IOMPersonInCharge();
+            try
+            {
+                m_UsedExcel = new UsedExcel();
+                this.Invoke(new SetProgressValueDelegate(SetProgressValue), ++m_ProgressCount);
+                if (!m_UsedExcel.ExcelBookOpen(Environment.CurrentDirectory + CommonDefine.s_ExcelOriginalFileName))
+                {
+                    bError = true;
+                    return;
+                }
+                this.Invoke(new SetProgressValueDelegate(SetProgressValue), ++m_ProgressCount);
+
+                foreach (ProceedingsData rec in GetPrintMeetings())
+                {
+                    if (m_Canceled)
+                    {
+                        bError = true;
+                        return;
+                    }
+                    m_UsedExcel.ExcelSheetGet(s_SheetName, true, rec.ProceedingsDataDate.ToString("yyyyMMdd") + "_" + rec.StartMeetingTime.ToString("0000"));
+
+                    // 見出し：工事・日時・場所・作成者
+                    PersonInChargeMaster Creator = new PersonInChargeMaster();
+                    IOPerson.SelectAction(IOPerson.CreatePrimarykeyString(rec.CreatorCode), ref Creator, true);
+                    m_UsedExcel.ExcelCellSet("C3", string.Format("{0}　{1}", m_ConstructionCode, m_ConstructionBaseInfoDetail.DetailString));
+                    m_UsedExcel.ExcelCellSet("C4", rec.ProceedingsDataDate.ToString("yyyy年MM月dd日"));
+                    m_UsedExcel.ExcelCellSet("H4", string.Format("{0}:{1:00}～{2}:{3:00}", rec.StartMeetingTime / 100, rec.StartMeetingTime % 100, rec.EndMeetingTime / 100, rec.EndMeetingTime % 100));
+                    m_UsedExcel.ExcelCellSet("C5", rec.PalceFlag == 1 ? "工事現場" : rec.MeetingPalce);
+                    m_UsedExcel.ExcelCellSet("H5", Creator.PersonName);
+
+                    // 出席者
+                    List<ProceedingsDataAttend> lstAttend = new List<ProceedingsDataAttend>();
+                    IOPAtt.SelectAction(IOPAtt.CreatePrimarykeyString(m_ConstructionCode, rec.ProceedingsDataDate, 0, 0) + " ORDER BY SEQNO", ref lstAttend, true);
+                    int row = 8;
+                    foreach (ProceedingsDataAttend att in lstAttend)
+                    {
+                        m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("A", row), att.Department);
+                        m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("E", row), att.AttendName);
+                        row++;
+                    }
+
+                    // 明細（保存した行位置のまま）
+                    List<ProceedingsDataDetail> lstDetail = new List<ProceedingsDataDetail>();
+                    IOPDet.SelectAction(IOPDet.CreatePrimarykeyString(m_ConstructionCode, rec.ProceedingsDataDate, 0, 0) + " ORDER BY SEQNO", ref lstDetail, true);
+                    foreach (ProceedingsDataDetail det in lstDetail)
+                    {
+                        row = 20 + det.SeqNo - 1;
+                        m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("A", row), det.TitleNo);
+                        m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("B", row), det.Title);
+                        m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("E", row), det.ContentsText);
+                    }
+                    this.Invoke(new SetProgressValueDelegate(SetProgressValue), ++m_ProgressCount);
+                }
+
+                if (m_PrintresRet == DialogResult.Yes)
+                {
+                    m_UsedExcel.ExcelSheetPrint();
+                }
+                else if (m_PrintresRet == DialogResult.No)
+                {
+                    string filePath = m_SelectSaveExcel;
+                    if (CommonMotions.ChkDirPath(filePath, true))
+                    {
+                        filePath += string.Format("\\{0}{1}", m_ConstructionCode, s_SheetName);
+                        m_UsedExcel.SaveSwitch = true;
+                        m_UsedExcel.ExcelSaveBook(filePath);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                bError = true;
+            }
+            finally
+            {
+                IOPAtt.close();
+                IOPDet.close();
+                IOPerson.close();
+                this.Invoke(new ThreadCompletedDelegate(ThreadCompleted));
+                if (m_UsedExcel != null)
+                {
+                    m_UsedExcel.ExcelBookClose();
+                }
+                m_UsedExcel = null;
+                if (bError)
+                {
+                    MessageBox.Show(m_Canceled ? "印刷中断" : "印刷エラー", "印刷エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (m_PrintresRet == DialogResult.No)
+                {
+                    MessageBox.Show("保存が終了しました。", "終　了", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 印刷範囲の議事録（全期間、または指定期間）
+        /// </summary>
+        private List<ProceedingsData> GetPrintMeetings()
+        {
+            List<ProceedingsData> lstMeeting = new List<ProceedingsData>();
+            string strSql = "SELECT PROCEEDINGSDATADATE, STARTMEETINGTIME, ENDMEETINGTIME, CREATORCODE, PALCEFLAG, MEETINGPALCE FROM PROCEEDINGSDATA WHERE CONSTRUCTIONCODE = @ConstrCode";
+            if (m_PrintRange == 1)
+            {
+                strSql += " AND PROCEEDINGSDATADATE BETWEEN @StartDate AND @CompDate";
+            }
+            strSql += " ORDER BY PROCEEDINGSDATADATE, STARTMEETINGTIME";
+
+            using (MySqlConnection con = new MySqlConnection(DBCommon.Instance.DBConnectString))
+            using (MySqlCommand cmd = new MySqlCommand(strSql, con))
+            {
+                cmd.Parameters.AddWithValue("@ConstrCode", m_ConstructionCode);
+                cmd.Parameters.AddWithValue("@StartDate", m_PrintStartDate.Date);
+                cmd.Parameters.AddWithValue("@CompDate", m_PrintCompDate.Date);
+                con.Open();
+                using (MySqlDataReader reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        ProceedingsData rec = new ProceedingsData();
+                        rec.ConstructionCode = m_ConstructionCode;
+                        rec.ProceedingsDataDate = CommonMotions.cnvDate(reader.GetValue(0));
+                        rec.StartMeetingTime = CommonMotions.cnvInt(reader.GetValue(1));
+                        rec.EndMeetingTime = CommonMotions.cnvInt(reader.GetValue(2));
+                        rec.CreatorCode = CommonMotions.cnvInt(reader.GetValue(3));
+                        rec.PalceFlag = CommonMotions.cnvInt(reader.GetValue(4));
+                        rec.MeetingPalce = CommonMotions.cnvString(reader.GetValue(5));
+                        lstMeeting.Add(rec);
+                    }
+                }
+            }
+            return lstMeeting;
+        }
+
+        /// <summary>
+        /// 進捗ゲージの更新
+        /// </summary>
+        private void SetProgressValue(int num)
+        {
+            PrintProgress.Value = Math.Min(num, PrintProgress.Maximum);
+            PrintProgress.Update();
+        }
+
+        /// <summary>
+        /// 印刷終了時の画面復帰
+        /// </summary>
+        private void ThreadCompleted()
+        {
+            PrintProgress.Visible = false;
+            PrintButtonVisbleControl(false);
         }
         #endregion
 
@@ -833,7 +1005,7 @@ namespace ProcessManagement.Forms.DataEntry
                         case (int)ProcessID.ConstructionBudget:
                             SetDropDownItems(prclist.Value, ProcessExecute_ConstructionBudget, ref tsmicons, ref bFirst[1]);
                             continue;
-                        case (int)ProcessID.ConstructionCopyList:
+                        case (int)ProcessID.ConstructionCopy:
                             SetDropDownItems(prclist.Value, ProcessExecute_ConstructionCopyList, ref tsmititi, ref bFirst[2]);
                             continue;
                         case (int)ProcessID.PurchaseOrderEntry:

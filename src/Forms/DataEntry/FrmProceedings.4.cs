@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using log4net;
@@ -23,15 +25,15 @@ namespace ProcessManagement.Forms.DataEntry
             /// <summary>
             /// 画面表示用番号
             /// </summary>
-            No,
+            区分,
             /// <summary>
             /// 項目タイトル
             /// </summary>
-            Titile,
+            見出し文,
             /// <summary>
             /// 項目内容
             /// </summary>
-            Detail
+            内容明細
         }
 
         /// <summary>
@@ -42,55 +44,55 @@ namespace ProcessManagement.Forms.DataEntry
             /// <summary>	
             /// 案件コード
             /// </summary>	
-            ConstCode,
+            工事コード,
             /// <summary>	
             /// 工事名
             /// </summary>	
-            ConstName,
+            工事名,
             /// <summary>	
             /// 発注者名
             /// </summary>	
-            OrdersName,
+            工事発注者名,
             /// <summary>	
             /// 作成者名
             /// </summary>	
-            CreatorName,
+            現場代理人,
             /// <summary>	
             /// 打合せ日
             /// </summary>	
-            MeetingDate,
+            日付,
             /// <summary>	
             /// 開始時間（時）
             /// </summary>	
-            StartHours,
+            開始時間,
             /// <summary>	
             /// 開始時間（分）
             /// </summary>	
-            StartMinutes,
+            開始分,
             /// <summary>	
             /// 終了時間（時）
             /// </summary>	
-            CompHours,
+            終了時間,
             /// <summary>	
             /// 終了時間（分）
             /// </summary>	
-            CompMinutes,
+            終了分,
             /// <summary>	
             /// 場所1
             /// </summary>	
-            Palce1,
+            工事現場かどうか,
             /// <summary>	
             /// 場所2
             /// </summary>	
-            Palce2,
+            工事現場ではない場合,
             /// <summary>	
             /// 場所名
             /// </summary>	
-            PalceName,
+            工事現場場所,
             /// <summary>
             /// 現場区分
             /// </summary>
-            ConstructionType,
+            現場名,
         }
 
         /// <summary>
@@ -114,6 +116,29 @@ namespace ProcessManagement.Forms.DataEntry
             /// 該当データの最後尾の案件を表示
             /// </summary>
             Final
+        }
+
+        /// <summary>
+        /// 議事録データ読込項目（ReadMainDataのSELECT順）
+        /// </summary>
+        private enum MainRecCol
+        {
+            日付,
+            開始時間,
+            終了時間,
+            部署,
+            作成者,
+            場所,
+            場所一部
+        }
+
+        /// <summary>
+        /// 出席者グリッド列
+        /// </summary>
+        private enum DispGridColumnPer
+        {
+            所属,
+            出席者
         }
         #endregion
 
@@ -174,7 +199,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// <summary>
         /// 本プロセスの処理工程No
         /// </summary>
-        static int s_CurrentProcessNo = (int)ProcessManagement.Common.CommonMotions.SubFormName.Proceedings;
+        static int s_CurrentProcessNo = (int)ClsExcute.ProcIndex.Proceedings;
 
         //見積書の印影
         static float[] s_EstimateSeal1FontSize = new float[] { 10, 10, 10, 8, 6 };
@@ -189,9 +214,90 @@ namespace ProcessManagement.Forms.DataEntry
         /// </summary>
         static float s_NextImageY = 1053;
 
+        /// <summary>
+        /// 出席者氏名の最大文字数
+        /// </summary>
+        static int s_FixAttedStartLine = 20;
+
+        private int m_ConstructionCode = 0;
+        private int m_OrderNo = 0;
+        private bool m_EditLock = false;
+        private bool m_SubForm = false;
+        private bool m_ParentEnd = false;
+        private bool m_CloseingProcessOn = true;
+        private bool m_bChengeAns = false;
+        private bool m_bInitFlg = true;
+        private ConstructionBaseInfo m_ConstructionBaseInfo = new ConstructionBaseInfo();
+        private ConstructionBaseInfoDetail m_ConstructionBaseInfoDetail = new ConstructionBaseInfoDetail();
+        private Control[] m_DspLabelCtrl = null;
+        private List<Panel> m_ApplPnlList = new List<Panel>();
+        private ContextMenuStrip m_ProcessContextMenuStrip = new ContextMenuStrip();
+        private CustomControls.DataGridViewEX BeforeGrid = null;
+        private FrmHelp helpfrm = null;
+        private int m_GridWidth = 0;
+        private int m_WindowWidth = 0;
+        private int m_WindowHeight = 0;
+        private double[] m_GridCellWidth = null;
+
+        // 印刷
+        private Thread workerThread = null;
+        private UsedExcel m_UsedExcel = null;
+        private volatile bool m_Canceled = false;
+        private int m_ProcessCount = 0;
+        private int m_ProgressCount = 0;
+        private DialogResult m_PrintresRet = DialogResult.Cancel;
+        private int m_PrintRange = 0;
+        private DateTime m_PrintStartDate = DateTime.MinValue;
+        private DateTime m_PrintCompDate = DateTime.MinValue;
+        private string m_SelectSaveExcel = string.Empty;
+
         #endregion
 
         #region "プロパティ定義"
+
+        /// <summary>
+        /// 工事番号
+        /// </summary>
+        public int ConstructionCode
+        {
+            get { return m_ConstructionCode; }
+            set { m_ConstructionCode = value; }
+        }
+
+        /// <summary>
+        /// 編集ロック
+        /// </summary>
+        public bool EditLock
+        {
+            get { return m_EditLock; }
+            set { m_EditLock = value; }
+        }
+
+        /// <summary>
+        /// サブフォームフラグ
+        /// </summary>
+        public bool SubForm
+        {
+            get { return m_SubForm; }
+            set { m_SubForm = value; }
+        }
+
+        /// <summary>
+        /// 親画面終了フラグ
+        /// </summary>
+        public bool ParentEnd
+        {
+            get { return m_ParentEnd; }
+            set { m_ParentEnd = value; }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public FrmProceedings()
+        {
+            InitializeComponent();
+        }
 
         #region プログレスバーの値変更用 DELEGATE
         /// <summary>
@@ -227,7 +333,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // The slot index doubles as the sub-screen kind, so each kind has at most one open
                 // window: a non-null handle is brought to the front and nothing new is created.
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.EstimatePrint;
+                int inx = (int)ClsExcute.ProcIndex.EstimatePrint;
                 FrmEstimatePrint frm = (FrmEstimatePrint)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -266,7 +372,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // The same reuse rule applies: only one budget window, and an open one is
                 // activated instead of rebuilt.
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.EstimateBudget;
+                int inx = (int)ClsExcute.ProcIndex.EstimateBudget;
                 FrmEstimateBudget frm = (FrmEstimateBudget)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -299,7 +405,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // Like the other estimate screens, this one checks the link only when it opens a
                 // fresh window.
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.ConstructionBudget;
+                int inx = (int)ClsExcute.ProcIndex.ConstructionBudget;
                 FrmConstructionBudget frm = (FrmConstructionBudget)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -331,7 +437,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // This slot name differs from the form type; the handle stored at
                 // ConstructionCopyList must be an FrmNewOrContinueCopy, or the cast throws and the
                 // error is logged.
-                int inx = (int)CommonMotions.SubFormName.ConstructionCopyList;
+                int inx = (int)ClsExcute.ProcIndex.ConstructionCopyList;
                 FrmNewOrContinueCopy frm = (FrmNewOrContinueCopy)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -362,7 +468,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.PurchaseOrderEntry;
+                int inx = (int)ClsExcute.ProcIndex.PurchaseOrderEntry;
                 FrmPurchaseOrderEntry frm = (FrmPurchaseOrderEntry)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -393,7 +499,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // Declared const here, but it has the same value and effect as the int locals in
                 // the other handlers.
-                const int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.PurchaseOrderPrint;
+                const int inx = (int)ClsExcute.ProcIndex.PurchaseOrderPrint;
                 FrmPurchaseOrderPrint frm = (FrmPurchaseOrderPrint)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -427,7 +533,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // Ledger, labour, related-work, minutes and material screens take no link flag;
                 // they get the construction code, process number and edit lock only.
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.ConstructionLedger;
+                int inx = (int)ClsExcute.ProcIndex.GanttChart;
                 FrmConstructionLedger frm = (FrmConstructionLedger)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -455,7 +561,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.TAndPCosts;
+                int inx = (int)ClsExcute.ProcIndex.TAndPCosts;
                 FrmTAndPCosts frm = (FrmTAndPCosts)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -488,7 +594,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.DRConstruction;
+                int inx = (int)ClsExcute.ProcIndex.DRConstruction;
                 FrmDRConstruction frm = (FrmDRConstruction)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -523,7 +629,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // This opens another minutes window from a minutes window. The slot is the same
                 // one s_CurrentProcessNo names, so if this screen is itself registered there, the
                 // click only reactivates it.
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.Proceedings;
+                int inx = (int)ClsExcute.ProcIndex.Proceedings;
                 FrmProceedings frm = (FrmProceedings)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -553,7 +659,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.DRWork;
+                int inx = (int)ClsExcute.ProcIndex.DRWork;
                 FrmDRWork frm = (FrmDRWork)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -585,7 +691,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.MaterialReserve;
+                int inx = (int)ClsExcute.ProcIndex.MaterialReserve;
                 FrmMaterialReserveEntry frm = (FrmMaterialReserveEntry)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -613,7 +719,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.MaterialReturn;
+                int inx = (int)ClsExcute.ProcIndex.MaterialReturn;
                 FrmMaterialReturnEntry frm = (FrmMaterialReturnEntry)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -641,7 +747,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.RequestInput;
+                int inx = (int)ClsExcute.ProcIndex.RequestInput;
                 FrmRequestInput frm = (FrmRequestInput)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -669,7 +775,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.RequestPrint;
+                int inx = (int)ClsExcute.ProcIndex.RequestPrint;
                 FrmRequestPrintSel frm = (FrmRequestPrintSel)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -699,7 +805,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.PaymentConfirmation;
+                int inx = (int)ClsExcute.ProcIndex.PaymentConfirmation;
                 FrmSelectPayment frm = (FrmSelectPayment)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 if (frm != null)
                 {
@@ -731,7 +837,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // All close handlers follow one order: read the sub-screen's flags from its slot
                 // first, then call ProcFormClose on that slot, then act on the flags. Keep this
                 // order so the values come from the form that just closed.
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.ConstructionBaseInfo;
+                int inx = (int)ClsExcute.ProcIndex.ConstructionBaseInfo;
                 FrmConstructionBaseInfo frm = (FrmConstructionBaseInfo)ClsExcute.SubFormHandleList[inx].SubFormHandle;
 
                 //マネージャ勤怠入力済みフラグ取得
@@ -775,7 +881,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.EstimateInput;
+                int inx = (int)ClsExcute.ProcIndex.EstimateInput;
                 FrmEstimateInput frm = (FrmEstimateInput)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -815,7 +921,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.EstimatePrint;
+                int inx = (int)ClsExcute.ProcIndex.EstimatePrint;
                 FrmEstimatePrint frm = (FrmEstimatePrint)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -849,7 +955,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.EstimateBudget;
+                int inx = (int)ClsExcute.ProcIndex.EstimateBudget;
                 FrmEstimateBudget frm = (FrmEstimateBudget)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -886,7 +992,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.ConstructionBudget;
+                int inx = (int)ClsExcute.ProcIndex.ConstructionBudget;
                 FrmConstructionBudget frm = (FrmConstructionBudget)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -923,7 +1029,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.ConstructionCopyList;
+                int inx = (int)ClsExcute.ProcIndex.ConstructionCopyList;
                 FrmNewOrContinueCopy frm = (FrmNewOrContinueCopy)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 // These values are taken before ProcFormClose, while the closed form is still in
                 // its slot.
@@ -956,7 +1062,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.PurchaseOrderEntry;
+                int inx = (int)ClsExcute.ProcIndex.PurchaseOrderEntry;
                 FrmPurchaseOrderEntry frm = (FrmPurchaseOrderEntry)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -993,7 +1099,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.PurchaseOrderPrint;
+                int inx = (int)ClsExcute.ProcIndex.PurchaseOrderPrint;
                 FrmPurchaseOrderPrint frm = (FrmPurchaseOrderPrint)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1026,7 +1132,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.ConstructionLedger;
+                int inx = (int)ClsExcute.ProcIndex.GanttChart;
                 FrmConstructionLedger frm = (FrmConstructionLedger)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1058,7 +1164,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.TAndPCosts;
+                int inx = (int)ClsExcute.ProcIndex.TAndPCosts;
                 FrmTAndPCosts frm = (FrmTAndPCosts)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1090,7 +1196,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.DRConstruction;
+                int inx = (int)ClsExcute.ProcIndex.DRConstruction;
                 FrmDRConstruction frm = (FrmDRConstruction)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1123,7 +1229,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // This handles a child minutes window; finishing it closes this one too.
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.Proceedings;
+                int inx = (int)ClsExcute.ProcIndex.Proceedings;
                 FrmProceedings frm = (FrmProceedings)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1155,7 +1261,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.DRWork;
+                int inx = (int)ClsExcute.ProcIndex.DRWork;
                 FrmDRWork frm = (FrmDRWork)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1187,7 +1293,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.MaterialReserve;
+                int inx = (int)ClsExcute.ProcIndex.MaterialReserve;
                 FrmMaterialReserveEntry frm = (FrmMaterialReserveEntry)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1219,7 +1325,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.MaterialReturn;
+                int inx = (int)ClsExcute.ProcIndex.MaterialReturn;
                 FrmMaterialReturnEntry frm = (FrmMaterialReturnEntry)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1251,7 +1357,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.RequestInput;
+                int inx = (int)ClsExcute.ProcIndex.RequestInput;
                 FrmRequestInput frm = (FrmRequestInput)ClsExcute.SubFormHandleList[inx].SubFormHandle;
                 bool mEnd = frm.ParentEnd;  //完了ボタン処理済フラグ取得
 
@@ -1283,7 +1389,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.RequestPrint;
+                int inx = (int)ClsExcute.ProcIndex.RequestPrint;
                 // The cast still runs, so a wrong type in the slot throws before ProcFormClose and
                 // leaves the slot as it was.
                 FrmRequestPrintSel frm = (FrmRequestPrintSel)ClsExcute.SubFormHandleList[inx].SubFormHandle;
@@ -1309,7 +1415,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int inx = (int)ProcessManagement.Common.CommonMotions.SubFormName.PaymentConfirmation;
+                int inx = (int)ClsExcute.ProcIndex.PaymentConfirmation;
                 FrmSelectPayment frm = (FrmSelectPayment)ClsExcute.SubFormHandleList[inx].SubFormHandle;
 
                 // Like print selection, payment check always returns to this screen.

@@ -135,7 +135,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 CreateProcessContextMenu(m_SubForm);
 
-                ClsCommonApproval.CtrlConstrAppPanel((int)Process.DataEntry.議事録入力, m_ConstructionCode, (int)ClsCommonApproval.CONSTRUCTIONMODE.SEARCH, m_ApplPnlList);
+                ClsCommonApproval.CtrlConstrAppPanel(7, m_ConstructionCode, CommonDefine.s_Default_OrderNo, m_ApplPnlList);
                 if (m_EditLock) SeeModeLock();
                 // Filling the controls during load fires the change handlers, which set this flag.
                 // It is reset here so a freshly opened record does not count as edited. m_bInitFlg
@@ -334,11 +334,11 @@ namespace ProcessManagement.Forms.DataEntry
 
                 CustomControls.DataGridViewEX dgv = (CustomControls.DataGridViewEX)sender;
                 var columnIndex = e.ColumnIndex;
-                // Free-text columns 決定事項 and 留意事項 turn the IME on. Every other column disables it.
+                // Free-text columns 見出し文 and 内容明細 turn the IME on. Every other column disables it.
                 switch (columnIndex)
                 {
-                    case (int)ProceedingsColIndex.決定事項:
-                    case (int)ProceedingsColIndex.留意事項:
+                    case (int)DispGridColumn.見出し文:
+                    case (int)DispGridColumn.内容明細:
                         dgv.ImeMode = System.Windows.Forms.ImeMode.On;
                         break;
                     default:
@@ -590,7 +590,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // The next process reads its parameters by position: construction code, then
                 // approval code, then order number. Keep the Add calls in this order.
-                int NextP = ClsExcute.NextProcess((int)Process.Search.議事録承認); // 次プロセス
+                int NextP = ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.ApprovalScreen); // 次プロセス
                 ClsExcute.ProcControlPara[NextP].IntExecParameter.Add(m_ConstructionBaseInfo.ConstructionCode); // 1.工事番号
                 // First throws InvalidOperationException when no entry has this value. The catch
                 // logs it and the form stays open.
@@ -630,7 +630,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 Frm.ApprovalCode = ClsExcute.AppovalList.First(x => x.Value.Equals("議事録承認")).Key;
                 Frm.OrderNo = CommonDefine.s_Default_OrderNo;
-                if (!Frm.ApprovalDataUpDate((int)Common.ClsCommonApproval.APPACTMODE.APPROVAL, false, true))
+                if (!Frm.ApprovalDataUpDate(CommonDefine.CommonState.Approval, false, true))
                 {
                     MessageBox.Show("承認に失敗しました。",
                                     "承認エラー",
@@ -677,7 +677,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 Frm.ApprovalCode = ClsExcute.AppovalList.First(x => x.Value.Equals("議事録承認")).Key;
                 Frm.OrderNo = CommonDefine.s_Default_OrderNo;
-                if (!Frm.ApprovalDataUpDate((int)Common.ClsCommonApproval.APPACTMODE.HOLD, false, true))
+                if (!Frm.ApprovalDataUpDate(CommonDefine.CommonState.Suspend, false, true))
                 {
                     MessageBox.Show("保留に失敗しました。",
                                     "保留エラー",
@@ -737,7 +737,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 Frm.ApprovalCode = ClsExcute.AppovalList.First(x => x.Value.Equals("議事録承認")).Key;
                 Frm.OrderNo = CommonDefine.s_Default_OrderNo;
-                if (!Frm.ApprovalDataUpDate((int)Common.ClsCommonApproval.APPACTMODE.NOTAPPROVAL, false, true))
+                if (!Frm.ApprovalDataUpDate(CommonDefine.CommonState.Deny, false, true))
                 {
                     MessageBox.Show("不承認に失敗しました。",
                                     "不承認エラー",

@@ -91,9 +91,9 @@ namespace ProcessManagement.Forms.DataEntry
                             bflg = true;
                             DataGridViewRow row = DataTab.Group1DataGridView.Rows[cnt];
                             DataGridViewCell[] cChkCell = new DataGridViewCell[]
-                                { row.Cells[(int)Group1ColumnIndex.FIRSTSTRING]
-                                , row.Cells[(int)Group1ColumnIndex.SECONDSTRING]
-                                , row.Cells[(int)Group1ColumnIndex.ORDERLINEPRICE]};
+                                { row.Cells[(int)DispDetailGridColumn.FirstName]
+                                , row.Cells[(int)DispDetailGridColumn.SecondName]
+                                , row.Cells[(int)DispDetailGridColumn.PriceValue]};
                             // A row is checked only when it has a first string, a second string or
                             // a nonzero line price. Fully empty rows are skipped and keep whatever
                             // colour they had before.
@@ -136,13 +136,13 @@ namespace ProcessManagement.Forms.DataEntry
                                         bflg = true;
                                         switch (objCell.ColumnIndex)
                                         {                                              
-                                            case (int)Group1ColumnIndex.FIRSTSTRING:
+                                            case (int)DispDetailGridColumn.FirstName:
                                                 bflg &= CommonMotions.chkStringLength(objCell.Value.ToString(), 120, false);
                                                 break;
-                                            case (int)Group1ColumnIndex.SECONDSTRING:
+                                            case (int)DispDetailGridColumn.SecondName:
                                                 bflg &= CommonMotions.chkStringLength(objCell.Value.ToString(), 120, false);
                                                 break;
-                                            case (int)Group1ColumnIndex.UNITCOUNT:
+                                            case (int)DispDetailGridColumn.Quantity:
                                                 // The upper bounds take the form 9999.99,
                                                 // 99999999.99 and 9999999999.99, which are the
                                                 // largest values with two decimals and 6, 10 and 12
@@ -153,16 +153,16 @@ namespace ProcessManagement.Forms.DataEntry
                                                     bflg = false;
                                                 }
                                                 break;
-                                            case (int)Group1ColumnIndex.UNITNAME:
+                                            case (int)DispDetailGridColumn.UnitName:
                                                 bflg &= CommonMotions.chkStringLength(objCell.Value.ToString(), 30, false);
                                                 break;
-                                            case (int)Group1ColumnIndex.UNITPRICE:
+                                            case (int)DispDetailGridColumn.UnitPrice:
                                                 if (CommonMotions.cnvDouble(objCell.Value) > 99999999.99)
                                                 {
                                                     bflg = false;
                                                 }
                                                 break;
-                                            case (int)Group1ColumnIndex.ORDERLINEPRICE:
+                                            case (int)DispDetailGridColumn.PriceValue:
                                                 if (CommonMotions.cnvDouble(objCell.Value) > 9999999999.99)
                                                 {
                                                     bflg = false;
@@ -438,8 +438,8 @@ namespace ProcessManagement.Forms.DataEntry
                 oOrder.CreateDate = CommonMotions.cnvDate(DataTab.PageTextBox.Text);
                 oOrder.OrderPrice = CommonMotions.cnvDouble(DataTab.Group1Label.Text);
                 oOrder.LastRowStringDate = CommonMotions.cnvDate(DataTab.Group1TextBox.Text);
-                oOrder.OrderStDate = CommonMotions.cnvDate(m_DspLabelCtrl[(int)FuncLabelCtrlFieldIndex.OSTDATE].Text);
-                oOrder.OrderEdDate = CommonMotions.cnvDate(m_DspLabelCtrl[(int)FuncLabelCtrlFieldIndex.OEDDATE].Text);
+                oOrder.OrderStDate = CommonMotions.cnvDate(m_DspLabelCtrl[(int)DspLblCtrlName.StartingDate].Text);
+                oOrder.OrderEdDate = CommonMotions.cnvDate(m_DspLabelCtrl[(int)DspLblCtrlName.CompleteDate].Text);
                 // OrderSheetType is 0 for cash and 1 for staged payment. This must match the
                 // radioButton1 branch used in DispFeildCheck.
                 if (radioButton1.Checked)
@@ -486,10 +486,10 @@ namespace ProcessManagement.Forms.DataEntry
                     oOrder.BillPeriod = CommonMotions.cnvInt(DataTab.Group3TextBox[10].Text);
 
                     // 責任者
-                    oOrder.LeadEngineerCode = CommonMotions.cnvInt(DataTab.Group5ComboBox[(int)AdditionFieldIndex.LEAD_ENGINEER].SelectedValue);
-                    oOrder.LeadEngineerName = DataTab.Group5ComboBox[(int)AdditionFieldIndex.LEAD_ENGINEER].Text;
-                    oOrder.SafetyOfficerCode = CommonMotions.cnvInt(DataTab.Group5ComboBox[(int)AdditionFieldIndex.SAFETY_OFFICER].SelectedValue);
-                    oOrder.SafetyOfficerName = DataTab.Group5ComboBox[(int)AdditionFieldIndex.SAFETY_OFFICER].Text;
+                    oOrder.LeadEngineerCode = CommonMotions.cnvInt(DataTab.Group5ComboBox[(int)Group5ComboBox.LeadEngineer].SelectedValue);
+                    oOrder.LeadEngineerName = DataTab.Group5ComboBox[(int)Group5ComboBox.LeadEngineer].Text;
+                    oOrder.SafetyOfficerCode = CommonMotions.cnvInt(DataTab.Group5ComboBox[(int)Group5ComboBox.SafetyOfficer].SelectedValue);
+                    oOrder.SafetyOfficerName = DataTab.Group5ComboBox[(int)Group5ComboBox.SafetyOfficer].Text;
                     oOrder.WorkersCount = CommonMotions.cnvInt(DataTab.Group5TextBox.Text);
                 }
                 if (bExists)
@@ -544,25 +544,25 @@ namespace ProcessManagement.Forms.DataEntry
                     DataGridViewRow row = DataTab.Group1DataGridView.Rows[nCount];
                     // Unlike the validation pass, a nonzero unit count alone is enough to save a
                     // row here.
-                    if (CommonMotions.cnvString(row.Cells[(int)Group1ColumnIndex.FIRSTSTRING].Value).Length != 0
-                        || CommonMotions.cnvString(row.Cells[(int)Group1ColumnIndex.SECONDSTRING].Value).Length != 0
-                            || CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.UNITCOUNT].Value) != 0
-                            || CommonMotions.cnvDouble(row.Cells[(int)Group1ColumnIndex.ORDERLINEPRICE].Value) != 0)
+                    if (CommonMotions.cnvString(row.Cells[(int)DispDetailGridColumn.FirstName].Value).Length != 0
+                        || CommonMotions.cnvString(row.Cells[(int)DispDetailGridColumn.SecondName].Value).Length != 0
+                            || CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.Quantity].Value) != 0
+                            || CommonMotions.cnvDouble(row.Cells[(int)DispDetailGridColumn.PriceValue].Value) != 0)
                     {
                         // 「自社施工・二次」の場合、新規作成が発生する
-                        int nCompanyType = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.COMPANYTYPES].Value);
+                        int nCompanyType = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.GroupNo].Value);
                         // A ledger row is added or flagged only when the tab's company has changed
                         // and the row is of type NOT_2ND_CONSTRUCTION. The new detail count is
                         // written back into the grid, so the detail record below refers to the new
                         // ledger row.
-                        if (DataTab.CompanyChange && nCompanyType == (int)Group1CompanyTypes.NOT_2ND_CONSTRUCTION)
+                        if (DataTab.CompanyChange && nCompanyType == (int)PurchaseOrderDetail.GroupCountDef.Detail)
                         {
                             int nDetailCnt = 0;
                             if (!CreateRowLedgerDetail(LDetailDB, DataTab, row, ref nDetailCnt))
                             {
                                 return false;
                             }
-                            row.Cells[(int)Group1ColumnIndex.DETAILCOUNT].Value = nDetailCnt;
+                            row.Cells[(int)DispDetailGridColumn.LedgerDetailNo].Value = nDetailCnt;
                         }
 
                         // 注文書明細データ生成
@@ -571,24 +571,24 @@ namespace ProcessManagement.Forms.DataEntry
                         order_detail.SeqNo = SeqNo;
                         // GroupCount stores the company-type value of the row, while the condition
                         // rows below use 1 or 2.
-                        order_detail.GroupCount = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.COMPANYTYPES].Value);
+                        order_detail.GroupCount = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.GroupNo].Value);
                         // LineCount is the grid position starting at 1. Skipped empty rows leave
                         // gaps in the numbering.
                         order_detail.LineCount = (nCount+1);
-                        order_detail.ComponentCode = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.COMPONENTCODE].Value);
-                        order_detail.ItemCode = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.ITEMCODE].Value);
-                        order_detail.FirstString = CommonMotions.cnvString(row.Cells[(int)Group1ColumnIndex.FIRSTSTRING].Value);
-                        order_detail.SecondString = CommonMotions.cnvString(row.Cells[(int)Group1ColumnIndex.SECONDSTRING].Value);
+                        order_detail.ComponentCode = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.ComponentCode].Value);
+                        order_detail.ItemCode = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.ItemCode].Value);
+                        order_detail.FirstString = CommonMotions.cnvString(row.Cells[(int)DispDetailGridColumn.FirstName].Value);
+                        order_detail.SecondString = CommonMotions.cnvString(row.Cells[(int)DispDetailGridColumn.SecondName].Value);
                         // UnitCount and UnitPrice are read with cnvInt, so decimals that passed
                         // validation, such as 12.50, are stored without the fraction.
-                        order_detail.UnitCount = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.UNITCOUNT].Value);
-                        order_detail.UnitName = CommonMotions.cnvString(row.Cells[(int)Group1ColumnIndex.UNITNAME].Value);
-                        order_detail.UnitPrice = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.UNITPRICE].Value);
-                        order_detail.OrdersLinePrice = CommonMotions.cnvDouble(row.Cells[(int)Group1ColumnIndex.ORDERLINEPRICE].Value);
-                        order_detail.SourceCode = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.SOURCECODE].Value);
-                        order_detail.SourceDetailCnt = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.DETAILCOUNT].Value);
-                        order_detail.DataTypeFlag = CommonMotions.cnvInt(row.Cells[(int)Group1ColumnIndex.DATATYPE].Value);
-                        order_detail.StatutoryWelfareRate = CommonMotions.cnvDouble(row.Cells[(int)Group1ColumnIndex.STATUTORY_WELFARE_RATE].Value);
+                        order_detail.UnitCount = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.Quantity].Value);
+                        order_detail.UnitName = CommonMotions.cnvString(row.Cells[(int)DispDetailGridColumn.UnitName].Value);
+                        order_detail.UnitPrice = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.UnitPrice].Value);
+                        order_detail.OrdersLinePrice = CommonMotions.cnvDouble(row.Cells[(int)DispDetailGridColumn.PriceValue].Value);
+                        order_detail.SourceCode = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.SourceCode].Value);
+                        order_detail.SourceDetailCnt = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.LedgerDetailNo].Value);
+                        order_detail.DataTypeFlag = CommonMotions.cnvInt(row.Cells[(int)DispDetailGridColumn.DataType].Value);
+                        order_detail.StatutoryWelfareRate = CommonMotions.cnvDouble(row.Cells[(int)DispDetailGridColumn.SWRate].Value);
 
                         // 良判定で登録
                         if ( !DetailDB.InsertAction(order_detail, false) )
@@ -657,11 +657,11 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 StringBuilder WhereString = new StringBuilder{};
-                int nBaseCode = CommonMotions.cnvInt(GetRow.Cells[(int)Group1ColumnIndex.SOURCECODE].Value);
+                int nBaseCode = CommonMotions.cnvInt(GetRow.Cells[(int)DispDetailGridColumn.SourceCode].Value);
                 // Group 2 is the ledger group that these copied rows belong to, and it is the same
                 // group used in UpdateLedgerDetail.
                 int nGroupcnt = 2;
-                int nDetailMax = CommonMotions.cnvInt(GetRow.Cells[(int)Group1ColumnIndex.DETAILCOUNT].Value);
+                int nDetailMax = CommonMotions.cnvInt(GetRow.Cells[(int)DispDetailGridColumn.LedgerDetailNo].Value);
 
                 WhereString.Append(LDetailDB.CreatePrimarykeyString(nBaseCode, nGroupcnt, 0, ""));
                 // The new row takes the next DetailCount: if the current maximum is 4, the copy
@@ -685,7 +685,7 @@ namespace ProcessManagement.Forms.DataEntry
                 WhereString.AppendFormat(", {0}", DataTab.OrderCompanyCode);
                 // Backslashes and single quotes are doubled so that the company name stays inside
                 // the MySQL string literal.
-                WhereString.AppendFormat(", '{0}'", DataTab.PageValueItem[(int)InputValueItemIndex.CompanyName].Text.Replace("\\", "\\\\").Replace("'", "''"));   // CompanyName
+                WhereString.AppendFormat(", '{0}'", DataTab.PageValueItem[(int)PageValue.SubConstractorName].Text.Replace("\\", "\\\\").Replace("'", "''"));   // CompanyName
                 WhereString.Append(", 0");      // 見積金額
                 WhereString.Append(", 0");      // 契約金額
                 WhereString.Append(", 0");      // 決裁金額
@@ -699,7 +699,7 @@ namespace ProcessManagement.Forms.DataEntry
                 WhereString.Append(", A.SourceCode");
                 WhereString.Append(", A.JoinTitleFlg");
                 WhereString.Append(", A.SalaryOnRegist");
-                WhereString.AppendFormat(", {0}", (int)ExistingState.VALID);
+                WhereString.AppendFormat(", {0}", (int)ConstructionLedgerDetail.PurOrderFlgDef.Making);
                 // キーは最終のSubKeyを入れる
                 WhereString.AppendFormat(", {0}", nDetailCnt);
                 WhereString.Append(", 0");      // 全行無効フラグ
@@ -730,7 +730,7 @@ namespace ProcessManagement.Forms.DataEntry
                 WhereString.AppendFormat(" And DetailCount = {0}", nDetailMax);
 
                 // 第一列をチェック加工済みにする
-                if (!LDetailDB.UpdateFeild(WhereString.ToString(), (int)ConstructionItemIndex.PURCHAESORDERFLG, -1, false))
+                if (!LDetailDB.UpdateFeild(WhereString.ToString(), (int)IOConstructionLedgerDetail.TableColumn.PurchaseOrderFlg, -1, false))
                 {
                     // エラーログ作成
                     LogicalErrorMessage("注文書データ：業者変更フラグ更新に失敗しました。", "更新エラー", CommonMotions.GetMethodName());
@@ -738,7 +738,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 変更前のデータをここで変更しておく
-                if (!LDetailDB.UpdateFeild(WhereString.ToString(), (int)ConstructionItemIndex.INVALIDLINE, 1, false))
+                if (!LDetailDB.UpdateFeild(WhereString.ToString(), (int)IOConstructionLedgerDetail.TableColumn.InvalidLine, 1, false))
                 {
                     // エラーログ作成
                     LogicalErrorMessage("注文書データ：業者変更フラグ更新に失敗しました。", "更新エラー", CommonMotions.GetMethodName());
@@ -797,14 +797,14 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach (DataGridViewRow GetRow in DataTab.Group1DataGridView.Rows)
                 {                    
                     // 削除以外の行
-                    if (CommonMotions.cnvInt(GetRow.Cells[(int)Group1ColumnIndex.DATATYPE].Value) != (int)Group1ColumnDatatype.DELETED)
+                    if (CommonMotions.cnvInt(GetRow.Cells[(int)DispDetailGridColumn.DataType].Value) != (int)PurchaseOrderDetail.DataTypeFlagDef.StatutoryWelfare)
                     {
-                        int nCompanyCode = CommonMotions.cnvInt(GetRow.Cells[(int)Group1ColumnIndex.SOURCECODE].Value);             // 工種コード
-                        int nVal  = CommonMotions.cnvInt(GetRow.Cells[(int)Group1ColumnIndex.UNITCOUNT].Value);               // 数量
+                        int nCompanyCode = CommonMotions.cnvInt(GetRow.Cells[(int)DispDetailGridColumn.SourceCode].Value);             // 工種コード
+                        int nVal  = CommonMotions.cnvInt(GetRow.Cells[(int)DispDetailGridColumn.Quantity].Value);               // 数量
                         // The amount is read with cnvInt, so values above the int range or with a
                         // fraction are not carried into this check as they were entered.
-                        int nMony = CommonMotions.cnvInt(GetRow.Cells[(int)Group1ColumnIndex.ORDERLINEPRICE].Value);          // 金額
-                        int nCDetailCount = CommonMotions.cnvInt(GetRow.Cells[(int)Group1ColumnIndex.DETAILCOUNT].Value);     // 詳細キー
+                        int nMony = CommonMotions.cnvInt(GetRow.Cells[(int)DispDetailGridColumn.PriceValue].Value);          // 金額
+                        int nCDetailCount = CommonMotions.cnvInt(GetRow.Cells[(int)DispDetailGridColumn.LedgerDetailNo].Value);     // 詳細キー
                         // 数量修正、金額修正などの行
                         if (nVal != 0 || nMony != 0)
                         {
@@ -818,8 +818,8 @@ namespace ProcessManagement.Forms.DataEntry
                                     // 工事台帳詳細明細に行追加
                                     CreateInsertRowData(nBaseCode, DataTab, GetRow, ref nDetailCnt, ref linecnt, ref DetailList);
                                     // 入力値を更新する
-                                    GetRow.Cells[(int)Group1ColumnIndex.SOURCECODE].Value = nBaseCode;
-                                    GetRow.Cells[(int)Group1ColumnIndex.DETAILCOUNT].Value = nDetailCnt;
+                                    GetRow.Cells[(int)DispDetailGridColumn.SourceCode].Value = nBaseCode;
+                                    GetRow.Cells[(int)DispDetailGridColumn.LedgerDetailNo].Value = nDetailCnt;
                                 }
                             }
                             // 予定行（二次施工→自社施工）
@@ -835,7 +835,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                                 // Existing rows are flagged 1 here. A failure stops the save even
                                 // if earlier rows were already flagged.
-                                if (!LDetailDB.UpdateFeild(WhereString.ToString(), (int)ConstructionItemIndex.PURCHAESORDERFLG, 1, false))
+                                if (!LDetailDB.UpdateFeild(WhereString.ToString(), (int)IOConstructionLedgerDetail.TableColumn.PurchaseOrderFlg, 1, false))
                                 {
                                     // エラーログ作成
                                     LogicalErrorMessage("注文書データ：注文書作成フラグ更新に失敗しました。", "更新エラー", CommonMotions.GetMethodName());
@@ -886,8 +886,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // Both counters are passed by reference and incremented before use, so consecutive
                 // calls for one tab take consecutive LineCount and DetailCount values.
                 ins.LineCount = ++nMaxLine;
-                ins.FirstString = CommonMotions.cnvString(CurRow.Cells[(int)Group1ColumnIndex.FIRSTSTRING].Value);
-                ins.SecondString = CommonMotions.cnvString(CurRow.Cells[(int)Group1ColumnIndex.SECONDSTRING].Value);
+                ins.FirstString = CommonMotions.cnvString(CurRow.Cells[(int)DispDetailGridColumn.FirstName].Value);
+                ins.SecondString = CommonMotions.cnvString(CurRow.Cells[(int)DispDetailGridColumn.SecondName].Value);
                 // ↓ここから Addition ↓
                 ins.CompanyType = 1;
                 ins.CompanyCode = DataTab.OrderCompanyCode;

@@ -133,7 +133,7 @@ namespace ProcessManagement.Forms.DataEntry
                                 sbc.AppendFormat(ioCLD.CreatePrimarykeyString(intCnstructionCode, 2), "");
                                 sbc.AppendFormat(" And DetailCount = {0}", intDetailCount);
                                 if (!ioCLD.UpdateFeild(sbc.ToString(), 
-                                    (short)IOConstructionLedgerDetail.enfForm.PurchaseorderFlag, 0, false))
+                                    (short)IOConstructionLedgerDetail.TableColumn.PurchaseOrderFlg, 0, false))
                                 {
                                     ioPO.rollback();
                                     ioPOD.rollback();
@@ -309,7 +309,7 @@ namespace ProcessManagement.Forms.DataEntry
                 sbc.AppendFormat(ioCLD.CreatePrimarykeyString(intCnstructionCode, 2), "");
                 sbc.AppendFormat(" And DetailCount = {0}", intDetailCount);
                 if (!ioCLD.UpdateFeild(sbc.ToString(),
-                    (short)IOConstructionLedgerDetail.enfForm.PurchaseorderFlag, 0, false))
+                    (short)IOConstructionLedgerDetail.TableColumn.PurchaseOrderFlg, 0, false))
                 {
                     ioPOD.rollback();
                     ioCLD.rollback();

@@ -436,6 +436,143 @@ namespace ProcessManagement.Forms.DataEntry
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
             }
         }
+
+        /// <summary>
+        /// 発注条件・施工指示事項グループの設定：番号と条件の2列のグリッド。
+        /// 先頭行は固定文例（Group4GridStaticString、編集不可）、続く行に条件を入力する。
+        /// </summary>
+        private void CreateGroup4(ref PurchaseOrderInputPage NewPage, int PageCount, int OrderType)
+        {
+            try
+            {
+                GroupBoxEx obj = NewPage.EntryGroupBox[3];
+                obj.BackColor = Color.White;
+                obj.BorderColor = Color.Black;
+                obj.Controls.Add(NewPage.Group4DataGridView);
+                obj.Location = new Point(642, 314);
+                obj.Name = string.Format("PageGroupBoxOrderTermsGroup{0}", PageCount);
+                obj.Size = new Size(654, 158);
+                obj.TabStop = false;
+                obj.Text = (OrderType == 0) ? s_TermsTitle1 : s_TermsTitle2;
+
+                NewPage.Group4CellStyle[0].Alignment = DataGridViewContentAlignment.MiddleCenter;
+                NewPage.Group4TextBoxColumn[0].DefaultCellStyle = NewPage.Group4CellStyle[0];
+                NewPage.Group4TextBoxColumn[0].HeaderText = "№";
+                NewPage.Group4TextBoxColumn[0].Name = string.Format("Group4TextBoxColumnNo{0}", PageCount);
+                NewPage.Group4TextBoxColumn[0].ReadOnly = true;
+                NewPage.Group4TextBoxColumn[0].SortMode = DataGridViewColumnSortMode.NotSortable;
+                NewPage.Group4TextBoxColumn[0].Width = 40;
+
+                NewPage.Group4CellStyle[1].Alignment = DataGridViewContentAlignment.MiddleLeft;
+                NewPage.Group4TextBoxColumn[1].DefaultCellStyle = NewPage.Group4CellStyle[1];
+                NewPage.Group4TextBoxColumn[1].HeaderText = (OrderType == 0) ? s_TermsTitleGrid1 : s_TermsTitleGrid2;
+                NewPage.Group4TextBoxColumn[1].MaxInputLength = 120;
+                NewPage.Group4TextBoxColumn[1].Name = string.Format("Group4TextBoxColumnTerms{0}", PageCount);
+                NewPage.Group4TextBoxColumn[1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                NewPage.Group4TextBoxColumn[1].Width = 570;
+
+                NewPage.Group4CellDefaultStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                NewPage.Group4CellDefaultStyle.BackColor = SystemColors.Control;
+                NewPage.Group4CellDefaultStyle.Font = new Font("ＭＳ 明朝", 12f, FontStyle.Bold, GraphicsUnit.Point, 128);
+
+                DataGridViewEX obj2 = NewPage.Group4DataGridView;
+                obj2.AllowUserToAddRows = false;
+                obj2.AllowUserToDeleteRows = false;
+                obj2.AllowUserToResizeColumns = false;
+                obj2.AllowUserToResizeRows = false;
+                obj2.BackgroundColor = Color.White;
+                obj2.ColumnHeadersDefaultCellStyle = NewPage.Group4CellDefaultStyle;
+                obj2.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                obj2.Columns.AddRange(new DataGridViewColumn[] { NewPage.Group4TextBoxColumn[0], NewPage.Group4TextBoxColumn[1] });
+                obj2.Location = new Point(8, 20);
+                obj2.Name = string.Format("dgvTerms{0}", PageCount);
+                obj2.RowHeadersVisible = false;
+                obj2.RowTemplate.Height = 21;
+                obj2.ScrollBars = ScrollBars.Vertical;
+                obj2.SelectionMode = DataGridViewSelectionMode.CellSelect;
+                obj2.Size = new Size(638, 130);
+                obj2.TabIndex = 20;
+                obj2.CellEnter += new DataGridViewCellEventHandler(dgvTerms_CellEnter);
+                obj2.CellValueChanged += new DataGridViewCellEventHandler(dgvTerms_CellValueChanged);
+                // 固定文例の後に入力行を10行
+                obj2.Rows.Add(Group4GridStaticString.Length + 10);
+                for (int i = 0; i < obj2.RowCount; i++)
+                {
+                    obj2.Rows[i].Cells[0].Value = (i + 1).ToString();
+                    if (i < Group4GridStaticString.Length)
+                    {
+                        obj2.Rows[i].Cells[1].Value = Group4GridStaticString[i];
+                        obj2.Rows[i].ReadOnly = true;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 指示事項グループの設定：主任技術者・安全衛生責任者の選択と作業員数（発注書の場合のみ表示）
+        /// </summary>
+        private void CreateGroup5(ref PurchaseOrderInputPage NewPage, int PageCount, int OrderType)
+        {
+            try
+            {
+                GroupBoxEx obj = NewPage.EntryGroupBox[4];
+                obj.BackColor = Color.White;
+                obj.BorderColor = Color.Black;
+                obj.Controls.AddRange(NewPage.Group5Fix);
+                obj.Controls.AddRange(NewPage.Group5ComboBox);
+                obj.Controls.Add(NewPage.Group5TextBox);
+                obj.Location = new Point(6, 478);
+                obj.Name = string.Format("PageGroupBoxEtcGroup{0}", PageCount);
+                obj.Size = new Size(1290, 60);
+                obj.TabStop = false;
+                obj.Text = "施工体制";
+                obj.Visible = (OrderType != 0);
+
+                string[] FixText = { "主任技術者", "安全衛生責任者", "作業員数", "名" };
+                string[] ComboName = { "Group5TextBoxLeadEngineer", "Group5TextBoxSafetyOfficer" };
+                for (int i = 0; i < NewPage.Group5Fix.Length; i++)
+                {
+                    Label lbl = NewPage.Group5Fix[i];
+                    lbl.BackColor = (i < 3) ? Color.Cyan : Color.White;
+                    lbl.BorderStyle = (i < 3) ? BorderStyle.Fixed3D : BorderStyle.None;
+                    lbl.Location = new Point(8 + i * 380, 24);
+                    lbl.Name = string.Format("Group5Fix{0}_{1}", i, PageCount);
+                    lbl.Size = new Size((i < 3) ? 140 : 30, 25);
+                    lbl.Text = FixText[i];
+                    lbl.TextAlign = ContentAlignment.MiddleCenter;
+                }
+                NewPage.Group5Fix[3].Location = new Point(1018, 24);
+                for (int i = 0; i < NewPage.Group5ComboBox.Length; i++)
+                {
+                    ComboBox cmb = NewPage.Group5ComboBox[i];
+                    cmb.Font = new Font("ＭＳ 明朝", 12f, FontStyle.Bold, GraphicsUnit.Point, 128);
+                    cmb.Location = new Point(150 + i * 380, 24);
+                    cmb.Name = string.Format("{0}{1}", ComboName[i], PageCount);
+                    cmb.Size = new Size(220, 24);
+                    cmb.TabIndex = 21 + i;
+                    cmb.Enter += new EventHandler(txtBoxS001_Enter);
+                    cmb.TextChanged += new EventHandler(txtBox_TextChanged);
+                }
+                NewPage.Group5TextBox.Font = new Font("ＭＳ 明朝", 12f, FontStyle.Bold, GraphicsUnit.Point, 128);
+                NewPage.Group5TextBox.ImeMode = ImeMode.Disable;
+                NewPage.Group5TextBox.Location = new Point(910, 24);
+                NewPage.Group5TextBox.MaxLength = 4;
+                NewPage.Group5TextBox.Name = string.Format("Group5TextBoxWokers{0}", PageCount);
+                NewPage.Group5TextBox.Size = new Size(100, 25);
+                NewPage.Group5TextBox.TabIndex = 23;
+                NewPage.Group5TextBox.TextAlign = HorizontalAlignment.Right;
+                NewPage.Group5TextBox.Enter += new EventHandler(txtBoxS001_Enter);
+                NewPage.Group5TextBox.TextChanged += new EventHandler(txtBox_TextChanged);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+        }
 		#endregion
         #endregion
     }

@@ -57,77 +57,6 @@ namespace ProcessManagement.Forms.DataEntry
             Fee = 6,
         }
 
-        /// <summary>
-        /// Grid列名称の小分類
-        /// </summary>
-        private enum DispDetailGridColumn
-        {
-            /// <summary>
-            /// 0:NO            キー項目
-            /// </summary>
-            NO = 0,
-
-            /// <summary>
-            /// 1:CmRowType     キー項目
-            /// </summary>
-            CmRowType,
-
-            /// <summary>
-            /// 2:OptionFlag    キー項目    出精値引フラグ
-            /// </summary>
-            OptionFlag,
-
-            /// <summary>
-            /// 3:MakerNo       キー項目       
-            /// </summary>
-            MakerNo,
-
-            /// <summary>
-            /// 4:Name          名称        名称
-            /// </summary>
-            Name,
-
-            /// <summary>
-            /// 5:Standard      仕様        仕様
-            /// </summary>
-            Standard,
-
-            /// <summary>
-            /// 6:Unit          単位        単位
-            /// </summary>
-            Unit,
-
-            /// <summary>
-            /// 7:Quantity      数量        数量
-            /// </summary>
-            Quantity,
-
-            /// <summary>
-            /// 8:Price         単価        単価
-            /// </summary>
-            Price,
-
-            /// <summary>
-            /// 9:Fee           金額        金額
-            /// </summary>
-            Fee,
-
-            /// <summary>
-            /// 10:Supplement   補足        補足
-            /// </summary>
-            Supplement,
-
-            /// <summary>
-            /// 11:DetailNo     キー項目
-            /// </summary>
-            DetailNo,
-
-            /// <summary>
-            /// 12:PrintRow     キー項目    翻訳改行
-            /// </summary>
-            PrintRow,
-        }
-
         #endregion 内部クラス(Enum)
 
         #region private変数
@@ -324,7 +253,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// </summary>
         public static int GridColumnCount
         {
-            // Equals the number of DispDetailGridColumn members, 13; adding a member changes the
+            // Equals the number of DispDetailGridColumn members, 16; adding a member changes the
             // grid width.
             get { return Enum.GetNames(typeof(DispDetailGridColumn)).Length; }
         }
@@ -586,6 +515,9 @@ namespace ProcessManagement.Forms.DataEntry
         private void FrmPurchaseOrderEntry_Shown(object sender, EventArgs e)
         {
             // Data loads on Shown, not Load, so the form is already visible when loading starts.
+            // Mono raises Shown again when the form is shown after the selection dialog, so the
+            // handler runs once as it does on .NET.
+            Shown -= FrmPurchaseOrderEntry_Shown;
             InitFormLoad();
         }
 
@@ -977,8 +909,8 @@ namespace ProcessManagement.Forms.DataEntry
                 int icol = e.ColumnIndex;
 
                 //名称、仕様、数量列は日本語入力起動それ以外は英数固定
-                if (icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Name
-                    || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Standard
+                if (icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.FirstName
+                    || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.SecondName
                     || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Quantity)
                 {
                     FocusGrid.ImeMode = System.Windows.Forms.ImeMode.On;
@@ -998,9 +930,9 @@ namespace ProcessManagement.Forms.DataEntry
 
                 //単位、単価、金額列フォーカス時値退避
                 icol = e.ColumnIndex;
-                if (icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Unit
-                    || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Price
-                    || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Fee)
+                if (icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.UnitName
+                    || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.UnitPrice
+                    || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.PriceValue)
                 {
                     // Snapshot of the value on entry, used by CellValueChanged to skip unchanged
                     // unit, price and fee cells.
@@ -1249,9 +1181,9 @@ namespace ProcessManagement.Forms.DataEntry
             CustomControls.DataGridViewEX FocusGrid = (CustomControls.DataGridViewEX)sender;
             //単位、単価、金額で値が変わらない場合は無処理
             int icol = e.ColumnIndex;
-            if (icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Unit
-                || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Price
-                || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.Fee)
+            if (icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.UnitName
+                || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.UnitPrice
+                || icol == (int)FrmPurchaseOrderEntry.DispDetailGridColumn.PriceValue)
             {
                 // Compares object references, not values: a boxed number read back from the cell
                 // is usually a different object even when equal, so this early return mainly

@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms.ControlsAction;
 using ProcessManagement.Forms.CustomControls;
+using ProcessManagement.Forms.SubForms;
 
 namespace ProcessManagement.Forms.DataEntry
 {
@@ -94,7 +99,7 @@ namespace ProcessManagement.Forms.DataEntry
                 frmAppScreen.ApprovalCode = ClsExcute.AppovalList.First(x => x.Value.Equals("注文書承認")).Key;
                 frmAppScreen.OrderNo = m_OrderNo;
 
-                if (frmAppScreen.ApprovalDataUpDate(ApprovalClsCd.APPOINT, false, true) == false)
+                if (frmAppScreen.ApprovalDataUpDate(CommonDefine.CommonState.Approval, false, true) == false)
                 {
                     MessageBox.Show("承認に失敗しました。", "承認エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -143,7 +148,7 @@ namespace ProcessManagement.Forms.DataEntry
                 frmAppScreen.ApprovalCode = ClsExcute.AppovalList.First(x => x.Value.Equals("注文書承認")).Key;
                 frmAppScreen.OrderNo = m_OrderNo;
 
-                if (frmAppScreen.ApprovalDataUpDate(ApprovalClsCd.ARREST, false, true) == false)
+                if (frmAppScreen.ApprovalDataUpDate(CommonDefine.CommonState.Suspend, false, true) == false)
                 {
                     MessageBox.Show("保留に失敗しました。", "保留エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -202,7 +207,7 @@ namespace ProcessManagement.Forms.DataEntry
                 frmAppScreen.ApprovalCode = ClsExcute.AppovalList.First(x => x.Value.Equals("注文書承認")).Key;
                 frmAppScreen.OrderNo = m_OrderNo;
 
-                if (frmAppScreen.ApprovalDataUpDate(ApprovalClsCd.NEVER, false, true) == false)
+                if (frmAppScreen.ApprovalDataUpDate(CommonDefine.CommonState.Deny, false, true) == false)
                 {
                     MessageBox.Show("不承認に失敗しました。", "不承認エラー", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
@@ -308,7 +313,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Subscribed before Show so the close handler is attached for the whole life of
                 // the window.
                 helpfrm.FormClosed += new FormClosedEventHandler(FrmHelp_FormClosed);
-                helpfrm.ProcessNo = (int)HlepClsCd.HLEP_PURCHASEORDERENTRY;
+                helpfrm.ProcessNo = (int)ClsExcute.ProcessExecuteNo.PurchaseOrderEntry;
                 helpfrm.Show(this);
                 
             }
@@ -344,6 +349,163 @@ namespace ProcessManagement.Forms.DataEntry
         /// <summary>
         /// 使用中のリソースをすべてクリーンアップします。
         /// </summary>
+        /// <summary>
+        /// 主任技術者・安全衛生責任者の選択肢（担当者マスタ）を設定する
+        /// </summary>
+        private void SetInitcmbPersonInCharge(PurchaseOrderInputPage inputpage)
+        {
+            IOMPersonInCharge PersonDB = new IOMPersonInCharge();
+            try
+            {
+                List<PersonInChargeMaster> PersonList = new List<PersonInChargeMaster>();
+                PersonDB.SelectAction(" Order By DisplayOrder, PersonCode", ref PersonList, true);
+                foreach (ComboBox cmb in inputpage.Group5ComboBox)
+                {
+                    List<KeyValuePair<string, string>> DataList = PersonList.Select(
+                        x => new KeyValuePair<string, string>(x.PersonCode.ToString(), x.PersonName)).ToList();
+                    ComboBoxAction.InitDataSetCombBox(cmb, DataList);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+            finally
+            {
+                PersonDB.close();
+                PersonDB = null;
+            }
+        }
+
+        /// <summary>
+        /// 表示中の注文書の発注先を変更する（変更前後の会社コードを m_ChangeCompany に記録する）
+        /// </summary>
+        private void ChangeCompanyOrders()
+        {
+            FrmSubContractorDiag frm = new FrmSubContractorDiag();
+            try
+            {
+                PurchaseOrderInputPage CurrentPage = m_TabPageList[GetCurrentTabCount()];
+                frm.ConstructionCode = m_ConstructionCode;
+                frm.ShowDialog();
+                if (frm.EndButton != DialogResult.OK) return;
+                if (frm.SelectData.CompanyCode == CurrentPage.OrderCompanyCode) return;
+
+                m_ChangeCompany.Add(new KeyValuePair<int, int>(CurrentPage.OrderCompanyCode, frm.SelectData.CompanyCode));
+                CurrentPage.OrderCompanyCode = frm.SelectData.CompanyCode;
+                CurrentPage.CompanyChange = true;
+                CurrentPage.EntryTab.Text = frm.SelectData.CompanyName;
+                CurrentPage.PageValueItem[(int)PageValue.SubConstractorName].Text = frm.SelectData.CompanyName;
+                m_bChengeAns = true;
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+            finally
+            {
+                frm.Dispose();
+                frm = null;
+            }
+        }
+
+        /// <summary>
+        /// 表示中の注文書の法定福利費を現在の率で計算し直す
+        /// </summary>
+        private void RateSet()
+        {
+            try
+            {
+                CalculateDetailGridTotal(m_TabPageList[GetCurrentTabCount()].Group1DataGridView);
+                m_bChengeAns = true;
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 承認の順番チェックを行う
+        /// </summary>
+        private bool CheckApprovalOrder()
+        {
+            try
+            {
+                if (!ClsCommonApproval.CheckProcessApprovalSequence(m_ConstructionCode, (int)CommonDefine.ExecApprovaryDiv.Order, m_OrderNo))
+                {
+                    MessageBox.Show("１つ前の承認が確定していません。", "承認順番エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 承認申請：未登録の変更を登録して承認画面の処理を次に登録する
+        /// </summary>
+        private bool PettionProcess()
+        {
+            try
+            {
+                if (m_bChengeAns && !DataEntryProcess()) return false;
+
+                int ProcessNo = ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.ApprovalScreen);
+                ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.Add(m_ConstructionCode);
+                ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.Add((int)CommonDefine.ExecApprovaryDiv.Order);
+                ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.Add(m_OrderNo);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 確認（一人承認）：未登録の変更を登録して承認処理を行う
+        /// </summary>
+        private bool OneApprovalProcess()
+        {
+            FrmApprovalScreen Frm = new FrmApprovalScreen();
+            try
+            {
+                if (m_bChengeAns && !DataEntryProcess()) return false;
+
+                if (MessageBox.Show("確認処理を行います、確認後は変更できません。\r\nよろしいでしょうか？", "処理確認",
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return false;
+
+                Frm.ConstructionCode = m_ConstructionCode;
+                Frm.ApprovalCode = (int)CommonDefine.ExecApprovaryDiv.Order;
+                Frm.OrderNo = m_OrderNo;
+                Frm.PurchaseOrderSeqNo = m_TabPageList.Select(x => x.SeqNo).ToList();
+                Frm.WindowState = FormWindowState.Minimized;
+                Frm.Show();
+                Frm.Visible = false;
+                if (!Frm.OneApprovalProcess) return false;
+
+                CommonMotions.EntryEndMessage("注文書", "確認");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                return false;
+            }
+            finally
+            {
+                Frm.Close();
+                Frm.Dispose();
+                Frm = null;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

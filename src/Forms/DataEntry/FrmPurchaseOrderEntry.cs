@@ -312,7 +312,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (m_DetailList.Count > 0) return;
                 var strSQL = new StringBuilder();
                 strSQL.Append(IO_ProcessApprovalDetail.CreatePrimarykeyString(m_ConstructionCode,
-                    (int) ProcessFuncNoDefine.ProcessFuncType.PurchaseOrder, m_OrderNo, 0));
+                    (int) CommonDefine.ExecApprovaryDiv.Order, m_OrderNo, 0));
                 strSQL.Append(" ORDER BY ORDERNO");
                 var ProcessApprovalList = new List<ProcessApprovalDetail>();
                 if (IO_ProcessApprovalDetail.SelectAction(strSQL.ToString(), ref ProcessApprovalList, true) == false)
@@ -336,9 +336,9 @@ namespace ProcessManagement.Forms.DataEntry
                         string.Empty, //[4]会社名 ※無し
                         0, //[5]発注先コード ※無し
                         m_ConstructionCode, //[6]見積工事番号
-                        (int) CompanyDivisionDefine.CompanyDivisionCodeValue.Construction, //[7]見積作成元
+                        0, //[7]見積作成元
                         string.Empty, //[8]見積書管理番号 ※無し
-                        (int) MergeType.DisplayErrorType.NotMerged, //[9]統合タイプ
+                        0, //[9]統合タイプ
                         Dr.LinkCode, //[10]表示リンクコード
                         0, //[11]リンク工事番号 ※未使用
                         m_OrderNo, //[12]発注管理番号
@@ -468,7 +468,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 // 決裁情報設定
                 if (ClsCommonApproval.CheckProcessApproval(m_ConstructionCode,
-                    ProcessFuncNoDefine.ProcessFuncType.PurchaseOrder, m_OrderNo))
+                    (int) CommonDefine.ExecApprovaryDiv.Order, m_OrderNo))
                 {
                     m_bApprovalLock = true;
                     m_EditLock = true;
@@ -481,7 +481,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 他の情報を設定
                 CreateProcessContextMenu(m_SubForm);
                 // 決裁情報を設定
-                ClsCommonApproval.CtrlConstrAppPanel(ProcessFuncNoDefine.ProcessFuncType.PurchaseOrder, m_ConstructionCode,
+                ClsCommonApproval.CtrlConstrAppPanel((int) CommonDefine.ExecApprovaryDiv.Order, m_ConstructionCode,
                     m_OrderNo, m_ApplPnlList);
             }
             catch (Exception error)
@@ -506,7 +506,7 @@ namespace ProcessManagement.Forms.DataEntry
                     "-", 8);
                 var strSQL = new StringBuilder();
                 strSQL.Append(IOConstructionBaseInfoDetails.CreatePrimarykeyString(m_ConstructionCode,
-                    (int) BaseInfoDetailDefine.DetailNo.Name));
+                    (int) ConstructionBaseInfoDetail.DataNoDef.ConstructionName));
                 ConstructionBaseInfoDetail constructionBaseInfoDetail = new ConstructionBaseInfoDetail();
                 // If the name record is missing, the header stops here and the remaining labels
                 // stay empty.
@@ -517,9 +517,9 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(IOConstructionBaseInfoDetails.CreatePrimarykeyString(m_ConstructionCode, 0));
                 // Site name, zip code and address are joined in DetailNo order into one label.
                 strSQL.AppendFormat(" And (DetailNo = {0} Or DetailNo = {1} Or DetailNo = {2})",
-                    (int) BaseInfoDetailDefine.DetailNo.SiteName,
-                    (int) BaseInfoDetailDefine.DetailNo.ZipCode,
-                    (int) BaseInfoDetailDefine.DetailNo.Address);
+                    (int) ConstructionBaseInfoDetail.DataNoDef.ConstructionPlace1,
+                    (int) ConstructionBaseInfoDetail.DataNoDef.PlaceZipCode,
+                    (int) ConstructionBaseInfoDetail.DataNoDef.ConstructionPlace2);
                 strSQL.Append(" Order By DetailNo");
                 var constructionBaseInfoDetails = new List<ConstructionBaseInfoDetail>();
                 IOConstructionBaseInfoDetails.SelectAction(strSQL.ToString(), ref constructionBaseInfoDetails, true);
@@ -542,7 +542,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // button is selected. With no orders, the first option is used.
                 if (purchaseOrders.Count != 0)
                 {
-                    if (purchaseOrders[0].OrderSheetType == (int) OrderSheetTypeDefine.OrderSheetCodeValue.Estimate)
+                    if (purchaseOrders[0].OrderSheetType == 0)
                     {
                         radioButton1.Checked = true;
                     }
@@ -602,7 +602,7 @@ namespace ProcessManagement.Forms.DataEntry
                     m_OrderNo =
                         IO_ProcessApporval.SelectMaxOrderNoCount(
                             IO_ProcessApporval.CreatePrimarykeyString(m_ConstructionCode,
-                                (int) ProcessFuncNoDefine.ProcessFuncType.PurchaseOrder), true);
+                                (int) CommonDefine.ExecApprovaryDiv.Order), true);
                     // The new order number is the current maximum plus one. If there is no order
                     // yet, the maximum is 0, so the result is 1.
                     m_OrderNo++;
@@ -871,7 +871,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Column 1 marks this row as the statutory welfare line, and column 14 is set to 1
                 // for it, while ordinary detail rows carry 0 in both. Code that later recognises
                 // or recalculates the welfare line depends on these markers.
-                GridLine.Cells[1].Value = (int) PurchaseOrderInputPage.PageDefine.Legal_welfare;
+                GridLine.Cells[1].Value = (int) PurchaseOrderDetail.GroupCountDef.StatutoryWelfare;
                 GridLine.Cells[2].Value = 0;
                 GridLine.Cells[3].Value = 0;
                 GridLine.Cells[4].Value = s_StatutoryWelfareName;
@@ -936,7 +936,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                const int nProcNo = (int) ProcessFuncNoDefine.ProcessFuncType.ConstructionBudget;
+                const int nProcNo = (int) ClsExcute.ProcIndex.ConstructionBudget;
                 // Only one budget summary screen is kept per process number. If one is already
                 // open, it is brought to the front and no second one is created.
                 var frm = (FrmConstructionBudget)ClsExcute.SubFormHandleList[nProcNo].SubFormHandle;

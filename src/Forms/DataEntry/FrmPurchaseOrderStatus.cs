@@ -192,7 +192,7 @@ namespace ProcessManagement.Forms.DataEntry
 
       // Title rows and detail rows both carry the construction code, so either one opens the same
       // construction.
-      SubProcessExecute(CommonMotions.cnvIntFromStringCode(dgvMaster.CurrentRow.Cells[(int)DispColumn.ConstructionCode].Value.ToString()));
+      SubProcessExecute(CommonMotions.cnvIntFromStringCode(dgvMaster.CurrentRow.Cells[(int)DispColumn.ConstructionCode].Value.ToString(), "-"));
     }
     /// <summary>
     /// フォームキー下げ（エンターキーで次項目へフォーカス移動）
@@ -823,7 +823,7 @@ namespace ProcessManagement.Forms.DataEntry
           objRec[(int)DispColumn.ConstructionName] = CommonMotions.cnvString(readWrk[(int)GetData.CompanyName]);  // 協力会社名
           objRec[(int)DispColumn.PrintOut] = string.Empty; // 印刷済
           objRec[(int)DispColumn.Status] = string.Empty; // 状態
-          objRec[(int)DispColumn.ConstructionCode] = CommonMotions.cnvStringCodeFromInt(ConstrCode);
+          objRec[(int)DispColumn.ConstructionCode] = CommonMotions.cnvStringCodeFromInt(ConstrCode, "-", 8);
           objRec[(int)DispColumn.PrintOutDate] = date[0]; // 発給日
           objRec[(int)DispColumn.MailingDate] = date[1];  // 郵送日
           objRec[(int)DispColumn.ReturnDate] = date[2];   // 返送日
@@ -900,7 +900,7 @@ namespace ProcessManagement.Forms.DataEntry
         objRec[(int)DispColumn.ConstructionName] = outstr;
         objRec[(int)DispColumn.PrintOut] = strPrintOut;
         objRec[(int)DispColumn.Status] = strConstStatus;
-        objRec[(int)DispColumn.ConstructionCode] = CommonMotions.cnvStringCodeFromInt(ConstrCode);
+        objRec[(int)DispColumn.ConstructionCode] = CommonMotions.cnvStringCodeFromInt(ConstrCode, "-", 8);
         objRec[(int)DispColumn.PrintOutDate] = string.Empty;
         objRec[(int)DispColumn.MailingDate] = string.Empty;
         objRec[(int)DispColumn.ReturnDate] = string.Empty;

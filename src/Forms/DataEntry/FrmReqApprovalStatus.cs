@@ -1493,7 +1493,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // SQLの作成            
                 StringBuilder strSql = new StringBuilder();
 
-                CommonMotions.CreateMan2DepInfoSQL(ref strSql, iPeriod, iPersonCode);
+                CommonMotions.CreateMan2DepInfoSQL(ref strSql, iPeriod, iPersonCode, DateTime.MinValue);
 
                 // データベースの格納用配列 
                 ArrayList result = new ArrayList();

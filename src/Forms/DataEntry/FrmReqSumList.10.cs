@@ -31,9 +31,9 @@ namespace ProcessManagement.Forms.DataEntry
             // On an exception the error is only logged, so PdDWork can be left partly filled.
             try
             {
-                PdDWork.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.会社情報.会社コード].Value);
+                PdDWork.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);
                 PdDWork.TargetDate = CommonMotions.cnvInt(cmbTargetMonth.SelectedValue);
-                PdDWork.SeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.請求情報.シーケンス番号].Value);
+                PdDWork.SeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);
                 // A sequence number below 1 means the row has no stored payment line yet, so the
                 // caller's new numbers are used. Both fall back to 0 when no new numbers are
                 // given.
@@ -41,23 +41,23 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     PdDWork.SeqNo = nSeqNoNew;
                 }
-                PdDWork.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.請求情報.行番号].Value);
+                PdDWork.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);
                 if (PdDWork.LineCount < 1)
                 {
                     PdDWork.LineCount = nLineCountNew;
                 }
-                PdDWork.LabourKind = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.会社情報.労働力属性].Value);
+                PdDWork.LabourKind = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LabourKind].Value);
 
-                PdDWork.BillPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.今回請求額].Value);
-                PdDWork.DiscountPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.値引額].Value);
-                PdDWork.OffsetPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.殺相額].Value);
-                PdDWork.NextCoPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.先残].Value);
-                PdDWork.HighwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.ﾊｲｳｪｲ].Value);
-                PdDWork.HardwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.ﾊｰﾄﾞｳｪｲ].Value);
-                PdDWork.IndsWasteTax = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.産業廃棄物税].Value);
-                PdDWork.CnstrPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DgvReqSummary.支払情報.建退共].Value);
-                PdDWork.CnstrPriceExist = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.支払情報.建退共有無].Value);
-                PdDWork.ApprovalPersonCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.支払情報.支払予定印].Value);
+                PdDWork.BillPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.KojiSeikyu].Value);
+                PdDWork.DiscountPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.KojiNebiki].Value);
+                PdDWork.OffsetPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.KojiSousai].Value);
+                PdDWork.NextCoPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.JikaiKurikosi].Value);
+                PdDWork.HighwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.KojiKosoku].Value);
+                PdDWork.HardwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.KojiKanamono].Value);
+                PdDWork.IndsWasteTax = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.KojiSannhaiZei].Value);
+                PdDWork.CnstrPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.KyoryokuKin].Value);
+                PdDWork.CnstrPriceExist = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.KyoryokuUmu].Value);
+                PdDWork.ApprovalPersonCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.TantoShoninCode].Value);
             }
             catch (Exception e)
             {
@@ -83,10 +83,10 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 //請求書類明細データの読込
-                int nConstrCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.工事コード].Value);
-                int nCompCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.会社情報.会社コード].Value);
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.請求情報.シーケンス番号].Value);
-                int nLedgerDetail = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳詳細行].Value);
+                int nConstrCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.GenbaCode].Value);
+                int nCompCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);
+                int nLedgerDetail = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerDetailNo].Value);
                 //工種項目最終行の探索
                 StringBuilder sb = new StringBuilder();
                 sb.Append(IoDetail.CreatePrimarykeyString(nConstrCode, 2));
@@ -96,10 +96,10 @@ namespace ProcessManagement.Forms.DataEntry
 
                 //処理対象を台帳詳細
                 DataGridViewRow[] TagRow = dgvData.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DgvReqSummary.内部情報.行区分].Value) == 0  //通常業者のみ
-                           && CommonMotions.cnvInt(x.Cells[(int)DgvReqSummary.内部情報.工事コード].Value) == nConstrCode
-                           && CommonMotions.cnvInt(x.Cells[(int)DgvReqSummary.会社情報.会社コード].Value) == nCompCode
-                           && CommonMotions.cnvInt(x.Cells[(int)DgvReqSummary.内部情報.台帳詳細行].Value) == nLedgerDetail
+                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowType].Value) == 0  //通常業者のみ
+                           && CommonMotions.cnvInt(x.Cells[(int)DispColumn.GenbaCode].Value) == nConstrCode
+                           && CommonMotions.cnvInt(x.Cells[(int)DispColumn.CompanyCode].Value) == nCompCode
+                           && CommonMotions.cnvInt(x.Cells[(int)DispColumn.LedgerDetailNo].Value) == nLedgerDetail
                            ).ToArray();
 
                 //台帳用協力業者名
@@ -107,10 +107,10 @@ namespace ProcessManagement.Forms.DataEntry
                 Int64 nBillPrice = 0;
                 if (TagRow.Count() > 0)
                 {
-                    strCompanyName = CommonMotions.cnvString(TagRow[0].Cells[(int)DgvReqSummary.会社情報.会社名].Value);
+                    strCompanyName = CommonMotions.cnvString(TagRow[0].Cells[(int)DispColumn.CompanyName].Value);
 
                     //台帳用今回請求合計
-                    nBillPrice = TagRow.Cast<DataGridViewRow>().Sum(x => CommonMotions.cnvLong(x.Cells[(int)DgvReqSummary.支払情報.今回請求額].Value));
+                    nBillPrice = TagRow.Cast<DataGridViewRow>().Sum(x => CommonMotions.cnvLong(x.Cells[(int)DispColumn.KojiSeikyu].Value));
                 }
                 else
                 {
@@ -120,31 +120,31 @@ namespace ProcessManagement.Forms.DataEntry
 
                 DetailRec.ConstructionCode = nConstrCode;
                 DetailRec.GroupCount = 2;
-                DetailRec.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳行番号].Value);
+                DetailRec.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerLineNo].Value);
                 // A ledger line number of 0 means the row has never been linked, so it is given a
                 // new line at the end of the group.
                 if (DetailRec.LineCount == 0)
                 {
                     DetailRec.LineCount = nMaxLineCount;
                 }
-                DetailRec.SecondString = CommonMotions.cnvString(CurRow.Cells[(int)DgvReqSummary.会社情報.第二名称].Value);
+                DetailRec.SecondString = CommonMotions.cnvString(CurRow.Cells[(int)DispColumn.DetailName].Value);
                 // A second name that is unchanged from the value loaded with the row is written as
                 // empty. Only a name the user actually edited is stored in the ledger.
-                if (DetailRec.SecondString == CommonMotions.cnvString(CurRow.Cells[(int)DgvReqSummary.内部情報.第二名称初期値].Value))
+                if (DetailRec.SecondString == CommonMotions.cnvString(CurRow.Cells[(int)DispColumn.DetailNameBlank].Value))
                 {
                     DetailRec.SecondString = string.Empty;
                 }
 
                 DetailRec.CompanyType = 1;  //工種区分は協力会社
-                DetailRec.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.会社情報.会社コード].Value);
+                DetailRec.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);
                 DetailRec.CompanyName = strCompanyName;
                 DetailRec.IndependentFlg = 1;
                 DetailRec.SourceCode = nConstrCode;  //参照工事コード初期値は現場のコード
-                DetailRec.DetailCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳詳細行].Value);
+                DetailRec.DetailCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerDetailNo].Value);
 
                 ExcuteRec.ConstructionCode = nConstrCode;
                 ExcuteRec.GroupCount = 2;
-                ExcuteRec.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳行番号].Value);
+                ExcuteRec.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerLineNo].Value);
                 // This must use the same line as DetailRec above, so the detail record and its
                 // execution amount stay paired.
                 if (ExcuteRec.LineCount == 0)
@@ -152,7 +152,7 @@ namespace ProcessManagement.Forms.DataEntry
                     ExcuteRec.LineCount = nMaxLineCount;
 
                 }
-                ExcuteRec.ColumnCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳列番号].Value);
+                ExcuteRec.ColumnCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerColNo].Value);
                 ExcuteRec.PaymentAmount = nBillPrice;
                 int nTargetMonth = CommonMotions.cnvInt(cmbTargetMonth.SelectedValue);
                 // The target month is held as a yyyymm integer and is turned into the first day of
@@ -522,8 +522,8 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.請求情報.会社コード].Value);
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.請求情報.シーケンス番号].Value);
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SubConstractorCode].Value);
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);
                 // The billing record is locked before it is deleted. The key uses the month that
                 // was selected when the data was loaded (m_SelTargetDate), not the combo's current
                 // value.
@@ -575,7 +575,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (m_BeforeRowIndex >= 0)
                 {
                     DataGridViewRow BeforeRow = dgvWork.Rows[(int)m_BeforeRowIndex];
-                    int exsistSlipCount = CommonMotions.cnvInt(BeforeRow.Cells[(int)DgvReqSummary.内部情報.台帳詳細行].Value);
+                    int exsistSlipCount = CommonMotions.cnvInt(BeforeRow.Cells[(int)DispColumn.LedgerDetailNo].Value);
                     SetLinkLedgerColor(BeforeRow, exsistSlipCount);
                 }
                 m_BeforeRowIndex = -1;
@@ -584,7 +584,7 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewRow CurRow = dgvWork.CurrentRow;
                 // Only normal rows (row type 0) can be selected for work. Subtotal and other rows
                 // leave all buttons disabled.
-                if (CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.行区分].Value) != 0)
+                if (CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.RowType].Value) != 0)
                 {
                     return;
                 }
@@ -604,13 +604,13 @@ namespace ProcessManagement.Forms.DataEntry
 
 
                 //工事コード
-                int nTradeCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.工事コード].Value);
+                int nTradeCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.GenbaCode].Value);
                 //帳簿行番号
-                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳行番号].Value);
+                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerLineNo].Value);
                 //帳簿列番号
-                int nColumnCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳列番号].Value);
+                int nColumnCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerColNo].Value);
                 //台帳詳細行番号
-                int nDetailCount = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.台帳詳細行].Value);
+                int nDetailCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerDetailNo].Value);
 
                 // The linking buttons are offered only while the row's ledger link is incomplete,
                 // meaning any of site, line, column or detail is below 1.
@@ -625,7 +625,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 //選択会社の請求・支払（自動割振可能な状態）を確認する
-                int nCompanyOfLine = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.会社情報.会社コード].Value);
+                int nCompanyOfLine = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);
                 // Automatic assignment is judged only in company view, from that company's
                 // subtotal row. Without a subtotal row the handler returns before recording the
                 // row index.
@@ -633,7 +633,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     //選択行が会社で表示されている場合のチェック
                     int nOtherExp = SearchRowIndex(
-                                        (int)DgvReqSummary.請求情報.会社コード,
+                                        (int)DispColumn.SubConstractorCode,
                                         nCompanyOfLine,                  //会社コード
                                         RowsTypeDef.小計);
                     if (nOtherExp < 0)
@@ -644,19 +644,19 @@ namespace ProcessManagement.Forms.DataEntry
 
                     //請求金額
                     Int64[] NaibuCost = new Int64[4];
-                    NaibuCost[0] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.請求金額.請求額].Value);
-                    NaibuCost[1] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.請求金額.ﾊｲｳｪｲ].Value);
-                    NaibuCost[2] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.請求金額.ﾊｰﾄﾞｳｪｲ].Value);
-                    NaibuCost[3] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.請求金額.産業廃棄物税].Value);
+                    NaibuCost[0] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.SomuSeikyu].Value);
+                    NaibuCost[1] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.SomuKosoku].Value);
+                    NaibuCost[2] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.SomuKanamono].Value);
+                    NaibuCost[3] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.SomuSannhaiZei].Value);
 
                     //支払額
                     Int64[] PayCost = new Int64[7];
-                    PayCost[1] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.支払情報.今回請求額].Value);
-                    PayCost[2] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.支払情報.値引額].Value);
-                    PayCost[3] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.支払情報.殺相額].Value);
-                    PayCost[4] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.支払情報.ﾊｲｳｪｲ].Value);
-                    PayCost[5] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.支払情報.ﾊｰﾄﾞｳｪｲ].Value);
-                    PayCost[6] = CommonMotions.cnvInt(SumRow.Cells[(int)DgvReqSummary.支払情報.産業廃棄物税].Value);
+                    PayCost[1] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.KojiSeikyu].Value);
+                    PayCost[2] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.KojiNebiki].Value);
+                    PayCost[3] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.KojiSousai].Value);
+                    PayCost[4] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.KojiKosoku].Value);
+                    PayCost[5] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.KojiKanamono].Value);
+                    PayCost[6] = CommonMotions.cnvInt(SumRow.Cells[(int)DispColumn.KojiSannhaiZei].Value);
 
                     //ボタン利用可否判定
                     if (NaibuCost.Sum(x => x) > 0 && NaibuCost.Sum() == PayCost.Sum())
@@ -689,23 +689,23 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewRow CurRow = dgvWork.CurrentRow;
 
                 //会社コードの取得
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.会社情報.会社コード].Value);
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);
 
                 //対象グループを取得（削除行は除く）
                 DataGridViewRow[] TagRows = dgvWork.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DgvReqSummary.会社情報.会社コード].Value) == nCompanyCode
-                                && CommonMotions.cnvInt(x.Cells[(int)DgvReqSummary.内部情報.行区分].Value) == 0
-                                && CommonMotions.cnvInt(x.Cells[(int)DgvReqSummary.内部情報.行状態].Value) != (int)DataRowState.Deleted)
+                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.CompanyCode].Value) == nCompanyCode
+                                && CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowType].Value) == 0
+                                && CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowState].Value) != (int)DataRowState.Deleted)
                     .ToArray();
 
                 //請求額と支払額の合計
                 int[] NaibuCost = new int[4];
                 foreach (DataGridViewRow Row in TagRows)
                 {
-                    NaibuCost[0] += CommonMotions.cnvInt(Row.Cells[(int)DgvReqSummary.請求金額.請求額].Value);
-                    NaibuCost[1] += CommonMotions.cnvInt(Row.Cells[(int)DgvReqSummary.支払情報.今回請求額].Value);
-                    NaibuCost[2] += CommonMotions.cnvInt(Row.Cells[(int)DgvReqSummary.支払情報.値引額].Value);
-                    NaibuCost[3] += CommonMotions.cnvInt(Row.Cells[(int)DgvReqSummary.支払情報.殺相額].Value);
+                    NaibuCost[0] += CommonMotions.cnvInt(Row.Cells[(int)DispColumn.SomuSeikyu].Value);
+                    NaibuCost[1] += CommonMotions.cnvInt(Row.Cells[(int)DispColumn.KojiSeikyu].Value);
+                    NaibuCost[2] += CommonMotions.cnvInt(Row.Cells[(int)DispColumn.KojiNebiki].Value);
+                    NaibuCost[3] += CommonMotions.cnvInt(Row.Cells[(int)DispColumn.KojiSousai].Value);
                 }
 
                 //請求経費合計
@@ -724,23 +724,23 @@ namespace ProcessManagement.Forms.DataEntry
                 // company total that was checked above.
                 foreach (DataGridViewRow Row in TagRows)
                 {
-                    nCalcPrice = CommonMotions.cnvInt(Row.Cells[(int)DgvReqSummary.支払情報.今回請求額].Value);
-                    nCalcPrice += CommonMotions.cnvInt(Row.Cells[(int)DgvReqSummary.支払情報.値引額].Value);
-                    nCalcPrice += CommonMotions.cnvInt(Row.Cells[(int)DgvReqSummary.支払情報.殺相額].Value);
+                    nCalcPrice = CommonMotions.cnvInt(Row.Cells[(int)DispColumn.KojiSeikyu].Value);
+                    nCalcPrice += CommonMotions.cnvInt(Row.Cells[(int)DispColumn.KojiNebiki].Value);
+                    nCalcPrice += CommonMotions.cnvInt(Row.Cells[(int)DispColumn.KojiSousai].Value);
 
-                    Row.Cells[(int)DgvReqSummary.請求金額.請求額].Value = nCalcPrice.ToString("#,0");
+                    Row.Cells[(int)DispColumn.SomuSeikyu].Value = nCalcPrice.ToString("#,0");
 
                     //次回繰越額の再計算
                     SetJikaiKurikosi(Row);
 
                     //更新対象に設定
-                    DataRowState RowStatusWk = (DataRowState)Row.Cells[(int)DgvReqSummary.内部情報.行状態].Value;
+                    DataRowState RowStatusWk = (DataRowState)Row.Cells[(int)DispColumn.RowState].Value;
                     // Only unchanged rows are marked as modified. Rows that are already added or
                     // modified keep their state, so a new row is still inserted rather than
                     // updated.
                     if (DataRowState.Unchanged == RowStatusWk)
                     {
-                        Row.Cells[(int)DgvReqSummary.内部情報.行状態].Value = DataRowState.Modified;
+                        Row.Cells[(int)DispColumn.RowState].Value = DataRowState.Modified;
                     }
                 }
                 m_Abandonments = false;
@@ -773,11 +773,11 @@ namespace ProcessManagement.Forms.DataEntry
                 // into this screen is used.
                 if (rdbCompany.Checked)
                 {
-                    m_FrmWebInput.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.会社情報.会社コード].Value);
+                    m_FrmWebInput.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);
                 }
                 else
                 {
-                    m_FrmWebInput.ConstructionCode = CommonMotions.cnvInt(CurRow.Cells[(int)DgvReqSummary.内部情報.工事コード].Value);
+                    m_FrmWebInput.ConstructionCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.GenbaCode].Value);
                 }
                 m_FrmWebInput.Show();
             }
@@ -860,58 +860,58 @@ namespace ProcessManagement.Forms.DataEntry
                     // SetDropDownItems can record the group's state across calls.
                     switch (workPair.Key)
                     {
-                        case (int)Constants.ProcessNumber.工事基本情報設定:
+                        case (int)ClsExcute.ProcIndex.ConstructionBaseInfo:
                             SetDropDownItems(workPair.Value, ProcessExecute_ConstructionBaseInfo, ref JueseiMenuItem, ref chkDropDown[0]);
                             break;
-                        case (int)Constants.ProcessNumber.見積入力:
+                        case (int)ClsExcute.ProcIndex.EstimateInput:
                             SetDropDownItems(workPair.Value, ProcessExecute_EstimateInput, ref JueseiMenuItem, ref chkDropDown[0]);
                             break;
-                        case (int)Constants.ProcessNumber.見積書印刷:
+                        case (int)ClsExcute.ProcIndex.EstimatePrint:
                             SetDropDownItems(workPair.Value, ProcessExecute_EstimatePrint, ref JueseiMenuItem, ref chkDropDown[0]);
                             break;
-                        case (int)Constants.ProcessNumber.見積内訳一覧:
+                        case (int)ClsExcute.ProcIndex.EstimateBudget:
                             SetDropDownItems(workPair.Value, ProcessExecute_EstimateBudget, ref JueseiMenuItem, ref chkDropDown[0]);
                             break;
-                        case (int)Constants.ProcessNumber.実行予算入力:
+                        case (int)ClsExcute.ProcIndex.ConstructionBudget:
                             SetDropDownItems(workPair.Value, ProcessExecute_ConstructionBudget, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.請負予算写:
+                        case (int)ClsExcute.ProcIndex.ConstructionCopyList:
                             SetDropDownItems(workPair.Value, ProcessExecute_ConstructionCopyList, ref GyoumuMenuItem, ref chkDropDown[2]);
                             break;
-                        case (int)Constants.ProcessNumber.発注入力:
+                        case (int)ClsExcute.ProcIndex.PurchaseOrderEntry:
                             SetDropDownItems(workPair.Value, ProcessExecute_PurchaseOrderEntry, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.発注書印刷:
+                        case (int)ClsExcute.ProcIndex.PurchaseOrderPrint:
                             SetDropDownItems(workPair.Value, ProcessExecute_PurchaseOrderPrint, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.工事台帳:
+                        case (int)ClsExcute.ProcIndex.GanttChart:
                             SetDropDownItems(workPair.Value, ProcessExecute_ConstructionLedger, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.TAP原価入力:
+                        case (int)ClsExcute.ProcIndex.TAndPCosts:
                             SetDropDownItems(workPair.Value, ProcessExecute_TAndPCosts, ref GyoumuMenuItem, ref chkDropDown[2]);
                             break;
-                        case (int)Constants.ProcessNumber.日報工事入力:
+                        case (int)ClsExcute.ProcIndex.DRConstruction:
                             SetDropDownItems(workPair.Value, ProcessExecute_DRConstruction, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.実施調書入力:
+                        case (int)ClsExcute.ProcIndex.Proceedings:
                             SetDropDownItems(workPair.Value, ProcessExecute_Proceedings, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.日報時間入力:
+                        case (int)ClsExcute.ProcIndex.DRWork:
                             SetDropDownItems(workPair.Value, ProcessExecute_DRWork, ref GyoumuMenuItem, ref chkDropDown[2]);
                             break;
-                        case (int)Constants.ProcessNumber.資材受払入力:
+                        case (int)ClsExcute.ProcIndex.MaterialReserve:
                             SetDropDownItems(workPair.Value, ProcessExecute_MaterialReserve, ref GyoumuMenuItem, ref chkDropDown[2]);
                             break;
-                        case (int)Constants.ProcessNumber.資材戻入力:
+                        case (int)ClsExcute.ProcIndex.MaterialReturn:
                             SetDropDownItems(workPair.Value, ProcessExecute_MaterialReturn, ref GyoumuMenuItem, ref chkDropDown[2]);
                             break;
-                        case (int)Constants.ProcessNumber.支払予定看板印刷:
+                        case (int)ClsExcute.ProcIndex.PaymentConfirmation:
                             SetDropDownItems(workPair.Value, ProcessExecute_PaymentConfirmation, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.請求明細入力:
+                        case (int)ClsExcute.ProcIndex.RequestInput:
                             SetDropDownItems(workPair.Value, ProcessExecute_RequestInput, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
-                        case (int)Constants.ProcessNumber.請求分割印刷:
+                        case (int)ClsExcute.ProcIndex.RequestPrint:
                             SetDropDownItems(workPair.Value, ProcessExecute_RequestPrint, ref SekouMenuItem, ref chkDropDown[1]);
                             break;
                     }

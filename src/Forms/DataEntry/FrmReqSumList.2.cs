@@ -42,11 +42,11 @@ namespace ProcessManagement.Forms.DataEntry
                 {   // 行数が０なら処理終了
                     return;
                 }
-                if (e.ColumnIndex < (Int32)COLLIST.YOSAN_BIKOU_KUURAN)
+                if (e.ColumnIndex < (Int32)DispColumn.SomuSeikyu)
                 {   // 備考より左の列であれば処理終了
                     return;
                 }
-                if ((Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI <= e.ColumnIndex)
+                if ((Int32)DispColumn.KyoryokuUmu <= e.ColumnIndex)
                 {   // 【指示】取極(発注)数量計より右の列であれば処理終了
                     return;
                 }
@@ -54,25 +54,25 @@ namespace ProcessManagement.Forms.DataEntry
                 // The row kind column decides which formatter runs. Detail rows and the grand
                 // total row share the detail formatter. Text cells and unknown kinds are left as
                 // they are.
-                switch (CommonMotions.cnvInt(dgvTarget[(Int32)COLLIST.KETAI, e.RowIndex].Value))
+                switch (CommonMotions.cnvInt(dgvTarget[(Int32)DispColumn.RowType, e.RowIndex].Value))
                 {
-                    case (Int32)ROWKETAI.MEISAI:
+                    case (Int32)RowsTypeDef.明細:
                         GridCellFormat_Meisai(sender, e);
                         break;
 
-                    case (Int32)ROWKETAI.SYOUKEI_TEIKEI_KEI:
-                    case (Int32)ROWKETAI.SYOUKEI_TUMI_MOUSI_KEI:
-                    case (Int32)ROWKETAI.SYOUKEI_YOSAN_KEI:
-                    case (Int32)ROWKETAI.SYOUKEI_YOKUJITU_MOUSI_KEI:
-                    case (Int32)ROWKETAI.SYOUKEI_SEN_YOKUJITU_MOUSI_KEI:
+                    case (Int32)RowsTypeDef.小計:
+                    case (Int32)RowsTypeDef.消費税:
+                    case (Int32)RowsTypeDef.高速代:
+                    case (Int32)RowsTypeDef.協力金:
+                    case (Int32)RowsTypeDef.金物代:
                         GridCellFormat_Other(sender, e);
                         break;
 
-                    case (Int32)ROWKETAI.GOKEI:
+                    case (Int32)RowsTypeDef.合計:
                         GridCellFormat_Meisai(sender, e);
                         break;
 
-                    case (Int32)ROWKETAI.TEXT_CELL:
+                    case (Int32)RowsTypeDef.産廃税:
                         break;
 
                     default:
@@ -103,11 +103,11 @@ namespace ProcessManagement.Forms.DataEntry
                 {   // 行数が０なら処理終了
                     return;
                 }
-                if (nColumnIndex < (Int32)COLLIST.YOSAN_BIKOU_KUURAN)
+                if (nColumnIndex < (Int32)DispColumn.SomuSeikyu)
                 {   // 備考より左の列であれば処理終了
                     return;
                 }
-                if ((Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI <= nColumnIndex)
+                if ((Int32)DispColumn.KyoryokuUmu <= nColumnIndex)
                 {   // 【指示】取極(発注)数量計より右の列であれば処理終了
                     return;
                 }
@@ -116,7 +116,10 @@ namespace ProcessManagement.Forms.DataEntry
                 // separators. For example, -1234567 becomes "-1,234,567" and is shown in red,
                 // while 0 becomes "0" in the normal text color.
                 long l = CommonMotions.cnvLong(dgvTarget[nColumnIndex, nRowIndex].Value);
-                dgvTarget[nColumnIndex, nRowIndex].Value = l.ToString("#,0");
+                // An unchanged text is not written again: under Mono every write repaints the cell,
+                // and this runs from the formatting event, which would then run without end.
+                string sValue = l.ToString("#,0");
+                if (!sValue.Equals(dgvTarget[nColumnIndex, nRowIndex].Value)) dgvTarget[nColumnIndex, nRowIndex].Value = sValue;
                 // Only negative values turn red. Zero and positive values get the normal control
                 // text color back, so a cell that was red earlier is reset.
                 if (l < 0)
@@ -154,11 +157,11 @@ namespace ProcessManagement.Forms.DataEntry
                 {   // 行数が０なら処理終了
                     return;
                 }
-                if (e.ColumnIndex < (Int32)COLLIST.YOSAN_BIKOU_KUURAN)
+                if (e.ColumnIndex < (Int32)DispColumn.SomuSeikyu)
                 {    // 備考より左の列であれば処理終了
                     return;
                 }
-                if ((Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI <= e.ColumnIndex)
+                if ((Int32)DispColumn.KyoryokuUmu <= e.ColumnIndex)
                 {   // 【指示】取極(発注)数量計より右の列であれば処理終了
                     return;
                 }
@@ -168,10 +171,10 @@ namespace ProcessManagement.Forms.DataEntry
                 // treated as a number.
                 switch (e.ColumnIndex)
                 {
-                    case (Int32)COLLIST.HINMEI:
-                    case (Int32)COLLIST.KINGAKU_TAIPU:
-                    case (Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI:
-                    case (Int32)COLLIST.SEISAN_BIKOU:
+                    case (Int32)DispColumn.DetailName:
+                    case (Int32)DispColumn.LabourKind:
+                    case (Int32)DispColumn.KyoryokuUmu:
+                    case (Int32)DispColumn.Bikou:
                         break;
 
                     default:
@@ -202,24 +205,24 @@ namespace ProcessManagement.Forms.DataEntry
                 {   // 行数が０なら処理終了
                     return;
                 }
-                if (e.ColumnIndex < (Int32)COLLIST.YOSAN_BIKOU_KUURAN)
+                if (e.ColumnIndex < (Int32)DispColumn.SomuSeikyu)
                 {   // 備考より左の列であれば処理終了
                     return;
                 }
-                if ((Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI <= e.ColumnIndex)
+                if ((Int32)DispColumn.KyoryokuUmu <= e.ColumnIndex)
                 {   // 【指示】取極(発注)数量計より右の列であれば処理終了
                     return;
                 }
 
                 // The row kind is read again here because, within this row family, one kind blanks
                 // the budget remarks cell instead of formatting it.
-                Int32 nKetai = CommonMotions.cnvInt(dgvTarget[(Int32)COLLIST.KETAI, e.RowIndex].Value);
+                Int32 nKetai = CommonMotions.cnvInt(dgvTarget[(Int32)DispColumn.RowType, e.RowIndex].Value);
                 switch (e.ColumnIndex)
                 {
-                    case (Int32)COLLIST.YOSAN_BIKOU_KUURAN:  // 予算備考
+                    case (Int32)DispColumn.SomuSeikyu:  // 予算備考
                         // For this subtotal kind the budget remarks cell is cleared to an empty
                         // string. For the other subtotal kinds it is formatted as a number.
-                        if ((nKetai == (Int32)ROWKETAI.SYOUKEI_YOKUJITU_MOUSI_KEI) && (e.ColumnIndex == (Int32)COLLIST.YOSAN_BIKOU_KUURAN))
+                        if ((nKetai == (Int32)RowsTypeDef.協力金) && (e.ColumnIndex == (Int32)DispColumn.SomuSeikyu))
                         {   // 予約済み掛計行且つ予算備考欄
                             dgvTarget[e.ColumnIndex, e.RowIndex].Value = string.Empty;
                         }
@@ -231,10 +234,10 @@ namespace ProcessManagement.Forms.DataEntry
 
                     // Subtotal rows format only these budget columns as numbers. All other columns
                     // in range are left untouched.
-                    case (Int32)COLLIST.YOSAN_SYOU_KEI:
-                    case (Int32)COLLIST.YOSAN_MAWARI_RYOU:
-                    case (Int32)COLLIST.YOSAN_MAWARI_GAKU:
-                    case (Int32)COLLIST.YOSAN_MAWARI_WARIAI:
+                    case (Int32)DispColumn.KojiSeikyu:
+                    case (Int32)DispColumn.KojiNebiki:
+                    case (Int32)DispColumn.KojiSousai:
+                    case (Int32)DispColumn.JikaiKurikosi:
                         SetNumericCellFormat(e.RowIndex, e.ColumnIndex);
                         break;
 
@@ -265,11 +268,11 @@ namespace ProcessManagement.Forms.DataEntry
                 {   // 行数が０なら処理終了
                     return;
                 }
-                if (e.ColumnIndex < (Int32)COLLIST.YOSAN_BIKOU_KUURAN)
+                if (e.ColumnIndex < (Int32)DispColumn.SomuSeikyu)
                 {   // 備考より左の列であれば処理終了
                     return;
                 }
-                if ((Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI <= e.ColumnIndex)
+                if ((Int32)DispColumn.KyoryokuUmu <= e.ColumnIndex)
                 {   // 【指示】取極(発注)数量計より右の列であれば処理終了
                     return;
                 }
@@ -278,9 +281,9 @@ namespace ProcessManagement.Forms.DataEntry
                 // instruction combo and settlement remarks.
                 switch (e.ColumnIndex)
                 {
-                    case (Int32)COLLIST.HINMEI:
-                    case (Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI: // 【指示】取極(発注)数量計
-                    case (Int32)COLLIST.SEISAN_BIKOU:
+                    case (Int32)DispColumn.DetailName:
+                    case (Int32)DispColumn.KyoryokuUmu: // 【指示】取極(発注)数量計
+                    case (Int32)DispColumn.Bikou:
                         {
                             break;
                         }
@@ -312,11 +315,11 @@ namespace ProcessManagement.Forms.DataEntry
                 {   // 行数が０なら処理終了
                     return;
                 }
-                if (e.ColumnIndex < (Int32)COLLIST.YOSAN_BIKOU_KUURAN)
+                if (e.ColumnIndex < (Int32)DispColumn.SomuSeikyu)
                 {   // 備考より左の列であれば処理終了
                     return;
                 }
-                if ((Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI <= e.ColumnIndex)
+                if ((Int32)DispColumn.KyoryokuUmu <= e.ColumnIndex)
                 {   // 【指示】取極(発注)数量計より右の列であれば処理終了
                     return;
                 }
@@ -325,16 +328,16 @@ namespace ProcessManagement.Forms.DataEntry
                 // columns. Everything else in range is formatted as a number.
                 switch (e.ColumnIndex)
                 {
-                    case (Int32)COLLIST.HINMEI:
-                    case (Int32)COLLIST.SEISAN_KINGAKU_YOSAN_GENKA:
-                    case (Int32)COLLIST.SEISAN_KINGAKU_YOSAN_KOUGAKU:
-                    case (Int32)COLLIST.SEISAN_KINGAKU_YOSAN_GEN_CHUU:
-                    case (Int32)COLLIST.YOSAN_MAWARI_RYOU_SIGN:
-                    case (Int32)COLLIST.YOSAN_YOUFU_KUURAN:
-                    case (Int32)COLLIST.YOSAN_KINGAKU:
-                    case (Int32)COLLIST.SEISAN_KINGAKU_YOSAN_KOU_CHUU:
-                    case (Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI: // 【指示】取極(発注)数量計
-                    case (Int32)COLLIST.SEISAN_BIKOU:
+                    case (Int32)DispColumn.DetailName:
+                    case (Int32)DispColumn.SomuKosoku:
+                    case (Int32)DispColumn.SomuKanamono:
+                    case (Int32)DispColumn.SomuSannhaiZei:
+                    case (Int32)DispColumn.KojiKosoku:
+                    case (Int32)DispColumn.KojiKanamono:
+                    case (Int32)DispColumn.KojiSannhaiZei:
+                    case (Int32)DispColumn.KyoryokuKin:
+                    case (Int32)DispColumn.KyoryokuUmu: // 【指示】取極(発注)数量計
+                    case (Int32)DispColumn.Bikou:
                         {
                             break;
                         }
@@ -953,7 +956,7 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewEX dgvData = this.dgvData;
 
                 // コンボボックス列の選択肢
-                DataGridViewComboBoxColumn combo_sgn = (DataGridViewComboBoxColumn)dgvData.Columns[(Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI];
+                DataGridViewComboBoxColumn combo_sgn = (DataGridViewComboBoxColumn)dgvData.Columns[(Int32)DispColumn.KyoryokuUmu];
                 // In both combo columns, key -1 is a blank choice, so rows without a value can
                 // still display.
                 combo_sgn.Items.Clear();
@@ -963,7 +966,7 @@ namespace ProcessManagement.Forms.DataEntry
                 combo_sgn.Items.Add(new KeyValuePair<Int32, String>(0, "×"));
                 combo_sgn.Items.Add(new KeyValuePair<Int32, String>(1, "○"));
 
-                DataGridViewComboBoxColumn combo_typ = (DataGridViewComboBoxColumn)dgvData.Columns[(Int32)COLLIST.KINGAKU_TAIPU];
+                DataGridViewComboBoxColumn combo_typ = (DataGridViewComboBoxColumn)dgvData.Columns[(Int32)DispColumn.LabourKind];
                 combo_typ.Items.Clear();
                 combo_typ.ValueMember = "Key";
                 combo_typ.DisplayMember = "Value";
@@ -972,21 +975,21 @@ namespace ProcessManagement.Forms.DataEntry
                 combo_typ.Items.Add(new KeyValuePair<Int32, String>(1, "手間"));
 
                 // Cell設定
-                dgvData.Columns[(Int32)COLLIST.YOSAN_BIKOU_KUURAN].HeaderCell.Style.BackColor = HeaderColor[0];
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KINGAKU_YOSAN_GENKA].HeaderCell.Style.BackColor = HeaderColor[0];
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KINGAKU_YOSAN_KOUGAKU].HeaderCell.Style.BackColor = HeaderColor[0];
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KINGAKU_YOSAN_GEN_CHUU].HeaderCell.Style.BackColor = HeaderColor[0];
+                dgvData.Columns[(Int32)DispColumn.SomuSeikyu].HeaderCell.Style.BackColor = HeaderColor[0];
+                dgvData.Columns[(Int32)DispColumn.SomuKosoku].HeaderCell.Style.BackColor = HeaderColor[0];
+                dgvData.Columns[(Int32)DispColumn.SomuKanamono].HeaderCell.Style.BackColor = HeaderColor[0];
+                dgvData.Columns[(Int32)DispColumn.SomuSannhaiZei].HeaderCell.Style.BackColor = HeaderColor[0];
 
-                dgvData.Columns[(Int32)COLLIST.YOSAN_SYOU_KEI].HeaderCell.Style.BackColor = HeaderColor[1];
-                dgvData.Columns[(Int32)COLLIST.YOSAN_MAWARI_RYOU].HeaderCell.Style.BackColor = HeaderColor[1];
-                dgvData.Columns[(Int32)COLLIST.YOSAN_MAWARI_GAKU].HeaderCell.Style.BackColor = HeaderColor[1];
-                dgvData.Columns[(Int32)COLLIST.YOSAN_MAWARI_RYOU_SIGN].HeaderCell.Style.BackColor = HeaderColor[1];
-                dgvData.Columns[(Int32)COLLIST.YOSAN_YOUFU_KUURAN].HeaderCell.Style.BackColor = HeaderColor[1];
-                dgvData.Columns[(Int32)COLLIST.YOSAN_KINGAKU].HeaderCell.Style.BackColor = HeaderColor[1];
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KINGAKU_GOKEI_SIJI].HeaderCell.Style.BackColor = HeaderColor[1];
+                dgvData.Columns[(Int32)DispColumn.KojiSeikyu].HeaderCell.Style.BackColor = HeaderColor[1];
+                dgvData.Columns[(Int32)DispColumn.KojiNebiki].HeaderCell.Style.BackColor = HeaderColor[1];
+                dgvData.Columns[(Int32)DispColumn.KojiSousai].HeaderCell.Style.BackColor = HeaderColor[1];
+                dgvData.Columns[(Int32)DispColumn.KojiKosoku].HeaderCell.Style.BackColor = HeaderColor[1];
+                dgvData.Columns[(Int32)DispColumn.KojiKanamono].HeaderCell.Style.BackColor = HeaderColor[1];
+                dgvData.Columns[(Int32)DispColumn.KojiSannhaiZei].HeaderCell.Style.BackColor = HeaderColor[1];
+                dgvData.Columns[(Int32)DispColumn.KyoryokuUmu].HeaderCell.Style.BackColor = HeaderColor[1];
 
                 /* 文字の表現方法を変更 */
-                dgvData.Columns[(Int32)COLLIST.RENBAN].HeaderCell.Style.Font = new Font("ＭＳ 明朝",
+                dgvData.Columns[(Int32)DispColumn.No].HeaderCell.Style.Font = new Font("ＭＳ 明朝",
                                                                                       9.75F,
                                                                                       (FontStyle.Bold),
                                                                                       GraphicsUnit.Point,
@@ -996,35 +999,35 @@ namespace ProcessManagement.Forms.DataEntry
                 // years, "年" otherwise.
                 if (CommonMotions.BasePeriodYear())
                 {
-                    dgvData.Columns[(Int32)COLLIST.NENDO].HeaderText = "期";
+                    dgvData.Columns[(Int32)DispColumn.Period].HeaderText = "期";
                 }
                 else
                 {
-                    dgvData.Columns[(Int32)COLLIST.NENDO].HeaderText = "年";
+                    dgvData.Columns[(Int32)DispColumn.Period].HeaderText = "年";
                 }
 
                 // These derived total and monthly columns can never be edited.
-                dgvData.Columns[(Int32)COLLIST.YOSAN_MAWARI_WARIAI].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KINGAKU_YOSAN_KOU_CHUU].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_SURYOU_GOKEI].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KINGAKU_GOKEI].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_ZAN_KINGAKU].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_01].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_02].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_03].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_04].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_05].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_06].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_07].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_08].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_09].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_10].ReadOnly = true;
-                dgvData.Columns[(Int32)COLLIST.SEISAN_KEI_11].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.JikaiKurikosi].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.KyoryokuKin].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.KyoryokuKinRitu].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.OrderSend].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.OrderReceipt].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.YosanSho].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.OverValue].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.TantoShoninCode].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.TantoShonin].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.TantoDate].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.TantoDepCode].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.Shonin1Code].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.Shonin1].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.Shonin1Date].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.Shonin1Authority].ReadOnly = true;
+                dgvData.Columns[(Int32)DispColumn.Shonin1Order].ReadOnly = true;
 
                 DataGridView_ReadOnlyChange(dgvData);
 
                 // Columns up to budget remarks stay fixed while the grid scrolls sideways.
-                dgvData.Columns[(Int32)COLLIST.YOSAN_BIKOU_KUURAN].Frozen = true;
+                dgvData.Columns[(Int32)DispColumn.SomuSeikyu].Frozen = true;
 
                 // 行ヘッダー右の「▲」表示を消す
                 foreach (DataGridViewColumn col in dgvData.Columns)

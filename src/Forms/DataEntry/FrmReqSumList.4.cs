@@ -19,73 +19,6 @@ namespace ProcessManagement.Forms.DataEntry
     /// </summary>
     public partial class FrmReqSumList : Form
     {
-        /// <summary>
-        /// 列型
-        /// </summary>
-        private enum RowsTypeDef
-        {
-            ヘッダ = 0,
-            申請 = 1,
-            承認 = 2,
-            取下 = 3,
-            差戻 = 4,
-            差替 = 5,
-            見送 = 6,
-            小計 = 7,
-            合計 = 8,
-            総合計 = 9,
-        }
-
-        #region 列情報
-        /// <summary>
-        /// 列情報
-        /// </summary>
-        private enum DispColumn
-        {
-            EMPTY = 0,                       // 0
-            DETAIL,                          // 1
-            APPLICATION,                     // 2
-            ROWSTATE,                        // 3
-            APPROVALSTATUS,                  // 4
-            APPLICATIONSTATUS,               // 5
-            SEQNO,                           // 6
-            LINECOUNT,                        // 7
-            KEIKOCNT,                         // 8
-            PRINTLEDNAME,                     // 9
-            LabourSelfCompanyCodeCol,         // 10
-            LabourSelfPersonCode,             // 11
-            LabourSelfPersonName,             // 12
-            LabourCompanyCodeCol,             // 13
-            CONSTRUCTIONNAME,                 // 14
-            CONSTRUCTIONWORKDIV,              // 15
-            CONSTRUCTIONADDRESS,              // 16
-            APPROVALSTATUSNAME,               // 17
-            APPLICATIONSTATUSNAME,           // 18
-            GyoKind,                        // 19
-            NUM,                            // 20
-            EXECLINECOUNT,                  // 21
-            EXECKEIKOCNT,                   // 22
-            TOTAL,                          // 23
-            DISPLINECOUNT,                  // 24
-            DISPKEIKOCNT,                   // 25
-            DISPTOTAL,                      // 26
-            CHARGELINECOUNT,                // 27
-            CHARGEKEIKOCNT,                 // 28
-            CHARGETOTAL,                    // 29
-            EXECTAX,                        // 30
-            REMARKS ,                       // 31
-            REISSUANCECNT,                  // 32
-            REISSUANCESEQNO,                // 33
-            WORKSYUBETU,                    // 34
-            CONSTRUCTIONPERSONCODE,           // 35
-            CONSTRUCTIONPERSONNAME,           // 36
-            DATAPERSONCODE,                 // 37
-            APPROVALPERSONCODE ,           // 38
-            PaymentApprovalCompanyCodeCol = 105, // 105
-            PaymentApprovalSeqNoCol,        // 106
-        }
-        #endregion
-
         #region 合計全体
 
         /// <summary>
@@ -100,7 +33,7 @@ namespace ProcessManagement.Forms.DataEntry
                 var dgv = this.dgvData;
 
                 // 業者小計
-                var rowIndex = SearchRowIndex((int)DispColumn.LabourSelfCompanyCodeCol, CompanyCode, RowsTypeDef.合計);
+                var rowIndex = SearchRowIndex((int)DispColumn.SubConstractorCode, CompanyCode, RowsTypeDef.合計);
                 // No 合計 row for this company means there is nothing to fill, so nothing is
                 // changed.
                 if (rowIndex < 0)
@@ -110,50 +43,50 @@ namespace ProcessManagement.Forms.DataEntry
 
                 var row = dgv.Rows[rowIndex];
                 // These columns are blanked on the 合計 row so it shows only the sums written below.
-                row.Cells[(int)DispColumn.EXECLINECOUNT].Value = string.Empty;
-                row.Cells[(int)DispColumn.EXECKEIKOCNT].Value = string.Empty;
-                row.Cells[(int)DispColumn.TOTAL].Value = string.Empty;
-                row.Cells[(int)DispColumn.CHARGEKEIKOCNT].Value = string.Empty;
-                row.Cells[(int)DispColumn.CHARGETOTAL].Value = string.Empty;
-                row.Cells[(int)DispColumn.EXECTAX].Value = string.Empty;
-                row.Cells[(int)DispColumn.REMARKS].Value = string.Empty;
+                row.Cells[(int)DispColumn.SomuKosoku].Value = string.Empty;
+                row.Cells[(int)DispColumn.SomuKanamono].Value = string.Empty;
+                row.Cells[(int)DispColumn.SomuSannhaiZei].Value = string.Empty;
+                row.Cells[(int)DispColumn.KojiKosoku].Value = string.Empty;
+                row.Cells[(int)DispColumn.KojiKanamono].Value = string.Empty;
+                row.Cells[(int)DispColumn.KojiSannhaiZei].Value = string.Empty;
+                row.Cells[(int)DispColumn.KyoryokuKin].Value = string.Empty;
 
                 // NUM and DISPLINECOUNT match on LabourSelfCompanyCodeCol and take all five
                 // statuses 申請 to 差替. The other sums match on CompanyCode_Column and take only 申請
                 // and 承認.
                 var tKei = dgv.Rows.Cast<DataGridViewRow>()
-                .Where(x => (CommonMotions.cnvInt(x.Cells[(int)DispColumn.LabourSelfCompanyCodeCol].Value) == CompanyCode) && ((int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.申請 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.承認 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.取下 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.差戻 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.差替))
-                .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.NUM].Value));
+                .Where(x => (CommonMotions.cnvInt(x.Cells[(int)DispColumn.SubConstractorCode].Value) == CompanyCode) && ((int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.消費税 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.高速代 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.金物代 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.産廃税))
+                .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.SomuSeikyu].Value));
                 // "#,0" groups thousands with no decimals, so 1234567 is written as "1,234,567".
-                row.Cells[(int)DispColumn.NUM].Value = tKei.ToString("#,0");
+                row.Cells[(int)DispColumn.SomuSeikyu].Value = tKei.ToString("#,0");
 
                 var Keikei = dgv.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.申請 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.承認)))
-                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.DISPKEIKOCNT].Value));
-                row.Cells[(int)DispColumn.DISPKEIKOCNT].Value = Keikei.ToString("#,0");
+                    .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.消費税)))
+                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.KojiNebiki].Value));
+                row.Cells[(int)DispColumn.KojiNebiki].Value = Keikei.ToString("#,0");
 
                 var Kai = dgv.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.申請 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.承認)))
-                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.DISPTOTAL].Value));
-                row.Cells[(int)DispColumn.DISPTOTAL].Value = Kai.ToString("#,0");
+                    .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.消費税)))
+                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.KojiSousai].Value));
+                row.Cells[(int)DispColumn.KojiSousai].Value = Kai.ToString("#,0");
 
                 // Rows with status 0 are ヘッダ rows. Their REMARKS values are subtracted from the
                 // line count below.
                 var SSuu = dgv.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == 0)
-                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.REMARKS].Value));
+                    .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (int)x.Cells[(int)DispColumn.RowType].Value == 0)
+                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.KyoryokuKin].Value));
 
                 var mou = dgv.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.LabourSelfCompanyCodeCol].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.申請 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.承認 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.取下 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.差戻 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.差替)))
-                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.DISPLINECOUNT].Value));
+                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.SubConstractorCode].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.消費税 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.高速代 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.金物代 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.産廃税)))
+                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.KojiSeikyu].Value));
                 // The line count is the detail sum less the header REMARKS sum. For example, 12
                 // detail lines and 2 in REMARKS give "10".
-                row.Cells[(int)DispColumn.DISPLINECOUNT].Value = (mou - SSuu).ToString("#,0");
+                row.Cells[(int)DispColumn.KojiSeikyu].Value = (mou - SSuu).ToString("#,0");
 
                 var Gak = dgv.Rows.Cast<DataGridViewRow>()
-                .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.申請 || (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.承認)))
-                .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.CHARGELINECOUNT].Value));
-                row.Cells[(int)DispColumn.CHARGELINECOUNT].Value = Gak.ToString("#,0");
+                .Where(x => CommonMotions.cnvInt(x.Cells[CompanyCode_Column].Value) == CompanyCode && (((int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計 || (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.消費税)))
+                .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.JikaiKurikosi].Value));
+                row.Cells[(int)DispColumn.JikaiKurikosi].Value = Gak.ToString("#,0");
 
             }
             catch (Exception ex)
@@ -188,45 +121,45 @@ namespace ProcessManagement.Forms.DataEntry
                 var row = dgv.Rows[rowIndex];
 
                 // Blanked first so cells this method does not sum stay empty.
-                row.Cells[(int)DispColumn.EXECLINECOUNT].Value = string.Empty;
-                row.Cells[(int)DispColumn.EXECKEIKOCNT].Value = string.Empty;
-                row.Cells[(int)DispColumn.TOTAL].Value = string.Empty;
-                row.Cells[(int)DispColumn.CHARGEKEIKOCNT].Value = string.Empty;
-                row.Cells[(int)DispColumn.CHARGETOTAL].Value = string.Empty;
-                row.Cells[(int)DispColumn.EXECTAX].Value = string.Empty;
-                row.Cells[(int)DispColumn.REMARKS].Value = string.Empty;
+                row.Cells[(int)DispColumn.SomuKosoku].Value = string.Empty;
+                row.Cells[(int)DispColumn.SomuKanamono].Value = string.Empty;
+                row.Cells[(int)DispColumn.SomuSannhaiZei].Value = string.Empty;
+                row.Cells[(int)DispColumn.KojiKosoku].Value = string.Empty;
+                row.Cells[(int)DispColumn.KojiKanamono].Value = string.Empty;
+                row.Cells[(int)DispColumn.KojiSannhaiZei].Value = string.Empty;
+                row.Cells[(int)DispColumn.KyoryokuKin].Value = string.Empty;
 
                 // 総合計
                 var tKei = dgv.Rows.Cast<DataGridViewRow>()
-                    .Where(x => (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.小計)
-                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.NUM].Value));
-                row.Cells[(int)DispColumn.NUM].Value = tKei.ToString("#,0");
+                    .Where(x => (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計)
+                    .Sum(y => CommonMotions.cnvLong(y.Cells[(int)DispColumn.SomuSeikyu].Value));
+                row.Cells[(int)DispColumn.SomuSeikyu].Value = tKei.ToString("#,0");
 
                 var Keikei = dgv.Rows.Cast<DataGridViewRow>()
-                    .Where(x => (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.小計)
-                    .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.DISPLINECOUNT].Value));
-                row.Cells[(int)DispColumn.DISPLINECOUNT].Value = Keikei.ToString("#,0");
+                    .Where(x => (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計)
+                    .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.KojiSeikyu].Value));
+                row.Cells[(int)DispColumn.KojiSeikyu].Value = Keikei.ToString("#,0");
 
                 var Kai = dgv.Rows.Cast<DataGridViewRow>()
-                .Where(x => (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.小計)
-                .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.DISPKEIKOCNT].Value));
-                row.Cells[(int)DispColumn.DISPKEIKOCNT].Value = Kai.ToString("#,0");
+                .Where(x => (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計)
+                .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.KojiNebiki].Value));
+                row.Cells[(int)DispColumn.KojiNebiki].Value = Kai.ToString("#,0");
 
                 var SSuu = dgv.Rows.Cast<DataGridViewRow>()
-                   .Where(x => (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.小計)
-                   .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.DISPTOTAL].Value));
-                row.Cells[(int)DispColumn.DISPTOTAL].Value = SSuu.ToString("#,0");
+                   .Where(x => (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計)
+                   .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.KojiSousai].Value));
+                row.Cells[(int)DispColumn.KojiSousai].Value = SSuu.ToString("#,0");
 
                 var mou = dgv.Rows.Cast<DataGridViewRow>()
-                .Where(x => (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.小計)
-                .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.CHARGELINECOUNT].Value));
-                row.Cells[(int)DispColumn.CHARGELINECOUNT].Value = mou.ToString("#,0");
+                .Where(x => (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計)
+                .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.JikaiKurikosi].Value));
+                row.Cells[(int)DispColumn.JikaiKurikosi].Value = mou.ToString("#,0");
 
                 // REMARKS is summed straight from the 申請 rows, not from the subtotals.
                 var tSeiSuu = dgv.Rows.Cast<DataGridViewRow>()
-                    .Where(x => (int)x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value == (int)RowsTypeDef.申請)
-                    .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.REMARKS].Value));
-                row.Cells[(int)DispColumn.REMARKS].Value = tSeiSuu.ToString("#,0");
+                    .Where(x => (int)x.Cells[(int)DispColumn.RowType].Value == (int)RowsTypeDef.小計)
+                    .Sum(y => CommonMotions.cnvInt(y.Cells[(int)DispColumn.KyoryokuKin].Value));
+                row.Cells[(int)DispColumn.KyoryokuKin].Value = tSeiSuu.ToString("#,0");
 
             }
             catch (Exception ex)
@@ -258,7 +191,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // the rows that are made.
                 foreach (RowsTypeDef rType in Enum.GetValues(typeof(RowsTypeDef)))
                 {
-                    if (rType == RowsTypeDef.ヘッダ)
+                    if (rType == RowsTypeDef.明細)
                     {
                         continue;
                     }
@@ -279,64 +212,64 @@ namespace ProcessManagement.Forms.DataEntry
 
                         // 値設定
                         object[] objs = new object[Enum.GetNames(typeof(DispColumn)).Length];
-                        objs[(int)DispColumn.DETAIL] = string.Empty;
-                        objs[(int)DispColumn.APPLICATION] = string.Empty;
-                        objs[(int)DispColumn.ROWSTATE] = DataRowState.Unchanged;
-                        objs[(int)DispColumn.APPROVALSTATUS] = 1;
+                        objs[(int)DispColumn.ApprovalEndFlg] = string.Empty;
+                        objs[(int)DispColumn.UpdateDate] = string.Empty;
+                        objs[(int)DispColumn.RowState] = DataRowState.Unchanged;
+                        objs[(int)DispColumn.RowVisible] = 1;
                         // APPLICATIONSTATUS holds the row type. The totalling queries pick their
                         // rows by this value.
-                        objs[(int)DispColumn.APPLICATIONSTATUS] = (int)rType;
-                        objs[(int)DispColumn.LINECOUNT] = 0;
-                        objs[(int)DispColumn.KEIKOCNT] = 0;
-                        objs[(int)DispColumn.PRINTLEDNAME] = string.Empty;
+                        objs[(int)DispColumn.RowType] = (int)rType;
+                        objs[(int)DispColumn.SeqNo] = 0;
+                        objs[(int)DispColumn.LineCount] = 0;
+                        objs[(int)DispColumn.No] = string.Empty;
 
                         if (rType == RowsTypeDef.総合計)
                         {
                             // 総合計 rows carry company code 0, so SetApprovalInfoData skips them.
-                            objs[(int)DispColumn.LabourSelfCompanyCodeCol] = 0;
-                            objs[(int)DispColumn.LabourSelfPersonCode] = 0;
-                            objs[(int)DispColumn.LabourSelfPersonName] = string.Empty;
-                            objs[(int)DispColumn.LabourCompanyCodeCol] = 0;
-                            objs[(int)DispColumn.SEQNO] = 0;
+                            objs[(int)DispColumn.SubConstractorCode] = 0;
+                            objs[(int)DispColumn.CompanyCode] = 0;
+                            objs[(int)DispColumn.CompanyName] = string.Empty;
+                            objs[(int)DispColumn.GenbaCode] = 0;
+                            objs[(int)DispColumn.GoukeiSeqNo] = 0;
 
                         }
                         else
                         {
                             // The group code goes into all three code columns. This lets setGoukei
                             // find the row by LabourSelfCompanyCodeCol.
-                            objs[(int)DispColumn.LabourSelfCompanyCodeCol] = GoukeiCD;
-                            objs[(int)DispColumn.LabourSelfPersonCode] = GoukeiCD;
-                            objs[(int)DispColumn.LabourSelfPersonName] = string.Empty;
-                            objs[(int)DispColumn.LabourCompanyCodeCol] = GoukeiCD;
-                            objs[(int)DispColumn.SEQNO] = GoukeiSeqNo;
+                            objs[(int)DispColumn.SubConstractorCode] = GoukeiCD;
+                            objs[(int)DispColumn.CompanyCode] = GoukeiCD;
+                            objs[(int)DispColumn.CompanyName] = string.Empty;
+                            objs[(int)DispColumn.GenbaCode] = GoukeiCD;
+                            objs[(int)DispColumn.GoukeiSeqNo] = GoukeiSeqNo;
 
                         }
-                        objs[(int)DispColumn.CONSTRUCTIONWORKDIV] = string.Empty;
-                        objs[(int)DispColumn.CONSTRUCTIONADDRESS] = string.Empty;
-                        objs[(int)DispColumn.APPLICATIONSTATUSNAME] = Enum.GetName(typeof(RowsTypeDef), rType);
+                        objs[(int)DispColumn.GenbaName] = string.Empty;
+                        objs[(int)DispColumn.CompanyName2] = string.Empty;
+                        objs[(int)DispColumn.DetailName] = Enum.GetName(typeof(RowsTypeDef), rType);
                         // GyoKind -1 marks a generated total row, not a data row.
-                        objs[(int)DispColumn.GyoKind] = -1;
-                        objs[(int)DispColumn.NUM] = 0;
+                        objs[(int)DispColumn.LabourKind] = -1;
+                        objs[(int)DispColumn.SomuSeikyu] = 0;
 
 
-                        objs[(int)DispColumn.EXECLINECOUNT] = Defu;
-                        objs[(int)DispColumn.EXECKEIKOCNT] = Defu;
-                        objs[(int)DispColumn.TOTAL] = Defu;
+                        objs[(int)DispColumn.SomuKosoku] = Defu;
+                        objs[(int)DispColumn.SomuKanamono] = Defu;
+                        objs[(int)DispColumn.SomuSannhaiZei] = Defu;
 
-                        objs[(int)DispColumn.DISPLINECOUNT] = 0;
-                        objs[(int)DispColumn.DISPKEIKOCNT] = Defu;
-                        objs[(int)DispColumn.DISPTOTAL] = Defu;
-                        objs[(int)DispColumn.CHARGELINECOUNT] = Defu;
-                        objs[(int)DispColumn.CHARGEKEIKOCNT] = Defu;
-                        objs[(int)DispColumn.CHARGETOTAL] = Defu;
+                        objs[(int)DispColumn.KojiSeikyu] = 0;
+                        objs[(int)DispColumn.KojiNebiki] = Defu;
+                        objs[(int)DispColumn.KojiSousai] = Defu;
+                        objs[(int)DispColumn.JikaiKurikosi] = Defu;
+                        objs[(int)DispColumn.KojiKosoku] = Defu;
+                        objs[(int)DispColumn.KojiKanamono] = Defu;
 
-                        objs[(int)DispColumn.EXECTAX] = Defu;
-                        objs[(int)DispColumn.REMARKS] = string.Empty;
-                        objs[(int)DispColumn.REISSUANCECNT] = 0;
-                        objs[(int)DispColumn.REISSUANCESEQNO] = -1;
-                        objs[(int)DispColumn.WORKSYUBETU] = string.Empty;
-                        objs[(int)DispColumn.CONSTRUCTIONPERSONCODE] = string.Empty;
-                        objs[(int)DispColumn.CONSTRUCTIONPERSONNAME] = string.Empty;
+                        objs[(int)DispColumn.KojiSannhaiZei] = Defu;
+                        objs[(int)DispColumn.KyoryokuKin] = string.Empty;
+                        objs[(int)DispColumn.KyoryokuKinRitu] = 0;
+                        objs[(int)DispColumn.KyoryokuUmu] = -1;
+                        objs[(int)DispColumn.OrderSend] = string.Empty;
+                        objs[(int)DispColumn.OrderReceipt] = string.Empty;
+                        objs[(int)DispColumn.YosanSho] = string.Empty;
 
                         // 列に値設定
                         row.SetValues(objs);
@@ -349,10 +282,10 @@ namespace ProcessManagement.Forms.DataEntry
                         row.DefaultCellStyle.ForeColor = RowDefaultColor[(int)rType, 0];
                         row.DefaultCellStyle.BackColor = RowDefaultColor[(int)rType, 1];
                         // Cellのテキスト配置指定
-                        row.Cells[(int)DispColumn.APPLICATIONSTATUSNAME].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        row.Cells[(int)DispColumn.DetailName].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         // 変更不可列設定
-                        row.Cells[(int)DispColumn.GyoKind].ReadOnly = true;
-                        row.Cells[(int)DispColumn.REISSUANCESEQNO].ReadOnly = true;
+                        row.Cells[(int)DispColumn.LabourKind].ReadOnly = true;
+                        row.Cells[(int)DispColumn.KyoryokuUmu].ReadOnly = true;
                         if (StartIndex != -1)
                         {
                             // j++ keeps the inserted rows in order, one after another from
@@ -413,7 +346,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSql.AppendLine(" on Cbi.CONSTRUCTIONCODE = Pa.CONSTRUCTIONCODE");
                 strSql.AppendLine(" and Am.APPROVALPERSON = Pa.PERSONCODE");
                 strSql.AppendLine(" and Pa.SEQNO > 1");
-                strSql.AppendFormat(" and Pa.APPROVALSTATUS = {0} ", (int)RowsTypeDef.承認);
+                strSql.AppendFormat(" and Pa.APPROVALSTATUS = {0} ", (int)RowsTypeDef.消費税);
                 // ConstructionCode is an int, so it is written straight into the SQL text.
                 strSql.AppendFormat("where Cbi.CONSTRUCTIONCODE = {0} ", ConstructionCode);
                 strSql.AppendLine("group by Cbi.PurchaseOrderMailingDate, ");
@@ -451,15 +384,15 @@ namespace ProcessManagement.Forms.DataEntry
                 // The sort is on the raw cell objects. All SEQNO cells must hold the same type to
                 // compare, or the catch returns 0.
                 DataGridViewRow[] rows = dgvData.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value) == 0)
-                     .OrderByDescending(y => y.Cells[(int)DispColumn.SEQNO].Value)
+                    .Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowType].Value) == 0)
+                     .OrderByDescending(y => y.Cells[(int)DispColumn.GoukeiSeqNo].Value)
                      .ToArray();
                 if (rows.Count() < 1)
                 {
                     return 0;
                 }
 
-                return CommonMotions.cnvInt(rows[0].Cells[(int)DispColumn.SEQNO].Value) + 1;
+                return CommonMotions.cnvInt(rows[0].Cells[(int)DispColumn.GoukeiSeqNo].Value) + 1;
             }
             catch (Exception ex)
             {
@@ -535,12 +468,12 @@ namespace ProcessManagement.Forms.DataEntry
                         continue;
                     }
 
-                    CompanyCodeCol = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.LabourSelfPersonCode].Value);
-                    KeikoCnt = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.KEIKOCNT].Value);
+                    CompanyCodeCol = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.CompanyCode].Value);
+                    KeikoCnt = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.LineCount].Value);
                     // SeqNo is taken from LINECOUNT, and LineCount from KEIKOCNT below.
-                    SeqNo = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.LINECOUNT].Value);
+                    SeqNo = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.SeqNo].Value);
 
-                    if (CompanyCodeCol == 0  || PersonCode != CommonMotions.cnvInt(dr.Cells[ (int)DispColumn.APPROVALPERSONCODE ].Value ) )
+                    if (CompanyCodeCol == 0  || PersonCode != CommonMotions.cnvInt(dr.Cells[ (int)DispColumn.TantoShoninCode ].Value ) )
                     {
                         continue;
                     }
@@ -601,7 +534,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 var dgv = this.dgvData;
                 // 申請行が無い場合
-                if (dgv.Rows.Cast<DataGridViewRow>().Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.APPROVALSTATUS].Value) == 1 && CommonMotions.cnvInt(x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value) == 0).Count() < 1)
+                if (dgv.Rows.Cast<DataGridViewRow>().Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowVisible].Value) == 1 && CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowType].Value) == 0).Count() < 1)
                 {
                     MessageBox.Show("申請行が存在しません。", "選択エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -609,8 +542,8 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // 台帳に関連付けされていない行が存在する場合
                 if (dgv.Rows.Cast<DataGridViewRow>().Where
-                    (x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.APPROVALSTATUS].Value) == 1 && CommonMotions.cnvInt(x.Cells[(int)DispColumn.APPLICATIONSTATUS].Value) == 0 &&
-                    (CommonMotions.cnvInt(x.Cells[(int)DispColumn.PaymentApprovalSeqNoCol].Value) < 1 || CommonMotions.cnvInt(x.Cells[(int)DispColumn.PaymentApprovalCompanyCodeCol].Value) < 1)).Count() > 0)
+                    (x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowVisible].Value) == 1 && CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowType].Value) == 0 &&
+                    (CommonMotions.cnvInt(x.Cells[(int)DispColumn.LedgerDetailNo].Value) < 1 || CommonMotions.cnvInt(x.Cells[(int)DispColumn.LedgerColNo].Value) < 1)).Count() > 0)
                 {
                     MessageBox.Show("台帳に関連付けられていない行があります。", "選択エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -733,7 +666,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 終了オフ
-                m_CloseingProcessOff = false;
+                m_CloseingProcessOn = false;
 
                 // 終了
                 this.Close();
@@ -765,7 +698,7 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         continue;
                     }
-                    PersonCode = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.APPROVALPERSONCODE].Value);
+                    PersonCode = CommonMotions.cnvInt(dr.Cells[(int)DispColumn.TantoShoninCode].Value);
                     if (PersonCode != 0)
                     {
                         break;

@@ -544,7 +544,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // returns 0.
                 ret = dgv.Rows.Cast<DataGridViewRow>().Where(
                     x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.LineCount].Value) == 0
-                        && cnvRowState(x.Cells[(int)DispColumn.DataState].Value) != DataRowState.Deleted
+                        && cnvRowState(x.Cells[(int)DispColumn.RowState].Value) != DataRowState.Deleted
                         && CommonMotions.cnvInt(x.Cells[(int)DispColumn.CompanyCode].Value) == CompanyCode).Sum(
                         y => CommonMotions.cnvLong(y.Cells[(int)TargetColumn].Value)
                         );
@@ -571,10 +571,10 @@ namespace ProcessManagement.Forms.DataEntry
                 // result; it only decides which invalid row is reported first.
                 var linqDispList = dgvData.Rows.Cast<DataGridViewRow>().Where(
     x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.LineCount].Value) == 0 &&
-        cnvRowState(x.Cells[(int)DispColumn.DataState].Value) != DataRowState.Deleted //削除データか
+        cnvRowState(x.Cells[(int)DispColumn.RowState].Value) != DataRowState.Deleted //削除データか
         ).OrderBy(y => y.Cells[(int)DispColumn.CompanyCode].Value)//業者コード
-         .ThenBy(y1 => y1.Cells[(int)DispColumn.ColNextConstrP].Value)//現調入力有無
-         .ThenBy(y2 => y2.Cells[(int)DispColumn.DisplayOrder].Value);//一覧表示順
+         .ThenBy(y1 => y1.Cells[(int)DispColumn.GenbaCode].Value)//現調入力有無
+         .ThenBy(y2 => y2.Cells[(int)DispColumn.CompanyDispOrder].Value);//一覧表示順
 
 
                 var ret = linqDispList.ToArray();
@@ -584,20 +584,20 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach (DataGridViewRow item in ret)
                 {
                     // 精査対象をリセット
-                    CommonMotions.chgBackColor(item.Cells[(int)DispColumn.COMPANYNM], 
+                    CommonMotions.chgBackColor(item.Cells[(int)DispColumn.CompanyName], 
                         true, false);
-                    CommonMotions.chgBackColor(item.Cells[(int)DispColumn.BillPrice], 
+                    CommonMotions.chgBackColor(item.Cells[(int)DispColumn.SomuSeikyu], 
                         true, false);
                     CommonMotions.chgBackColor(item.Cells[(int)DispColumn.KojiKanamono], 
                         true, false);
-                    CommonMotions.chgBackColor(item.Cells[(int)DispColumn.ReductTaxPrice],
+                    CommonMotions.chgBackColor(item.Cells[(int)DispColumn.KojiNebiki],
                         true, false);
 
                     //業者が選択済みか？
                     if (CommonMotions.cnvInt(item.Cells[(int)DispColumn.CompanyCode].Value) == 0)
                     {
-                        CommonMotions.chgBackColor(item.Cells[(int)DispColumn.COMPANYNM], false, false);
-                        CommonMotions.chgBackColor(item.Cells[(int)DispColumn.BillPrice], false, false);
+                        CommonMotions.chgBackColor(item.Cells[(int)DispColumn.CompanyName], false, false);
+                        CommonMotions.chgBackColor(item.Cells[(int)DispColumn.SomuSeikyu], false, false);
                         MessageBox.Show("業者が選択されていないデータは登録できません。",
                             "データ確認",
                             MessageBoxButtons.OK,
@@ -616,9 +616,9 @@ namespace ProcessManagement.Forms.DataEntry
                         blnCheck = false;
                         break;
                     }
-                    if (CommonMotions.cnvInt(item.Cells[(int)DispColumn.ReductTaxPrice].Value) < 0)
+                    if (CommonMotions.cnvInt(item.Cells[(int)DispColumn.KojiNebiki].Value) < 0)
                     {
-                        CommonMotions.chgBackColor(item.Cells[(int)DispColumn.ReductTaxPrice],
+                        CommonMotions.chgBackColor(item.Cells[(int)DispColumn.KojiNebiki],
                             false, false);
                         MessageBox.Show("協力金有無が選択されていないデータは登録できません。",
                             "データ確認",

@@ -66,8 +66,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // carry numbers are handled before new rows in the same group, and new numbers are
                 // given out in a fixed order.
                 var ListRow = from y in DgvData.Rows.Cast<DataGridViewRow>()
-                              where (CommonMotions.cnvInt(y.Cells[(int)eDataGridData.colLockMode].Value) == 0 && CommonMotions.cnvInt(y.Cells[(int)eDataGridData.colEditMode].Value) != 2)
-                              orderby y.Cells[(int)eDataGridData.colCompanyCode].Value, y.Cells[(int)eDataGridData.colSeqNo].Value, y.Cells[(int)eDataGridData.colLineCount].Value
+                              where (CommonMotions.cnvInt(y.Cells[(int)DispColumn.ApprovalEndFlg].Value) == 0 && CommonMotions.cnvInt(y.Cells[(int)DispColumn.RowState].Value) != 2)
+                              orderby y.Cells[(int)DispColumn.CompanyCode].Value, y.Cells[(int)DispColumn.SeqNo].Value, y.Cells[(int)DispColumn.LineCount].Value
                               select y;
                 // The query is materialised once here, so the later loop, the empty check and the
                 // final state reset all work on the same set of rows even though cell values
@@ -99,11 +99,11 @@ namespace ProcessManagement.Forms.DataEntry
 
                     foreach (DataGridViewRow CurRow in AddRows)
                     {
-                        DataRowState rowState = cnvRowState(CurRow.Cells[(int)eDataGridData.colEditMode].Value);
-                        int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colCompanyCode].Value);//社番
-                        int nCnstrCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionCode].Value);//工事台帳コード
-                        int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);//連番
-                        int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);//行番号
+                        DataRowState rowState = cnvRowState(CurRow.Cells[(int)DispColumn.RowState].Value);
+                        int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);//社番
+                        int nCnstrCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.GenbaCode].Value);//工事台帳コード
+                        int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);//連番
+                        int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);//行番号
 
                         // A sequence number of zero marks a new row. A new number is fetched only
                         // when the row has a company code, so a row with no company keeps zero.
@@ -122,8 +122,8 @@ namespace ProcessManagement.Forms.DataEntry
                             nLineCount = GetMaxPlusLineCount(IoBdD, nCnstrCode, false);
                         }
 
-                        int nRowPt = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionRowCnt].Value);
-                        int nColPt = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionColCnt].Value);
+                        int nRowPt = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerDetailNo].Value);
+                        int nColPt = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerColNo].Value);
 
                         int nErrorCode = 0;
                         if (rowState != DataRowState.Unchanged)
@@ -215,8 +215,8 @@ namespace ProcessManagement.Forms.DataEntry
                     DataProgressBar.Update();
                     ////全部Insert APP 済
                     (from x in AddRows.AsEnumerable()
-                     where CommonMotions.cnvInt(x.Cells[(int)eDataGridData.colEditMode].Value) != 2
-                     select x.Cells[(int)eDataGridData.colEditMode].Value = DataRowState.Unchanged).ToList();
+                     where CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowState].Value) != 2
+                     select x.Cells[(int)DispColumn.RowState].Value = DataRowState.Unchanged).ToList();
 
                     DataProgressBar.Value++;
                     DataProgressBar.Update();
@@ -284,7 +284,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 //追加
-                var AddRows = from x in dgvData.Rows.Cast<DataGridViewRow>() where CommonMotions.cnvInt(x.Cells[(int)eDataGridData.colLockMode].Value) == 0 && CommonMotions.cnvInt(x.Cells[(int)eDataGridData.colCompanyCode].Value) == nCompanyCode && CommonMotions.cnvInt(x.Cells[(int)eDataGridData.colSeqNo].Value) > 0 select x;
+                var AddRows = from x in dgvData.Rows.Cast<DataGridViewRow>() where CommonMotions.cnvInt(x.Cells[(int)DispColumn.ApprovalEndFlg].Value) == 0 && CommonMotions.cnvInt(x.Cells[(int)DispColumn.CompanyCode].Value) == nCompanyCode && CommonMotions.cnvInt(x.Cells[(int)DispColumn.SeqNo].Value) > 0 select x;
                 int nTmpSeqNomax = AddRows.Count<DataGridViewRow>();
 
                 //既存
@@ -317,7 +317,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 //追加
-                var AddRows = from x in dgvData.Rows.Cast<DataGridViewRow>() where CommonMotions.cnvInt(x.Cells[(int)eDataGridData.colLockMode].Value) == 0 && CommonMotions.cnvInt(x.Cells[(int)eDataGridData.colConstructionCode].Value) == nCnstrCode && CommonMotions.cnvInt(x.Cells[(int)eDataGridData.colLineCount].Value) > 0 select x;
+                var AddRows = from x in dgvData.Rows.Cast<DataGridViewRow>() where CommonMotions.cnvInt(x.Cells[(int)DispColumn.ApprovalEndFlg].Value) == 0 && CommonMotions.cnvInt(x.Cells[(int)DispColumn.GenbaCode].Value) == nCnstrCode && CommonMotions.cnvInt(x.Cells[(int)DispColumn.LineCount].Value) > 0 select x;
                 int nTmpLineCountmax = AddRows.Count<DataGridViewRow>();
 
                 //既存
@@ -355,10 +355,10 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int nMonthWork = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colMonth].Value);//月
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colCompanyCode].Value);//社番
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);//連番
-                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);//行番号
+                int nMonthWork = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SubConstractorCode].Value);//月
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);//社番
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);//連番
+                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);//行番号
 
                 StringBuilder WhereString = new StringBuilder();
                 WhereString.Append(IoBdD.CreatePrimarykeyString(nMonthWork, m_SelTargetDate, nSeqNo, nLineCount, m_Labourkind));
@@ -427,10 +427,10 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int nMonthWork = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colMonth].Value);//月
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colCompanyCode].Value);//社番
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);//連番
-                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);//行番号
+                int nMonthWork = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SubConstractorCode].Value);//月
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);//社番
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);//連番
+                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);//行番号
 
                 StringBuilder WhereString = new StringBuilder();
                 WhereString.Append(IoBdD.CreatePrimarykeyString(nMonthWork, m_SelTargetDate, nSeqNo, nLineCount, m_Labourkind));
@@ -487,10 +487,10 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int nMonthWork = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colMonth].Value);//月
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colCompanyCode].Value);//社番
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);//連番
-                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);//行番号
+                int nMonthWork = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SubConstractorCode].Value);//月
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);//社番
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);//連番
+                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);//行番号
 
                 StringBuilder WhereString = new StringBuilder();
                 WhereString.Append(IoBdD.CreatePrimarykeyString(nMonthWork, m_SelTargetDate, nSeqNo, nLineCount, m_Labourkind));
@@ -550,34 +550,34 @@ namespace ProcessManagement.Forms.DataEntry
                 //超過金額 注釈
                 SetOverBillingDataDetailMsg(CurRow, nCompanyCode, nTargetDate);
 
-                BdDWork.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colCompanyCode].Value);
+                BdDWork.CompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);
                 BdDWork.TargetDate = m_SelTargetDate;
-                BdDWork.SeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);
+                BdDWork.SeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);
                 // Stored numbers win over the new ones. The new sequence number and line count are
                 // used only when the cell holds less than 1.
                 if (BdDWork.SeqNo < 1)
                 {
                     BdDWork.SeqNo = nSeqNoNew;
                 }
-                BdDWork.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);
+                BdDWork.LineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);
                 if (BdDWork.LineCount < 1)
                 {
                     BdDWork.LineCount = nLineCountNew;
                 }
-                BdDWork.LabourKind = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colCalcTaxDivision].Value);
-                BdDWork.ConstructionCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionCode].Value);//工事台帳コード
-                BdDWork.ConstructionRowCnt = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionRowCnt].Value);//List工事台帳コードより代入
-                BdDWork.ConstructionColCnt = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionColCnt].Value);//List工事台帳コードより代入
-                string strFieldName = CommonMotions.cnvString(CurRow.Cells[(int)eDataGridData.colFieldName].Value);
+                BdDWork.LabourKind = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LabourKind].Value);
+                BdDWork.ConstructionCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.GenbaCode].Value);//工事台帳コード
+                BdDWork.ConstructionRowCnt = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerDetailNo].Value);//List工事台帳コードより代入
+                BdDWork.ConstructionColCnt = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerColNo].Value);//List工事台帳コードより代入
+                string strFieldName = CommonMotions.cnvString(CurRow.Cells[(int)DispColumn.GenbaName].Value);
                 // A field name of one character or fewer is replaced with s_UnknownString.
                 BdDWork.FieldName = (strFieldName.Length > 1) ? strFieldName : s_UnknownString;
-                BdDWork.BillPrice = CommonMotions.cnvLong(CurRow.Cells[(int)eDataGridData.colBillPrice].Value);
-                BdDWork.HighwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)eDataGridData.colHighwPrice].Value);
-                BdDWork.HardwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)eDataGridData.colHardwPrice].Value);
-                BdDWork.IndsWasteTax = CommonMotions.cnvLong(CurRow.Cells[(int)eDataGridData.colIndsWasteTax].Value);
-                BdDWork.Note = CommonMotions.cnvString(CurRow.Cells[(int)eDataGridData.colNote].Value);
+                BdDWork.BillPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.SomuSeikyu].Value);
+                BdDWork.HighwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.SomuKosoku].Value);
+                BdDWork.HardwPrice = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.SomuKanamono].Value);
+                BdDWork.IndsWasteTax = CommonMotions.cnvLong(CurRow.Cells[(int)DispColumn.SomuSannhaiZei].Value);
+                BdDWork.Note = CommonMotions.cnvString(CurRow.Cells[(int)DispColumn.Bikou].Value);
                 BdDWork.DeleteFlg = 0;//削除フラグ：OFF(Default)
-                if (CommonMotions.cnvString(CurRow.Cells[(int)eDataGridData.colOverComment].Value).Length < 1)
+                if (CommonMotions.cnvString(CurRow.Cells[(int)DispColumn.OverValue].Value).Length < 1)
                 {
                     BdDWork.OverFlg = 0;//超過フラグ：OFF
                 }
@@ -585,7 +585,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     BdDWork.OverFlg = 1;//超過フラグ：ON
                 }
-                BdDWork.LinkDataType = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLinkDataType].Value);//リンク区分
+                BdDWork.LinkDataType = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LinkDataType].Value);//リンク区分
 
             }
             catch (Exception ex)
@@ -652,13 +652,13 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // When OverExecAmount returns false, the row gets the over-budget comment. Any
                 // other result clears the comment.
-                if (!ClsChangeLedgerData.OverExecAmount(CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionCode].Value), CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionRowCnt].Value), CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colConstructionTotal].Value), nTargetDate, nCompanyCode))
+                if (!ClsChangeLedgerData.OverExecAmount(CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.GenbaCode].Value), CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LedgerDetailNo].Value), CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SomuSeikyu].Value), nTargetDate, nCompanyCode))
                 {
-                    CurRow.Cells[(int)eDataGridData.colOverComment].Value = s_strOverComment;
+                    CurRow.Cells[(int)DispColumn.OverValue].Value = s_strOverComment;
                 }
                 else
                 {
-                    CurRow.Cells[(int)eDataGridData.colOverComment].Value = string.Empty;
+                    CurRow.Cells[(int)DispColumn.OverValue].Value = string.Empty;
                 }
             }
             catch (Exception ex)
@@ -680,9 +680,9 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colCompanyCode].Value);//社番
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);//連番
-                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);//行番号
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.CompanyCode].Value);//社番
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);//連番
+                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);//行番号
 
                 StringBuilder WhereString = new StringBuilder();
                 WhereString.Append(IoPdD.CreatePrimarykeyString(nCompanyCode, m_SelTargetDate, nSeqNo, nLineCount, m_Labourkind));
@@ -733,9 +733,9 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colMonth].Value);
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);//連番
-                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);//行番号
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SubConstractorCode].Value);
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);//連番
+                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);//行番号
 
                 StringBuilder WhereString = new StringBuilder();
                 WhereString.Append(IoPdD.CreatePrimarykeyString(nCompanyCode, m_SelTargetDate, nSeqNo, nLineCount, m_Labourkind));
@@ -801,9 +801,9 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colMonth].Value);
-                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colSeqNo].Value);//連番
-                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)eDataGridData.colLineCount].Value);//行番号
+                int nCompanyCode = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SubConstractorCode].Value);
+                int nSeqNo = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.SeqNo].Value);//連番
+                int nLineCount = CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.LineCount].Value);//行番号
 
                 StringBuilder WhereString = new StringBuilder();
                 WhereString.Append(IoPdD.CreatePrimarykeyString(nCompanyCode, m_SelTargetDate, nSeqNo, nLineCount, m_Labourkind));

@@ -88,7 +88,7 @@ namespace ProcessManagement.Forms.DataEntry
                 var FindRows = dgvEx.Rows.Cast<DataGridViewRow>()
                               .Where(x => CommonMotions.cnvInt(x.Cells[13].Value) == SelConstrCode
                                   && CommonMotions.cnvInt(x.Cells[4].Value) == 1
-                                  && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.データ行
+                                  && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.明細
                                   && cnvRowState(x.Cells[3].Value) != DataRowState.Deleted
                                    ).ToArray();
                 // If the site already has a live data row, the grid scrolls to it instead of
@@ -192,7 +192,7 @@ namespace ProcessManagement.Forms.DataEntry
                     SelectRows = dgvEx.Rows.Cast<DataGridViewRow>()
                               .Where(x => CommonMotions.cnvInt(x.Cells[11].Value) == nCompnyCode
                                      && CommonMotions.cnvInt(x.Cells[13].Value) == nSelConstrCode
-                                     && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.データ行)
+                                     && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.明細)
                               .OrderBy(y => CommonMotions.cnvInt(y.Cells[11].Value)).ToArray();
                 }
                 else
@@ -201,7 +201,7 @@ namespace ProcessManagement.Forms.DataEntry
                        .Where(x => CommonMotions.cnvInt(x.Cells[13].Value) == nSelConstrCode
                               && ((cnvRowState(x.Cells[3].Value) == DataRowState.Added)
                               || (cnvRowState(x.Cells[3].Value) == DataRowState.Modified))
-                              && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.データ行)
+                              && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.明細)
                        .OrderBy(y => CommonMotions.cnvInt(y.Cells[11].Value)).ToArray();
                 }
                 // The list is cleared first so repeated calls do not add the same rows twice.
@@ -251,7 +251,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     // These direct casts throw if column 5 or 4 holds a non-int or null value, and
                     // the whole renumbering then stops at that row.
-                    if ((int)row.Cells[5].Value == (int)RowsTypeDef.データ行 && 1 == (int)row.Cells[4].Value)
+                    if ((int)row.Cells[5].Value == (int)RowsTypeDef.明細 && 1 == (int)row.Cells[4].Value)
                     {
                         int nCheckCol = CommonMotions.cnvInt(row.Cells[SearchCol].Value);
                         // Rows are expected to be grouped by the key column; a key that appears
@@ -289,22 +289,21 @@ namespace ProcessManagement.Forms.DataEntry
         }
 
         /// <summary>
-        /// 小計行のIndexを取得
+        /// 総合計行のIndexを取得
         /// </summary>
         private int SearchLastTotalRowIndex()
         {
             try
             {
                 CustomControls.DataGridViewEX dgvEx = dgvData;
-                int type = (int)RowsTypeDef.小計;
+                int type = (int)RowsTypeDef.総合計;
                 DataGridViewRow[] FindRows = dgvEx.Rows.Cast<DataGridViewRow>()
                               .Where(x => CommonMotions.cnvInt(x.Cells[5].Value) == type).ToArray();
                 int nRowDataIndex = -1;
                 if (FindRows.Length > 0)
                 {
-                    // This returns the first subtotal row in grid order, not the last, and -1 when
-                    // there is none.
-                    nRowDataIndex = FindRows[0].Index;
+                    // The last grand total row in grid order, and -1 when there is none.
+                    nRowDataIndex = FindRows[FindRows.Length - 1].Index;
                 }
                 return nRowDataIndex;
             }
@@ -349,7 +348,7 @@ namespace ProcessManagement.Forms.DataEntry
                               .Where(x => CommonMotions.cnvInt(x.Cells[11].Value) == nCompCode
                                   && CommonMotions.cnvString(x.Cells[12].Value).Length > 0
                                   && CommonMotions.cnvInt(x.Cells[4].Value) == 1
-                                  && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.データ行
+                                  && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.明細
                                   && cnvRowState(x.Cells[3].Value) != DataRowState.Deleted
                                   ).OrderBy(y => CommonMotions.cnvInt(y.Cells[8].Value)).ToArray();
                 if (FindRows.Count() < 1)
@@ -375,7 +374,7 @@ namespace ProcessManagement.Forms.DataEntry
                               .Where(x => CommonMotions.cnvInt(x.Cells[13].Value) == ConstrCode
                                   && CommonMotions.cnvString(x.Cells[15].Value).Length > 0
                                   && CommonMotions.cnvInt(x.Cells[4].Value) == 1
-                                  && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.データ行
+                                  && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.明細
                                   && cnvRowState(x.Cells[3].Value) != DataRowState.Deleted
                                  ).OrderBy(y => CommonMotions.cnvInt(y.Cells[8].Value)).ToArray();
                 if (FindRows.Count() < 1)
@@ -437,13 +436,13 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // 各項目請求額を計算
                 var FindRows = dgv.Rows.Cast<DataGridViewRow>()
-                              .Where(x => CommonMotions.cnvInt(x.Cells[c_intCld_RowType].Value) == (int)RowsTypeDef.データ行
+                              .Where(x => CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowType].Value) == (int)RowsTypeDef.明細
                                   && CommonMotions.cnvInt(x.Cells[TargetColumn].Value) != int.MaxValue
                                   && CommonMotions.cnvInt(x.Cells[TargetColumn].Value) >= 0
-                                  && CommonMotions.cnvInt(x.Cells[c_intCld_SelConstr].Value) == (int)RowsTypeDef.集約無
-                                  && CommonMotions.cnvInt(x.Cells[c_intCld_ConstrCode].Value) == GoukeiCd)
-                              .OrderBy(m => CommonMotions.cnvInt(m.Cells[c_intCld_No].Value))
-                              .ThenBy(q => CommonMotions.cnvInt(q.Cells[c_intCld_SeqNo].Value)).ToArray();
+                                  && CommonMotions.cnvInt(x.Cells[(int)DispColumn.RowVisible].Value) == (int)RowVisibleDef.Visible
+                                  && CommonMotions.cnvInt(x.Cells[TargetColumn].Value) == GoukeiCd)
+                              .OrderBy(m => CommonMotions.cnvInt(m.Cells[(int)DispColumn.No].Value))
+                              .ThenBy(q => CommonMotions.cnvInt(q.Cells[(int)DispColumn.SeqNo].Value)).ToArray();
                 // Carry-over is refreshed on every matching data row before the subtotals are
                 // taken, so the sums include the new carry-over values.
                 foreach (DataGridViewRow row in FindRows)
@@ -474,7 +473,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // is copied where.
                 foreach (RowsTypeDef rowType in Enum.GetValues(typeof(RowsTypeDef)))
                 {
-                    if (rowType == RowsTypeDef.データ行) continue;
+                    if (rowType == RowsTypeDef.明細) continue;
                     if (rowType == RowsTypeDef.小計) continue;
                     if (rowType == RowsTypeDef.協力金)
                     {
@@ -515,7 +514,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     foreach (RowsTypeDef rowType in Enum.GetValues(typeof(RowsTypeDef)))
                     {
-                        if (rowType == RowsTypeDef.データ行) continue;
+                        if (rowType == RowsTypeDef.明細) continue;
                         if (rowType == RowsTypeDef.小計) continue;
 
                         if (rowType == RowsTypeDef.消費税)
@@ -536,7 +535,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // to 31 map onto the row types that follow the tax type.
                 foreach (RowsTypeDef rowType in Enum.GetValues(typeof(RowsTypeDef)))
                 {
-                    if (rowType == RowsTypeDef.データ行) continue;
+                    if (rowType == RowsTypeDef.明細) continue;
                     if (rowType == RowsTypeDef.小計) continue;
                     if (rowType == RowsTypeDef.消費税) continue;
 
@@ -659,7 +658,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 lTotal = dgvData.Rows.Cast<DataGridViewRow>()
                               .Where(x => CommonMotions.cnvInt(x.Cells[Code_Column].Value) == Code
-                                     && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.データ行
+                                     && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.明細
                                      && CommonMotions.cnvInt(x.Cells[4].Value) == 1)
                               .Sum(y => CommonMotions.cnvInt(y.Cells[TargetColumn].Value));
             }
@@ -679,7 +678,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Index( 列:請求額 , 行データ)
                 var Current = dgvData.Rows.Cast<DataGridViewRow>()
                               .Where(x => CommonMotions.cnvInt(x.Cells[Code_Column].Value) == Code
-                                     && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.データ行
+                                     && CommonMotions.cnvInt(x.Cells[5].Value) == (int)RowsTypeDef.明細
                                      && CommonMotions.cnvInt(x.Cells[4].Value) == 1).ToArray();
                 // 一行ごとの計算
                 long TaxTotal = 0;

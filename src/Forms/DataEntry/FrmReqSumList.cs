@@ -18,7 +18,6 @@ using ProcessManagement.DB.IOAccess;
 using ProcessManagement.DataModel;
 using ProcessManagement.Common;
 using ProcessManagement.Forms.SubForms;
-using static ProcessManagement.Common.ClsEntryControl;
 using static ProcessManagement.Common.ClsSecurityPermission;
 
 
@@ -768,14 +767,14 @@ namespace ProcessManagement.Forms.DataEntry
 			{
 
                 this.dgvData.CellBeginEdit += new DataGridViewCellCancelEventHandler(DataGridView_CellBeginEdit);
-                this.dgvData.CellDoubleClick += new DataGridViewCellEventHandler(DataGridView_CellDoubleClick);
-                this.dgvData.CellEndEdit += new DataGridViewCellEventHandler(dgvData_CellEndEdit);
-                this.dgvData.CellEnter += new DataGridViewCellEventHandler(DataGridView_CellEnter);
-                this.dgvData.CellValueChanged += new DataGridViewCellEventHandler(dgvData_CellValueChanged);
-                this.dgvData.CellFormatting += new DataGridViewCellFormattingEventHandler(DataGridView_CellFormatting);
-				this.dgvData.CellValidated += new DataGridViewCellEventHandler(DataGridView_CellValidated);
+                this.dgvData.CellDoubleClick += new DataGridViewCellEventHandler(GridDoubleClick);
+                this.dgvData.CellEndEdit += new DataGridViewCellEventHandler(GridCellEndEdit);
+                this.dgvData.CellEnter += new DataGridViewCellEventHandler(GridCellEnter);
+                this.dgvData.CellValueChanged += new DataGridViewCellEventHandler(GridCellValueChanged);
+                this.dgvData.CellFormatting += new DataGridViewCellFormattingEventHandler(GridCellFormat);
+				this.dgvData.CellValidated += new DataGridViewCellEventHandler(GridCellValidated);
 				this.dgvData.CurrentCellDirtyStateChanged += new EventHandler(DataGridView_CurrentCellDirtyStateChanged);
-				this.dgvData.SelectionChanged += new EventHandler(dgvData_SelectionChanged);
+				this.dgvData.SelectionChanged += new EventHandler(GridSelectionChang);
 
                 this.dgvData.MouseUp += new MouseEventHandler(dgvCompany_MouseUp);
             }
@@ -898,7 +897,7 @@ namespace ProcessManagement.Forms.DataEntry
 				}
 				// Only normal work rows are recalculated; subtotal, tax and total rows are
 				// skipped.
-				if ((RowsTypeDef)dgvCurrentrow.Cells[5].Value != RowsTypeDef.普通作業)
+				if ((RowsTypeDef)dgvCurrentrow.Cells[5].Value != RowsTypeDef.明細)
 				{
 					return;
 				}
@@ -1099,7 +1098,7 @@ namespace ProcessManagement.Forms.DataEntry
 
 				// A normal work row that is unchanged becomes modified when column 19 or 33
 				// changes.
-				if ((RowsTypeDef)AtvRow.Cells[5].Value == RowsTypeDef.普通作業 && DataRowState.Unchanged == dataRowState)
+				if ((RowsTypeDef)AtvRow.Cells[5].Value == RowsTypeDef.明細 && DataRowState.Unchanged == dataRowState)
 				{
 					// 未変更の行は変更状態にする
 					AtvRow.Cells[3].Value = DataRowState.Modified;

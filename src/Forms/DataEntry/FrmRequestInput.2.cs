@@ -148,9 +148,9 @@ namespace ProcessManagement.Forms.DataEntry
                 column.ReadOnly = false;
                 // Copies size and sort behaviour from the BillDate column so every round column
                 // looks and behaves like it.
-                column.Resizable = dgv1.Columns[(int)FrmRequestInput.ColumnName1.BillDate].Resizable;
-                column.SortMode = dgv1.Columns[(int)FrmRequestInput.ColumnName1.BillDate].SortMode;
-                column.Width = dgv1.Columns[(int)FrmRequestInput.ColumnName1.BillDate].Width;
+                column.Resizable = dgv1.Columns[(int)ColumnName1.Request01].Resizable;
+                column.SortMode = dgv1.Columns[(int)ColumnName1.Request01].SortMode;
+                column.Width = dgv1.Columns[(int)ColumnName1.Request01].Width;
                 index = index - 2;
                 dgv1.Columns.Insert(index, column);
 
@@ -209,8 +209,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // The first row tagged as footer marks where the footer begins; its index is also
                 // the number of rows above the footer.
                 var stTemList = from x in dgv1.Rows.Cast<DataGridViewRow>()
-                                where CommonMotions.cnvInt(x.Cells[(int)FrmRequestInput.ColumnName2.ConstructionInfo].Value)
-                                == (int)FrmRequestInput.HeaderFooter.Foter
+                                where CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value)
+                                == (int)dgvKind.Footer
                                 select x;
 
                 // First() throws when no footer row exists, so the null branch below is never
@@ -252,7 +252,7 @@ namespace ProcessManagement.Forms.DataEntry
                 stDgv.Rows.Add(headercount);
 
                 // 列がすべて表示されていない場合は、2 行に表示する
-                stDgv.Columns[(int)ColumnName2.RequestComment].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+                stDgv.Columns[(int)ColumnName1.Heading].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 
                 for (int i = 0; i < headercount; i++)
                 {
@@ -262,7 +262,7 @@ namespace ProcessManagement.Forms.DataEntry
                     row.Frozen = true;
 
                     // ヘッダーの項目についてのみ色を変えて見やすくする
-                    if (s_GridHeadertitle[i].Equals(s_GridHeadertitle[(int)HeaderRowIndex.RequestComment]))
+                    if (s_GridHeadertitle[i].Equals(s_GridHeadertitle[(int)HeaderRowIndex.BillingDate]))
                     {
                         row.DefaultCellStyle.BackColor = Color.LavenderBlush;
                         row.Height = 36;
@@ -274,15 +274,15 @@ namespace ProcessManagement.Forms.DataEntry
 
                     // Index and Modity hold the header row number, so later code can find a header
                     // row by these cells and not by its position.
-                    row.Cells[(int)ColumnName2.Index].Value = i;
-                    row.Cells[(int)ColumnName2.ConstructionInfo].Value = (int)FrmRequestInput.HeaderFooter.Header;
-                    row.Cells[(int)ColumnName2.RequestComment].Value = FrmRequestInput.s_GridHeadertitle[i];
-                    row.Cells[(int)ColumnName2.Modity].Value = i;
+                    row.Cells[(int)ColumnName1.No].Value = i;
+                    row.Cells[(int)ColumnName1.DgvKind].Value = (int)dgvKind.Header;
+                    row.Cells[(int)ColumnName1.Heading].Value = FrmRequestInput.s_GridHeadertitle[i];
+                    row.Cells[(int)ColumnName1.AmountType].Value = i;
 
                 }
 
                 // 工事請求
-                stDgv.Rows[0].Cells[(int)ColumnName2.BillAmount].Value = "請求工事";
+                stDgv.Rows[0].Cells[(int)ColumnName1.ConstrType].Value = "請求工事";
 
                 // 明細クリアー
                 stDgv.ClearSelection();
@@ -321,10 +321,10 @@ namespace ProcessManagement.Forms.DataEntry
 
                     // Footer rows are numbered from 0 apart from the header numbering; Modity is 0
                     // so the total queries, which filter on Modity, do not pick them up.
-                    row.Cells[(int)ColumnName2.Index].Value = index;
-                    row.Cells[(int)ColumnName2.ConstructionInfo].Value = (int)FrmRequestInput.HeaderFooter.Foter;
-                    row.Cells[(int)ColumnName2.RequestComment].Value = FrmRequestInput.s_Fottitle[i];
-                    row.Cells[(int)ColumnName2.Modity].Value = 0;
+                    row.Cells[(int)ColumnName1.No].Value = index;
+                    row.Cells[(int)ColumnName1.DgvKind].Value = (int)dgvKind.Footer;
+                    row.Cells[(int)ColumnName1.Heading].Value = FrmRequestInput.s_Fottitle[i];
+                    row.Cells[(int)ColumnName1.AmountType].Value = 0;
 
                     // 項目行なので入力はできない
                     row.ReadOnly = true;
@@ -364,24 +364,24 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // 回数分の列を特定する
-                int tcol = nOrderNo + (int)FrmRequestInput.ColumnName2.RequestTotal;
+                int tcol = nOrderNo + (int)ColumnName1.Sum;
 
                 // 契約を全て取得（含む追加・控除）
                 long selectQuery1 = (from x in dgv1.Rows.Cast<DataGridViewRow>()
-                                     where (CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 1
-                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 2
-                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 3)
-                                           && CommonMotions.cnvInt(x.Cells[(int)ColumnName2.Modity].Value)
-                                           == (int)FrmRequestInput.ColConstructionInfo.ConstructionAmount
+                                     where (CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 1
+                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 2
+                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 3)
+                                           && CommonMotions.cnvInt(x.Cells[(int)ColumnName1.AmountType].Value)
+                                           == (int)AmountTypeDef.Amount
                                      select CommonMotions.cnvInt(x.Cells[tcol].Value)).Sum();
 
                 // 契約外（追加・控除）を全て取得
                 long selectQuery2 = (from x in dgv1.Rows.Cast<DataGridViewRow>()
-                                     where (CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 1
-                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 2
-                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 3)
-                                           && CommonMotions.cnvInt(x.Cells[(int)ColumnName2.Modity].Value)
-                                           == (int)FrmRequestInput.ColConstructionInfo.ExtraOrder
+                                     where (CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 1
+                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 2
+                                            || CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 3)
+                                           && CommonMotions.cnvInt(x.Cells[(int)ColumnName1.AmountType].Value)
+                                           == (int)AmountTypeDef.Tax
                                      select CommonMotions.cnvInt(x.Cells[tcol].Value)).Sum();
 
                 // 金額計算
@@ -424,7 +424,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 for (trow = brow_start; trow < brow_end; trow += 2)
                 {
-                    if (CommonMotions.cnvString(dgv1[(int)ColumnName2.RequestInfo, trow].Value).Length < 1)
+                    if (CommonMotions.cnvString(dgv1[(int)ColumnName1.ConstrCode, trow].Value).Length < 1)
                     {
                         // データがないので抜ける
                         break;
@@ -455,10 +455,10 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // 契約額の取得
-                long lengVal1 = CommonMotions.cnvLong(dgv1.Rows[trow].Cells[(int)FrmRequestInput.ColumnName2.ConstructionAmount].Value);
+                long lengVal1 = CommonMotions.cnvLong(dgv1.Rows[trow].Cells[(int)ColumnName1.ConstrAmount].Value);
 
                 // 請求合計の取得
-                long lengVal2 = CommonMotions.cnvLong(dgv1.Rows[trow].Cells[(int)FrmRequestInput.ColumnName2.RequestTotal].Value);
+                long lengVal2 = CommonMotions.cnvLong(dgv1.Rows[trow].Cells[(int)ColumnName1.Sum].Value);
 
                 int tcol = GetColGroup2(-2);
 
@@ -519,7 +519,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 for (trow = brow_start; trow < brow_end; trow += 2)
                 {
-                    if (CommonMotions.cnvString(dgv1[(int)ColumnName2.RequestInfo, trow].Value).Length < 1)
+                    if (CommonMotions.cnvString(dgv1[(int)ColumnName1.ConstrCode, trow].Value).Length < 1)
                     {
                         // データがないので抜ける
                         break;
@@ -545,7 +545,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // Rows up to and including the billing date row are headers; rows from the footer
                 // start on are skipped too, so only detail rows get a total.
-                if (trow <= (int)FrmRequestInput.RowName.RequestDelayDate)
+                if (trow <= (int)HeaderRowIndex.BillingDate)
                 {
                     // ヘッダーのため抜ける
                     return;
@@ -558,7 +558,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 出力する列
-                int tcol = (int)FrmRequestInput.ColumnName2.RequestTotal;
+                int tcol = (int)ColumnName1.Sum;
 
                 // 出力したい金額
                 long tAmount = 0;
@@ -585,7 +585,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // Adds up every round column from BillDate up to, but not including, the balance
                 // column. Cells that cnvLong cannot read count as whatever cnvLong gives for them.
-                for (int tcol = (int)FrmRequestInput.ColumnName2.BillDate; tcol < GetColGroup2(-2); tcol++)
+                for (int tcol = (int)ColumnName1.Request01; tcol < GetColGroup2(-2); tcol++)
                 {
                     lengVal = CommonMotions.cnvLong(dgv1.Rows[trow].Cells[tcol].Value);
 
@@ -609,7 +609,10 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewRow row = dgv1.Rows[trow];
                 // Amounts are stored as text with thousands separators, so every reader removes
                 // the commas or uses cnvLong before working with them.
-                row.Cells[tcol].Value = amount.ToString("#,0");
+                // An unchanged text is not written again: under Mono every write repaints the cell,
+                // and the formatting handler that calls this would then run without end.
+                string sAmount = amount.ToString("#,0");
+                if (!sAmount.Equals(row.Cells[tcol].Value)) row.Cells[tcol].Value = sAmount;
 
                 if (amount >= 0)
                 {
@@ -665,7 +668,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                         string sEditVal = lengVal.ToString("#,0");
 
-                        dgv1[tcol, trow].Value = sEditVal;
+                        if (!sEditVal.Equals(dgv1[tcol, trow].Value)) dgv1[tcol, trow].Value = sEditVal;
                     }
                     catch
                     {
@@ -698,7 +701,7 @@ namespace ProcessManagement.Forms.DataEntry
                 long lengVal = CommonMotions.cnvLong(dgv1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
 
                 // 消費税計算
-                decimal decTaxPer = (decimal)(CommonMotions.AdaptationConsumptionTax(CommonMotions.cnvDate(dgv1.Rows[(int)FrmRequestInput.RowName.RequestDelayDate].Cells[e.ColumnIndex].Value)) / 100d);
+                decimal decTaxPer = (decimal)(CommonMotions.AdaptationConsumptionTax(CommonMotions.cnvDate(dgv1.Rows[(int)HeaderRowIndex.BillingDate].Cells[e.ColumnIndex].Value)) / 100d);
 
                 // 消費税    
                 int tax_amount = CommonMotions.cnvRound((double)((decimal)lengVal * decTaxPer));
@@ -777,7 +780,7 @@ namespace ProcessManagement.Forms.DataEntry
                     msg = string.Empty;
                     return true;
                 }
-                sql.AppendFormat(" AND Link.LinkType = {0}", ((int)ComDefine.LINKTYPE.PARENTCHILD));
+                sql.AppendFormat(" AND Link.LinkType = {0}", ((int)ConstructionLink.DataTypeDef.JoinType));
 
                 ArrayList linklist = new ArrayList();
                 if (ioReqHead.ExecuteReader(sql.ToString(), ref linklist, true) == false)
@@ -838,8 +841,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // that round was refused or cancelled, and any other state passes at once.
                 int tuplecount = m_lstOrderState[m_nMaxOrderNo - 1];
 
-                if (tuplecount != (int)FrmRequestInput.OrderStateNum.RequestApprovalDenial
-                        && tuplecount != (int)FrmRequestInput.OrderStateNum.RequestApprovalCancel)
+                if (tuplecount != (int)CommonDefine.ApprovalStatus.NotApproved
+                        && tuplecount != (int)CommonDefine.ApprovalStatus.Cancel)
                 {
                     return true;
                 }
@@ -848,7 +851,7 @@ namespace ProcessManagement.Forms.DataEntry
                 int nApprovalStatus = CheckApprovalMain(ref lstMainConstructionCode);
 
                 // データ不整合
-                if (nApprovalStatus == (int)FrmRequestInput.ApprovalStatus.ora)
+                if (nApprovalStatus == (int)CheckResult.ErrorStatus)
                 {
                     // エラー状態工事番号を指定しエラー表示を行う
                     SetErrorIndicate(lstMainConstructionCode);
@@ -859,7 +862,7 @@ namespace ProcessManagement.Forms.DataEntry
                     return false;
                 }
 
-                if (nApprovalStatus == (int)FrmRequestInput.ApprovalStatus.Ok)
+                if (nApprovalStatus == (int)CheckResult.NoError)
                 {
                     // 承認申請
                     if (ShowMessageBox("請求承認を申請してよろしいでしょうか？",
@@ -869,7 +872,7 @@ namespace ProcessManagement.Forms.DataEntry
                         return false;
                     }
                 }
-                else if (nApprovalStatus == (int)FrmRequestInput.ApprovalStatus.UnSelected)
+                else if (nApprovalStatus == (int)CheckResult.WarningUnmatch)
                 {
                     // 工事金額まで請求していない場合
                     if (ShowMessageBox("工事金額が全て請求されていませんが、\n請求承認を申請してよろしいでしょうか？",
@@ -879,7 +882,7 @@ namespace ProcessManagement.Forms.DataEntry
                         return false;
                     }
                 }
-                else if (nApprovalStatus == (int)FrmRequestInput.ApprovalStatus.Surplus)
+                else if (nApprovalStatus == (int)CheckResult.WarningOver)
                 {
                     // 工事金額以上に請求している場合
                     if (ShowMessageBox("請求金額が工事金額を超えていますが、\n請求承認を申請してよろしいでしょうか？",
@@ -915,15 +918,15 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // 差額が－の場合
-                if (CommonMotions.cnvInt(dgv1[GetColGroup2(-2), (int)FrmRequestInput.RowName.RequestDifference].Value) < 0)
+                if (CommonMotions.cnvInt(dgv1[GetColGroup2(-2), (int)HeaderRowIndex.RequestTotalAmount].Value) < 0)
                 {
-                    return (int)FrmRequestInput.ApprovalStatus.Surplus;
+                    return (int)CheckResult.WarningOver;
                 }
 
                 // 請求分割フラグが無効の場合
-                if (m_BaseConstructionBaseInfo.BillingSplitFlg == (int)FrmRequestInput.BillingSplitFlg.jyou)
+                if (m_BaseConstructionBaseInfo.BillingSplitFlg == (int)ConstructionBaseInfo.BillingSplitFlgDef.AllOnBilling)
                 {
-                    return (int)FrmRequestInput.ApprovalStatus.Ok;
+                    return (int)CheckResult.NoError;
                 }
 
                 List<int> tAllConstruction = new List<int>(m_lstRequestData[m_nMaxOrderNo - 1].Keys);
@@ -937,7 +940,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // Work already marked Zumi in the loaded base info is skipped without a
                     // database query.
                     if (m_dicConstructionBaseInfo.TryGetValue(construction, out tempdata) == true
-                        && tempdata.ConstructionStatusFlg == (int)FrmRequestInput.ConstructionStatus.Zumi)
+                        && tempdata.ConstructionStatusFlg == (int)ConstructionStatus.Zumi)
                     {
                         continue;
                     }
@@ -948,14 +951,14 @@ namespace ProcessManagement.Forms.DataEntry
 
                     // 着工済以上を条件
                     sb.AppendFormat(" And ConstructionStatusFlg = {0}",
-                        ((int)FrmRequestInput.ConstructionStatus.Zumi));
+                        ((int)ConstructionStatus.Zumi));
 
                     List<ConstructionProgressDate> tempcpd = new List<ConstructionProgressDate>();
 
                     if (ioConstructionProgress.SelectAction(sb.ToString(),
                         ref tempcpd, true) == false)
                     {
-                        return (int)FrmRequestInput.ApprovalStatus.Except;
+                        return (int)CheckResult.UnknownError;
                     }
 
                     // No progress record with Zumi status means the work has not started yet, so
@@ -969,22 +972,22 @@ namespace ProcessManagement.Forms.DataEntry
                 // 着工準備のものがあるかチェック
                 if (lstMainConstructionCode.Count > 0)
                 {
-                    return (int)FrmRequestInput.ApprovalStatus.ora;
+                    return (int)CheckResult.ErrorStatus;
                 }
 
-                if (CommonMotions.cnvInt(dgv1[GetColGroup2(-2), (int)FrmRequestInput.RowName.RequestDifference].Value) > 0)
+                if (CommonMotions.cnvInt(dgv1[GetColGroup2(-2), (int)HeaderRowIndex.RequestTotalAmount].Value) > 0)
                 {
-                    return (int)FrmRequestInput.ApprovalStatus.UnSelected;
+                    return (int)CheckResult.WarningUnmatch;
                 }
 
-                return (int)FrmRequestInput.ApprovalStatus.Ok;
+                return (int)CheckResult.NoError;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
                 // An exception here returns Ok, so the caller goes on to the plain confirmation
                 // instead of stopping.
-                return (int)FrmRequestInput.ApprovalStatus.Ok;
+                return (int)CheckResult.NoError;
             }
             finally
             {
@@ -1003,7 +1006,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
 
                 // 承認シーケンスの順番チェック(メインのみ)
-                if (ClsCommonApproval.CheckProcessApprovalSequence(m_ConstructionCode, (int)FrmRequestInput.ProcessFlag.Seikyu,
+                if (ClsCommonApproval.CheckProcessApprovalSequence(m_ConstructionCode, (int)ApprovalProcessID.BILLING,
                         m_OrderNo == 0 ? m_nMaxOrderNo : m_OrderNo) == false)
                 {
                     MessageBox.Show("１つ前の承認が確定していません。", "承認順番エラー",
@@ -1033,7 +1036,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // must stay in step with the column index that SetHeaderCountData inserts for each
                 // round.
                 int nCol = 8 + m_nMaxOrderNo;
-                DataGridViewCell compCell1 = Mydgv.Rows[(int)FrmRequestInput.RowName.RequestDelayDate].Cells[nCol];
+                DataGridViewCell compCell1 = Mydgv.Rows[(int)HeaderRowIndex.BillingDate].Cells[nCol];
 
                 // Resets the date cell to its header colour first, so an error colour from an
                 // earlier check does not stay once the date is entered.
@@ -1059,15 +1062,15 @@ namespace ProcessManagement.Forms.DataEntry
                 // followed by its consumption-tax row, which carries no construction code; rowTax
                 // is always trow + 1, so the billing and tax cells of one work item get the same
                 // stripe colour.
-                for (int trow = (int)FrmRequestInput.RowCountLandmark.Request; trow < Mydgv.RowCount; trow += 2)
+                for (int trow = s_GridHeadertitle.Length; trow < Mydgv.RowCount; trow += 2)
                 {
                     DataGridViewRow row = Mydgv.Rows[trow];
-                    int ncons = CommonMotions.cnvInt(row.Cells[(int)ColumnName2.ConstructionInfo].Value);
+                    int ncons = CommonMotions.cnvInt(row.Cells[(int)ColumnName1.DgvKind].Value);
 
                     switch (ncons)
                     {
-                        case (int)HeaderFooter.Header:
-                        case (int)HeaderFooter.Foter:
+                        case (int)dgvKind.Header:
+                        case (int)dgvKind.Footer:
                             continue;
                     }
 
@@ -1076,7 +1079,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // ncnt counts only the work rows, skipping header and footer rows, so the
                     // stripe alternates between White and LightBlue per work item and not per grid
                     // row.
-                    if ((ncnt % 2) == (int)FrmRequestInput.CntEvenOdd.Even)
+                    if ((ncnt % 2) == 0)
                     {
                         row.Cells[nCol].Style.BackColor = Color.White;
                         rowTax.Cells[nCol].Style.BackColor = Color.White;
@@ -1092,9 +1095,9 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // 契約金額を全て取得（合計:請求合計行だけ））
                 long totalQuery = (from x in Mydgv.Rows.Cast<DataGridViewRow>()
-                                   where CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 1
-                                         || CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 2
-                                         || CommonMotions.cnvInt(x.Cells[(int)ColumnName2.ConstructionInfo].Value) == 3
+                                   where CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 1
+                                         || CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 2
+                                         || CommonMotions.cnvInt(x.Cells[(int)ColumnName1.DgvKind].Value) == 3
                                    select CommonMotions.cnvLong(x.Cells[nCol].Value)).Sum();
 
                 // The newest round counts as filled in as soon as the sum of its cells over the
@@ -1107,15 +1110,15 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // もし、合計が０の場合は赤くする
 
-                for (int trow = (int)FrmRequestInput.RowCountLandmark.Request; trow < Mydgv.RowCount; trow++)
+                for (int trow = s_GridHeadertitle.Length; trow < Mydgv.RowCount; trow++)
                 {
                     DataGridViewRow row = Mydgv.Rows[trow];
-                    int ncons = CommonMotions.cnvInt(row.Cells[(int)ColumnName2.ConstructionInfo].Value);
+                    int ncons = CommonMotions.cnvInt(row.Cells[(int)ColumnName1.DgvKind].Value);
 
                     switch (ncons)
                     {
-                        case (int)(HeaderFooter.Header):
-                        case (int)(HeaderFooter.Foter):
+                        case (int)(dgvKind.Header):
+                        case (int)(dgvKind.Footer):
                             continue;
                     }
 
@@ -1202,7 +1205,7 @@ namespace ProcessManagement.Forms.DataEntry
                         break;
 
                     //入力文字列が「件名」の場合
-                    case (int)FrmRequestInput.EditType.Subject:
+                    case (int)EditType.Name:
                         sTemp = e.FormattedValue.ToString();
                         sTemp = sTemp.Trim();
 
@@ -1250,7 +1253,7 @@ namespace ProcessManagement.Forms.DataEntry
                         break;
 
                     //入力文字列が「日付」の場合
-                    case (int)FrmRequestInput.EditType.RequestDate:
+                    case (int)EditType.DateString:
                         DateTime dt = CommonMotions.cnvDate(e.FormattedValue);
                         // A date that cnvDate cannot read comes back as DateTime.MinValue, which
                         // is taken as invalid.

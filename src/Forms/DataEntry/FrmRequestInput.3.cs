@@ -165,7 +165,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // lead job; otherwise this job is its own lead.
                 if (m_BaseConstructionBaseInfo.JoinFlg == 2)
                 {
-                    GetConstructionLinkFromFluctuationCode(m_BaseConstructionBaseInfo.ConstructionCode, (int)TORIMATOMEKBNWK.SyuToriMatome, ref m_nLeaderConstructionCode);    // 親工事コード
+                    GetConstructionLinkFromFluctuationCode(m_BaseConstructionBaseInfo.ConstructionCode, (int)ConstructionLink.DataTypeDef.JoinType, ref m_nLeaderConstructionCode);    // 親工事コード
                 }
                 else
                 {
@@ -400,7 +400,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 else
                 {
-                    GetConstructionLink(this.m_ConstructionCode, (int)TORIMATOMEKBNWK.SyuToriMatome, ref lstRelateConstrCode);
+                    GetConstructionLink(this.m_ConstructionCode, (int)ConstructionLink.DataTypeDef.JoinType, ref lstRelateConstrCode);
                 }
 
                 List<RequestData> lstRowData = new List<RequestData>();
@@ -439,7 +439,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                     // strConstructionName is shared across loop passes; if this job has no name
                     // entry, the blank row below takes the name left by the job before it.
-                    if (dicConstructionInfoDetail.TryGetValue((int)CONSTRUCTIONDATE.ConstructionName, out strConstructionName))
+                    if (dicConstructionInfoDetail.TryGetValue((int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName, out strConstructionName))
                     {
                         AddConstructionString(nConstructionCode, strConstructionName);
                     }
@@ -465,7 +465,7 @@ namespace ProcessManagement.Forms.DataEntry
                     Dictionary<int, RequestDataDetail> dicSubRowDataDetail = new Dictionary<int, RequestDataDetail>();
 
                     List<int> lstRelateSubConstrCode = new List<int>();
-                    GetConstructionLink(nConstructionCode, (int)TORIMATOMEKBNWK.KkgkTrktrMtm, ref lstRelateSubConstrCode);
+                    GetConstructionLink(nConstructionCode, (int)ConstructionLink.DataTypeDef.FluctuationType, ref lstRelateSubConstrCode);
 
                     #region 指定なし
 
@@ -495,7 +495,7 @@ namespace ProcessManagement.Forms.DataEntry
                         requestDataDetail.RequestNo = nRequestNo;
                         requestDataDetail.MainConstructionCode = nConstructionCode;
                         requestDataDetail.ConstructionCode = nConstructionCode;
-                        requestDataDetail.ConstructionKind = (int)CONSTRUCTIONNKBN.Kihon;
+                        requestDataDetail.ConstructionKind = (int)RequestDataDetail.ConstructionKindDef.Original;
                     }
                     lstRowDataDetail.Add(requestDataDetail);
 
@@ -511,7 +511,7 @@ namespace ProcessManagement.Forms.DataEntry
                             requestDetailData.RequestNo = nRequestNo;
                             requestDetailData.MainConstructionCode = nConstructionCode;
                             requestDetailData.ConstructionCode = nConstrCode;
-                            requestDetailData.ConstructionKind = (int)CONSTRUCTIONNKBN.KiSei;
+                            requestDetailData.ConstructionKind = (int)RequestDataDetail.ConstructionKindDef.Additional;
                         }
 
                         constructionBaseInfo = new ProcessManagement.DataModel.ConstructionBaseInfo();
@@ -525,7 +525,7 @@ namespace ProcessManagement.Forms.DataEntry
                         dicConstructionInfoDetail = new Dictionary<int, string>();
                         GetConstructionBaseInfoDetail(nConstrCode, ref dicConstructionInfoDetail);
 
-                        if (dicConstructionInfoDetail.TryGetValue((int)CONSTRUCTIONDATE.ConstructionName, out strConstructionName))
+                        if (dicConstructionInfoDetail.TryGetValue((int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName, out strConstructionName))
                         {
                             AddConstructionString(nConstrCode, strConstructionName);
                         }
@@ -587,7 +587,7 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         // 合計計算
                         // 確定分判定
-                        int iConfirmCount = lstDataDetail.Where(x => x.ConfirmationEndFlg == (int)CNFRMKBN.Kakutei).Count();
+                        int iConfirmCount = lstDataDetail.Where(x => x.ConfirmationEndFlg == (int)CommonDefine.DepositState.Request).Count();
                         if (iConfirmCount == lstDataDetail.Count)
                         {
                             bEndFlg = 1;
@@ -608,7 +608,7 @@ namespace ProcessManagement.Forms.DataEntry
                     else if (lstDataDetail.Count == 1)
                     {
                         rowData = lstDataDetail[0];
-                        if (rowData.ConfirmationEndFlg == (int)CNFRMKBN.Kakutei)
+                        if (rowData.ConfirmationEndFlg == (int)CommonDefine.DepositState.Request)
                         {
                             bEndFlg = 1;
                         }
@@ -666,12 +666,12 @@ namespace ProcessManagement.Forms.DataEntry
                 head.OrderersCode = m_BaseConstructionBaseInfo.OrderersCode;
 
                 string strOrderersName = string.Empty;
-                m_dicBaseConstructionString.TryGetValue((int)CONSTRUCTIONDATE.OrderersName, out strOrderersName);
+                m_dicBaseConstructionString.TryGetValue((int)ConstructionBaseInfoDetail.DataNoDef.OrderersName, out strOrderersName);
 
                 head.OrderersName = strOrderersName;
                 // The same variable is reused for the job name; if the name entry is missing,
                 // TryGetValue sets it to null.
-                m_dicBaseConstructionString.TryGetValue((int)CONSTRUCTIONDATE.ConstructionName, out strOrderersName);
+                m_dicBaseConstructionString.TryGetValue((int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName, out strOrderersName);
 
                 head.ReqConstructionName = strOrderersName;
                 m_lstRequestHead.Add(head);
@@ -700,7 +700,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 else
                 {
-                    GetConstructionLink(this.m_ConstructionCode, (int)TORIMATOMEKBNWK.SyuToriMatome, ref lstRelateConstrCode);
+                    GetConstructionLink(this.m_ConstructionCode, (int)ConstructionLink.DataTypeDef.JoinType, ref lstRelateConstrCode);
                 }
 
                 foreach (int nConstrCode in lstRelateConstrCode)
@@ -720,7 +720,7 @@ namespace ProcessManagement.Forms.DataEntry
                     rowData.MainConstructionCode = nConstrCode;
 
                     string strConstructionName;
-                    dicConstructionInfoDetail.TryGetValue((int)CONSTRUCTIONDATE.ConstructionName, out strConstructionName);
+                    dicConstructionInfoDetail.TryGetValue((int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName, out strConstructionName);
 
                     rowData.ConstructionName = strConstructionName;
 
@@ -761,10 +761,10 @@ namespace ProcessManagement.Forms.DataEntry
                     rowData = new ProcessManagement.DataModel.RequestDataDetail();
                     rowData.MainConstructionCode = nMainConstrCode;
                     rowData.ConstructionCode = nMainConstrCode;
-                    rowData.ConstructionKind = (int)CONSTRUCTIONNKBN.Kihon;
+                    rowData.ConstructionKind = (int)RequestDataDetail.ConstructionKindDef.Original;
                     lstRowDataDetail.Add(rowData);
 
-                    GetConstructionLink(nMainConstrCode, (int)TORIMATOMEKBNWK.KkgkTrktrMtm, ref lstRelateConstrCode);
+                    GetConstructionLink(nMainConstrCode, (int)ConstructionLink.DataTypeDef.FluctuationType, ref lstRelateConstrCode);
 
                     foreach (int nRelateConstrCode in lstRelateConstrCode)
                     {
@@ -779,14 +779,14 @@ namespace ProcessManagement.Forms.DataEntry
                         rowData = new ProcessManagement.DataModel.RequestDataDetail();
                         rowData.MainConstructionCode = nMainConstrCode;
                         rowData.ConstructionCode = nRelateConstrCode;
-                        rowData.ConstructionKind = (int)CONSTRUCTIONNKBN.KiSei;
+                        rowData.ConstructionKind = (int)RequestDataDetail.ConstructionKindDef.Additional;
 
                         Dictionary<int, string> dicConstructionInfoDetail = new Dictionary<int, string>();
                         GetConstructionBaseInfoDetail(nRelateConstrCode, ref dicConstructionInfoDetail);
 
                         // If a sub job has no name entry, TryGetValue leaves null, and that null
                         // is stored as its name.
-                        dicConstructionInfoDetail.TryGetValue((int)CONSTRUCTIONDATE.ConstructionName, out strConstructionName);
+                        dicConstructionInfoDetail.TryGetValue((int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName, out strConstructionName);
                         AddConstructionString(nRelateConstrCode, strConstructionName);
                         lstRowDataDetail.Add(rowData);
                     }
@@ -854,14 +854,14 @@ namespace ProcessManagement.Forms.DataEntry
                 this.lblReqOrder.Text = string.Format(s_CntTemplate, m_nMaxOrderNo); //  回数
 
                 // 工事名称
-                this.dgv1[(int)ConstructionNameData.ConstructionName, (int)ConstructionNameData.IndexRowName].Value = requestHeadItem.ReqConstructionName.Trim();
+                this.dgv1[(int)ColumnName1.ConstrName, (int)HeaderRowIndex.RequestMonth].Value = requestHeadItem.ReqConstructionName.Trim();
                 #region 書式設定
 
                 // 編集権限がある場合、工事名称を編集可能にする
-                this.dgv1[(int)ConstructionNameData.ConstructionName, (int)ConstructionNameData.IndexRowName].ReadOnly = !(this.m_bEdit);
+                this.dgv1[(int)ColumnName1.ConstrName, (int)HeaderRowIndex.RequestMonth].ReadOnly = !(this.m_bEdit);
                 #endregion
                 //工事コード
-                this.dgv1[(int)ConstructionNameData.ConstructionCode, (int)ConstructionNameData.IndexRowName].Value = this.m_ConstructionCode.ToString();
+                this.dgv1[(int)ColumnName1.ConstrCode, (int)HeaderRowIndex.RequestMonth].Value = this.m_ConstructionCode.ToString();
 
                 // ヘッダーリストの要素数が増えていたらヘッダーを増やす
                 int iCountAllColumn = (Enum.GetNames(typeof(ColumnName1)).Length) + (Enum.GetNames(typeof(ColumnName2)).Length) - 1;
@@ -872,7 +872,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     for (int iCountHeader = 0; iCountHeader < m_lstRequestHead.Count - 1; iCountHeader++)
                     {
-                        SetHeaderCountData(iCountHeader + (int)ColumnHeadInitialValue.OrderCountStart);
+                        SetHeaderCountData(iCountHeader + 2);
                     }
                 }
 

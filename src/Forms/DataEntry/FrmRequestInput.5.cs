@@ -497,14 +497,14 @@ namespace ProcessManagement.Forms.DataEntry
                 // accepted.
                 switch (m_BaseConstructionBaseInfo.BillingSplitFlg)
                 {
-                    case (int)EnumDefine.BillingSplitFlg.OR:    //売上先毎の時、確定済み以降の工程でないと検索しない。
+                    case (int)ConstructionBaseInfo.BillingSplitFlgDef.AllOnBilling:    //売上先毎の時、確定済み以降の工程でないと検索しない。
                         n = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("請求準備")).Key;
                         sbWhere.AppendFormat(" AND (CONSTRUCTIONSTATUSFLG >= {0}", n);
                         n = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("一般補修工事")).Key;
                         sbWhere.AppendFormat(" OR CONSTRUCTIONSTATUSFLG >= {0})", n);
                         
                         break;
-                    case (int)EnumDefine.BillingSplitFlg.Allconstruct:  //現場代理人毎の時、受注済み以降の工程でないと検索しない。
+                    case (int)ConstructionBaseInfo.BillingSplitFlgDef.SplitBilling:  //現場代理人毎の時、受注済み以降の工程でないと検索しない。
                         n = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("受\u3000\u3000注")).Key;
                         sbWhere.AppendFormat(" AND (CONSTRUCTIONSTATUSFLG >= {0}", n);
                         n = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("一般補修工事")).Key;
@@ -814,7 +814,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 List<ProcessApproval> lstprpApproval = new List<ProcessApproval>();
                 String wherePlus;
-                wherePlus = io.CreatePrimarykeyString(constructionCode, (int)EnumDefine.ApprovalType.請求, -1, -1, "");
+                wherePlus = io.CreatePrimarykeyString(constructionCode, (int)ApprovalProcessID.BILLING, -1, -1, "");
                 wherePlus += " Order By OrderNo, SeqNo";
                 if (!io.SelectAction(wherePlus, ref lstprpApproval, true))
                 {
@@ -854,7 +854,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 List<ApprovalMaster> lstMApproval = new List<ApprovalMaster>();
                 StringBuilder wherePlus = new StringBuilder();
-                wherePlus.AppendFormat(" WHERE APPROVALCODE = {0}", (int)EnumDefine.ApprovalType.請求);
+                wherePlus.AppendFormat(" WHERE APPROVALCODE = {0}", (int)ApprovalProcessID.BILLING);
                 wherePlus.Append(" AND DEPARTMENTCODE = ( SELECT DEPARTMENTCODE FROM PERSONINCHARGEMASTER WHERE PERSONCODE = ");
                 wherePlus.AppendFormat("{0})", personCode);
 

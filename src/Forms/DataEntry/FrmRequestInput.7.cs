@@ -186,6 +186,24 @@ namespace ProcessManagement.Forms.DataEntry
             //予期しないエラー
             UnknownError = 99,
         }
+
+        /// <summary>
+        /// 承認コード（ClsExcute.AppovalListのキー）
+        /// </summary>
+        private enum ApprovalProcessID
+        {
+            /// <summary>請求承認</summary>
+            BILLING = 5,
+        }
+
+        /// <summary>
+        /// 工事状態（CommonDefine.ProjectsStatusのキー）
+        /// </summary>
+        private enum ConstructionStatus
+        {
+            /// <summary>請求準備</summary>
+            Zumi = 9,
+        }
         #endregion
 
         /// <summary>

@@ -233,8 +233,8 @@ namespace ProcessManagement.Forms.DataEntry
         /// recover the number, so the two must change together.
         /// </summary>
         private string s_CntTemplate = "{0}回目";
-        private string[] s_GridHeadertitle = new string[] { "請求月", "承認状態", "請求合計", "請求金額", "消費税", "未入金分", "請求日\r\n【年月日】" };
-        private string[] s_Fottitle = new string[] { "入金日", "入金金額", "調整額", "差額", "入金確認" };
+        private static string[] s_GridHeadertitle = new string[] { "請求月", "承認状態", "請求合計", "請求金額", "消費税", "未入金分", "請求日\r\n【年月日】" };
+        private static string[] s_Fottitle = new string[] { "入金日", "入金金額", "調整額", "差額", "入金確認" };
         private string[] s_ConstrTypeName = new string[] { "本工事", "増減工事" };
         private string[] s_BillTypeName = new string[] { "請求金額", "消費税" };
 
@@ -625,7 +625,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // Only request and adjustment lines are recalculated. Column 6 holds the line
                 // type, and total or heading rows leave here before events are suspended.
-                if(nColNo != (int)dgv1LineType.REQ_LINE && nColNo != (int)dgv1LineType.ADJUST_LINE){return;}
+                if(nColNo != (int)AmountTypeDef.Amount && nColNo != (int)AmountTypeDef.Tax){return;}
 
                 SetGridEvent(false);
 
@@ -638,7 +638,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Each instalment is a request line with its adjustment line directly below.
                 // Editing either row recalculates both: nRow and nRow+1 for a request line, nRow-1
                 // and nRow for an adjustment line.
-                if (nColNo == (int)dgv1LineType.REQ_LINE)
+                if (nColNo == (int)AmountTypeDef.Amount)
                 {
                     CalcTotal(nRow);
                     CalcTotal(nRow + 1);
@@ -685,7 +685,7 @@ namespace ProcessManagement.Forms.DataEntry
                 int nColNo = e.ColumnIndex;
                 int nRow = e.RowIndex;
                 // The approval-state column is never formatted or recalculated here.
-                if(nColNo ==(int)dgv1Column.COL_APPROVAL_STATE){return;}
+                if(nColNo ==(int)ColumnName1.DgvKind){return;}
 
                 if (dgv1[nColNo, nRow].Value == null) { return; }
 
@@ -709,11 +709,11 @@ namespace ProcessManagement.Forms.DataEntry
                 else if (nEditType == (int)CommonDefine.EDIT_TYPE.DATE)
                 {
                     //入金日
-                    if (nColNo >= ((int)dgv1Column.COL_DEP_DATE))
+                    if (nColNo >= ((int)ColumnName1.Request01))
                     {
                         string strDatetime = string.Empty ;
                         strDatetime = CommonMotions.cnvDate(dgv1[nColNo, nRow].Value).ToShortDateString();
-                        dgv1[nColNo, nRow].Value = strDatetime;
+                        if (!strDatetime.Equals(dgv1[nColNo, nRow].Value)) dgv1[nColNo, nRow].Value = strDatetime;
                     }
                 }
 
@@ -742,10 +742,10 @@ namespace ProcessManagement.Forms.DataEntry
             if (nRow < 0 || nCol < 0) { return; }
 
             //request no column
-            if (nCol ==(int)dgv1Column.COL_REQ_NO + m_nMaxOrderNo)
+            if (nCol ==(int)ColumnName1.Sum + m_nMaxOrderNo)
             {
                 //合計行以外はデータ変更とする
-                if ((int)dgv1Line.PREV_DATA < nRow && nRow <= m_nMaxRowNo)
+                if ((int)HeaderRowIndex.UnpaidAmount < nRow && nRow <= m_nMaxRowNo)
                 {
                     m_bDirty = true;
                 }
@@ -754,7 +754,7 @@ namespace ProcessManagement.Forms.DataEntry
 
             // A change to the amount column on the ledger-remaining row always marks the screen
             // changed.
-            if (nCol == (int)dgv1Column.COL_REQ_AMT && nRow == (int)dgv1Line.LEDGER_REMAINING)//前回データの金額に変更があれば
+            if (nCol == (int)ColumnName1.ConstrName && nRow == (int)HeaderRowIndex.RequestMonth)//前回データの金額に変更があれば
             { 
                 m_bDirty = true;
                 return;
@@ -762,10 +762,10 @@ namespace ProcessManagement.Forms.DataEntry
             
             // Of the remaining columns, only the amount column and the adjustment column
             // (GetColGroup2(-1)) can mark the screen changed.
-            if(nCol == (int)dgv1Column.COL_REQ_AMT || nCol == GetColGroup2(-1))//請求金額列と調整列以外の入力には反応しない
+            if(nCol == (int)ColumnName1.ConstrName || nCol == GetColGroup2(-1))//請求金額列と調整列以外の入力には反応しない
             {
                 //承認状態が新規　（新規以外で変更しても変更後ボタンを押していない場合はデータ変更としない）
-                if (dgv1[3, nRow].Value != null && CommonMotions.cnvInt(dgv1[1, nRow].Value) == (int)ApprovalState.NEW_APP)
+                if (dgv1[3, nRow].Value != null && CommonMotions.cnvInt(dgv1[1, nRow].Value) == (int)dgvKind.BodyMainConstruction)
                 {
                     m_bDirty = true;
                 }
@@ -931,7 +931,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // The approval process receives, in this order, the construction code, the
                 // billing-approval code and the latest instalment number.
-                int flg = ClsExcute.NextProcess((int)Process.BILLING_DATA_APPROVAL);
+                int flg = ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.ApprovalScreen);
                 ClsExcute.ProcControlPara[flg].IntExecParameter.Add(m_ConstructionCode);
                 // First throws InvalidOperationException if no approval entry is named "請求承認".
                 // That exception ends up in the catch below, and the screen stays open.
@@ -978,7 +978,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Approval, hold and rejection all act on the latest instalment, m_nMaxOrderNo.
                 dlgAval.OrderNo = m_nMaxOrderNo;
 
-                if (!dlgAval.ApprovalDataUpDate((int)ApplState.APPOVAL, false, true))
+                if (!dlgAval.ApprovalDataUpDate((int)CommonDefine.ApprovalStatus.Approved, false, true))
                 {
                     MessageBox.Show("承認に失敗しました。", "承認エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -1030,7 +1030,7 @@ namespace ProcessManagement.Forms.DataEntry
                 dlgAval.ApprovalCode = ClsExcute.AppovalList.First(x => x.Value.Equals("請求承認")).Key;
                 dlgAval.OrderNo = m_nMaxOrderNo;
 
-                if (!dlgAval.ApprovalDataUpDate((int)ApplState.HOLD, false, true))
+                if (!dlgAval.ApprovalDataUpDate((int)CommonDefine.ApprovalStatus.Hold, false, true))
                 {
                     MessageBox.Show("保留に失敗しました。", "保留エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -1093,7 +1093,7 @@ namespace ProcessManagement.Forms.DataEntry
                 dlgAval.OrderNo = this.m_nMaxOrderNo;
 
                 
-                if (!dlgAval.ApprovalDataUpDate((int)ApplState.DEL_APPR, false, true))
+                if (!dlgAval.ApprovalDataUpDate((int)CommonDefine.ApprovalStatus.NotApproved, false, true))
                 {
                     MessageBox.Show("不承認に失敗しました。", "不承認エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

@@ -151,7 +151,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 bool bConstroction = true;
 
-                ClsChangeLedgerData.ModifyExecuteValue(LedgerDB, ExecDB, nConstrCode, sTargetDate, lLedgerAdditionalTarget, CommonMotions.eLedgerRecordKB.Deposit, bConstroction);
+                ClsChangeLedgerData.ModifyExecuteValue(LedgerDB, ExecDB, nConstrCode, sTargetDate, lLedgerAdditionalTarget, (int)LedgerGroupCount.CallingDetails, bConstroction);
             }
             catch (Exception ex)
             {

@@ -91,7 +91,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // The deposit button is shown only to general-affairs users or to the Top security
                 // type.
-                if (CommonMotions.LoginUserSecurity.GeneralAffairs == 1 || m_UserInfo.m_Type == ClsSecurityPermission.SecurityType.Top)
+                if (CommonMotions.LoginUserSecurity.GeneralAffairs == 1 || m_UserInfo.m_Type == CommonDefine.SecurityRankPos.CreatorAuthority)
                 {
                     this.btnDeposit.Visible = true;
                 }

@@ -30,7 +30,7 @@ namespace ProcessManagement.Forms.DataEntry
                 Request request = depositOrderer.Requests[0];
 
                 //工事コード
-                ordererRow.Cells[(int)DispColumn.BilldConstructionCode].Value = request.ConstructionCode;
+                ordererRow.Cells[(int)DispColumn.ConstructionCode].Value = request.ConstructionCode;
 
                 //前の行と同じ請求書の場合は請求情報を表示しない
                 if (ordererRow.Index > 0
@@ -42,15 +42,15 @@ namespace ProcessManagement.Forms.DataEntry
 
                 //工事名
                 //#1181  指定請求書データは工事名が空で表示されています。
-                ordererRow.Cells[(int)DispColumn.BilldConstructionName].Value = request.ConstructionName;
+                ordererRow.Cells[(int)DispColumn.ConstructionName].Value = request.ConstructionName;
 
                 //請求月度                
-                ordererRow.Cells[(int)DispColumn.BilldMonth].Value = request.BillCreationDate;
+                ordererRow.Cells[(int)DispColumn.BillingDate].Value = request.BillCreationDate;
 
                 //請求 税抜請求金額
-                SetPrice(ordererRow.Cells, (int)DispColumn.BilldBillPrice, request.BillPrice);
+                SetPrice(ordererRow.Cells, (int)DispColumn.BillPrice, request.BillPrice);
                 //税額
-                SetPrice(ordererRow.Cells, (int)DispColumn.BilldTaxPrice, request.TaxPrice);
+                SetPrice(ordererRow.Cells, (int)DispColumn.TaxPrice, request.TaxPrice);
 
                 //#1183  輪番請求書データの請求今回金額に変更予定金額が含まれて表示されています。
                 long lBillVal = request.BillPrice + request.TaxPrice;
@@ -65,23 +65,23 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 //今回金額
-                SetPrice(ordererRow.Cells, (int)DispColumn.BilldBillAmount, lBillVal);
+                SetPrice(ordererRow.Cells, (int)DispColumn.BillingAmount, lBillVal);
 
-                if (request.BillingCategoryLabel == (int)Request.BillCategory.Separately)
+                if (request.BillingCategoryLabel == (int)DataModel.ConstructionBaseInfo.BillingSplitFlgDef.AllOnBilling)
                 {
                     //ラベル「完了後一括」が入る
-                    ordererRow.Cells[(int)DispColumn.BilldBillCate].Value = "完了後一括";
+                    ordererRow.Cells[(int)DispColumn.BillingCate].Value = "完了後一括";
                 }
-                else if (request.BillingCategoryLabel == (int)Request.BillCategory.Proportional)
+                else if (request.BillingCategoryLabel == (int)DataModel.ConstructionBaseInfo.BillingSplitFlgDef.SplitBilling)
                 {
                     //ラベル「出来高分割」が入る
-                    ordererRow.Cells[(int)DispColumn.BilldBillCate].Value = "出来高分割";
-                    ordererRow.Cells[(int)DispColumn.BilldBillCate].Style.ForeColor = Color.Red;
+                    ordererRow.Cells[(int)DispColumn.BillingCate].Value = "出来高分割";
+                    ordererRow.Cells[(int)DispColumn.BillingCate].Style.ForeColor = Color.Red;
                 }
 
                 //工事担当者コード
-                ordererRow.Cells[(int)DispColumn.BilldConstructionPersonCode].Value = request.ConstructionPersonCode;
-                ordererRow.Cells[(int)DispColumn.ConfirmationPersonName].Value = request.ConfirmationPersonName;
+                ordererRow.Cells[(int)DispColumn.ConstructionPersonCode].Value = request.ConstructionPersonCode;
+                ordererRow.Cells[(int)DispColumn.PersonName].Value = request.ConfirmationPersonName;
 
                 //請求の時で使うデータは全部取得
                 //工事担当者コード
@@ -179,20 +179,20 @@ namespace ProcessManagement.Forms.DataEntry
                 DepositDetail depositDetail = depositOrderer.DepositDetails[0];
 
                 //請求番号                
-                ordererRow.Cells[(int)DispColumn.PartialBillingRequestNo].Value = depositDetail.RequestNo;
+                ordererRow.Cells[(int)DispColumn.DetailRequestNo].Value = depositDetail.RequestNo;
                 //注文番号
-                ordererRow.Cells[(int)DispColumn.PartialBillingOrderNo].Value = depositDetail.OrderNo;
+                ordererRow.Cells[(int)DispColumn.DetailOrderNo].Value = depositDetail.OrderNo;
                 //入金年月
-                ordererRow.Cells[(int)DispColumn.PartialBillingMonth].Value = depositDetail.DepositMonth;
+                ordererRow.Cells[(int)DispColumn.DetailDepositMonth].Value = depositDetail.DepositMonth;
                 //入金回
-                ordererRow.Cells[(int)DispColumn.PartialBillingSeqNo].Value = depositDetail.SeqNo;
+                ordererRow.Cells[(int)DispColumn.DetailSeqNo].Value = depositDetail.SeqNo;
 
                 #region 入金予定日 取引先区分、取引先、入金年月、入金回一致のデータを取得
 
                 // This looks for the deposit header row with the same client, deposit month and
                 // deposit sequence as this detail. Only the first match is used.
                 List<DepositOrderer> cashOrderers = this.m_depositOrderers
-                    .Where(x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                    .Where(x => x.KB == (int)EnumKB.KB_DETAIL
                         && x.OrderersDivision == depositOrderer.OrderersDivision
                         && x.OrderersCode == depositOrderer.OrderersCode
                         && x.Deposits[0].DepositMonth == depositDetail.DepositMonth
@@ -207,7 +207,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // its date and amount are left blank.
                     if (cashOrderers2.Deposits[0].DepositMonth > 0 && cashOrderers2.Deposits[0].SeqNo > 0)
                     {
-                        ordererRow.Cells[(int)DispColumn.OrdersDepositDate].Value = cashOrderers2.Deposits[0].DepositDate;
+                        ordererRow.Cells[(int)DispColumn.DepositSetDate].Value = cashOrderers2.Deposits[0].DepositDate;
 
                         // The deposit header total adds cash, bill, fees, adjustments and
                         // settlement. Discount is not part of it.
@@ -216,7 +216,7 @@ namespace ProcessManagement.Forms.DataEntry
                         lBillVal += cashOrderers2.Deposits[0].Fees;
                         lBillVal += cashOrderers2.Deposits[0].OtherAdjustments;
                         lBillVal += cashOrderers2.Deposits[0].CnstrPrice;
-                        SetPrice(ordererRow.Cells, (int)DispColumn.OrdersDepositAmount, lBillVal);
+                        SetPrice(ordererRow.Cells, (int)DispColumn.DepositSetValue, lBillVal);
                     }
                 }
 
@@ -229,16 +229,16 @@ namespace ProcessManagement.Forms.DataEntry
                 //入金税込金額
                 long lBillVal_1 = depositDetail.DepositAmount;
                 lBillVal_1 += depositDetail.TaxAmount;
-                SetPrice(ordererRow.Cells, (int)DispColumn.TaxPrice, lBillVal_1);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DepositTotal, lBillVal_1);
                 //値引
                 SetPrice(ordererRow.Cells, (int)DispColumn.DiscountAmount, depositDetail.DiscountAmount);
 
                 //工事精算費金額
-                SetPrice(ordererRow.Cells, (int)DispColumn.CnstrPrice, depositDetail.CnstrPrice);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DetailCnstrPrice, depositDetail.CnstrPrice);
                 //各種調整額
-                SetPrice(ordererRow.Cells, (int)DispColumn.OtherExpensesPrice, depositDetail.OtherAdjustments);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DetailOtherAdjustments, depositDetail.OtherAdjustments);
                 //手数料
-                SetPrice(ordererRow.Cells, (int)DispColumn.Fees, depositDetail.Fees);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DetailFees, depositDetail.Fees);
 
                 //差額
                 //差額残
@@ -256,11 +256,11 @@ namespace ProcessManagement.Forms.DataEntry
                 depositDetail.DifferenceAmount = lGrossClaim - lGrossReceipt;
 
                 //差額
-                SetPrice(ordererRow.Cells, (int)DispColumn.Difference, lGrossReceipt);
+                SetPrice(ordererRow.Cells, (int)DispColumn.BillClearingAmount, lGrossReceipt);
 
                 // This is cleared here because SetSameRequestValue below recomputes it for the
                 // whole invoice.
-                ordererRow.Cells[(int)DispColumn.Call].Value = string.Empty;
+                ordererRow.Cells[(int)DispColumn.DifferentAmount].Value = string.Empty;
 
                 //確認日
                 ordererRow.Cells[(int)DispColumn.ConfirmationDate].Value = depositDetail.ConfirmationDate;
@@ -268,7 +268,7 @@ namespace ProcessManagement.Forms.DataEntry
                 //確認完了フラグ
                 ordererRow.Cells[(int)DispColumn.ConfirmationEndFlg].Value = depositDetail.ConfirmationEndFlg;
 
-                ordererRow.Cells[(int)DispColumn.Remarks].Value = depositDetail.Note;
+                ordererRow.Cells[(int)DispColumn.NoteDD].Value = depositDetail.Note;
 
                 //工事担当 グレーは未確認 赤は確認する
                 Color clrConfirmPerson = Color.White;
@@ -283,7 +283,7 @@ namespace ProcessManagement.Forms.DataEntry
                     //グレーは未確認
                     clrConfirmPerson = Color.Gray;
                 }
-                ordererRow.Cells[(int)DispColumn.ConfirmationPersonName].Style.ForeColor = clrConfirmPerson;
+                ordererRow.Cells[(int)DispColumn.PersonName].Style.ForeColor = clrConfirmPerson;
 
                 //同じ請求書の行に対して、外部呼び出し差額の調整値を計算して表示する
                 SetSameRequestValue(
@@ -311,13 +311,13 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 //---------- 請求金額 ----------------------
                 //入金集計データから取得した値の合計(入金、工事精算費、手数料、各種調整額) - 請求書の今回金額の金額
-                long lGross = this.m_depositOrderers.Where(x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                long lGross = this.m_depositOrderers.Where(x => x.KB == (int)EnumKB.KB_DETAIL
                     && x.OrderersDivision == DivisionCode && x.OrderersCode == OrderCode && x.DepositDetails[0].RequestNo == RquestNo && x.DepositDetails[0].Deleted == false)
                     .Sum(y => (y.DepositDetails[0].DepositAmount + y.DepositDetails[0].TaxAmount + y.DepositDetails[0].DiscountAmount + y.DepositDetails[0].CnstrPrice + y.DepositDetails[0].Fees + y.DepositDetails[0].OtherAdjustments));
 
                 //同じ請求書の行を取得
                 List<DataGridViewRow> sameRequest = (from DataGridViewRow tmpRow in this.dgvMaster.Rows
-                                                     where CommonMotions.cnvInt(tmpRow.Cells[0].Value) == (int)IODepositDataDetail.InputType.Deposit
+                                                     where CommonMotions.cnvInt(tmpRow.Cells[0].Value) == (int)EnumKB.KB_DETAIL
                                                      && CommonMotions.cnvInt(tmpRow.Cells[2].Value) == DivisionCode
                                                      && CommonMotions.cnvInt(tmpRow.Cells[3].Value) == OrderCode
                                                      && CommonMotions.cnvInt(tmpRow.Cells[16].Value) == RquestNo
@@ -329,24 +329,24 @@ namespace ProcessManagement.Forms.DataEntry
                     return;
                 }
 
-                DataGridViewCell curCell = sameRequest[0].Cells[(int)DispColumn.Call];
+                DataGridViewCell curCell = sameRequest[0].Cells[(int)DispColumn.DifferentAmount];
                 curCell.Style.BackColor = this.SetDetailCelColor(curCell);
 
                 //先に外部呼出差額を空にしておく。
                 //値が入っている場合がある。
                 foreach (DataGridViewRow tmpRow in sameRequest)
                 {
-                    tmpRow.Cells[(int)DispColumn.Call].Value = string.Empty;
+                    tmpRow.Cells[(int)DispColumn.DifferentAmount].Value = string.Empty;
                 }
 
                 //請求書の今回金額の金額
-                long lGross2 = CommonMotions.cnvLong(sameRequest[0].Cells[(int)DispColumn.BilldBillAmount].Value);
+                long lGross2 = CommonMotions.cnvLong(sameRequest[0].Cells[(int)DispColumn.BillingAmount].Value);
                 // Received total minus the invoice's current amount. For example, 108000 received
                 // against a current amount of 110000 gives -2000. Only the first row, by column 6,
                 // carries this value.
                 long lDiff = lGross - lGross2;
 
-                SetPrice(sameRequest[0].Cells, (int)DispColumn.Call, lDiff);
+                SetPrice(sameRequest[0].Cells, (int)DispColumn.DifferentAmount, lDiff);
 
                 // The grid row index is used as an index into m_depositOrderers. This relies on
                 // grid row i matching list entry i. If rows are inserted, removed or re-sorted
@@ -358,7 +358,7 @@ namespace ProcessManagement.Forms.DataEntry
                 //1円だけのズレがある場合があるので、その場合は、黄色で表示する必要はない
                 if ((lDiff < (-1)) || (lDiff > 1))
                 {
-                    sameRequest[0].Cells[(int)DispColumn.Call].Style.BackColor = Color.Yellow;
+                    sameRequest[0].Cells[(int)DispColumn.DifferentAmount].Style.BackColor = Color.Yellow;
                 }
             }
             catch (Exception ex)
@@ -382,7 +382,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // First throws when no header matches. The catch below then logs the error and
                 // leaves the row unchanged.
                 Deposit Targetdeposit = this.m_depositOrderers.Where(x =>
-                        x.KB == (int)IODepositDataDetail.InputType.Deposit
+                        x.KB == (int)EnumKB.KB_DETAIL
                         && x.OrderersDivision == DivisionCode
                         && x.OrderersCode == OrderCode
                         && x.Deposits[0].DepositMonth == DepositMonth
@@ -395,7 +395,7 @@ namespace ProcessManagement.Forms.DataEntry
                 DepositDataCalc(DivisionCode, OrderCode, DepositMonth, SeqNo,ref Targetdeposit,false);
 
                 long lGross = this.m_depositOrderers.Where(
-                    x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                    x => x.KB == (int)EnumKB.KB_DETAIL
                     && x.OrderersDivision == DivisionCode
                     && x.OrderersCode == OrderCode
                     && x.Deposits[0].DepositMonth == DepositMonth
@@ -407,7 +407,7 @@ namespace ProcessManagement.Forms.DataEntry
                 long lGrossSv = Targetdeposit.RemainingValue_Prev;
 
                 DataGridViewRow ordererRow = (from DataGridViewRow tmpRow in this.dgvMaster.Rows
-                                              where CommonMotions.cnvInt(tmpRow.Cells[0].Value) == (int)IODepositDataDetail.InputType.Deposit
+                                              where CommonMotions.cnvInt(tmpRow.Cells[0].Value) == (int)EnumKB.KB_DETAIL
                                               && CommonMotions.cnvInt(tmpRow.Cells[2].Value) == DivisionCode
                                               && CommonMotions.cnvInt(tmpRow.Cells[3].Value) == OrderCode
                                               && CommonMotions.cnvInt(tmpRow.Cells[4].Value) == DepositMonth
@@ -421,11 +421,11 @@ namespace ProcessManagement.Forms.DataEntry
                 if (DepositMonth < 1 || SeqNo < 1) { return; }
 
                 //入金差額
-                DataGridViewCell curCell = ordererRow.Cells[(int)DispColumn.DepositDifference];
+                DataGridViewCell curCell = ordererRow.Cells[(int)DispColumn.CalcDeposit];
                 curCell.Style.BackColor = this.SetDetailCelColor(curCell);
 
                 lGross = lGross - lGrossSv;
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositDifference, lGross);
+                SetPrice(ordererRow.Cells, (int)DispColumn.CalcDeposit, lGross);
 
                 if (lGross < 0)
                 {
@@ -458,7 +458,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 //工事精算
                 lBillVal[0] = this.m_depositOrderers.Where(
-                            x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                            x => x.KB == (int)EnumKB.KB_DETAIL
                             && x.OrderersDivision == OrderersDivision
                             && x.OrderersCode == OrderersCode
                             && x.DepositDetails[0].DepositMonth == nDepositMonth
@@ -466,7 +466,7 @@ namespace ProcessManagement.Forms.DataEntry
                             && x.DepositDetails[0].Deleted == false).Sum(y => (y.DepositDetails[0].CnstrPrice));
                 //口座手数料資金
                 lBillVal[1] = this.m_depositOrderers.Where(
-                            x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                            x => x.KB == (int)EnumKB.KB_DETAIL
                             && x.OrderersDivision == OrderersDivision
                             && x.OrderersCode == OrderersCode
                             && x.DepositDetails[0].DepositMonth == nDepositMonth
@@ -474,7 +474,7 @@ namespace ProcessManagement.Forms.DataEntry
                             && x.DepositDetails[0].Deleted == false).Sum(y => (y.DepositDetails[0].Fees));
                 //各種調整額
                 lBillVal[2] = this.m_depositOrderers.Where(
-                            x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                            x => x.KB == (int)EnumKB.KB_DETAIL
                             && x.OrderersDivision == OrderersDivision
                             && x.OrderersCode == OrderersCode
                             && x.DepositDetails[0].DepositMonth == nDepositMonth
@@ -494,28 +494,28 @@ namespace ProcessManagement.Forms.DataEntry
                 Targetdeposit.OtherAdjustments = lBillVal[2];
 
                 DataGridViewRow ordererRow = (from DataGridViewRow tmpRow in this.dgvMaster.Rows
-                                              where CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.KB].Value) == (int)IODepositDataDetail.InputType.Deposit
+                                              where CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.KB].Value) == (int)EnumKB.KB_DETAIL
                                               && CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.OrderersDivision].Value) == OrderersDivision
                                               && CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.OrderersCode].Value) == OrderersCode
                                               && CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.DepositMonth].Value) == nDepositMonth
-                                              && CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.DepositSeqPage].Value) == nSeqNo
+                                              && CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.DepositSeqNo].Value) == nSeqNo
                                               select tmpRow).First();
                 if (ordererRow == null) { return; }
                 if (nDepositMonth < 1 || nSeqNo < 1) { return; }
 
                 //グリッドにデータセット
                 //口座手数料資金
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositFees, Targetdeposit.Fees);
+                SetPrice(ordererRow.Cells, (int)DispColumn.Fees, Targetdeposit.Fees);
                 //各種調整額
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositOtherExpensesPrice, Targetdeposit.OtherAdjustments);
+                SetPrice(ordererRow.Cells, (int)DispColumn.OtherAdjustments, Targetdeposit.OtherAdjustments);
                 //工事精算
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositCnstrPrice, Targetdeposit.CnstrPrice);
+                SetPrice(ordererRow.Cells, (int)DispColumn.CnstrPrice, Targetdeposit.CnstrPrice);
                 // This is the sum of settlement, fees and adjustments. The gross below adds cash
                 // and bill on top. For example, 200000 + 0 + 1660 gives 201660.
-                SetPrice(ordererRow.Cells, (int)DispColumn.CnstrPriceSummary, lBillVal.Sum());
+                SetPrice(ordererRow.Cells, (int)DispColumn.ExpensesTotal, lBillVal.Sum());
 
                 //請求書のように大計を表示する
-                SetPrice(ordererRow.Cells, (int)DispColumn.OrderDepositGross, Targetdeposit.DepositAmountCash + Targetdeposit.DepositAmountBill + lBillVal.Sum());
+                SetPrice(ordererRow.Cells, (int)DispColumn.DepositAmountTotal, Targetdeposit.DepositAmountCash + Targetdeposit.DepositAmountBill + lBillVal.Sum());
             }
             catch (Exception ex)
             {
@@ -546,7 +546,7 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         //入金年月・入金回が一致する明細データ行を取得
                         List<DepositOrderer> prevDepoDetails = this.m_depositOrderers.Where(
-                            x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                            x => x.KB == (int)EnumKB.KB_DETAIL
                             && x.OrderersDivision == OrderersDivision
                             && x.OrderersCode == OrderersCode
                             && x.DepositDetails[0].DepositMonth == nDepositMonth
@@ -564,7 +564,7 @@ namespace ProcessManagement.Forms.DataEntry
                             case 1:
                                 //明細データ行有り1行
                                 int lDPTail = this.m_depositOrderers.FindIndex(
-                                    x => x.KB == (int)IODepositDataDetail.InputType.Deposit
+                                    x => x.KB == (int)EnumKB.KB_DETAIL
                                     && x.OrderersDivision == OrderersDivision
                                     && x.OrderersCode == OrderersCode
                                     && x.DepositDetails[0].DepositMonth == nDepositMonth
@@ -680,7 +680,7 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach (DataGridViewRow tmpRow in subRow)
                 {
                     int nDepositMonth = CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.DepositMonth].Value);
-                    int nSeqNo = CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.DepositSeqPage].Value);
+                    int nSeqNo = CommonMotions.cnvInt(tmpRow.Cells[(int)DispColumn.DepositSeqNo].Value);
                     if (nDepositMonth >= 1 && nSeqNo >= 1)
                     {
                         //入金差額計算
@@ -732,40 +732,40 @@ namespace ProcessManagement.Forms.DataEntry
                         && CommonMotions.cnvInt(dgvRow.Cells[(int)DispColumn.OrderersCode].Value) == OrderCode)
                     {
                         //KB:発注先合計行
-                        if (CommonMotions.cnvInt(dgvRow.Cells[(int)DispColumn.KB].Value) == (int)IODepositDataDetail.InputType.Summary)
+                        if (CommonMotions.cnvInt(dgvRow.Cells[(int)DispColumn.KB].Value) == (int)EnumKB.KB_SUMLINE)
                         {
                             nSubRow = i;
                             break;
                         }
                         //KB:入金明細行
-                        else if (CommonMotions.cnvInt(dgvRow.Cells[(int)DispColumn.KB].Value) == (int)IODepositDataDetail.InputType.Deposit)
+                        else if (CommonMotions.cnvInt(dgvRow.Cells[(int)DispColumn.KB].Value) == (int)EnumKB.KB_DETAIL)
                         {
                             // Only deposit-type rows are added. The summary row itself and other
                             // kinds of row are skipped.
-                            arrTot[(int)DispColumn.OrderDepositGross] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.OrderDepositGross].Value);
-                            arrTot[(int)DispColumn.DepositDifference] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositDifference].Value);
+                            arrTot[(int)DispColumn.DepositAmountTotal] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositAmountTotal].Value);
+                            arrTot[(int)DispColumn.CalcDeposit] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.CalcDeposit].Value);
                             arrTot[(int)DispColumn.DepositAmountCash] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositAmountCash].Value);
                             arrTot[(int)DispColumn.DepositAmountBill] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositAmountBill].Value);
-                            arrTot[(int)DispColumn.DepositFees] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositFees].Value);
-                            arrTot[(int)DispColumn.DepositOtherExpensesPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositOtherExpensesPrice].Value);
-                            arrTot[(int)DispColumn.DepositCnstrPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositCnstrPrice].Value);
-                            arrTot[(int)DispColumn.CnstrPriceSummary] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.CnstrPriceSummary].Value);
+                            arrTot[(int)DispColumn.Fees] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.Fees].Value);
+                            arrTot[(int)DispColumn.OtherAdjustments] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.OtherAdjustments].Value);
+                            arrTot[(int)DispColumn.CnstrPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.CnstrPrice].Value);
+                            arrTot[(int)DispColumn.ExpensesTotal] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.ExpensesTotal].Value);
 
                             // Invoice figures are present only on the first row of each invoice,
                             // so adding them across rows counts each invoice once.
-                            arrTot[(int)DispColumn.BilldBillPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.BilldBillPrice].Value); //請求書から取る
-                            arrTot[(int)DispColumn.BilldTaxPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.BilldTaxPrice].Value); //請求書から取る
-                            arrTot[(int)DispColumn.BilldBillAmount] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.BilldBillAmount].Value); //請求書から取る
+                            arrTot[(int)DispColumn.BillPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.BillPrice].Value); //請求書から取る
+                            arrTot[(int)DispColumn.TaxPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.TaxPrice].Value); //請求書から取る
+                            arrTot[(int)DispColumn.BillingAmount] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.BillingAmount].Value); //請求書から取る
 
                             arrTot[(int)DispColumn.DepositAmount] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositAmount].Value);
                             arrTot[(int)DispColumn.TaxAmount] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.TaxAmount].Value);
-                            arrTot[(int)DispColumn.TaxPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.TaxPrice].Value);
+                            arrTot[(int)DispColumn.DepositTotal] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DepositTotal].Value);
                             arrTot[(int)DispColumn.DiscountAmount] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DiscountAmount].Value);
-                            arrTot[(int)DispColumn.Fees] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.Fees].Value);
-                            arrTot[(int)DispColumn.OtherExpensesPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.OtherExpensesPrice].Value);
-                            arrTot[(int)DispColumn.CnstrPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.CnstrPrice].Value);
-                            arrTot[(int)DispColumn.Difference] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.Difference].Value);
-                            arrTot[(int)DispColumn.Call] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.Call].Value);
+                            arrTot[(int)DispColumn.DetailFees] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DetailFees].Value);
+                            arrTot[(int)DispColumn.DetailOtherAdjustments] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DetailOtherAdjustments].Value);
+                            arrTot[(int)DispColumn.DetailCnstrPrice] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DetailCnstrPrice].Value);
+                            arrTot[(int)DispColumn.BillClearingAmount] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.BillClearingAmount].Value);
+                            arrTot[(int)DispColumn.DifferentAmount] += CommonMotions.cnvLong(dgvRow.Cells[(int)DispColumn.DifferentAmount].Value);
 
                         }
                     }
@@ -774,27 +774,27 @@ namespace ProcessManagement.Forms.DataEntry
                 //合計行に計算した分計を設定する
                 DataGridViewRow ordererRow = dgv.Rows[nSubRow];
 
-                SetPrice(ordererRow.Cells, (int)DispColumn.OrderDepositGross, arrTot[(int)DispColumn.OrderDepositGross]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositDifference, arrTot[(int)DispColumn.DepositDifference]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DepositAmountTotal, arrTot[(int)DispColumn.DepositAmountTotal]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.CalcDeposit, arrTot[(int)DispColumn.CalcDeposit]);
                 SetPrice(ordererRow.Cells, (int)DispColumn.DepositAmountCash, arrTot[(int)DispColumn.DepositAmountCash]);
                 SetPrice(ordererRow.Cells, (int)DispColumn.DepositAmountBill, arrTot[(int)DispColumn.DepositAmountBill]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositFees, arrTot[(int)DispColumn.DepositFees]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositOtherExpensesPrice, arrTot[(int)DispColumn.DepositOtherExpensesPrice]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.DepositCnstrPrice, arrTot[(int)DispColumn.DepositCnstrPrice]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.CnstrPriceSummary, arrTot[(int)DispColumn.CnstrPriceSummary]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.BilldBillPrice, arrTot[(int)DispColumn.BilldBillPrice]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.BilldTaxPrice, arrTot[(int)DispColumn.BilldTaxPrice]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.BilldBillAmount, arrTot[(int)DispColumn.BilldBillAmount]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.Fees, arrTot[(int)DispColumn.Fees]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.OtherAdjustments, arrTot[(int)DispColumn.OtherAdjustments]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.CnstrPrice, arrTot[(int)DispColumn.CnstrPrice]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.ExpensesTotal, arrTot[(int)DispColumn.ExpensesTotal]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.BillPrice, arrTot[(int)DispColumn.BillPrice]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.TaxPrice, arrTot[(int)DispColumn.TaxPrice]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.BillingAmount, arrTot[(int)DispColumn.BillingAmount]);
 
                 SetPrice(ordererRow.Cells, (int)DispColumn.DepositAmount, arrTot[(int)DispColumn.DepositAmount]);
                 SetPrice(ordererRow.Cells, (int)DispColumn.TaxAmount, arrTot[(int)DispColumn.TaxAmount]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.TaxPrice, arrTot[(int)DispColumn.TaxPrice]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DepositTotal, arrTot[(int)DispColumn.DepositTotal]);
                 SetPrice(ordererRow.Cells, (int)DispColumn.DiscountAmount, arrTot[(int)DispColumn.DiscountAmount]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.Fees, arrTot[(int)DispColumn.Fees]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.OtherExpensesPrice, arrTot[(int)DispColumn.OtherExpensesPrice]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.CnstrPrice, arrTot[(int)DispColumn.CnstrPrice]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.Difference, arrTot[(int)DispColumn.Difference]);
-                SetPrice(ordererRow.Cells, (int)DispColumn.Call, arrTot[(int)DispColumn.Call]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DetailFees, arrTot[(int)DispColumn.DetailFees]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DetailOtherAdjustments, arrTot[(int)DispColumn.DetailOtherAdjustments]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DetailCnstrPrice, arrTot[(int)DispColumn.DetailCnstrPrice]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.BillClearingAmount, arrTot[(int)DispColumn.BillClearingAmount]);
+                SetPrice(ordererRow.Cells, (int)DispColumn.DifferentAmount, arrTot[(int)DispColumn.DifferentAmount]);
             }
             catch (Exception ex)
             {

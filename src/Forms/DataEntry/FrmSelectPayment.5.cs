@@ -684,9 +684,9 @@ namespace ProcessManagement.Forms.DataEntry
 
                             // First throws when no grid row has this No. That exception rolls back
                             // the whole save.
-                            var Orderers_Data = dgvMaster.Rows.Cast<DataGridViewRow>().Where(x => ProcessManagement.Common.CommonMotions.cnvInt(x.Cells[(int)InquiryCol.No].Value) == cur.No).First();
+                            var Orderers_Data = dgvMaster.Rows.Cast<DataGridViewRow>().Where(x => ProcessManagement.Common.CommonMotions.cnvInt(x.Cells[(int)DispColumn.No].Value) == cur.No).First();
 
-                            ColValue[3] = ProcessManagement.Common.CommonMotions.cnvInt(Orderers_Data.Cells[(int)InquiryCol.RemainingValue].Value);
+                            ColValue[3] = ProcessManagement.Common.CommonMotions.cnvInt(Orderers_Data.Cells[(int)DispColumn.CalcDeposit].Value);
                             // Remaining values between -1 and 1 are stored as 0. For example, a
                             // remainder of 1 is saved as 0 and one of 2 is kept.
                             if (-1 <= ColValue[3] && ColValue[3] <= 1)

@@ -752,60 +752,60 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         switch (tmpKVP.Key)
                         {
-                            case (int)FormId.ConstructionBaseInfo:
+                            case (int)ClsExcute.ProcIndex.ConstructionBaseInfo:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_ConstructionBaseInfo), ref requestPanel, ref isFirst[0]);
                                 break;
-                            case (int)FormId.EstimateInput:
+                            case (int)ClsExcute.ProcIndex.EstimateInput:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_EstimateInput), ref requestPanel, ref isFirst[0]);
                                 break;
-                            case (int)FormId.EstimatePrint:
+                            case (int)ClsExcute.ProcIndex.EstimatePrint:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_EstimatePrint), ref requestPanel, ref isFirst[0]);
                                 break;
-                            case (int)FormId.EstimateBudget:
+                            case (int)ClsExcute.ProcIndex.EstimateBudget:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_EstimateBudget), ref requestPanel, ref isFirst[0]);
                                 break;
-                            case (int)FormId.ConstructionBudget:
+                            case (int)ClsExcute.ProcIndex.ConstructionBudget:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_ConstructionBudget), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.ConstructionCopyList:
+                            case (int)ClsExcute.ProcIndex.ConstructionCopyList:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_ConstructionCopyList), ref bussinessPanel, ref isFirst[2]);
                                 break;
-                            case (int)FormId.PurchaseOrderEntry:
+                            case (int)ClsExcute.ProcIndex.PurchaseOrderEntry:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_PurchaseOrderEntry), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.PurchaseOrderPrint:
+                            case (int)ClsExcute.ProcIndex.PurchaseOrderPrint:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_PurchaseOrderPrint), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.ConstructionLedger:
+                            case (int)ClsExcute.ProcIndex.GanttChart:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_ConstructionLedger), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.TAndPCosts:
+                            case (int)ClsExcute.ProcIndex.TAndPCosts:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_TAndPCosts), ref bussinessPanel, ref isFirst[2]);
                                 break;
                             // The payment information process opens the DR construction screen,
                             // which is linked to the construction ledger details.
-                            case (int)FormId.PaymentInformation://工事台帳明細に連動
+                            case (int)ClsExcute.ProcIndex.DRConstruction://工事台帳明細に連動
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_DRConstruction), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.Proceedings:
+                            case (int)ClsExcute.ProcIndex.Proceedings:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_Proceedings), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.DRWork:
+                            case (int)ClsExcute.ProcIndex.DRWork:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_DRWork), ref bussinessPanel, ref isFirst[2]);
                                 break;
-                            case (int)FormId.MaterialReserve:
+                            case (int)ClsExcute.ProcIndex.MaterialReserve:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_MaterialReserve), ref bussinessPanel, ref isFirst[2]);
                                 break;
-                            case (int)FormId.MaterialReturn:
+                            case (int)ClsExcute.ProcIndex.MaterialReturn:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_MaterialReturn), ref bussinessPanel, ref isFirst[2]);
                                 break;
-                            case (int)FormId.PaymentConfirmation:
+                            case (int)ClsExcute.ProcIndex.PaymentConfirmation:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_PaymentConfirmation), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.RequestInput:
+                            case (int)ClsExcute.ProcIndex.RequestInput:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_RequestInput), ref constructionPanel, ref isFirst[1]);
                                 break;
-                            case (int)FormId.RequestPrint:
+                            case (int)ClsExcute.ProcIndex.RequestPrint:
                                 SetDropDownItems(tmpKVP.Value, new EventHandler(ProcessExecute_RequestPrint), ref constructionPanel, ref isFirst[1]);
                                 break;
                         }
@@ -905,7 +905,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // The current process is an approval screen when the control parameter at the
                 // current process point is the Application form.
                 if (ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()].ProcNo
-                        == (int)FormId.Application)
+                        == (int)ClsExcute.ProcessExecuteNo.ApprovalScreen)
                 {
                     return true;
                 }
@@ -983,7 +983,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int intIndex = (int)FormId.ConstructionBaseInfo;
+                int intIndex = (int)ClsExcute.ProcIndex.ConstructionBaseInfo;
 
                 //工事基本情報
                 FrmConstructionBaseInfo subForm1 = (FrmConstructionBaseInfo)ClsExcute.SubFormHandleList[intIndex].SubFormHandle;
@@ -1015,7 +1015,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int intIndex = (int)FormId.EstimateInput;
+                int intIndex = (int)ClsExcute.ProcIndex.EstimateInput;
 
                 FrmEstimateInput subForm1 = (FrmEstimateInput)ClsExcute.SubFormHandleList[intIndex].SubFormHandle;
                 if (subForm1 != null)
@@ -1047,7 +1047,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int intIndex = (int)FormId.EstimatePrint;
+                int intIndex = (int)ClsExcute.ProcIndex.EstimatePrint;
 
                 FrmEstimatePrint subForm1 = (FrmEstimatePrint)ClsExcute.SubFormHandleList[intIndex].SubFormHandle;
                 if (subForm1 != null)
@@ -1079,7 +1079,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int intIndex = (int)FormId.EstimateBudget;
+                int intIndex = (int)ClsExcute.ProcIndex.EstimateBudget;
 
                 FrmEstimateBudget subForm1 = (FrmEstimateBudget)ClsExcute.SubFormHandleList[intIndex].SubFormHandle;
                 if (subForm1 != null)
@@ -1111,7 +1111,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int intIndex = (int)FormId.ConstructionBudget;
+                int intIndex = (int)ClsExcute.ProcIndex.ConstructionBudget;
 
                 FrmConstructionBudget subForm1 = (FrmConstructionBudget)ClsExcute.SubFormHandleList[intIndex].SubFormHandle;
                 if (subForm1 != null)

@@ -252,5 +252,45 @@ namespace ProcessManagement.Forms.DataEntry
             EmptyLine = 4
         }
         #endregion
+        #region enum 行区分
+        /// <summary>
+        /// グリッド行のKB（PaymentLineClassと同じ値）
+        /// </summary>
+        private enum EnumKB
+        {
+            /// <summary>注文者</summary>
+            KB_ORDERES = PaymentLineClass.ordererLine,
+            /// <summary>明細</summary>
+            KB_DETAIL = PaymentLineClass.detailLine,
+            /// <summary>小計</summary>
+            KB_SUMLINE = PaymentLineClass.sumLine,
+            /// <summary>空行</summary>
+            KB_EMPTY = PaymentLineClass.EmptyLine,
+        }
+        /// <summary>
+        /// 入金データの行区分（見出し・明細・合計）
+        /// </summary>
+        private enum DataKbn
+        {
+            ContractHead = EnumKB.KB_ORDERES,
+            DataBody = EnumKB.KB_DETAIL,
+            Total = EnumKB.KB_SUMLINE,
+        }
+        /// <summary>
+        /// 工事台帳の入金のグループ番号
+        /// </summary>
+        private enum LedgerGroupCount
+        {
+            CallingDetails = 16,
+        }
+        /// <summary>
+        /// 工事状態（CommonDefine.ProjectsStatusのキー）
+        /// </summary>
+        private enum ConstructionStatus
+        {
+            /// <summary>非 受 注</summary>
+            Rejection = 11,
+        }
+        #endregion
     }
 }

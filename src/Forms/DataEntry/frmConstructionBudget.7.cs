@@ -36,7 +36,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // this index, that form is brought forward and no second copy is opened. The
                 // FormClosed handler is attached before ProcExec_* runs so the close is always
                 // seen.
-                int FormIdx = (int)SubFormIndex.SubConstructionBudget;
+                int FormIdx = (int)ClsExcute.ProcIndex.ConstructionBudget;
                 var ConstructionBudget =
                     (FrmConstructionBudget)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -73,7 +73,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubNewOrContinueCopy;
+                int FormIdx = (int)ClsExcute.ProcIndex.ConstructionCopyList;
                 var ConstructionCopyList =
                     (FrmNewOrContinueCopy)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -107,7 +107,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubPurchaseOrderEntry;
+                int FormIdx = (int)ClsExcute.ProcIndex.PurchaseOrderEntry;
                 var PurchaseOrderEntry =
                     (FrmPurchaseOrderEntry)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -142,7 +142,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubPurchaseOrderPrint;
+                int FormIdx = (int)ClsExcute.ProcIndex.PurchaseOrderPrint;
                 var PurchaseOrderPrint =
                     (FrmPurchaseOrderPrint)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -175,7 +175,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubConstructionLedger;
+                int FormIdx = (int)ClsExcute.ProcIndex.GanttChart;
                 var ConstructionLedger =
                     (FrmConstructionLedger)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -209,7 +209,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubTAndPCosts;
+                int FormIdx = (int)ClsExcute.ProcIndex.TAndPCosts;
                 var TAndPCosts =
                     (FrmTAndPCosts)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -246,7 +246,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubDRConstruction;
+                int FormIdx = (int)ClsExcute.ProcIndex.DRConstruction;
                 var DRConstruction =
                     (FrmDRConstruction)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -279,7 +279,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubProceedings;
+                int FormIdx = (int)ClsExcute.ProcIndex.Proceedings;
                 var Proceedings =
                     (FrmProceedings)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -312,7 +312,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubDRWork;
+                int FormIdx = (int)ClsExcute.ProcIndex.DRWork;
                 var DRWork =
                     (FrmDRWork)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -347,7 +347,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubMaterialReserveEntry;
+                int FormIdx = (int)ClsExcute.ProcIndex.MaterialReserve;
                 var MaterialReserve =
                     (FrmMaterialReserveEntry)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -379,7 +379,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubMaterialReturnEntry;
+                int FormIdx = (int)ClsExcute.ProcIndex.MaterialReturn;
                 var MaterialReturn =
                     (FrmMaterialReturnEntry)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -411,7 +411,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubRequestInput;
+                int FormIdx = (int)ClsExcute.ProcIndex.RequestInput;
                 var RequestInput =
                     (FrmRequestInput)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -443,7 +443,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubRequestPrint;
+                int FormIdx = (int)ClsExcute.ProcIndex.RequestPrint;
                 var RequestPrint =
                     (FrmRequestPrintSel)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -474,7 +474,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubSelectPayment;
+                int FormIdx = (int)ClsExcute.ProcIndex.PaymentConfirmation;
                 var SelectPayment =
                     (FrmSelectPayment)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -507,7 +507,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubConstructionBaseInfo;
+                int FormIdx = (int)ClsExcute.ProcIndex.ConstructionBaseInfo;
                 var ConstructionBaseInfo =
                     (FrmConstructionBaseInfo)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -561,7 +561,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubEstimateInput;
+                int FormIdx = (int)ClsExcute.ProcIndex.EstimateInput;
                 var EstimateInput =
                     (FrmEstimateInput)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -598,7 +598,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubEstimatePrint;
+                int FormIdx = (int)ClsExcute.ProcIndex.EstimatePrint;
                 var EstimatePrint =
                     (FrmEstimatePrint)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -628,7 +628,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubEstimateBudget;
+                int FormIdx = (int)ClsExcute.ProcIndex.EstimateBudget;
                 var EstimateBudget =
                     (FrmEstimateBudget)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -662,7 +662,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubConstructionBudget;
+                int FormIdx = (int)ClsExcute.ProcIndex.ConstructionBudget;
                 var ConstructionBudget =
                     (FrmConstructionBudget)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -696,7 +696,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubNewOrContinueCopy;
+                int FormIdx = (int)ClsExcute.ProcIndex.ConstructionCopyList;
                 var NewOrContinueCopy =
                     (FrmNewOrContinueCopy)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -725,7 +725,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubPurchaseOrderEntry;
+                int FormIdx = (int)ClsExcute.ProcIndex.PurchaseOrderEntry;
                 var PurchaseOrderEntry =
                     (FrmPurchaseOrderEntry)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -759,7 +759,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubPurchaseOrderPrint;
+                int FormIdx = (int)ClsExcute.ProcIndex.PurchaseOrderPrint;
                 var PurchaseOrderPrint =
                     (FrmPurchaseOrderPrint)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -789,7 +789,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubConstructionLedger;
+                int FormIdx = (int)ClsExcute.ProcIndex.GanttChart;
                 var ConstructionLedger =
                     (FrmConstructionLedger)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -819,7 +819,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubTAndPCosts;
+                int FormIdx = (int)ClsExcute.ProcIndex.TAndPCosts;
                 var TAndPCosts =
                     (FrmTAndPCosts)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -849,7 +849,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubDRConstruction;
+                int FormIdx = (int)ClsExcute.ProcIndex.DRConstruction;
                 var DRConstruction =
                     (FrmDRConstruction)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -879,7 +879,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubProceedings;
+                int FormIdx = (int)ClsExcute.ProcIndex.Proceedings;
                 var Proceedings =
                     (FrmProceedings)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -909,7 +909,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubDRWork;
+                int FormIdx = (int)ClsExcute.ProcIndex.DRWork;
                 var DRWork =
                     (FrmDRWork)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -939,7 +939,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubMaterialReserveEntry;
+                int FormIdx = (int)ClsExcute.ProcIndex.MaterialReserve;
                 var FrmMaterialReserve =
                     (FrmMaterialReserveEntry)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -969,7 +969,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubMaterialReturnEntry;
+                int FormIdx = (int)ClsExcute.ProcIndex.MaterialReturn;
                 var FrmMaterialReturn =
                     (FrmMaterialReturnEntry)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -999,7 +999,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubRequestInput;
+                int FormIdx = (int)ClsExcute.ProcIndex.RequestInput;
                 var RequestInput =
                     (FrmRequestInput)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -1029,7 +1029,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubRequestPrint;
+                int FormIdx = (int)ClsExcute.ProcIndex.RequestPrint;
                 var RequestPrint =
                     (FrmRequestPrintSel)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;
@@ -1052,7 +1052,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                int FormIdx = (int)SubFormIndex.SubSelectPayment;
+                int FormIdx = (int)ClsExcute.ProcIndex.PaymentConfirmation;
                 var SelectPayment =
                     (FrmSelectPayment)
                         ClsExcute.SubFormHandleList[FormIdx].SubFormHandle;

@@ -829,6 +829,9 @@ namespace ProcessManagement.Forms.DataEntry
         private void dgvAllDisplay_SelectionChanged(object sender, EventArgs e)
         {
             DataGridViewEX dgv = this.dgvAllDisplay;
+            // Loading clears the current cell, and selecting row 0 afterwards has no current row.
+            if (dgv.CurrentRow == null)
+                return;
             // m_BeforeGridRow is -1 until the first selection. After that, the previous row gets
             // its default colour back before the new current row is highlighted.
             if (m_BeforeGridRow != -1)

@@ -8,6 +8,7 @@ using ProcessManagement.Common;
 using System.Linq;
 using System.Collections.Generic;
 using ProcessManagement.Forms.DataEntry;
+using ProcessManagement.Forms.CustomControls;
 
 namespace ProcessManagement.Forms.Master
 {
@@ -27,6 +28,20 @@ namespace ProcessManagement.Forms.Master
         private static Color s_LastApproval = Color.LightSalmon;
 
         #region オーダー用　ミスがありました、変化点が１行見るだけでは見えないので分けます
+        /// <summary>
+        /// 承認コード（ClsExcute.AppovalListのキー）
+        /// </summary>
+        private enum Enum_ApprovalCode
+        {
+            SplitationQuotation = 1,        // 積算見積書承認
+            SplitationBudget = 2,           // 積算予算書承認
+            ConstructionBudget = 3,         // 工事予算書承認
+            ExportOrder = 4,                // 注文書承認
+            BillofRequest = 5,              // 請求承認
+            BillofRequestCancel = 6,        // 請求取消
+            LaborPayment = 11,              // 手間支払承認
+            CoopCompanyPayment = 12,        // 業者支払承認
+        }
         /// <summary>
         /// Keys are Enum_ApprovalCode values. Rows for each department follow the enumeration of
         /// the list that GetDispList picks.

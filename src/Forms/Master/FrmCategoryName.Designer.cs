@@ -130,7 +130,7 @@ namespace ProcessManagement.Forms.Master
             this.cmbDisplayType.Name = "cmbDisplayType";
             this.cmbDisplayType.Size = new System.Drawing.Size(480, 24);
             this.cmbDisplayType.TabIndex = 1;
-            this.cmbDisplayType.TextChanged += new System.EventHandler(this.cmbDisplayType_TextChanged);
+            this.cmbDisplayType.SelectedIndexChanged += new System.EventHandler(this.cmbDisplayType_TextChanged);
             // 
             // label2
             // 

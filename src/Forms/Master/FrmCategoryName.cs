@@ -52,6 +52,9 @@ namespace ProcessManagement.Forms.Master
         
         // ﾘｽﾄ表示最大行数ﾃﾞﾌｧﾙﾄ値
         private const int s_ListMaxLineCount = 53;
+
+        // 印刷ひな形のシート名
+        private const string s_PrintSheetName = "カテゴリ名称";
  
         // 初期ﾌﾛｰﾌﾗｸﾞ
         private bool m_initFld = true;
@@ -1028,7 +1031,29 @@ namespace ProcessManagement.Forms.Master
 
             try
             {
+                // 名称種別未選択
+                if (cmbDisplayType.SelectedIndex < 0)
+                    return;
 
+                // 表示中の名称種別のカテゴリ名称を表示順に読む
+                string WhereStr = iOCNM.CreatePrimarykeyString(CommonMotions.cnvInt(cmbDisplayType.SelectedValue)) + " And DeleteFlg = 0 Order By DisplayOrder ASC";
+                if (!iOCNM.SelectAction(WhereStr, ref nRTbl, true))
+                    return;
+
+                if (!UsedEx.ExcelBookOpen(Environment.CurrentDirectory + CommonDefine.s_ExcelOriginalFileName))
+                    return;
+
+                UsedEx.ExcelSheetGet(s_PrintSheetName, true, "");
+                UsedEx.ExcelCellSet("B2", cmbDisplayType.Text);
+                int Row = 4;
+                foreach (CategoryNameMaster rec in nRTbl)
+                {
+                    UsedEx.ExcelCellSet("A" + Row, new object[,] { { rec.DisplayOrder, rec.CategoryCode, rec.CategoryName } }, "C" + Row);
+                    Row++;
+                }
+
+                // 印刷
+                UsedEx.ExcelSheetPrint();
             }
             finally
             {

@@ -422,8 +422,9 @@ namespace ProcessManagement.Forms.Master
             // 記録変更フラグを[変更]にセット
             dgvMaster.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = CommonMotions.cnvString(((CustomControls.DataGridViewEX)sender).Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             this.m_bChengeAns = true;
-            // 行ステータスを[更新]にセット
-            this.dgvMaster.Rows[dgvMaster.CurrentCell.RowIndex].Cells[(int)DispColumn.RowState].Value = DataRowState.Modified;
+            // 行ステータスを[更新]にセット（同じ値の再設定は変更イベントを起こさない：Monoは同値でも起こすため）
+            DataGridViewCell stateCell = this.dgvMaster.Rows[dgvMaster.CurrentCell.RowIndex].Cells[(int)DispColumn.RowState];
+            if (!DataRowState.Modified.Equals(stateCell.Value)) stateCell.Value = DataRowState.Modified;
         }
 
 

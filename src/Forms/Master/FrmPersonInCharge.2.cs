@@ -72,7 +72,7 @@ namespace ProcessManagement.Forms.Master
 
                 /* 必須チェック、文字数チェック */
                 int iSelect = CommonMotions.cnvInt(((ComboBox)m_dispControl[11]).SelectedValue);
-                CommonMotions.chgBackColor(m_dispControl[11]);
+                CommonMotions.chgBackColor(m_dispControl[11], true);
                 // Values below 1 mean nothing is selected in the combo box. This rule is applied
                 // no matter what the later security-rank comparison says.
                 if (iSelect < 1)
@@ -91,7 +91,7 @@ namespace ProcessManagement.Forms.Master
 
                 //20140702 セキュリティを必須に
                 iSelect = CommonMotions.cnvInt(((ComboBox)m_dispControl[10]).SelectedValue);
-                CommonMotions.chgBackColor(m_dispControl[10]);
+                CommonMotions.chgBackColor(m_dispControl[10], true);
                 if (iSelect < 1)
                 {
                     bResult = false;
@@ -119,7 +119,7 @@ namespace ProcessManagement.Forms.Master
                 bResult &= CommonMotions.DispFieldLengthCheck(m_dispControl[13], 5, false); //20140626 バーコードリーダー対応(半角５文字ま)
 
                 //通勤距離
-                CommonMotions.chgBackColor(m_dispControl[19]);
+                CommonMotions.chgBackColor(m_dispControl[19], true);
                 if (m_dispControl[19].Text.Length != 0)
                 {
                     Compcnt++;
@@ -134,7 +134,7 @@ namespace ProcessManagement.Forms.Master
                     CommonMotions.chgBackColor(m_dispControl[19], false);
                 }
                 //通勤費
-                CommonMotions.chgBackColor(m_dispControl[20]);
+                CommonMotions.chgBackColor(m_dispControl[20], true);
                 if (m_dispControl[20].Text.Length != 0)
                 {
                     Compcnt++;
@@ -145,7 +145,7 @@ namespace ProcessManagement.Forms.Master
                     bResult = false;
                     CommonMotions.chgBackColor(m_dispControl[20], false);
                 }
-                CommonMotions.chgBackColor(m_dispControl[21]);
+                CommonMotions.chgBackColor(m_dispControl[21], true);
                 // This only colours the field and never clears bResult. An empty assignment grid
                 // therefore gets through this step and fails later at the Rows[0] read.
                 if (dgvAssignment.RowCount < 1)
@@ -770,7 +770,7 @@ namespace ProcessManagement.Forms.Master
             try
             {
                 // 削除（このアクションによるIO処理の中でBeginTranしているが問題はない）
-                string cmbChar = salaryDB.CreatePrimarykeyString(m_PersonCode);
+                string cmbChar = salaryDB.CreatePrimarykeyString(m_PersonCode, DateTime.MinValue);
                 salaryDB.DeleteAction(cmbChar);
 
                 // 登録
@@ -811,7 +811,7 @@ namespace ProcessManagement.Forms.Master
             try
             {
                 // 削除（このアクションによるIO処理の中でBeginTranしているが問題はない）
-                string cmbChar = AssignDB.CreatePrimarykeyString(m_PersonCode);
+                string cmbChar = AssignDB.CreatePrimarykeyString(m_PersonCode, DateTime.MinValue);
                 AssignDB.DeleteAction(cmbChar);
 
                 // 登録

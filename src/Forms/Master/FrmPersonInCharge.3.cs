@@ -44,7 +44,7 @@ namespace ProcessManagement.Forms.Master
                 PersonInChargeMaster dat_person = new PersonInChargeMaster();
                 // This read only confirms that the person row exists before anything is changed.
                 // No rollback is needed here because nothing has been written yet.
-                if (!ioPerson.SelectAction(sql.ToString(), out dat_person, false))
+                if (!ioPerson.SelectAction(sql.ToString(), ref dat_person, false))
                 {
                     MessageBox.Show("担当者マスタ：削除確認に失敗しました。", "削除エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return false;
@@ -56,14 +56,14 @@ namespace ProcessManagement.Forms.Master
                 sql.Append(" Order By StartDate DESC");
 
                 List<ChgChargeDep> lst_chd = new List<ChgChargeDep>();
-                if (!ioDepart.SelectAction(sql.ToString(), out lst_chd, false))
+                if (!ioDepart.SelectAction(sql.ToString(), ref lst_chd, false))
                 {
                     MessageBox.Show("担当者部署履歴データ：削除確認に失敗しました。", "削除エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return false;
                 }
 
                 //----- 削除フラグを更新
-                if (!ioPerson.UpdateFeild(dat_person.PersonCode, (int)PersonInChargeMaster.FIELD.DeleteFlg, 1, false))
+                if (!ioPerson.UpdateFeild(dat_person.PersonCode, (int)IOMPersonInCharge.ColumnCnt.DeleteFlg, 1, false))
                 {
                     ioPerson.rollback();
                     MessageBox.Show("担当者マスタ：削除に失敗しました。", "削除エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -73,12 +73,12 @@ namespace ProcessManagement.Forms.Master
                 // If no retirement date is entered, today's date is used. The same date is then
                 // written to both the master's EndDate and the end date of the latest assignment.
                 DateTime dateTime = DateTime.Today;
-                if (m_dispControl[(int)DispCtrl.RetirementDate].Text.Length != 0)
+                if (m_dispControl[(int)DispCtrl.EndDate].Text.Length != 0)
                 {
-                    dateTime = CommonMotions.cnvDate(m_dispControl[(int)DispCtrl.RetirementDate].Text);
+                    dateTime = CommonMotions.cnvDate(m_dispControl[(int)DispCtrl.EndDate].Text);
                 }
                 //----- 退社日付を更新
-                if (!ioPerson.UpdateFeild(dat_person.PersonCode, (int)PersonInChargeMaster.FIELD.EndDate, dateTime, false))
+                if (!ioPerson.UpdateFeild(dat_person.PersonCode, (int)IOMPersonInCharge.ColumnCnt.EndDate, dateTime, false))
                 {
                     ioPerson.rollback();
                     MessageBox.Show("担当者マスタ：削除に失敗しました。", "削除エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -126,46 +126,46 @@ namespace ProcessManagement.Forms.Master
                 int iCount = Enum.GetNames(typeof(DispCtrl)).Length;
                 m_dispControl = new Control[iCount];
 
-                m_dispControl[(int)DispCtrl.EditDiv] = lblEditMode;
+                m_dispControl[(int)DispCtrl.EditMode] = lblEditMode;
                 m_dispControl[(int)DispCtrl.PersonCode] = lblPersonCode;
-                m_dispControl[(int)DispCtrl.PersonName] = txtInput1;
-                m_dispControl[(int)DispCtrl.KanaName] = textBox10;
-                m_dispControl[(int)DispCtrl.NickName] = txtInput2;
-                m_dispControl[(int)DispCtrl.RetirementDate] = txtInput3;
-                m_dispControl[(int)DispCtrl.JoinDate] = txtInput4;
-                m_dispControl[(int)DispCtrl.Salary1] = txtInput6;
-                m_dispControl[(int)DispCtrl.Salary2] = txtInput7;
-                m_dispControl[(int)DispCtrl.SalaryChgDate] = txtInput10;
+                m_dispControl[(int)DispCtrl.PersonName1] = txtInput1;
+                m_dispControl[(int)DispCtrl.PersonNameKana1] = textBox10;
+                m_dispControl[(int)DispCtrl.PersonName2] = txtInput2;
+                m_dispControl[(int)DispCtrl.EndDate] = txtInput3;
+                m_dispControl[(int)DispCtrl.StartDate] = txtInput4;
+                m_dispControl[(int)DispCtrl.MonthlySalary] = txtInput6;
+                m_dispControl[(int)DispCtrl.YearSalary] = txtInput7;
+                m_dispControl[(int)DispCtrl.SalaryStDate] = txtInput10;
                 m_dispControl[(int)DispCtrl.SecManage] = cmbSecManage;
-                m_dispControl[(int)DispCtrl.DepartmentCode] = cmbDepartment;
-                m_dispControl[(int)DispCtrl.PostCode] = txtInput5;
-                m_dispControl[(int)DispCtrl.BirthDay] = txtInput9;
-                m_dispControl[(int)DispCtrl.LedgerDiv] = cmbLedgerFlg;
-                m_dispControl[(int)DispCtrl.SecurityRank] = lblSecRank;
-                m_dispControl[(int)DispCtrl.SecurityRange] = lblSecRange;
-                m_dispControl[(int)DispCtrl.RefDepartmentCode] = cmbRefDepartment;
-                m_dispControl[(int)DispCtrl.SecurityManageDisp] = lblSecurtyManegement;
-                m_dispControl[(int)DispCtrl.TelNumber] = txtInput11;
-                m_dispControl[(int)DispCtrl.MobileNumber] = txtInput12;
-                m_dispControl[(int)DispCtrl.AssignChgDate] = txtInput13;
-                m_dispControl[(int)DispCtrl.MailAddress] = textBox1;
-                m_dispControl[(int)DispCtrl.ChangeDate] = textBox9;
+                m_dispControl[(int)DispCtrl.Department] = cmbDepartment;
+                m_dispControl[(int)DispCtrl.PassWord] = txtInput5;
+                m_dispControl[(int)DispCtrl.Birthday] = txtInput9;
+                m_dispControl[(int)DispCtrl.LedgerFlg] = cmbLedgerFlg;
+                m_dispControl[(int)DispCtrl.SecRank] = lblSecRank;
+                m_dispControl[(int)DispCtrl.SecRange] = lblSecRange;
+                m_dispControl[(int)DispCtrl.RefDepartment] = cmbRefDepartment;
+                m_dispControl[(int)DispCtrl.SecurityManegement] = lblSecurtyManegement;
+                m_dispControl[(int)DispCtrl.PhoneNumber] = txtInput11;
+                m_dispControl[(int)DispCtrl.DisplayString] = txtInput12;
+                m_dispControl[(int)DispCtrl.AssignStDate] = txtInput13;
+                m_dispControl[(int)DispCtrl.SealPrintName] = textBox1;
+                m_dispControl[(int)DispCtrl.CommutingDistance] = textBox9;
                 m_dispControl[(int)DispCtrl.BloodType] = comboBoxEX1;
-                m_dispControl[(int)DispCtrl.Sex] = textBox2;
+                m_dispControl[(int)DispCtrl.CommuteCosts] = textBox2;
                 m_dispControl[(int)DispCtrl.Age] = lblAge;
-                m_dispControl[(int)DispCtrl.ZipCodeFirst] = textBox3;
-                m_dispControl[(int)DispCtrl.ZipCodeLast] = textBox4;
+                m_dispControl[(int)DispCtrl.ZipCode] = textBox3;
+                m_dispControl[(int)DispCtrl.PersonNameKana2] = textBox4;
                 m_dispControl[(int)DispCtrl.Address1] = textBox5;
                 m_dispControl[(int)DispCtrl.Address2] = textBox6;
                 m_dispControl[(int)DispCtrl.Address3] = textBox7;
                 m_dispControl[(int)DispCtrl.WorkingPeriod] = lblWorkingPeriod;
-                m_dispControl[(int)DispCtrl.EmergencyContactNumber] = textBox11;
-                m_dispControl[(int)DispCtrl.EmergencyContactAddress] = textBox12;
+                m_dispControl[(int)DispCtrl.EmgPhoneNumber] = textBox11;
+                m_dispControl[(int)DispCtrl.EmgContact] = textBox12;
                 m_dispControl[(int)DispCtrl.WorkingType] = cmbWorkingType;
-                m_dispControl[(int)DispCtrl.StartTime] = lblStartTime;
-                m_dispControl[(int)DispCtrl.CompTime] = lblCompTime;
-                m_dispControl[(int)DispCtrl.EmploymentChgDate] = textBox8;
-                m_dispControl[(int)DispCtrl.OfficeAddress] = textBox13;
+                m_dispControl[(int)DispCtrl.WorkingTimeSt] = lblStartTime;
+                m_dispControl[(int)DispCtrl.WorkingTimeEd] = lblCompTime;
+                m_dispControl[(int)DispCtrl.VacationDays] = textBox8;
+                m_dispControl[(int)DispCtrl.VacationDaysPrev] = textBox13;
             }
             catch (Exception ex)
             {
@@ -193,7 +193,7 @@ namespace ProcessManagement.Forms.Master
 
                 string sqlWhere = " Order By DisplayOrder";
                 List<SecurityMaster> lstMst = new List<SecurityMaster>();
-                if (!ioSecurity.SelectAction(sqlWhere, out lstMst, true))
+                if (!ioSecurity.SelectAction(sqlWhere, ref lstMst, true))
                 {
                     return;
                 }
@@ -258,7 +258,7 @@ namespace ProcessManagement.Forms.Master
                 }
 
                 List<DepartmentMaster> lstMst = new List<DepartmentMaster>();
-                if (!ioDepart.SelectAction(sql.ToString(), out lstMst, true))
+                if (!ioDepart.SelectAction(sql.ToString(), ref lstMst, true))
                 {
                     return;
                 }
@@ -372,7 +372,7 @@ namespace ProcessManagement.Forms.Master
                 }
 
                 bool bStat = true;
-                bStat &= CommonMotions.DispFieldDateCheck(m_dispControl[(int)DispCtrl.AssignChgDate], true);
+                bStat &= CommonMotions.DispFieldDateCheck(m_dispControl[(int)DispCtrl.AssignStDate], true);
                 CommonMotions.chgBackColor(cmbDepartment, true);
                 if (cmbDepartment.Text.Length < 1)
                 {
@@ -387,11 +387,11 @@ namespace ProcessManagement.Forms.Master
                 }
 
                 DataGridViewEX     dgvAssignmetnt = dgvAssignment;
-                DateTime           dtJoinDate     = CommonMotions.cnvDate(m_dispControl[(int)DispCtrl.AssignChgDate].Text);
+                DateTime           dtJoinDate     = CommonMotions.cnvDate(m_dispControl[(int)DispCtrl.AssignStDate].Text);
                 // A new assignment is refused if any row already has the same calendar date. The
                 // time of day is ignored. For example, a row dated 2020/04/01 blocks another
                 // 2020/04/01 entry.
-                if (dgvAssignmetnt.Rows.Cast<DataGridViewRow>().Where(x => CommonMotions.cnvDate(x.Cells[(int)SASSINGCOL.DATE].Value).Date == dtJoinDate.Date).ToArray().Count() > 0)
+                if (dgvAssignmetnt.Rows.Cast<DataGridViewRow>().Where(x => CommonMotions.cnvDate(x.Cells[(int)AssignGridColumn.StartData].Value).Date == dtJoinDate.Date).ToArray().Count() > 0)
                 {
                     MessageBox.Show("同じ日付があります、確認してください。", "データ確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
@@ -400,18 +400,18 @@ namespace ProcessManagement.Forms.Master
                 // The new row is inserted at the top, so the grid keeps newest-first order without
                 // sorting, as long as entries are added in date order.
                 dgvAssignmetnt.Rows.Insert(0, 1);
-                dgvAssignmetnt.Rows[0].Cells[(int)SASSINGCOL.DATE].Value       = m_dispControl[(int)DispCtrl.AssignChgDate].Text;
-                dgvAssignmetnt.Rows[0].Cells[(int)SASSINGCOL.DEPARTMENT].Value = cmbDepartment.Text;
+                dgvAssignmetnt.Rows[0].Cells[(int)AssignGridColumn.StartData].Value       = m_dispControl[(int)DispCtrl.AssignStDate].Text;
+                dgvAssignmetnt.Rows[0].Cells[(int)AssignGridColumn.DepName].Value = cmbDepartment.Text;
                 // The department code is stored in a hidden-style code cell next to the display
                 // name, so saving can use the key rather than the text.
-                dgvAssignmetnt.Rows[0].Cells[(int)SASSINGCOL.CODE].Value = cmbDepartment.SelectedValue;
+                dgvAssignmetnt.Rows[0].Cells[(int)AssignGridColumn.DepCode].Value = cmbDepartment.SelectedValue;
                 foreach (var cell in dgvAssignmetnt.Rows[0].Cells)
                 {
                     ((DataGridViewCell)cell).ReadOnly = true;
                 }
                 // The date box is cleared after adding, so the same entry cannot be added twice by
                 // a repeated click.
-                m_dispControl[(int)DispCtrl.AssignChgDate].Text = string.Empty;
+                m_dispControl[(int)DispCtrl.AssignStDate].Text = string.Empty;
 
                 // When the added assignment starts in the future and a department was loaded from
                 // the database, the combo is set back to that department. The master keeps showing
@@ -482,9 +482,9 @@ namespace ProcessManagement.Forms.Master
             try
             {
                 bool bStat = true;
-                bStat &= CommonMotions.DispFieldDateCheck(m_dispControl[(int)DispCtrl.SalaryChgDate], true);
-                bStat &= CommonMotions.DispFieldDoubleCheck(m_dispControl[(int)DispCtrl.Salary1], true);
-                bStat &= CommonMotions.DispFieldDoubleCheck(m_dispControl[(int)DispCtrl.Salary2], true);
+                bStat &= CommonMotions.DispFieldDateCheck(m_dispControl[(int)DispCtrl.SalaryStDate], true);
+                bStat &= CommonMotions.DispFieldDoubleCheck(m_dispControl[(int)DispCtrl.MonthlySalary], true);
+                bStat &= CommonMotions.DispFieldDoubleCheck(m_dispControl[(int)DispCtrl.YearSalary], true);
 
                 if (!bStat)
                 {
@@ -492,12 +492,12 @@ namespace ProcessManagement.Forms.Master
                     return;
                 }
 
-                string strDate = m_dispControl[(int)DispCtrl.SalaryChgDate].Text;
+                string strDate = m_dispControl[(int)DispCtrl.SalaryStDate].Text;
                 foreach(DataGridViewRow row in dgvSalary.Rows)
                 {
                     // Duplicate dates are found by comparing the raw text, not parsed dates. Two
                     // spellings of the same day are therefore treated as different dates.
-                    if (CommonMotions.cnvString(row.Cells[(int)SALARYCOL.DATE].Value).Equals(strDate))
+                    if (CommonMotions.cnvString(row.Cells[(int)SalaryGridColumn.StartData].Value).Equals(strDate))
                     {
                         bStat = false;
                         break;
@@ -514,16 +514,16 @@ namespace ProcessManagement.Forms.Master
                 // As with assignments, the newest salary row goes to index 0, and the cells are
                 // made read-only so history can only change through add and delete.
                 dgvSalaryList.Rows.Insert(0, 1);
-                dgvSalaryList.Rows[0].Cells[(int)SALARYCOL.DATE].Value = m_dispControl[(int)DispCtrl.SalaryChgDate].Text;
-                dgvSalaryList.Rows[0].Cells[(int)SALARYCOL.SALARY1].Value = m_dispControl[(int)DispCtrl.Salary1].Text;
-                dgvSalaryList.Rows[0].Cells[(int)SALARYCOL.SALARY2].Value = m_dispControl[(int)DispCtrl.Salary2].Text;
+                dgvSalaryList.Rows[0].Cells[(int)SalaryGridColumn.StartData].Value = m_dispControl[(int)DispCtrl.SalaryStDate].Text;
+                dgvSalaryList.Rows[0].Cells[(int)SalaryGridColumn.MonthlySalary].Value = m_dispControl[(int)DispCtrl.MonthlySalary].Text;
+                dgvSalaryList.Rows[0].Cells[(int)SalaryGridColumn.YearSalary].Value = m_dispControl[(int)DispCtrl.YearSalary].Text;
                 foreach (var cell in dgvSalaryList.Rows[0].Cells)
                 {
                     ((DataGridViewCell)cell).ReadOnly = true;
                 }
-                m_dispControl[(int)DispCtrl.SalaryChgDate].Text = string.Empty;
-                m_dispControl[(int)DispCtrl.Salary1].Text = string.Empty;
-                m_dispControl[(int)DispCtrl.Salary2].Text = string.Empty;
+                m_dispControl[(int)DispCtrl.SalaryStDate].Text = string.Empty;
+                m_dispControl[(int)DispCtrl.MonthlySalary].Text = string.Empty;
+                m_dispControl[(int)DispCtrl.YearSalary].Text = string.Empty;
 
                 m_bChengeAns = true;
             }
@@ -581,7 +581,7 @@ namespace ProcessManagement.Forms.Master
             try
             {
                 bool bStat = true;
-                bStat &= CommonMotions.DispFieldIndispensable(m_dispControl[(int)DispCtrl.RefDepartmentCode]);
+                bStat &= CommonMotions.DispFieldIndispensable(m_dispControl[(int)DispCtrl.RefDepartment]);
 
                 if (!bStat)
                 {
@@ -597,11 +597,11 @@ namespace ProcessManagement.Forms.Master
                 int   iReason = 0;
                 foreach (DataGridViewRow row in dgvRefDepList.Rows)
                 {
-                    int dataValue = CommonMotions.cnvInt(row.Cells[(int)SREFDEPCOL.CODE].Value);
+                    int dataValue = CommonMotions.cnvInt(row.Cells[(int)RefDepGridColumn.DepCode].Value);
 
                     // Only rows with a department name count as real entries. Blank padding rows
                     // are not counted.
-                    if (CommonMotions.cnvString(row.Cells[(int)SREFDEPCOL.DEPARTNAME].Value).Length != 0)
+                    if (CommonMotions.cnvString(row.Cells[(int)RefDepGridColumn.DepName].Value).Length != 0)
                     {
                         iGridRowCount++;
                     }
@@ -650,8 +650,8 @@ namespace ProcessManagement.Forms.Master
                 // the padding rows, so the new entry follows straight after the existing data.
                 dgvRefDepList.RowCount = iGridRowCount;
                 int newRow = dgvRefDepList.Rows.Add(1);
-                dgvRefDepList.Rows[newRow].Cells[(int)SREFDEPCOL.CODE].Value = iSelectedDepartCode;
-                dgvRefDepList.Rows[newRow].Cells[(int)SREFDEPCOL.DEPARTNAME].Value = cmbRefDepartment.Text;
+                dgvRefDepList.Rows[newRow].Cells[(int)RefDepGridColumn.DepCode].Value = iSelectedDepartCode;
+                dgvRefDepList.Rows[newRow].Cells[(int)RefDepGridColumn.DepName].Value = cmbRefDepartment.Text;
 
                 m_bChengeAns = true;
             }
@@ -722,7 +722,7 @@ namespace ProcessManagement.Forms.Master
                 int   iBelongDepartment   = 0;
                 // Returns the access rank for the chosen security code and also outputs the
                 // department that limits the viewable range.
-                int   iSecurityrank       = ClsSecurityPermission.GetDataAccessRank(iSecurityManageCode, out iBelongDepartment);
+                int   iSecurityrank       = ClsSecurityPermission.GetDataAccessRank(iSecurityManageCode, ref iBelongDepartment);
 
                 SetSecRankString(iSecurityrank);
                 RefDepartmentData(iBelongDepartment);
@@ -756,7 +756,7 @@ namespace ProcessManagement.Forms.Master
                     stRankNo = CommonMotions.SearchSecurityRankList(SecRank);
                 }
 
-                m_dispControl[(int)DispCtrl.SecurityRank].Text = stRankNo.Value;
+                m_dispControl[(int)DispCtrl.SecRank].Text = stRankNo.Value;
             }
             catch (Exception ex)
             {
@@ -801,7 +801,7 @@ namespace ProcessManagement.Forms.Master
                 int iPerson = CommonMotions.cnvInt(m_dispControl[(int)DispCtrl.PersonCode].Text.ToString());
 
                 //----- 雇用区分を更新
-                if (!ioPerson.UpdateFeild(iPerson, (int)PersonInChargeMaster.FIELD.EmploySystem, EmployFlg, true))
+                if (!ioPerson.UpdateFeild(iPerson, (int)IOMPersonInCharge.ColumnCnt.EmployeeClassFlg, EmployFlg, true))
                 {
                     MessageBox.Show("担当者マスタ更新に失敗しました。", "登録エラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;

@@ -133,12 +133,12 @@ namespace ProcessManagement.Forms.Master
                 DataGridView targetGrid = this.dgvQualification;
 
                 // Blank rows at the bottom are dropped before the chosen qualifications are
-                // appended. The scan stops at the last row whose columns 2 and 3 both hold text,
+                // appended. The scan stops at the last row whose columns 1 and 3 both hold text,
                 // so rows above it are kept even if they have gaps. GridPaddingRow in the finally
                 // block adds padding back afterwards.
                 for (int x = targetGrid.RowCount - 1; 0 <= x; x--)
                 {
-                    string s0 = CommonMotions.cnvString(targetGrid.Rows[x].Cells[2].Value);
+                    string s0 = CommonMotions.cnvString(targetGrid.Rows[x].Cells[1].Value);
                     string s1 = CommonMotions.cnvString(targetGrid.Rows[x].Cells[3].Value);
 
                     if (s0.Length > 0 && s1.Length > 0) break;

@@ -95,14 +95,14 @@ namespace ProcessManagement.Forms.Master
                 {
                     int index = dgvMaster.Rows.Add(1);
                     DataGridViewRow dr = dgvMaster.Rows[index];
-                    dr.Cells[(int)ColumnCnt.DisplayOrder].Value = (row++).ToString();   // No
-                    dr.Cells[(int)ColumnCnt.PersonCode].Value = item.PersonCode;        // 社員コード
-                    dr.Cells[(int)ColumnCnt.PersonName].Value = item.PersonName;        // 氏名
-                    dr.Cells[(int)ColumnCnt.StartDate].Value = item.StartDate.ToShortDateString();  // 入社日付
-                    dr.Cells[(int)ColumnCnt.EndDate].Value = item.EndDate.ToShortDateString();      // 退社日付
-                    dr.Cells[(int)ColumnCnt.Password].Value = item.PassWord;                        // ﾊﾟｽﾜｰﾄﾞ
-                    dr.Cells[(int)ColumnCnt.SecurityManageMent].Value = item.SecCode.ToString();    // 権限
-                    dgvMaster.Rows[i++].Cells[(int)ColumnCnt.PersonName].ToolTipText = item.PersonName;  // 氏名(ツールチップ)
+                    dr.Cells[(int)DispListColumn.DISPLAY_ORDER].Value = (row++).ToString();   // No
+                    dr.Cells[(int)DispListColumn.PERSON_CODE].Value = item.PersonCode;        // 社員コード
+                    dr.Cells[(int)DispListColumn.PERSON_NAME].Value = item.PersonName;        // 氏名
+                    dr.Cells[(int)DispListColumn.START_DATE].Value = item.StartDate.ToShortDateString();  // 入社日付
+                    dr.Cells[(int)DispListColumn.END_DATE].Value = item.EndDate.ToShortDateString();      // 退社日付
+                    dr.Cells[(int)DispListColumn.PASS_WORD].Value = item.PassWord;                        // ﾊﾟｽﾜｰﾄﾞ
+                    dr.Cells[(int)DispListColumn.SECURITY].Value = item.SecCode.ToString();    // 権限
+                    dgvMaster.Rows[i++].Cells[(int)DispListColumn.PERSON_NAME].ToolTipText = item.PersonName;  // 氏名(ツールチップ)
                 }
 
                 //---------------------------------------------------------
@@ -170,56 +170,56 @@ namespace ProcessManagement.Forms.Master
                   CommonMotions.SendMessage(this.txtInput3.Handle, CommonDefine.EM_SETCUEBANNER, (IntPtr)(bProofCheck ? 1 : 0), strProofContent);
 
                   // 社員コード
-                  m_dispControl[(int)ControlsNo.PersonCode].Text = string.Format("{0}", Master.PersonCode);
+                  m_dispControl[(int)DispCtrl.PersonCode].Text = string.Format("{0}", Master.PersonCode);
                   
                   //氏名(漢字) 
-                  m_dispControl[(int)ControlsNo.PersonName].Text = Master.PersonName;
+                  m_dispControl[(int)DispCtrl.PersonName1].Text = Master.PersonName;
                   if (Master.PersonName.Length > 0)
                   {
                     int index = Master.PersonName.IndexOf("　", 1);  // 下位をスペースで区切る
                     if (index > 0)
                     {
                       // 上位1
-                      m_dispControl[(int)ControlsNo.PersonName].Text = Master.PersonName.Substring(0, index);
+                      m_dispControl[(int)DispCtrl.PersonName1].Text = Master.PersonName.Substring(0, index);
                       // 下位2
-                      m_dispControl[(int)ControlsNo.PersonName2].Text = Master.PersonName.Substring(index + 1);
+                      m_dispControl[(int)DispCtrl.PersonName2].Text = Master.PersonName.Substring(index + 1);
                     }
                   }
                 
                   // 入社日
                   if (Master.StartDate.Date != DateTime.MinValue.Date )
                   {
-                    m_dispControl[(int)ControlsNo.StartDate].Text = Master.StartDate.ToShortDateString();
+                    m_dispControl[(int)DispCtrl.StartDate].Text = Master.StartDate.ToShortDateString();
                     this.SetWorkingPeriod(Master.StartDate);
                   }
                 
                   // 退社日
                   if (Master.EndDate.Date != DateTime.MinValue )
                   {
-                    m_dispControl[(int)ControlsNo.EndDate].Text = Master.EndDate.ToShortDateString();
+                    m_dispControl[(int)DispCtrl.EndDate].Text = Master.EndDate.ToShortDateString();
                   }
 
                   // ﾊﾟｽﾜｰﾄﾞ
-                  m_dispControl[(int)ControlsNo.Password].Text = Master.PassWord;
+                  m_dispControl[(int)DispCtrl.PassWord].Text = Master.PassWord;
 
                   // 所属係
-                  m_dispControl[(int)ControlsNo.SecurityManagement].Text = Master.SecurityManagement.ToString();
+                  m_dispControl[(int)DispCtrl.SecurityManegement].Text = Master.SecurityManagement.ToString();
 
                   // 掲示欄
-                  ((ComboBox)m_dispControl[(int)ControlsNo.cmbLedgerFlg]).SelectedValue = Master.LedgerFlg;
+                  ((ComboBox)m_dispControl[(int)DispCtrl.LedgerFlg]).SelectedValue = Master.LedgerFlg;
                   
                   // 部門
-                  ((ComboBox)m_dispControl[(int)ControlsNo.cmbDepartment]).SelectedValue = Master.DepartmentCode;
+                  ((ComboBox)m_dispControl[(int)DispCtrl.Department]).SelectedValue = Master.DepartmentCode;
                   this.m_DBDepartment = Master.DepartmentCode;
 
                   // 表示文字列
-                  m_dispControl[(int)ControlsNo.DisplayString].Text = Master.DisplayString;
+                  m_dispControl[(int)DispCtrl.DisplayString].Text = Master.DisplayString;
 
                   // 印鑑印字名
-                  m_dispControl[(int)ControlsNo.SealPrintName].Text = Master.SealPrintName;
+                  m_dispControl[(int)DispCtrl.SealPrintName].Text = Master.SealPrintName;
 
                   // 社員権限
-                  ((ComboBox)m_dispControl[(int)ControlsNo.cmbSecManage]).SelectedValue = Master.SecCode;
+                  ((ComboBox)m_dispControl[(int)DispCtrl.SecManage]).SelectedValue = Master.SecCode;
 
                   // 取得した値から、序列が入っている場所を割り出す
                   int e = Enum.GetNames(typeof(IOMPersonInCharge.ColumnCnt)).Length;
@@ -228,22 +228,22 @@ namespace ProcessManagement.Forms.Master
                   this.SetSecRankString(rank);
 
                   // 通勤距離
-                  m_dispControl[(int)ControlsNo.CommutingDistance].Text = Master.CommutingDistance.ToString("0.0");
+                  m_dispControl[(int)DispCtrl.CommutingDistance].Text = Master.CommutingDistance.ToString("0.0");
 
                   // 通勤交通費
-                  m_dispControl[(int)ControlsNo.CommuteCosts].Text = Master.CommuteCosts.ToString("#,0");
+                  m_dispControl[(int)DispCtrl.CommuteCosts].Text = Master.CommuteCosts.ToString("#,0");
 
                   // 氏名(ｶﾅ)
-                  m_dispControl[(int)ControlsNo.PersonNameKana].Text = Master.PersonNameKana;
+                  m_dispControl[(int)DispCtrl.PersonNameKana1].Text = Master.PersonNameKana;
                   if( Master.PersonNameKana.Length > 0 )
                   {
                     int index = Master.PersonNameKana.IndexOf("　", 1);  // 下位をスペースで区切る
                     if( index > 0 )
                     {
                       // 上位1
-                      m_dispControl[(int)ControlsNo.PersonNameKana].Text = Master.PersonNameKana.Substring(0, index);
+                      m_dispControl[(int)DispCtrl.PersonNameKana1].Text = Master.PersonNameKana.Substring(0, index);
                       // 下位2
-                      m_dispControl[(int)ControlsNo.PersonName2Kana].Text = Master.PersonNameKana.Substring(index + 1);
+                      m_dispControl[(int)DispCtrl.PersonNameKana2].Text = Master.PersonNameKana.Substring(index + 1);
                     }
                   }
                 
@@ -258,35 +258,35 @@ namespace ProcessManagement.Forms.Master
                   }
                   
                   // 血液型
-                  ((ComboBox)m_dispControl[(int)ControlsNo.cmbBlood]).SelectedValue = Master.BloodType;     
+                  ((ComboBox)m_dispControl[(int)DispCtrl.BloodType]).SelectedValue = Master.BloodType;     
 
                   // 生年月日
                   if( Master.Birthday.Date != DateTime.MinValue.Date )
                   {
-                    m_dispControl[(int)ControlsNo.Birthday].Text = Master.Birthday.ToShortDateString();
+                    m_dispControl[(int)DispCtrl.Birthday].Text = Master.Birthday.ToShortDateString();
                     this.SetAge(Master.Birthday);
                   }
 
                   // 郵便番号
-                  m_dispControl[(int)ControlsNo.ZipCode].Text = Master.ZipCode;
+                  m_dispControl[(int)DispCtrl.ZipCode].Text = Master.ZipCode;
                   
                   // 住所１
-                  m_dispControl[(int)ControlsNo.Address1].Text = Master.Address1;
+                  m_dispControl[(int)DispCtrl.Address1].Text = Master.Address1;
 
                   // 住所２
-                  m_dispControl[(int)ControlsNo.Address2].Text = Master.Address2;
+                  m_dispControl[(int)DispCtrl.Address2].Text = Master.Address2;
 
                   // 住所３
-                  m_dispControl[(int)ControlsNo.Address3].Text = Master.Address3;
+                  m_dispControl[(int)DispCtrl.Address3].Text = Master.Address3;
                   
                   // 電話番号
-                  m_dispControl[(int)ControlsNo.PhoneNumber].Text = Master.PhoneNumber;
+                  m_dispControl[(int)DispCtrl.PhoneNumber].Text = Master.PhoneNumber;
                   
                   // 緊急連絡先番号
-                  m_dispControl[(int)ControlsNo.EmgPhoneNumber].Text = Master.EmgPhoneNumber;
+                  m_dispControl[(int)DispCtrl.EmgPhoneNumber].Text = Master.EmgPhoneNumber;
                   
                   // 緊急連絡先
-                  m_dispControl[(int)ControlsNo.EmgContact].Text = Master.EmgContact;
+                  m_dispControl[(int)DispCtrl.EmgContact].Text = Master.EmgContact;
                   
                   // 振休
                   if( Master.PaidDayOffFlg == 0 )
@@ -306,9 +306,9 @@ namespace ProcessManagement.Forms.Master
                   DisplayQualificationGrid();
                   
                   // 有給残
-                  m_dispControl[(int)ControlsNo.PaidVacationDays].Text = Master.PaidVacationDays.ToString("0.0");
+                  m_dispControl[(int)DispCtrl.VacationDays].Text = Master.PaidVacationDays.ToString("0.0");
                   // 有給(前年残)
-                  m_dispControl[(int)ControlsNo.PaidVacationDaysPrev].Text = Master.PaidVacationDaysPrev.ToString("0.0");
+                  m_dispControl[(int)DispCtrl.VacationDaysPrev].Text = Master.PaidVacationDaysPrev.ToString("0.0");
                   
                   // 就業時間区分
                   this.cmbWorkingType.SelectedValue = Master.WorkingCode;
@@ -422,7 +422,7 @@ namespace ProcessManagement.Forms.Master
         {
             try
             {
-                m_dispControl[(int)ControlsNo.WorkingPeriod].Text = string.Empty;
+                m_dispControl[(int)DispCtrl.WorkingPeriod].Text = string.Empty;
                 if (date.Date == DateTime.MinValue.Date)
                 {
                     return;
@@ -432,7 +432,7 @@ namespace ProcessManagement.Forms.Master
                 int m = DateTimeUtil.GetElapsedMonths(date, DateTime.Today) % 12;
 
                 // 表示
-                m_dispControl[(int)ControlsNo.WorkingPeriod].Text = string.Format("{0}年 {1}ヵ月", e.ToString("00"), m.ToString("00"));
+                m_dispControl[(int)DispCtrl.WorkingPeriod].Text = string.Format("{0}年 {1}ヵ月", e.ToString("00"), m.ToString("00"));
             }
             catch (Exception ex)
             {
@@ -446,14 +446,14 @@ namespace ProcessManagement.Forms.Master
         {
             try
             {
-                m_dispControl[(int)ControlsNo.Age].Text = string.Empty;
+                m_dispControl[(int)DispCtrl.Age].Text = string.Empty;
                 if (date.Date == DateTime.MinValue.Date)
                 {
                     return;
                 }
 
                 // 表示
-                m_dispControl[(int)ControlsNo.Age].Text = string.Format("{0} 歳", DateTimeUtil.GetElapsedYears(date, DateTime.Today).ToString("00"));
+                m_dispControl[(int)DispCtrl.Age].Text = string.Format("{0} 歳", DateTimeUtil.GetElapsedYears(date, DateTime.Today).ToString("00"));
             }
             catch (Exception ex)
             {
@@ -775,22 +775,22 @@ namespace ProcessManagement.Forms.Master
                 this.m_bDateChange = false;
 
                 int index = -1;
-                if (txtbox == (TextBox)m_dispControl[(int)ControlsNo.StartDate])
+                if (txtbox == (TextBox)m_dispControl[(int)DispCtrl.StartDate])
                 {
-                    index = (int)ControlsNo.StartDate;
+                    index = (int)DispCtrl.StartDate;
                 }
-                else if (txtbox == (TextBox)m_dispControl[(int)ControlsNo.Birthday])
+                else if (txtbox == (TextBox)m_dispControl[(int)DispCtrl.Birthday])
                 {
-                    index = (int)ControlsNo.Birthday;
+                    index = (int)DispCtrl.Birthday;
                 }
 
                 switch (index)
                 {
-                    case (int)ControlsNo.StartDate:
+                    case (int)DispCtrl.StartDate:
                         this.InitStartDateInput(txtbox);
                         this.SetWorkingPeriod(days);
                         break;
-                    case (int)ControlsNo.Birthday:
+                    case (int)DispCtrl.Birthday:
                         this.SetAge(days);
                         break;
                     default:
@@ -828,18 +828,18 @@ namespace ProcessManagement.Forms.Master
                 if (maxPerson == 0)
                 {
                     // 該当社員コードが無い場合は、その入社年月の1番とする
-                    m_dispControl[(int)ControlsNo.PersonCode].Text = date.Replace("/", "") + string.Format("{0:00}", 1);
+                    m_dispControl[(int)DispCtrl.PersonCode].Text = date.Replace("/", "") + string.Format("{0:00}", 1);
                 }
                 else
                 {
                     // 該当社員があった場合は、その最大値を求め、+1をする
-                    m_dispControl[(int)ControlsNo.PersonCode].Text = string.Format("{0:00000000}", maxPerson + 1);
+                    m_dispControl[(int)DispCtrl.PersonCode].Text = string.Format("{0:00000000}", maxPerson + 1);
                 }
 
                 // 新規登録モードかつ、入社日を変更したら、初期パスワードを社員コードに合わせる
-                if (m_dispControl[(int)ControlsNo.ActionCode].Text.Trim().Equals(CommonDefine.EditModeStringNew))
+                if (m_dispControl[(int)DispCtrl.EditMode].Text.Trim().Equals(CommonDefine.EditModeStringNew))
                 {
-                    this.m_dispControl[(int)ControlsNo.Password].Text = this.m_dispControl[(int)ControlsNo.PersonCode].Text;
+                    this.m_dispControl[(int)DispCtrl.PassWord].Text = this.m_dispControl[(int)DispCtrl.PersonCode].Text;
                 }
             }
             catch (Exception ex)

@@ -886,7 +886,7 @@ namespace ProcessManagement.Forms.Master
                     {
                         // The new DCode is the current maximum plus one. It is queried again
                         // before each insert rather than once for the batch.
-                        RowDataIns.DCode = accMstQua.SelectMaxDCodeCount() + 1;
+                        RowDataIns.DCode = accMstQua.SelectMaxDCodeCount(string.Empty, false) + 1;
                         if (!accMstQua.InsertAction(RowDataIns, false))
                         {
                             accMstQua.rollback();

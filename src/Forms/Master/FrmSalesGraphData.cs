@@ -181,7 +181,7 @@ namespace ProcessManagement.Forms.Master
             }
             DataGridViewEX dgvEx = ((DataGridViewEX)sender);
 
-            dgvMaster.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = dgvMaster.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.cnvString();
+            dgvMaster.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = CommonMotions.cnvString(dgvMaster.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             m_bChengeAns = true;
         }
 
@@ -212,7 +212,7 @@ namespace ProcessManagement.Forms.Master
 
                 // The delete is committed at once, not held until save. The reload below then
                 // discards any other unsaved edits in the grid and clears the change flag.
-                string wkWhere = string.Format(" Where GraphDataCode = {0}", dgvMaster.CurrentRow.Cells[(int)DispColumn.GraphDataCode].Value.cnvInt());
+                string wkWhere = string.Format(" Where GraphDataCode = {0} And ConstructionPeriod = {1}", CommonMotions.cnvInt(dgvMaster.CurrentRow.Cells[(int)DispColumn.GraphDataCode].Value), numUDConstPro.Value);
                 if (IOSalesGraphData.DeleteAction(wkWhere, false) == false)
                 {
                     IOSalesGraphData.rollback();
@@ -511,12 +511,12 @@ namespace ProcessManagement.Forms.Master
                         // The key is taken from the display order, not from the loaded key.
                         // Together with the delete-all above, saving renumbers every key in the
                         // period from the row order.
-                        SalesGraphData.GraphDataCode = dgvr.Cells[(int)DispColumn.DisplayOrder].Value.cnvInt();
+                        SalesGraphData.GraphDataCode = CommonMotions.cnvInt(dgvr.Cells[(int)DispColumn.DisplayOrder].Value);
                         SalesGraphData.ConstructionPeriod = (int)numUDConstPro.Value;
                         // The loaded date is not kept; each save stamps today's date.
                         SalesGraphData.SalesDataDays = DateTime.Now.Date;
-                        SalesGraphData.DisplayOrder = dgvr.Cells[(int)DispColumn.DisplayOrder].Value.cnvInt();
-                        SalesGraphData.DataName = dgvr.Cells[(int)DispColumn.NameString].Value.cnvString();
+                        SalesGraphData.DisplayOrder = CommonMotions.cnvInt(dgvr.Cells[(int)DispColumn.DisplayOrder].Value);
+                        SalesGraphData.DataName = CommonMotions.cnvString(dgvr.Cells[(int)DispColumn.NameString].Value);
 
                         // The literal 4 equals Value1; it has to change with the enum.
                         for (int i = 4; i <= (int)DispColumn.Value4; i++)
@@ -529,19 +529,19 @@ namespace ProcessManagement.Forms.Master
                             switch (i)
                             {
                                 case (int)DispColumn.Value1:
-                                    SalesGraphData.SalesAmount = wkData.cnvInt();
+                                    SalesGraphData.SalesAmount = CommonMotions.cnvInt(wkData);
                                     break;
 
                                 case (int)DispColumn.Value2:
-                                    SalesGraphData.AdministrativeExpense = wkData.cnvInt();
+                                    SalesGraphData.AdministrativeExpense = CommonMotions.cnvInt(wkData);
                                     break;
 
                                 case (int)DispColumn.Value3:
-                                    SalesGraphData.GrossProfit = wkData.cnvInt();
+                                    SalesGraphData.GrossProfit = CommonMotions.cnvInt(wkData);
                                     break;
 
                                 case (int)DispColumn.Value4:
-                                    SalesGraphData.NetIncome = wkData.cnvInt();
+                                    SalesGraphData.NetIncome = CommonMotions.cnvInt(wkData);
                                     break;
                             }
                         }

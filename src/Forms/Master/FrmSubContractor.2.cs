@@ -78,7 +78,7 @@ namespace ProcessManagement.Forms.Master
                 // For the MM product the stored address is taken from the first row of the mail
                 // grid, and that value may be empty. Other products read it from the single mail
                 // text box.
-                if (ProductDefine.ProductType == ProductTypeDefine.MM)
+                if (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals)
                 {
                     if (this.dgvMail.RowCount > 0)
                     {
@@ -214,16 +214,16 @@ namespace ProcessManagement.Forms.Master
                         switch (i)
                         {
                             case 3:
-                                deli.MailDelivery = (int)MailDeliveryDefine.Information;
+                                deli.MailDelivery = (int)SubContrMailDelivery.MailDeliveryDef.Bulletin;
                                 break;
                             case 4:
-                                deli.MailDelivery = (int)MailDeliveryDefine.PurchaseOrder;
+                                deli.MailDelivery = (int)SubContrMailDelivery.MailDeliveryDef.PurchaseOrder;
                                 break;
                             case 5:
-                                deli.MailDelivery = (int)MailDeliveryDefine.Request;
+                                deli.MailDelivery = (int)SubContrMailDelivery.MailDeliveryDef.BilledMonthly;
                                 break;
                             case 6:
-                                deli.MailDelivery = (int)MailDeliveryDefine.Payment;
+                                deli.MailDelivery = (int)SubContrMailDelivery.MailDeliveryDef.PaymentNotice;
                                 break;
                         }
                         deliList.Add(deli);
@@ -630,7 +630,7 @@ namespace ProcessManagement.Forms.Master
                 // Distinct gives one entry per syllabary value, and only records that are in use
                 // are included.
                 Condition.Append("Select Distinct JapaneseSyllabary From SubContractorMaster");
-                Condition.AppendFormat(" WHERE DELETEFLG = {0} Order By JapaneseSyllabary", (int)DeleteFlgDefine.Use);
+                Condition.AppendFormat(" WHERE DELETEFLG = {0} Order By JapaneseSyllabary", (int)CommonDefine.DeleteFlg.Exists);
                 //検索結果を登録する領域を確保
                 ArrayList work = new ArrayList();
 
@@ -679,8 +679,8 @@ namespace ProcessManagement.Forms.Master
                 List<KeyValuePair<int, string>> CmbWork = new List<KeyValuePair<int, string>>();
                 // The blank first entry uses key -1.
                 CmbWork.Add(new KeyValuePair<int, string>(-1, ""));
-                CmbWork.Add(new KeyValuePair<int, string>((int)LabourKind.Normal, "通　常　業　者"));
-                CmbWork.Add(new KeyValuePair<int, string>((int)LabourKind.Intermittent, "手　間　業　者"));
+                CmbWork.Add(new KeyValuePair<int, string>((int)SubContractorMaster.PaymentKindDef.Normal, "通　常　業　者"));
+                CmbWork.Add(new KeyValuePair<int, string>((int)SubContractorMaster.PaymentKindDef.Labor, "手　間　業　者"));
                 //作業者設定コンボボックスに生成したキーバリューをセットする
                 ComboBoxAction.InitDataSetCombBox(cmbLabour, CmbWork);
                 return;
@@ -1076,7 +1076,7 @@ namespace ProcessManagement.Forms.Master
 
                 // Marks the first matching record as deleted. The list query then hides it,
                 // because it filters on DeleteFlg = 0.
-                work[0].DeleteFlg = (int)DeleteFlgDefine.Delete;
+                work[0].DeleteFlg = (int)CommonDefine.DeleteFlg.Deleted;
                 //企業マスタテーブルのデータ削除とログ記録
                 if (!sbDB.UpdateAction(SqlWk, work[0]))
                 {

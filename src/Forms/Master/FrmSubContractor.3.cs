@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using MySql.Data.MySqlClient;
+using ProcessManagement.DataModel;
+using ProcessManagement.Forms.ControlsAction;
 using ProcessManagement.Common;
 using ProcessManagement.DB;
 using System.Windows.Forms;
@@ -542,13 +547,217 @@ namespace ProcessManagement.Forms.Master
         }
 
         #endregion
-        #endregion
+
+        #region 画面設定
+        /// <summary>
+        /// 表示に使うコントロールをDispCtrlの位置へ割り振る
+        /// </summary>
+        private void SetDisplayObject()
+        {
+            m_dispControl = new Control[Enum.GetNames(typeof(DispCtrl)).Length];
+            m_dispControl[(int)DispCtrl.CompanyCode] = lblCompanyCode;
+            m_dispControl[(int)DispCtrl.CorporateStatusName] = cmbCorporateStatus;
+            TextBox[] txtInputs = { txtInput02, txtInput03, txtInput04, txtInput05, txtInput06, txtInput07,
+                                    txtInput08, txtInput09, txtInput10, txtInput11, txtInput12, txtInput13,
+                                    txtInput14, txtInput15 };
+            for (int i = 0; i < txtInputs.Length; i++)
+            {
+                m_dispControl[(int)DispCtrl.CompanyName + i] = txtInputs[i];
+            }
+            m_dispControl[(int)DispCtrl.GridMail] = dgvMail;
+            m_dispControl[(int)DispCtrl.btnMailAdd] = btnMailAdd;
+            m_dispControl[(int)DispCtrl.btnMailDel] = btnMailDel;
+            m_dispControl[(int)DispCtrl.JapaneseSyllabary] = txtInput19;
+            m_dispControl[(int)DispCtrl.StartDate] = txtInput20;
+            m_dispControl[(int)DispCtrl.Note] = txtInput21;
+            m_dispControl[(int)DispCtrl.EditMode] = lblEditMode;
+            m_dispControl[(int)DispCtrl.btnSerchZip] = btnSerchZip;
+            m_dispControl[(int)DispCtrl.PointNone] = rdbPoint1;
+            m_dispControl[(int)DispCtrl.PointFront] = rdbPoint2;
+            m_dispControl[(int)DispCtrl.PointRear] = rdbPoint3;
+            m_dispControl[(int)DispCtrl.GridJobItem] = dgvJobItem;
+            m_dispControl[(int)DispCtrl.btnJobItemAdd] = btnJobItemAdd;
+            m_dispControl[(int)DispCtrl.btnJobItemDelte] = btnJobItemDelete;
+            m_dispControl[(int)DispCtrl.GridJobLink] = dgvJobLink;
+            m_dispControl[(int)DispCtrl.btnJobLinkAdd] = btnJobLinkAdd;
+            m_dispControl[(int)DispCtrl.btnJobLinkDelte] = btnJobLinkDelete;
+            m_dispControl[(int)DispCtrl.PaymentNormal] = rdbPayment01;
+            m_dispControl[(int)DispCtrl.PaymentLabour] = rdbPayment02;
+            TextBox[] txtKanaBank = { txtInput36, txtInput37, txtInput38, txtInput39, txtInput40, txtInput41, txtInput42,
+                                      txtInput43, txtInput44, txtInput45, txtInput46, txtInput47, txtInput48, txtInput49 };
+            for (int i = 0; i < txtKanaBank.Length; i++)
+            {
+                m_dispControl[(int)DispCtrl.CompanyNameKana + i] = txtKanaBank[i];
+            }
+        }
 
         /// <summary>
-        /// One logger is shared by all instances of this form.
+        /// メールアドレスの入力欄を製品に合わせる（オリジナルは配信先付きの一覧、他は1件の入力欄）
         /// </summary>
-        private static readonly ILog logger = LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
-        private bool m_InitFlg = false;
+        private void SetInitStyle()
+        {
+            bool bMailGrid = (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals);
+            tableLayoutPanel1.RowStyles[(int)DspDataRowDef.CompanyMail].Height = bMailGrid ? 0 : 28;
+            for (int i = (int)DspDataRowDef.CompanyMail1; i <= (int)DspDataRowDef.CompanyMailBtnRow; i++)
+            {
+                tableLayoutPanel1.RowStyles[i].Height = bMailGrid ? 28 : 0;
+            }
+            txtInput15.Visible = !bMailGrid;
+            dgvMail.Visible = bMailGrid;
+            btnMailAdd.Visible = bMailGrid;
+            btnMailDel.Visible = bMailGrid;
+        }
+
+        /// <summary>
+        /// 法人格コンボに法人格マスタを並べる
+        /// </summary>
+        private void InitcmbCorporateStatusCombBox()
+        {
+            IOMBusinessType ioType = new IOMBusinessType();
+            try
+            {
+                List<BusinessTypeMaster> list = new List<BusinessTypeMaster>();
+                if (!ioType.SelectAction(" Order By DisplayOrder", ref list)) return;
+                List<KeyValuePair<int, string>> CmbWork = new List<KeyValuePair<int, string>>();
+                foreach (BusinessTypeMaster rec in list)
+                {
+                    CmbWork.Add(new KeyValuePair<int, string>(rec.BusinessTypeCode, rec.BusinessTypeName));
+                }
+                ComboBoxAction.InitDataSetCombBox(cmbCorporateStatus, CmbWork);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+            finally
+            {
+                ioType.close();
+                ioType = null;
+            }
+        }
+        #endregion
+
+        #region 行選択・選択画面
+        /// <summary>
+        /// 一覧で選んだ協力会社を表示する
+        /// </summary>
+        private void DataSelectRow()
+        {
+            try
+            {
+                if (m_bChengeAns)
+                {
+                    if (MessageBox.Show("データに変更があります、登録内容を破棄してよろしいでしょうか？", "終了確認",
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                    {
+                        return;
+                    }
+                }
+                if (dgvMaster.CurrentRow == null) return;
+
+                // 空行は表示を消してロックする
+                object code = dgvMaster.CurrentRow.Cells[(int)GridColumn.CompanyCode].Value;
+                if (CommonMotions.chkCellBlank(code))
+                {
+                    m_CompanyCode = 0;
+                    ClearDisplay(false);
+                    return;
+                }
+                m_CompanyCode = CommonMotions.cnvInt(code);
+                DispMentenanceData();
+                m_dispControl[(int)DispCtrl.EditMode].Text = m_EditLock ? CommonDefine.EditModeStringRef : CommonDefine.EditModeStringEdit;
+                if (m_EditLock)
+                {
+                    ExecReadOnly();
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 作業品目選択画面を開き、選んだ品目を作業品目一覧へ入れる
+        /// </summary>
+        private void JobItemSelectFormDisplay()
+        {
+            FrmSubContractorItem frm = new FrmSubContractorItem();
+            try
+            {
+                frm.DialogUsed = true;
+                frm.ShowDialog();
+                if (frm.EndButton) return;
+                SetSelectData(dgvJobItem, frm.SelectData);
+            }
+            finally
+            {
+                frm.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 職種選択画面を開き、選んだ職種を職種一覧へ入れる
+        /// </summary>
+        private void JobLinkSelectFormDisplay()
+        {
+            FrmSubContractorJobCategory frm = new FrmSubContractorJobCategory();
+            try
+            {
+                frm.DialogUsed = true;
+                frm.ShowDialog();
+                if (frm.EndButton) return;
+                SetSelectData(dgvJobLink, frm.SelectData);
+            }
+            finally
+            {
+                frm.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 選択データ（コード・名称）を一覧の空行へ入れる（既にあるコードは入れない）
+        /// </summary>
+        private void SetSelectData(DataGridView dgv, List<KeyValuePair<int, string>> SelectData)
+        {
+            foreach (KeyValuePair<int, string> data in SelectData)
+            {
+                if (dgv.Rows.Cast<DataGridViewRow>().Any(r => CommonMotions.cnvInt(r.Cells[0].Value) == data.Key)) continue;
+                DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => CommonMotions.chkCellBlank(r.Cells[0].Value));
+                if (row == null) row = dgv.Rows[dgv.Rows.Add()];
+                row.Cells[0].Value = data.Key;
+                row.Cells[1].Value = data.Value;
+                m_bChengeAns = true;
+            }
+        }
+        #endregion
+
+        #region 一覧絞込み条件
+        /// <summary>作業品目の絞込み条件</summary>
+        private string GetSqlFromCmbItemType()
+        {
+            if (cmbItemType.SelectedIndex < 1) return string.Empty;
+            return string.Format("CompanyCode In (Select CompanyCode From SubContractorJobItem Where ItemCode = {0})",
+                                 CommonMotions.cnvInt(cmbItemType.SelectedValue));
+        }
+
+        /// <summary>50音の絞込み条件</summary>
+        private string GetSqlFromcmbJapaneseSyllabary()
+        {
+            if (cmbJapaneseSyllabary.SelectedIndex < 1) return string.Empty;
+            return string.Format("JapaneseSyllabary = '{0}'",
+                                 MySqlHelper.EscapeString(CommonMotions.cnvString(cmbJapaneseSyllabary.SelectedValue)));
+        }
+
+        /// <summary>業者区分の絞込み条件</summary>
+        private string GetSqlFromcmbLabour()
+        {
+            if (cmbLabour.SelectedIndex < 1) return string.Empty;
+            return string.Format("labourKind = {0}", CommonMotions.cnvInt(cmbLabour.SelectedValue));
+        }
+        #endregion
+        #endregion
+
 
 		private void btnHelp_Click(object sender, EventArgs e)
 		{

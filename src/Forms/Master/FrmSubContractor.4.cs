@@ -168,5 +168,25 @@ namespace ProcessManagement.Forms.Master
       Check4
     }
 
+    /// <summary>備考の最大文字数</summary>
+    private const int s_NoteLength = 300;
+    /// <summary>口座名の最大文字数</summary>
+    private const int s_BankAccountNameLength = 30;
+    /// <summary>検索条件の結合</summary>
+    private const string s_SQLAND = "AND";
+    /// <summary>登録件数</summary>
+    private int m_initDataCount = 0;
+    /// <summary>子フォームとして終了ボタンで閉じた</summary>
+    private bool m_EndButton = false;
+
+    /// <summary>一覧の絞込み定義</summary>
+    private static class CConsts
+    {
+      /// <summary>絞込みコンボの並び（SQL条件の順）</summary>
+      public enum CmbIndex { Item, JapaneseSyllabary, Labour, Max }
+      /// <summary>法人格の表示位置（CorporateStatusPoint）</summary>
+      public enum CorporateStatusNameIndex { None, Display, Rear }
+    }
+
   }
 }

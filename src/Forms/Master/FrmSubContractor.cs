@@ -636,7 +636,7 @@ namespace ProcessManagement.Forms.Master
                 bOK &= CommonMotions.DispFieldPhoneNumberCheck(m_dispControl[12], false);
 
                 //　Asp・・・メイルアドレスは別テーブル管理
-                if (ProductDefine.ProductType != EProductType.Asp)
+                if (ProductDefine.ProductType != (int)ProductDefine.ProductTypeDef.Originals)
                 {
                     if (m_dispControl[15].Text.Length != 0)          // MailAddress 
                     {

@@ -185,7 +185,7 @@ namespace ProcessManagement.Forms.SubForms
 
                 //行動予定データを削除する
                 string strSubKey = string.Format(" Where TargetYear = {0} " +
-                    "And TargetMonth = {1}　" +
+                    "And TargetMonth = {1} " +
                     "And PersonCode = {2}",
                     cmbActionYear.SelectedValue, cmbActionMonth.SelectedValue, m_SelectPorsonCode);
                 

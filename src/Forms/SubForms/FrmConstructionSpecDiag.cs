@@ -349,7 +349,7 @@ namespace ProcessManagement.Forms.SubForms
                 List<ConstructionSpecMaster> csList = new List<ConstructionSpecMaster>();
                 // Only m_ItemCode is used, so it must be set before DataExistCheck is read.
                 string sWhere = iomCS.CreatePrimarykeyString(this.m_ItemCode, 0);
-                if (!iomCS.SelectAction(sWhere, out csList, true)) // ロック中はエラー
+                if (!iomCS.SelectAction(sWhere, ref csList, true)) // ロック中はエラー
                 {
                     return false;
                 }
@@ -412,7 +412,7 @@ namespace ProcessManagement.Forms.SubForms
                 sb.AppendFormat(" Where A.ItemCode = {0}", this.m_ItemCode);
 
                 ArrayList data = new ArrayList();
-                if (!csDB.ExecuteReader(sb.ToString(), out data, true))
+                if (!csDB.ExecuteReader(sb.ToString(), ref data, true))
                 {
                     return false;
                 }
@@ -421,7 +421,7 @@ namespace ProcessManagement.Forms.SubForms
                 foreach (object[] item in data)
                 {
                     ConstructionSpecMaster csData = new ConstructionSpecMaster();
-                    csDB.Reader2Struct(item, out csData);
+                    csDB.Reader2Struct(item, ref csData);
                     this.m_csList.Add(csData);
                 }
 
@@ -461,7 +461,7 @@ namespace ProcessManagement.Forms.SubForms
                 // prices can come from the price table.
                 sb.Append("SELECT Count(*) FROM componenttotypemaster As A");
                 ArrayList data = new ArrayList();
-                if (!iomCS.ExecuteReader(sb.ToString(), out data, true))
+                if (!iomCS.ExecuteReader(sb.ToString(), ref data, true))
                 {
                     return;
                 }
@@ -491,7 +491,7 @@ namespace ProcessManagement.Forms.SubForms
                     sb.Clear();
                     sb.Append(iomCS.CreatePrimarykeyString(this.m_ItemCode, 0));
                     // m_csList is reassigned through the out parameter.
-                    if (!iomCS.SelectAction(sb.ToString(), out this.m_csList, true))
+                    if (!iomCS.SelectAction(sb.ToString(), ref this.m_csList, true))
                     {
                         this.Close();
                         return;

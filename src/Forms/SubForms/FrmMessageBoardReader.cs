@@ -30,6 +30,16 @@ namespace ProcessManagement.Forms.SubForms
 			NameString,
 		};
 
+		/// <summary>リンク種別（MessageBoardData.LinkTypeDefに続く画面なし処理）</summary>
+		private enum eLinkType
+		{
+			None = (int)MessageBoardData.LinkTypeDef.Nothing,
+			ConstructionInfo = (int)MessageBoardData.LinkTypeDef.ConstructionInfo,
+			MonthScheduleEntry = 5,
+			MonthlyScheduleEntry = 6,
+			ScheduleBarChart = 7,
+		}
+
 		/// <summary> 対象者リスト </summary>
 		private List<KeyValuePair<int, string>> m_RecipientList = new List<KeyValuePair<int, string>>();
 		/// <summary> 全人員リスト </summary>
@@ -313,7 +323,7 @@ namespace ProcessManagement.Forms.SubForms
 				sb.Append(iod.CreatePrimarykeyString(m_RecordNumber, m_BranchNumber));
 
 				MessageBoardData mbData = new MessageBoardData();
-				if (!iod.SelectAction(sb.ToString(), out mbData, true))
+				if (!iod.SelectAction(sb.ToString(), ref mbData, true))
 				{
 					return;
 				}
@@ -332,7 +342,7 @@ namespace ProcessManagement.Forms.SubForms
 					sb.Append("Select PersonCode, PersonName From personinchargemaster");
 					sb.AppendFormat(" Where PersonCode = {0}", mbData.PersonCode);
 					ArrayList list = new ArrayList();
-					iod.ExecuteReader(sb.ToString(), out list, true);
+					iod.ExecuteReader(sb.ToString(), ref list, true);
 					if (list.Count > 0)
 					{
 						object[] rowObjects = (object[])list[0];
@@ -346,7 +356,7 @@ namespace ProcessManagement.Forms.SubForms
 				// 並び順はデータ削除に支障が無い限りSeqNumに変更する
 				primaryKey += " Order By SeqNum";
 				List<MessageBoardTerget> list1 = new List<MessageBoardTerget>();
-				if (iot.SelectAction(primaryKey, out list1, true))
+				if (iot.SelectAction(primaryKey, ref list1, true))
 				{
 					lstRecipient.Items.Clear();
 					foreach (MessageBoardTerget data in list1)
@@ -456,7 +466,7 @@ namespace ProcessManagement.Forms.SubForms
 				// The same key string is used to delete from all three tables.
 				string primarykey = iod.CreatePrimarykeyString(m_RecordNumber, m_BranchNumber);
 				// A failed select stops before anything is deleted.
-				if (!iod.SelectAction(primarykey, out list, false))
+				if (!iod.SelectAction(primarykey, ref list, false))
 				{
 					MessageBox.Show("削除確認に失敗しました。", "削除エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
@@ -519,7 +529,7 @@ namespace ProcessManagement.Forms.SubForms
 				sb.Append(" AND A.BROWSINGCODE = B.PERSONCODE");
 
 				ArrayList list = new ArrayList();
-				iomh.ExecuteReader(sb.ToString(), out list, true);
+				iomh.ExecuteReader(sb.ToString(), ref list, true);
 				if (list.Count == 0)
 				{
 					// With no readers, the header label and grid are hidden.
@@ -576,14 +586,14 @@ namespace ProcessManagement.Forms.SubForms
 				whereString += string.Format(" And BrowsingCode = {0}", CommonMotions.LoginUserData.PersonCode);
 				MessageBrowsingHistory mbh = new MessageBrowsingHistory();
 				// Only the first view is stored; a later one finds the row and returns.
-				if (ioh.SelectAction(whereString, out mbh, true))
+				if (ioh.SelectAction(whereString, ref mbh, true))
 				{
 					return;																								// 既に居るので何もしない
 				}
 				//
 				// データ追加
 				//
-				ioh.ClearRecord(out mbh);
+				ioh.ClearRecord(ref mbh);
 				// 主だったキーの登録
 				mbh.RecordNumber = m_RecordNumber;
 				mbh.BranchNumber = m_BranchNumber;
@@ -634,7 +644,7 @@ namespace ProcessManagement.Forms.SubForms
 				sb.AppendFormat(" Where SendTitile = '{0}'", lblTitle.Text.Trim().Replace("\\", "\\\\").Replace("'", "''"));
 				sb.AppendFormat(" And SendMessage = '{0}'", txtMessage.Text.Trim().Replace("\\", "\\\\").Replace("'", "''"));
 				List<TermMaster> list = new List<TermMaster>();
-				ioMTerm.SelectAction(sb.ToString(), out list, true);
+				ioMTerm.SelectAction(sb.ToString(), ref list, true);
 
 				// 該当データなしの場合は、該当データは解除出来ないのでメッセージを出して終了する
 				if (list.Count < 1)

@@ -187,13 +187,13 @@ namespace ProcessManagement.Forms.SubForms
 
         private void btnDataDelete_Click(object sender, EventArgs e)
         {
-            IOActionScheduleData IOACTDB = new IOActionScheduleData();
+            IOVehicleScheduleData IOACTDB = new IOVehicleScheduleData();
             try
             {
                 // 削 除 ※ よろしいですか？
                 if (MessageBox.Show("表示中のデータを削除します。", "削除確認", MessageBoxButtons.YesNo, MessageBoxIcon.Information) != DialogResult.Yes) return;
 
-                string sWhere = string.Format(" Where TargetYear = {0} And TargetMonth = {1}", cmbActionYear.SelectedValue, cmbActionMonth.SelectedValue);
+                string sWhere = string.Format(" Where TargetYear = {0} And TargetMonth = {1} And VehicleCode = {2}", cmbActionYear.SelectedValue, cmbActionMonth.SelectedValue, m_SelectVehicleCode);
                 if (IOACTDB.DeleteAction(sWhere, true) == false) return;
 
                 m_bChengeAns = false;

@@ -805,7 +805,9 @@ namespace ProcessManagement.Forms.DataEntry.Request {
                     case (int)DispColumn.depositDate:
                         //日付の整形
                         DateTime dtBuf = CommonMotions.cnvDate(row.Cells[(int)DispColumn.depositDate].Value);
-                        if (dtBuf.Date != DateTime.MinValue) {
+                        // Unchanged texts are not written again in this handler: under Mono every write
+                        // repaints the cell, and formatting would then run without end.
+                        if (dtBuf.Date != DateTime.MinValue && !dtBuf.ToShortDateString().Equals(row.Cells[(int)DispColumn.depositDate].Value)) {
                             row.Cells[(int)DispColumn.depositDate].Value = dtBuf.ToShortDateString();
                         }
                         break;
@@ -826,16 +828,16 @@ namespace ProcessManagement.Forms.DataEntry.Request {
                         // Every time an amount cell is formatted, the fee total and grand total
                         // are recomputed from the row's cell texts, so totals follow edits without
                         // a separate refresh.
-                        dgv[e.ColumnIndex, e.RowIndex].Value = lng.ToString("#,0");
+                        if (!lng.ToString("#,0").Equals(dgv[e.ColumnIndex, e.RowIndex].Value)) dgv[e.ColumnIndex, e.RowIndex].Value = lng.ToString("#,0");
                         //手数料合計
                         long depFee =  CommonMotions.cnvLong(row.Cells[(int)DispColumn.depositFee].Value) +
                                         CommonMotions.cnvLong(row.Cells[(int)DispColumn.depositCarriage].Value) +
                                         CommonMotions.cnvLong(row.Cells[(int)DispColumn.depositCooperation].Value);
-                        row.Cells[(int)DispColumn.depositFeeTotal].Value = depFee.ToString("#,0");
+                        if (!depFee.ToString("#,0").Equals(row.Cells[(int)DispColumn.depositFeeTotal].Value)) row.Cells[(int)DispColumn.depositFeeTotal].Value = depFee.ToString("#,0");
                         //合　計
                         depFee += CommonMotions.cnvLong(row.Cells[(int)DispColumn.depositAmountCash].Value) +
                                         CommonMotions.cnvLong(row.Cells[(int)DispColumn.depositAmountBill].Value);
-                        row.Cells[(int)DispColumn.depositAmount].Value = depFee.ToString("#,0");
+                        if (!depFee.ToString("#,0").Equals(row.Cells[(int)DispColumn.depositAmount].Value)) row.Cells[(int)DispColumn.depositAmount].Value = depFee.ToString("#,0");
                         break;
                     default:
                         break;
@@ -1052,7 +1054,7 @@ namespace ProcessManagement.Forms.DataEntry.Request {
 
                     //メッセージリンク
                     int depttrg = CommonMotions.cnvInt(deposit.TargetDate);
-                    MsgBoardData.LinkType = (int)MessageBoardData.LinkName.Deposit;    //請入金伝票
+                    MsgBoardData.LinkType = (int)MessageBoardData.LinkTypeDef.PaymentEntry;    //請入金伝票
                     // Year and month come from the yyyymm target date: 201603 gives 2016 and 3.
                     MsgBoardData.LinkMessage = string.Format("{0}様より{1}年{2}月分の入金がありました。", this.OrderersName.Text, CommonMotions.cnvRound(depttrg / 100), depttrg%100);
                     // The link code has the form "target:division:code", for example

@@ -1,0 +1,206 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms;
+using ProcessManagement.Forms.DataEntry;
+using ProcessManagement.Forms.Master;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    /// <summary>
+    /// Part 1: log in, the menu's construction lists and search, the process dispatch, copy and log cleaning.
+    /// </summary>
+    public class Part1StartMenuTests
+    {
+        private const int s_Code = 2026900101;
+
+        private static object Field(object o, string name, object value = null)
+        {
+            FieldInfo f = o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
+            if (value != null) f.SetValue(o, value);
+            return f.GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        private static string Name(int code)
+        {
+            ConstructionBaseInfoDetail rec = new ConstructionBaseInfoDetail();
+            new IOConstructionBaseInfoDetail().SelectAction(string.Format(" Where ConstructionCode = {0} And DetailNo = 2", code), ref rec);
+            return rec.DetailString;
+        }
+
+        /// <summary>Two constructions of the seeded person: 本社 and its branch 倉庫.</summary>
+        private static void SeedConstructions()
+        {
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode DIV 1000 = 2026900");
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode DIV 1000 = 2026900");
+            foreach (int code in new[] { s_Code, s_Code + 1 })
+            {
+                ConstructionBaseInfo info = new ConstructionBaseInfo();
+                info.ConstructionCode = code;
+                info.ConstructionYear = 2026;
+                info.ConstructionPeriod = 1;
+                info.ConstructionStatusFlg = 0;
+                info.EstimateType = 0;
+                info.SalesPersonCode = 1;
+                info.SalesDepCode = 1;
+                Assert.True(new IOConstructionBaseInfo().InsertAction(info));
+                ConstructionBaseInfoDetail detail = new ConstructionBaseInfoDetail();
+                detail.ConstructionCode = code;
+                detail.DetailNo = (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName;
+                detail.DetailString = (code == s_Code) ? "P1テスト本社" : "P1テスト倉庫";
+                Assert.True(new IOConstructionBaseInfoDetail().InsertAction(detail));
+            }
+        }
+
+        [Fact]
+        public void Login_AcceptsTheSeededPasswordAndRefusesAWrongOne()
+        {
+            TestDatabase.Initialize();
+            using (FrmLogin frm = new FrmLogin())
+            {
+                frm.Show();
+                ((ComboBox)Field(frm, "cmbUserList")).SelectedValue = 1;
+                TextBox pass = (TextBox)Field(frm, "txtPassWord");
+                pass.Text = "wrong";
+                Assert.False((bool)Call(frm, "chkPassWord"));
+                pass.Text = "pass";
+                Assert.True((bool)Call(frm, "chkPassWord"));
+                Assert.Equal(1, CommonMotions.LoginUserData.PersonCode);
+            }
+        }
+
+        [Fact]
+        public void MenuSalesList_ShowsTheConstructionsAndTheSearchFindsOneByName()
+        {
+            SeedConstructions();
+            using (FrmMenu menu = new FrmMenu("/NOCHECK"))
+            {
+                Field(menu, "m_CheckProc", new ClsSystemOnceExecute());
+                Call(menu, "SetInitObject");
+                DataGridView dgv = (DataGridView)Field(menu, "dgvSalesInProjects");
+                Func<string[]> names = () => dgv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[3].Value)).Where(s => s.StartsWith("P1テスト")).ToArray();
+
+                Call(menu, "DispSalesInProjects");
+                Assert.Equal(new[] { "P1テスト倉庫", "P1テスト本社" }, names());
+
+                Field(menu, "m_bConstrSearchFlg", true);
+                Field(menu, "m_ConstructionName", "倉庫");
+                Call(menu, "DispSalesInProjects");
+                Assert.Equal(new[] { "P1テスト倉庫" }, names());
+            }
+        }
+
+        [Fact]
+        public void Dispatch_OpensTheProcessScreenWithItsParametersAndReturnsWhenItCloses()
+        {
+            SeedConstructions();
+            string shown = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                FrmConstructionBaseInfo frm = Application.OpenForms.OfType<FrmConstructionBaseInfo>().FirstOrDefault();
+                if (frm == null || !frm.Visible) return;
+                shown = frm.ConstructionCode + ":" + ((TextBox)Field(frm, "txtConstructionName")).Text;
+                Call(frm, "btnEnd_Click", null, EventArgs.Empty);
+            };
+            ClsExcute.ClearProcess();
+            int point = ClsExcute.NextProcess(ClsExcute.ProcessExecuteNo.ConstructionBaseInfo);
+            ClsExcute.ProcControlPara[point].IntExecParameter.Add(s_Code);
+            timer.Start();
+            try { ClsExcute.ProcesscExecute(); }
+            finally { timer.Dispose(); }
+
+            Assert.Equal(s_Code + ":P1テスト本社", shown);
+            Assert.Empty(ClsExcute.ProcControlPara);
+        }
+
+        [Fact]
+        public void Copy_AsContinuationTakesTheNextBranchAndAsNewTakesANewCode()
+        {
+            SeedConstructions();
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = " + (s_Code + 1));
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = " + (s_Code + 1));
+
+            int branch = FrmNewOrContinueCopy.CopyConstruction(s_Code, false, false);
+            Assert.Equal(s_Code + 1, branch);
+            Assert.Equal("P1テスト本社", Name(branch));
+
+            int created = FrmNewOrContinueCopy.CopyConstruction(s_Code, true, false);
+            Assert.NotEqual(s_Code / 100, created / 100);
+            Assert.Equal("P1テスト本社", Name(created));
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = " + created);
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = " + created);
+        }
+
+        [Fact]
+        public void DRWork_SavesTheDaysThatHaveInputForThePersonAndMonth()
+        {
+            TestDatabase.Execute("DELETE FROM AttendanceDailyData WHERE PersonCode = 1 AND AttendanceDate BETWEEN '2026-02-01' AND '2026-02-28'");
+            using (FrmDRWork frm = new FrmDRWork { PersonCode = 1, TargetDate = 202602 })
+            {
+                frm.Show();
+                DataGridView dgv = (DataGridView)Field(frm, "dgvDays");
+                Assert.Equal(28, dgv.Rows.Count);
+                dgv.Rows[2].Cells[3].Value = "8:30";
+                dgv.Rows[2].Cells[4].Value = "17:00";
+                dgv.Rows[2].Cells[5].Value = s_Code;
+                dgv.Rows[3].Cells[2].Value = FrmDRWork.s_WorkKindString[(int)AttendanceDailyData.WorkKindFlgDef.PaidHolidays];
+                Assert.True((bool)Call(frm, "DataEntry"));
+            }
+            System.Collections.Generic.List<AttendanceDailyData> saved = new System.Collections.Generic.List<AttendanceDailyData>();
+            new IOAttendanceDailyData().SelectAction(" Where PersonCode = 1 And AttendanceDate BETWEEN '2026-02-01' AND '2026-02-28' Order By AttendanceDate", ref saved);
+            Assert.Equal(new[] { 3, 4 }, saved.Select(r => r.AttendanceDate.Day).ToArray());
+            Assert.Equal(8.5m, saved[0].DayTimes);
+            Assert.Equal(s_Code, saved[0].ConstructionCode);
+            Assert.Equal((int)AttendanceDailyData.WorkKindFlgDef.PaidHolidays, saved[1].WorkKindFlg);
+        }
+
+        [Fact]
+        public void RequestPrint_NumbersTheInvoiceAndMarksTheRequests()
+        {
+            TestDatabase.Execute("DELETE FROM InvoiceData WHERE RequestMonth = 209912");
+            TestDatabase.Execute("DELETE FROM RequestHead WHERE RequestNo IN (990001, 990002)");
+            TestDatabase.Execute("INSERT INTO RequestHead (RequestNo, ReqConstructionCode, OrderNo, RequestMonth, OrderersName, RequestTotalAmount, TaxAmount) VALUES (990001, " + s_Code + ", 1, 209912, 'P1商事', 110000, 10000), (990002, " + s_Code + ", 2, 209912, 'P1商事', 55000, 5000)");
+            using (FrmRequestPrintSel frm = new FrmRequestPrintSel { ConstructionCode = s_Code, SelectionMode = true })
+            {
+                frm.Show();
+                System.Collections.Generic.List<RequestHead> heads = (System.Collections.Generic.List<RequestHead>)Field(frm, "m_RequestList");
+                Assert.Equal(2, heads.Count);
+                Assert.True((bool)Call(frm, "EntryInvoice", heads, "P1商事", new DateTime(2099, 12, 20), 165000L, 15000L, new string[5]));
+            }
+            InvoiceData invoice = new InvoiceData();
+            Assert.True(new IOInvoiceData().SelectAction(" Where RequestMonth = 209912", ref invoice));
+            Assert.Equal(209912001, invoice.InvoiceNo);
+            Assert.Equal(165000, invoice.TotalAmount);
+            RequestHead head = new RequestHead();
+            new IORequestHead().SelectAction(" Where RequestNo = 990002", ref head);
+            Assert.Equal(209912001, head.InvoiceNo);
+        }
+
+        [Fact]
+        public void CleanLogFile_RemovesRolledLogsAndKeepsTheActiveOne()
+        {
+            TestDatabase.Initialize();
+            string dir = Path.Combine(Directory.GetCurrentDirectory(), "Logs");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Error.log"), "active");
+            File.WriteAllText(Path.Combine(dir, "Error.log.20200101"), "old");
+
+            ClsCleanUp.CleanLogFile();
+
+            Assert.True(File.Exists(Path.Combine(dir, "Error.log")));
+            Assert.False(File.Exists(Path.Combine(dir, "Error.log.20200101")));
+        }
+    }
+}

@@ -1,0 +1,462 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms.DataEntry;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    /// <summary>
+    /// Drives the part 2 screens as a user would: modal dialogs (message boxes and pickers) are
+    /// answered from a timer while the test clicks the screen's own buttons.
+    /// </summary>
+    internal sealed class Part2Ui : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer { Interval = 100 };
+        private readonly Dictionary<string, Action<Form>> m_Dialogs = new Dictionary<string, Action<Form>>();
+        private readonly HashSet<Form> m_Answered = new HashSet<Form>();
+
+        public Part2Ui()
+        {
+            TestDatabase.Initialize();
+            m_Timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToArray())
+                {
+                    // Mono shows a message box as a form that keeps its text in msgbox_text.
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(f));
+                        f.DialogResult = DialogResult.Yes;
+                    }
+                    else if (m_Dialogs.ContainsKey(f.GetType().Name) && m_Answered.Add(f))
+                    {
+                        m_Dialogs[f.GetType().Name](f);
+                    }
+                }
+            };
+            m_Timer.Start();
+        }
+
+        /// <summary>How a picker dialog of the given type is answered.</summary>
+        public void On(string dialog, Action<Form> answer) { m_Dialogs[dialog] = answer; }
+
+        /// <summary>Ticks the rows with the given codes (second column) in a picker and presses its select button.</summary>
+        public static void Pick(Form dialog, params int[] codes)
+        {
+            DataGridView g = Find<DataGridView>(dialog, "dgvMaster");
+            int col = g.Columns.Cast<DataGridViewColumn>().First(c => c is DataGridViewCheckBoxColumn).Index;
+            foreach (DataGridViewRow r in g.Rows)
+                if (codes.Select(c => c.ToString()).Contains(Convert.ToString(r.Cells[1].Value))) r.Cells[col].Value = true;
+            Find<Button>(dialog, "btnSelect").PerformClick();
+        }
+
+        public static bool Pump(Func<bool> done, int ms = 5000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                if (done()) return true;
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        public static DataGridView PageGrid(Form frm, int page)
+        {
+            return Find<TabControl>(frm, "TabCollections").TabPages[page].Controls.OfType<DataGridView>().First();
+        }
+
+        /// <summary>Types a value into a grid cell and presses Enter (the cell below becomes current).</summary>
+        public static void Type(DataGridView g, int row, int col, string value)
+        {
+            g.CurrentCell = g.Rows[row].Cells[col];
+            g.BeginEdit(true);
+            g.EditingControl.Text = value;
+            g.EndEdit();
+            g.CurrentCell = g.Rows[row + 1].Cells[col];
+            Pump(() => false, 200);
+        }
+
+        public static string Cell(DataGridView g, int row, int col)
+        {
+            return Convert.ToString(g.Rows[row].Cells[col].Value);
+        }
+
+        /// <summary>Runs the statements, then gives every date the program reads a value, as its own inserts do.</summary>
+        public static void Sql(params string[] statements)
+        {
+            foreach (string s in statements) TestDatabase.Execute(s);
+            ArrayList cols = new ArrayList();
+            Assert.True(new IOAllFreeSQL().ExecuteReader("SELECT table_name, column_name FROM information_schema.columns WHERE table_schema = DATABASE()"
+                + " AND data_type IN ('date', 'datetime') AND table_name IN ('constructionbaseinfo', 'constructionbaseinfodetail', 'componentmaster',"
+                + " 'constructionitemmaster', 'componentlinkmaster', 'constructionspecmaster', 'subcontractormaster', 'estimatedata', 'estimatedatabody',"
+                + " 'estimatedatadetail', 'constructiontypemaster', 'componenttotypemaster', 'budgetsumcode')", ref cols));
+            foreach (IGrouping<string, object[]> t in cols.Cast<object[]>().GroupBy(c => Convert.ToString(c[0])))
+                TestDatabase.Execute("UPDATE " + t.Key + " SET " + string.Join(", ", t.Select(c => c[1] + " = IFNULL(" + c[1] + ", '0001-01-01')")));
+        }
+
+        public static object[] Row(string sql)
+        {
+            ArrayList rows = new ArrayList();
+            Assert.True(new IOAllFreeSQL().ExecuteReader(sql, ref rows));
+            return rows.Count == 0 ? null : (object[])rows[0];
+        }
+
+        /// <summary>A construction (work type 2001) with its name, and the component/item/spec masters.</summary>
+        public static void SeedConstruction(int code)
+        {
+            Sql("DELETE FROM constructionbaseinfo WHERE ConstructionCode = " + code,
+                "DELETE FROM constructionbaseinfodetail WHERE ConstructionCode = " + code,
+                "DELETE FROM estimatedata WHERE ConstructionCode = " + code,
+                "DELETE FROM estimatedatabody WHERE ConstructionCode = " + code,
+                "DELETE FROM estimatedatadetail WHERE ConstructionCode = " + code,
+                "DELETE FROM estimatebudget WHERE ConstructionCode = " + code,
+                "DELETE FROM estimatebudgetdetail WHERE ConstructionCode = " + code,
+                "INSERT INTO constructionbaseinfo (ConstructionCode, ConstructionType, ConstructionPeriod, ConstructionYear, ConstructionStatusFlg) VALUES (" + code + ", 2001, 99, 99, 1)",
+                "INSERT INTO constructionbaseinfodetail (ConstructionCode, DetailNo, DetailString) VALUES (" + code + ", 2, '試験工事')",
+                "DELETE FROM subcontractormaster WHERE CompanyCode = 2005",
+                "INSERT INTO subcontractormaster (CompanyCode, DisplayOrder, CompanyName, DeleteFlg) VALUES (2005, 1, '山田建設', 0)",
+                "DELETE FROM constructiontypemaster WHERE TypeCode IN (2001, 2091)",
+                "INSERT INTO constructiontypemaster (TypeCode, DisplayOrder, NameString, PublicFlg, RepairFlg, DeleteFlg) VALUES (2001, 2001, '試験種別', 0, 0, 0), (2091, 2091, '公共新設', 1, 1, 0)",
+                "DELETE FROM componenttotypemaster WHERE TypeCode = 2001",
+                "INSERT INTO componenttotypemaster (TypeCode, ComponentCode, DisplayOrder) VALUES (2001, 2010, 1), (2001, 2020, 2)",
+                "DELETE FROM componentmaster WHERE ComponentCode IN (2010, 2020)",
+                "DELETE FROM constructionitemmaster WHERE ItemCode IN (2101, 2102)",
+                "DELETE FROM componentlinkmaster WHERE ComponentCode IN (2010, 2020)",
+                "DELETE FROM constructionspecmaster WHERE ItemCode IN (2101, 2102)",
+                "INSERT INTO componentmaster (ComponentCode, DisplayOrder, ComponentName, SubitemsFlg, DeleteFlg) VALUES (2010, 1, '建築工事', 1, 0), (2020, 2, '設備工事', 1, 0)",
+                "INSERT INTO constructionitemmaster (ItemCode, DisplayOrder, ItemName, SubitemsFlg, DeleteFlg) VALUES (2101, 1, '仮設工事', 1, 0), (2102, 2, '基礎工事', 1, 0)",
+                "INSERT INTO componentlinkmaster (ComponentCode, ItemCode, DisplayOrder) VALUES (2010, 2101, 1), (2010, 2102, 2)",
+                "INSERT INTO constructionspecmaster (ItemCode, SpecCode, DisplayOrder, ItemName, SpecName, UnitName, UnitPrice, DeleteFlg) VALUES (2101, 1, 1, '足場', '枠組', 'm2', 1500, 0), (2101, 2, 2, '養生', 'シート', 'm2', 300, 0), (2102, 1, 1, '掘削', '', 'm3', 800, 0)");
+        }
+
+        /// <summary>The saved estimate the input screen writes for 10 m2 at 1,500 and 20 m2 at 300 by company.</summary>
+        public static void SeedEstimate(int code, int company)
+        {
+            Sql("INSERT INTO estimatedata (ConstructionCode, LineCount, ComponentCode, FixedItemCode, ItemName, PriceValue) VALUES (" + code + ", 1, 2010, '0', '建築工事', 21000), (" + code + ", 2, 0, 'A', '合　　　　　計', 21000), (" + code + ", 3, 0, 'B', '端　数　処　理', 0), (" + code + ", 4, 0, 'C', '改　め　合　計', 21000), (" + code + ", 5, 0, 'D', '消費税相当額', 2100), (" + code + ", 6, 0, 'E', '総　　　　　計', 23100)",
+                "INSERT INTO estimatedatabody (ConstructionCode, PageCount, Category, UnionComponentCode, ComponentCode, ItemCode, SelectComponent, PageTitle, DetailLineCount) VALUES (" + code + ", 1, 1, 2010, 2010, 0, 0, '建築工事', 1), (" + code + ", 2, 2, 2010, 2010, 2101, 2010, '仮設工事', 1)",
+                "INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ComponentCode, ItemCode, SpecCode, ItemName, SpecName, UnitCount, UnitName, UnitPrice, LineTotal, CompanyCode) VALUES (" + code + ", 1, 1, 2, 2010, 2101, 0, '仮設工事', '', 1, '式', 0, 21000, " + company + "), (" + code + ", 2, 1, 3, 2010, 2101, 1, '足場', '枠組', 10, 'm2', 1500, 15000, " + company + "), (" + code + ", 2, 2, 3, 2010, 2101, 2, '養生', 'シート', 20, 'm2', 300, 6000, " + company + ")");
+        }
+
+        public void Dispose()
+        {
+            m_Timer.Stop();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+            m_Timer.Dispose();
+        }
+    }
+
+    public class Part2EstimateTests
+    {
+        [Fact]
+        public void EstimateInputBuildsTwoItemRowsTotalsThemSavesAndReopens()
+        {
+            const int code = 2024020101;
+            Part2Ui.SeedConstruction(code);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                ui.On("FrmComponentDiag", d => Part2Ui.Pick(d, 2010));
+                ui.On("FrmConstructionItemDiag", d => Part2Ui.Pick(d, 2101));
+                ui.On("FrmConstructionSpecDiag", d => Part2Ui.Pick(d, 1, 2));
+                FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
+                frm.Show();
+                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 2));
+                Assert.Contains("新規見積りを作成します。", ui.Messages);
+
+                // component page: add the item page, then two spec rows on it
+                tabs.SelectedIndex = 1;
+                Part2Ui.Find<Button>(frm, "btnLineAdd").PerformClick();
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                tabs.SelectedIndex = 2;
+                Part2Ui.Find<Button>(frm, "btnLineAdd").PerformClick();
+                DataGridView items = Part2Ui.PageGrid(frm, 2);
+                Assert.True(Part2Ui.Pump(() => Part2Ui.Cell(items, 1, 6) == "養生"));
+                Part2Ui.Type(items, 0, 8, "10");
+                Part2Ui.Type(items, 1, 8, "20");
+                items.CurrentCell = items.Rows[3].Cells[6];     // click an empty row
+                Part2Ui.Pump(() => false, 200);
+                Assert.Equal("15,000", Part2Ui.Cell(items, 0, 11));
+                Assert.Equal("6,000", Part2Ui.Cell(items, 1, 11));
+
+                tabs.SelectedIndex = 0;
+                Part2Ui.Pump(() => false, 300);
+                DataGridView summary = Part2Ui.PageGrid(frm, 0);
+                Assert.Equal("21,000", Part2Ui.Cell(summary, 0, 11));
+
+                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+            }
+            Assert.Equal(21000.0, Convert.ToDouble(Part2Ui.Row("SELECT PriceValue FROM estimatedata WHERE ConstructionCode = " + code + " AND FixedItemCode = 'A'")[0]));
+            object[] row = Part2Ui.Row("SELECT UnitCount, UnitPrice, LineTotal FROM estimatedatadetail WHERE ConstructionCode = " + code + " AND PageCount = 2 AND LineCount = 2");
+            Assert.Equal(new[] { 20.0, 300.0, 6000.0 }, row.Select(Convert.ToDouble).ToArray());
+
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
+                frm.Show();
+                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                Assert.DoesNotContain("新規見積りを作成します。", ui.Messages);
+                Assert.Equal("21,000", Part2Ui.Cell(Part2Ui.PageGrid(frm, 0), 0, 11));
+                DataGridView items = Part2Ui.PageGrid(frm, 2);
+                Assert.Equal("足場", Part2Ui.Cell(items, 0, 6));
+                Assert.Equal("15,000", Part2Ui.Cell(items, 0, 11));
+            }
+        }
+
+        [Fact]
+        public void EstimateInputRowWithAmountButNoUnitGivesInputErrorAndSavesNothing()
+        {
+            const int code = 2024020102;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 0);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
+                frm.Show();
+                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                tabs.SelectedIndex = 2;
+                Part2Ui.Type(Part2Ui.PageGrid(frm, 2), 0, 9, "");
+                tabs.SelectedIndex = 0;                                 // 登録 is on the first page
+                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => ui.Messages.Contains("入力エラーがあります、確認してください。")));
+                Assert.True(frm.Visible);
+            }
+            Assert.Equal("m2", Part2Ui.Row("SELECT UnitName FROM estimatedatadetail WHERE ConstructionCode = " + code + " AND PageCount = 2 AND LineCount = 1")[0]);
+        }
+
+        [Fact]
+        public void EstimateBudgetIsBuiltFromTheEstimateAndKeepsTheNegotiatedPrice()
+        {
+            const int code = 2024020103;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 2005);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                frm.Show();
+                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                Assert.Equal(" 山田建設", Part2Ui.Cell(grid, 1, 6));
+                Assert.Equal("仮設工事", Part2Ui.Cell(grid, 1, 7));
+                Assert.Equal("21,000", Part2Ui.Cell(grid, 1, 8));
+                Part2Ui.Find<TextBox>(frm, "textBox1").Text = "3";
+                Part2Ui.Type(grid, 1, 9, "18000");
+                Assert.Equal("18,000", Part2Ui.Cell(grid, 2, 9));       // the outsourcing total follows
+                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+                Assert.Contains("積算予算データを登録します、よろしいでしょうか？", ui.Messages);
+            }
+            object[] row = Part2Ui.Row("SELECT CompanyCode, EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
+            Assert.Equal(new[] { 2005.0, 21000.0, 18000.0 }, row.Select(Convert.ToDouble).ToArray());
+            Assert.Equal(3.0, Convert.ToDouble(Part2Ui.Row("SELECT ConstructionTime FROM estimatebudget WHERE ConstructionCode = " + code)[0]));
+
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                frm.Show();
+                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                Assert.Equal("18,000", Part2Ui.Cell(grid, 1, 9));
+            }
+        }
+
+        [Fact]
+        public void EstimateBudgetWithoutConstructionPeriodIsRefused()
+        {
+            const int code = 2024020104;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 2005);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                frm.Show();
+                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => ui.Messages.Contains("入力エラーがあります、確認してください。")));
+                Assert.True(frm.Visible);
+            }
+            Assert.Null(Part2Ui.Row("SELECT * FROM estimatebudget WHERE ConstructionCode = " + code));
+        }
+
+        [Fact]
+        public void PriceOfBudgetListsAnOrderedConstructionWithoutBudget()
+        {
+            const int code = 2024020105;
+            Part2Ui.SeedConstruction(code);
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            Part2Ui.Sql("UPDATE constructionbaseinfo SET ConstructionPeriod = " + period + ", ConstructionYear = " + period
+                        + ", ConstructionStatusFlg = 4, OrdersDecisionPrice = 1234000 WHERE ConstructionCode = " + code);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmPriceOfBudget frm = new FrmPriceOfBudget();
+                frm.Show();
+                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvMain");
+                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 0));
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[4].Value) == code.ToString());
+                Assert.Equal("試験工事", row.Cells[5].Value);
+                Assert.Contains("1,234,000", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
+            }
+        }
+
+        [Fact]
+        public void ItemPickerReturnsOnlyItemsNotYetOnThePage()
+        {
+            Part2Ui.SeedConstruction(2024020106);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                ui.On("FrmConstructionItemDiag", d => Part2Ui.Pick(d, 2101, 2102));
+                var picker = new ProcessManagement.Forms.SubForms.FrmConstructionItemDiag
+                {
+                    ComponentCode = 2010,
+                    ItemCodeArray = new List<int> { 2101 },
+                };
+                picker.ShowDialog();
+                Assert.Equal(DialogResult.OK, picker.EndButton);
+                Assert.Equal(new[] { 2102 }, picker.ConstructionItem.Select(x => x.ItemCode).ToArray());
+            }
+        }
+
+        [Fact]
+        public void OrderValueChangeUpdatesTheOrderPriceAndKeepsTheHistory()
+        {
+            const int code = 2024020107;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.Sql("UPDATE constructionbaseinfo SET OrdersDecisionPrice = 1000000 WHERE ConstructionCode = " + code,
+                        "DELETE FROM orderspricedata WHERE ConstructionCode = " + code);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                var diag = new ProcessManagement.Forms.SubForms.FrmValueOfOrderDiag { ConstructionCode = code, EditFalg = true, OrdersDecisionPrice = 1000000 };
+                diag.Show();
+                Part2Ui.Pump(() => Part2Ui.Find<Label>(diag, "lbl001").Text == "1,000,000");
+                Part2Ui.Find<TextBox>(diag, "textBox001").Text = "1200000";
+                Part2Ui.Find<TextBox>(diag, "textBox002").Text = "1320000";
+                Part2Ui.Find<Button>(diag, "btnEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => ui.Messages.Contains("変更理由にエラーがあります。")));
+                Part2Ui.Find<TextBox>(diag, "textBox003").Text = "追加工事";
+                Part2Ui.Find<Button>(diag, "btnEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => !diag.Visible));
+                Assert.Equal(DialogResult.OK, diag.EndButton);
+                Assert.Equal(1200000, diag.OrdersDecisionPrice);
+            }
+            Assert.Equal(1200000.0, Convert.ToDouble(Part2Ui.Row("SELECT OrdersDecisionPrice FROM constructionbaseinfo WHERE ConstructionCode = " + code)[0]));
+            object[] hist = Part2Ui.Row("SELECT ChangeNo, BeforeValue, AfterValue, ChangeComment FROM orderspricedata WHERE ConstructionCode = " + code);
+            Assert.Equal(new object[] { "1", "1000000", "1200000", "追加工事" }, hist.Select(Convert.ToString).ToArray());
+        }
+
+        [Fact]
+        public void AmountAllocationShowsTheAmountPerSubcontractor()
+        {
+            const int code = 2024020108;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 2005);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
+                frm.Show();
+                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                Part2Ui.Find<Button>(frm, "btnAmountList").PerformClick();
+                Form list = null;
+                Assert.True(Part2Ui.Pump(() => (list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FrmAmountAllocation")) != null));
+                DataGridView grid = Part2Ui.Find<DataGridView>(list, "dgvAmount");
+                DataGridViewRow company = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "山田建設");
+                Assert.Equal("21,000", company.Cells[1].Value);
+                Assert.Equal("21,000", Part2Ui.Find<Label>(list, "lblTotal").Text);
+            }
+        }
+
+        [Fact]
+        public void CostCalculationFromThePublicWorksBudgetWritesItsRatesAndAmounts()
+        {
+            const int code = 2024020109;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 2005);
+            // public works (type 2091, new construction): bidding codes 2090-2092 for the common
+            // temporary, site management and general management costs, 2090 used in the estimate
+            Part2Ui.Sql("UPDATE estimatedatadetail SET LineTotal = LineTotal * 1000 WHERE ConstructionCode = " + code,
+                        "INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ComponentCode, ItemName) VALUES (" + code + ", 3, 1, 1, 2090, '共通仮設費')",
+                        "UPDATE constructionbaseinfo SET ConstructionType = 2091 WHERE ConstructionCode = " + code,
+                        "DELETE FROM budgetsumcode WHERE ComponentCode IN (2090, 2091, 2092)",
+                        "INSERT INTO budgetsumcode (BlockCode, GroupCode, ComponentCode, ItemCode) VALUES (1, 0, 2090, 0), (1, 0, 2091, 0), (1, 0, 2092, 0), (5, 4, 2090, 0), (4, 3, 2091, 0), (3, 2, 2092, 0)");
+            var login = ProcessManagement.Common.CommonMotions.LoginUserData;
+            ProcessManagement.Common.CommonMotions.LoginUserData = new ProcessManagement.DataModel.PersonInChargeMaster { PersonCode = ProcessManagement.Common.CommonDefine.AdminCode };
+            try
+            {
+                using (Part2Ui ui = new Part2Ui())
+                {
+                    FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                    frm.Show();
+                    DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                    Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                    Part2Ui.Find<TextBox>(frm, "textBox1").Text = "3";
+                    Part2Ui.Find<Button>(frm, "btnCommonTemporary").PerformClick();
+                    Form calc = null;
+                    Assert.True(Part2Ui.Pump(() => (calc = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FrmCostCalculation")) != null));
+                    DataGridView rates = Part2Ui.Find<DataGridView>(calc, "dgvCalc");
+                    Assert.True(Part2Ui.Pump(() => rates.Rows.Count == 3));
+                    Assert.Equal("21,000,000", Part2Ui.Cell(rates, 0, 1));
+                    string rate = Part2Ui.Cell(rates, 0, 5), amount = Part2Ui.Cell(rates, 0, 6);
+                    Assert.NotEqual("0", amount);
+                    Part2Ui.Find<Button>(calc, "btnDataEntry").PerformClick();
+                    Assert.True(Part2Ui.Pump(() => calc.IsDisposed));
+                    DataGridViewRow common = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[6].Value) == "　共通仮設算定率費　");
+                    Assert.Equal(amount, common.Cells[8].Value);
+                    Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
+                    Assert.True(Part2Ui.Pump(() => !frm.Visible));
+                    Assert.Equal(double.Parse(rate), Convert.ToDouble(Part2Ui.Row("SELECT RetValue2 FROM estimatebudget WHERE ConstructionCode = " + code)[0]));
+                }
+            }
+            finally
+            {
+                ProcessManagement.Common.CommonMotions.LoginUserData = login;
+                Part2Ui.Sql("DELETE FROM budgetsumcode WHERE ComponentCode IN (2090, 2091, 2092)");
+            }
+        }
+
+        [Fact]
+        public void SavingTheEstimateAgainRefreshesAnExistingBudgetAndKeepsItsNegotiatedPrice()
+        {
+            const int code = 2024020110;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 2005);
+            Part2Ui.Sql("INSERT INTO estimatebudget (ConstructionCode, ConstructionTime, DataCreateDate) VALUES (" + code + ", 3, NOW())",
+                        "INSERT INTO estimatebudgetdetail (ConstructionCode, GroupCount, LineCount, ComponentCode, ItemCode, CompanyCode, FirstString, SecondString, EstimatePrice, NegotiationPrice, Notes)"
+                        + " VALUES (" + code + ", 1, 2, 2010, 0, 2005, '山田建設', '仮設工事', 21000, 18000, '')");
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
+                frm.Show();
+                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                tabs.SelectedIndex = 2;
+                DataGridView items = Part2Ui.PageGrid(frm, 2);
+                Part2Ui.Type(items, 0, 8, "20");                        // 20 x 1,500 = 30,000
+                tabs.SelectedIndex = 0;
+                Part2Ui.Pump(() => false, 300);
+                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+            }
+            object[] row = Part2Ui.Row("SELECT EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
+            Assert.Equal(new[] { 36000.0, 18000.0 }, row.Select(Convert.ToDouble).ToArray());
+        }
+    }
+}

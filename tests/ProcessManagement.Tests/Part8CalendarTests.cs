@@ -1,0 +1,67 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ProcessManagement.DataModel;
+using ProcessManagement.Forms.Master;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    public class Part8CalendarTests
+    {
+        /// <summary>The first white (working) day label of the first month, and its yyyyMM.</summary>
+        private static Label FirstWorkingDay(Form f, out int yearMonth)
+        {
+            CalenderDate page = P8.Get<CalenderDate>(f, "m_CalendPage");
+            DateTime first = DateTime.Parse(page.lblMonthTitle[0].Text.Replace("年", "/").Replace("月", "/") + "01");
+            yearMonth = first.Year * 100 + first.Month;
+            return page.MonthryData[0].lblDayData.First(l => l.Text.Length > 0 && l.BackColor == Color.White);
+        }
+
+        [Fact]
+        public void BankBusinessDaysAreSavedWithoutTheDayMarkedClosedAndDeleted()
+        {
+            TestDatabase.Initialize();
+            FrmBBD f = P8.Open(new FrmBBD());
+            int yearMonth;
+            Label day = FirstWorkingDay(f, out yearMonth);
+            int closed = int.Parse(day.Text);
+            P8.Call(f, "lblDayData_DoubleClick", day, EventArgs.Empty);
+            Assert.Equal(Color.Red, day.BackColor);
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+
+            string month = "FROM BankBusinessDayMaster WHERE YearMonth = " + yearMonth;
+            Assert.Equal(0, P8.Count(month + " AND BankBusinessDay = " + closed));
+            Assert.Equal(P8.Get<CalenderDate>(f, "m_CalendPage").MonthryData[0].lblDayData.Count(l => l.Text.Length > 0 && l.BackColor == Color.White),
+                         P8.Count(month));
+            f.Dispose();
+
+            // reopened, the saved year shows the day closed; deleting removes the year
+            f = P8.Open(new FrmBBD());
+            Assert.Equal(Color.Red, P8.Get<CalenderDate>(f, "m_CalendPage").MonthryData[0].lblDayData.First(l => l.Text == closed.ToString()).BackColor);
+            int year = (int)P8.Get<NumericUpDown>(f, "numUDYear").Value;
+            P8.Drive(() => P8.Click(f, "btnDataDelete_Click"));
+            Assert.Equal(0, P8.Count("FROM BankBusinessDayMaster WHERE TRUNCATE(YearMonth / 100, 0) = " + year));
+        }
+
+        [Fact]
+        public void HolidayCalendarSavesTheMarkedHolidayAndDeletesTheYear()
+        {
+            TestDatabase.Initialize();
+            FrmCalendar f = P8.Open(new FrmCalendar());
+            int yearMonth;
+            Label day = FirstWorkingDay(f, out yearMonth);
+            DateTime holiday = new DateTime(yearMonth / 100, yearMonth % 100, int.Parse(day.Text));
+            P8.Call(f, "lblDayData_DoubleClick", day, EventArgs.Empty);
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, P8.Count("FROM HolidayCalenderMaster WHERE Holiday = '" + holiday.ToString("yyyy-MM-dd") + "'"));
+            f.Dispose();
+
+            f = P8.Open(new FrmCalendar());
+            Assert.NotEqual(Color.White, P8.Get<CalenderDate>(f, "m_CalendPage").MonthryData[0].lblDayData.First(l => l.Text == holiday.Day.ToString()).BackColor);
+            P8.Drive(() => P8.Click(f, "btnDataDelete_Click"));
+            Assert.Equal(0, P8.Count("FROM HolidayCalenderMaster WHERE Holiday = '" + holiday.ToString("yyyy-MM-dd") + "'"));
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ProcessManagement.Common;
+using ProcessManagement.Forms.CustomControls;
+using ProcessManagement.Forms.DataEntry;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    public class Part8DepartmentTests
+    {
+        [Fact]
+        public void DepartmentCostLineIsEnteredChangedAndDeleted()
+        {
+            TestDatabase.Initialize();
+            TestDatabase.Execute("DELETE FROM CostDataOfDepartment WHERE DepartmentCode = 1");
+            // the department list shows departments with ledger people or constructions in the period
+            TestDatabase.Execute("INSERT IGNORE INTO PersonInChargeMaster (PersonCode, PersonName, DepartmentCode, LedgerFlg) VALUES (801, '試験社員', 1, 1)");
+            FrmDepCost f = P8.Open(new FrmDepCost());
+            int period = (int)P8.Get<NumericUpDown>(f, "numUDConstPro").Value;
+            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            P8.Pump();
+            DataGridViewEX dgv = P8.Get<DataGridViewEX>(f, "dgvMaster");
+            DataGridViewRow row = dgv.Rows[0];
+            DateTime day = CommonMotions.GetOpeningEndDate(period, true).AddDays(3);
+            // the current cell stays on the button column, so no text cell is left in edit mode
+            dgv.CurrentCell = row.Cells[5];
+            row.Cells[1].Value = day.ToString("yyyy/MM/dd");
+            row.Cells[3].Value = "試験文具店";
+            row.Cells[4].Value = "事務用品";
+            row.Cells[11].Value = "文具";
+            P8.Call(f, "dgvMaster_CellContentClick", dgv, new DataGridViewCellEventArgs(5, 0));
+            row.Cells[9].Value = "1000";
+            dgv.CurrentCell = row.Cells[9];
+            P8.Call(f, "dgvMaster_CellValidated", dgv, new DataGridViewCellEventArgs(9, 0));
+            dgv.CurrentCell = row.Cells[5];
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+
+            string key = " FROM CostDataOfDepartment WHERE DepartmentCode = 1 AND ConstrYear = " + period;
+            Assert.Equal("試験文具店|事務用品|-1|1000|1100", P8.Scalar("SELECT CONCAT_WS('|', SuppliersName, PaymentContent, SendReceiveFlg, EntryPrice, EntryTax)" + key));
+            Assert.Equal(day.Date, Convert.ToDateTime(P8.Scalar("SELECT CostDate" + key)).Date);
+
+            // reloaded, changed and saved
+            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 0;
+            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            row = dgv.Rows[0];
+            dgv.CurrentCell = row.Cells[5];
+            Assert.Equal("試験文具店", row.Cells[3].Value);
+            Assert.Equal("1,100", row.Cells[10].Value);
+            row.Cells[4].Value = "コピー用紙";
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal("コピー用紙", P8.Scalar("SELECT PaymentContent" + key));
+
+            // a changed line removed with 行削除 is deleted on save
+            row.Cells[11].Value = "取消";
+            dgv.CurrentCell = row.Cells[5];
+            P8.Click(f, "btnLineDel_Click");
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(0, P8.Count(key));
+            P8.Close(f);
+        }
+
+        [Fact]
+        public void ExpensesListShowsTheDepartmentsOrderAmountOfItsLedgerPerson()
+        {
+            TestDatabase.Initialize();
+            int period = CommonMotions.GetPeriodYear();
+            const int code = 2099000801;
+            TestDatabase.Execute("DELETE FROM PersonInChargeMaster WHERE PersonCode = 801");
+            TestDatabase.Execute("INSERT INTO PersonInChargeMaster (PersonCode, PersonName, DepartmentCode, LedgerFlg, StartDate, EndDate) VALUES (801, '試験社員', 1, 1, '2000-01-01', '9999-12-31')");
+            TestDatabase.Execute("DELETE FROM ChgChargeDep WHERE PersonCode = 801");
+            TestDatabase.Execute("INSERT INTO ChgChargeDep (PersonCode, StartDate, CompDate, DepartmentCode, DepartmentName) VALUES (801, '2000-01-01', '9999-12-31', 1, '工事部')");
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = " + code);
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionBaseInfo (ConstructionCode, ConstructionPeriod, ConstructionYear, ConstructionStatusFlg, ConstructionPersonCode, ConstrDepCode) VALUES ({0}, {1}, {1}, 4, 801, 1)", code, period));
+            TestDatabase.Execute("DELETE FROM ConstructionLedger WHERE ConstructionCode = " + code);
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedger (ConstructionCode, ConstructionPeriod, OrdersDecisionPrice, TotalPayment) VALUES ({0}, {1}, 1234567, 1000000)", code, period));
+
+            ClsExcute.ClearProcess();
+            ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.DepartmentLedgerList);
+            FrmDepExpenssList f = P8.Open(new FrmDepExpenssList());
+            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            // the list is read once the screen has been shown (half a second later)
+            for (int i = 0; i < 100 && !dgv.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[2].Value) == "工事部"); i++) P8.Pump();
+            DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == "工事部");
+            Assert.Equal("1,234,567", row.Cells[3].Value);
+            ClsExcute.ClearProcess();
+            P8.Close(f);
+        }
+    }
+}

@@ -1,0 +1,231 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms.Master;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    /// <summary>
+    /// Part 8 helpers: private members of the screens, answering their message boxes, reading MariaDB.
+    /// </summary>
+    internal static class P8
+    {
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        /// <summary>Calls a handler (sender null, empty args).</summary>
+        public static void Click(object o, string handler)
+        {
+            Call(o, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers every message box and plain prompt form with the
+        /// answer, and hands other new forms to onForm. Returns the texts of the answered boxes.
+        /// </summary>
+        public static List<string> Drive(Action action, DialogResult answer = DialogResult.Yes, Action<Form> onForm = null)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().FullName.Contains("MessageBox") || f.GetType() == typeof(Form))
+                    {
+                        texts.Add(string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text)));
+                        f.DialogResult = answer;
+                        f.Close();
+                    }
+                    else if (f.Visible && seen.Add(f) && onForm != null)
+                    {
+                        // queued, so a message box it opens is answered by a later tick
+                        Form form = f;
+                        f.BeginInvoke((Action)(() => onForm(form)));
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        /// <summary>Logs in as the seeded person 1, shows the screen as the dispatcher does and lets its Load run.</summary>
+        public static T Open<T>(T f) where T : Form
+        {
+            TestDatabase.Initialize();
+            ProcessManagement.DataModel.PersonInChargeMaster login = new ProcessManagement.DataModel.PersonInChargeMaster();
+            Assert.True(new IOMPersonInCharge().SelectAction(" Where PersonCode = 1", ref login));
+            ProcessManagement.Common.CommonMotions.LoginUserData = login;
+            f.Show();
+            Pump();
+            return f;
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        /// <summary>Closes a screen without its end prompt.</summary>
+        public static void Close(Form f)
+        {
+            Drive(() => f.Close());
+            f.Dispose();
+        }
+
+        public static ArrayList Query(string sql)
+        {
+            ArrayList rows = new ArrayList();
+            Assert.True(new IOAllFreeSQL().ExecuteReader(sql, ref rows), sql);
+            return rows;
+        }
+
+        public static object Scalar(string sql)
+        {
+            ArrayList rows = Query(sql);
+            return rows.Count == 0 ? null : ((object[])rows[0])[0];
+        }
+
+        public static int Count(string sql)
+        {
+            return Convert.ToInt32(Scalar("SELECT COUNT(*) " + sql));
+        }
+
+        /// <summary>
+        /// One grid master's list, add, change and delete: adds a line after the last one, names
+        /// it and saves; renames it and saves; deletes it. After each step the table is read.
+        /// </summary>
+        public static void GridMaster(Func<Form> open, int nameColumn, string from, string nameField, bool saveDelete = false)
+        {
+            TestDatabase.Execute("DELETE " + from + " AND " + nameField + " LIKE '試験%'");
+            int before = Count(from);
+            Form f = open();
+            DataGridView dgv = Get<DataGridView>(f, "dgvMaster");
+            string name = "試験" + f.GetType().Name.Substring(3, 4), name2 = name + "改";
+            if (dgv.Rows.Count > 0) dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[nameColumn];
+            Drive(() => Click(f, "btnLineEntry_Click"));
+            DataGridViewRow row = dgv.Rows[dgv.CurrentCell == null ? dgv.Rows.Count - 1 : dgv.CurrentCell.RowIndex];
+            row.Cells[nameColumn].Value = name;
+            Drive(() => Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, Count(from + " AND " + nameField + " = '" + name + "'"));
+            Assert.Equal(before + 1, Count(from));
+
+            row = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[nameColumn].Value) == name);
+            row.Cells[nameColumn].Value = name2;
+            Drive(() => Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, Count(from + " AND " + nameField + " = '" + name2 + "'"));
+            Assert.Equal(before + 1, Count(from));
+
+            row = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[nameColumn].Value) == name2);
+            dgv.CurrentCell = row.Cells[nameColumn];
+            row.Selected = true;
+            Drive(() => Click(f, "btnLineDelete_Click"));
+            if (saveDelete) Drive(() => Click(f, "btnDataEntry_Click"));
+            Assert.Equal(before, Count(from));
+            Close(f);
+        }
+    }
+
+    public class Part8MasterTests
+    {
+        [Fact]
+        public void UnitMasterAddsRenamesAndDeletesUnits()
+        {
+            P8.GridMaster(() => P8.Open(new FrmUnitMaster()), 2, "FROM UnitMaster WHERE 1 = 1", "UnitName");
+        }
+
+        [Fact]
+        public void QualificationDivisionsAreAddedRenamedAndFlaggedDeleted()
+        {
+            P8.GridMaster(() => P8.Open(new FrmQualificationDivi()), 2, "FROM QualificationMaster WHERE QCode = 0 AND DeleteFlg = 0", "Qualification", true);
+        }
+
+        [Fact]
+        public void QualificationsOfTheChosenDivisionAreAddedRenamedAndFlaggedDeleted()
+        {
+            TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode = 99");
+            TestDatabase.Execute("INSERT INTO QualificationMaster (DCode, QCode, Qualification, DisplayOrder) VALUES (99, 0, '試験分類', 99)");
+            P8.GridMaster(() =>
+            {
+                FrmQualification f = P8.Open(new FrmQualification());
+                P8.Get<ComboBox>(f, "comboBox1").SelectedValue = 99;
+                return f;
+            }, 3, "FROM QualificationMaster WHERE DCode = 99 AND QCode > 0 AND DeleteFlg = 0", "Qualification", true);
+        }
+
+        [Fact]
+        public void OrderDivisionsAreAddedRenamedAndDeleted()
+        {
+            P8.GridMaster(() => P8.Open(new FrmDivision { DivisionCode = (int)ProcessManagement.DataModel.DivisionMaster.DivisionMasterCodeDef.OrderDivision }),
+                          2, "FROM DivisionMaster WHERE DivisionCode = " + (int)ProcessManagement.DataModel.DivisionMaster.DivisionMasterCodeDef.OrderDivision + " AND DeleteFlg = 0", "NameString", true);
+        }
+
+        [Fact]
+        public void CategoryNamesAreAddedRenamedAndDeleted()
+        {
+            TestDatabase.Execute("DELETE FROM DivisionMaster WHERE NameCode = 99");
+            TestDatabase.Execute("INSERT INTO DivisionMaster (DivisionCode, NameCode, DisplayOrder, NameString) VALUES (9, 99, 99, '区分99')");
+            P8.GridMaster(() =>
+            {
+                FrmCategoryName f = P8.Open(new FrmCategoryName());
+                P8.Get<ComboBox>(f, "cmbDisplayType").SelectedValue = 99;
+                return f;
+            }, 2, "FROM CategoryNameMaster WHERE NameCode = 99 AND DeleteFlg = 0", "CategoryName", true);
+        }
+
+        [Fact]
+        public void MaterialTypesAreAddedRenamedAndDeleted()
+        {
+            P8.GridMaster(() => P8.Open(new FrmMaterialTypesMaster()), 4, "FROM MaterialKindMaster WHERE DeleteFlg = 0", "MaterialKindName", true);
+        }
+
+        [Fact]
+        public void BusinessTypesAreAddedRenamedAndDeleted()
+        {
+            P8.GridMaster(() => P8.Open(new FrmBusinessTypeMaster()), 2, "FROM BusinessTypeMaster WHERE 1 = 1", "BusinessTypeName");
+        }
+
+        [Fact]
+        public void SubContractorItemsAreAddedRenamedAndDeleted()
+        {
+            P8.GridMaster(() => P8.Open(new FrmSubContractorItem()), 2, "FROM SubContractorItemMaster WHERE DeleteFlg = 0", "ItemName");
+        }
+
+        [Fact]
+        public void JobCategoriesAreAddedRenamedAndDeleted()
+        {
+            P8.GridMaster(() => P8.Open(new FrmSubContractorJobCategory()), 2, "FROM SubContractorJobCategory WHERE DeleteFlg = 0", "JobCategoryName");
+        }
+
+        [Fact]
+        public void SalesGraphLinesOfThePeriodAreAddedRenamedAndDeletedLeavingOtherPeriods()
+        {
+            TestDatabase.Initialize();
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            TestDatabase.Execute(string.Format("DELETE FROM SalesGraphData WHERE ConstructionPeriod IN ({0}, {1})", period - 1, period));
+            TestDatabase.Execute(string.Format("INSERT INTO SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName) VALUES (1, {0}, CURDATE(), 1, '前期売上'), (2, {0}, CURDATE(), 2, '前期経費'), (1, {1}, CURDATE(), 1, '当期売上')", period - 1, period));
+            P8.GridMaster(() => P8.Open(new FrmSalesGraphData()), 3, "FROM SalesGraphData WHERE ConstructionPeriod = " + period, "DataName");
+            Assert.Equal(2, P8.Count("FROM SalesGraphData WHERE ConstructionPeriod = " + (period - 1)));
+        }
+    }
+}

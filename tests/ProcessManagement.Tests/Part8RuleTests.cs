@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms.CustomControls;
+using ProcessManagement.Forms.DataEntry;
+using ProcessManagement.Forms.Master;
+using ProcessManagement.Forms.SubForms;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    public class Part8RuleTests
+    {
+        [Fact]
+        public void CallsThatConnectThemselvesJoinAnOpenTransaction()
+        {
+            TestDatabase.Execute("DELETE FROM UnitMaster WHERE UnitKey IN (9081, 9082)");
+            IOMUnit io = new IOMUnit();
+            io.connect();
+            io.beginTran();
+            Assert.True(io.InsertAction(new List<UnitMaster> { new UnitMaster { UnitKey = 9081, UnitName = "取消" } }));
+            io.rollback();
+            io.beginTran();
+            Assert.True(io.InsertAction(new List<UnitMaster> { new UnitMaster { UnitKey = 9082, UnitName = "確定" } }));
+            io.commit();
+            io.close();
+            Assert.Equal(0, P8.Count("FROM UnitMaster WHERE UnitKey = 9081"));
+            Assert.Equal(1, P8.Count("FROM UnitMaster WHERE UnitKey = 9082"));
+        }
+
+        [Fact]
+        public void SubContractorWithBadZipCodeOrNoInputIsNotSaved()
+        {
+            TestDatabase.Initialize();
+            FrmSubContractor f = P8.Open(new FrmSubContractor());
+            int before = P8.Count("FROM SubContractorMaster");
+            P8.Click(f, "btnDataLineEntry_Click");
+            List<string> empty = P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            P8.Get<TextBox>(f, "txtInput02").Text = "試験建設誤";
+            P8.Get<TextBox>(f, "txtInput08").Text = "1000001";
+            P8.Get<TextBox>(f, "txtInput09").Text = "東京都";
+            P8.Get<TextBox>(f, "txtInput13").Text = "03-1234-5678";
+            List<string> bad = P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Single(empty);
+            Assert.Single(bad);
+            Assert.Equal(before, P8.Count("FROM SubContractorMaster"));
+            Assert.NotEqual(System.Drawing.Color.White, P8.Get<TextBox>(f, "txtInput08").BackColor);
+            P8.Close(f);
+        }
+
+        [Fact]
+        public void SubContractorListIsFilteredByJobItem()
+        {
+            TestDatabase.Initialize();
+            TestDatabase.Execute("DELETE FROM SubContractorMaster WHERE CompanyCode IN (98101, 98102)");
+            TestDatabase.Execute("DELETE FROM SubContractorJobItem WHERE CompanyCode IN (98101, 98102)");
+            TestDatabase.Execute("INSERT IGNORE INTO SubContractorItemMaster (ItemCode, DisplayOrder, ItemName) VALUES (902, 902, '塗装工事')");
+            TestDatabase.Execute("INSERT INTO SubContractorMaster (CompanyCode, CompanyName, CEOName) VALUES (98101, '塗装店', ''), (98102, '電気店', '')");
+            TestDatabase.Execute("INSERT INTO SubContractorJobItem (CompanyCode, ItemCode, DisplayOrder) VALUES (98101, 902, 1)");
+            FrmSubContractor f = P8.Open(new FrmSubContractor());
+            Func<List<string>> listed = () => P8.Get<DataGridView>(f, "dgvMaster").Rows.Cast<DataGridViewRow>()
+                                                .Select(r => Convert.ToString(r.Cells[1].Value)).ToList();
+            Assert.Contains("98102", listed());
+            P8.Get<ComboBox>(f, "cmbItemType").SelectedValue = 902;
+            Assert.Contains("98101", listed());
+            Assert.DoesNotContain("98102", listed());
+            P8.Close(f);
+        }
+
+        [Fact]
+        public void AddressSearchWithUnknownZipKeepsTheAddressAndCancelChangesNothing()
+        {
+            TestDatabase.Initialize();
+            FrmAddressSearch d = new FrmAddressSearch { ZipCodeArea = "999-9999", AddressArea1 = "元の住所" };
+            d.Show();
+            List<string> boxes = P8.Drive(() => P8.Click(d, "btnSearch_Click"), DialogResult.OK);
+            Assert.Single(boxes);
+            Assert.Equal("元の住所", d.AddressArea1);
+            P8.Click(d, "btnCancel_Click");
+            Assert.True(d.CancelButtonClick);
+            d.Dispose();
+        }
+
+        [Fact]
+        public void DepartmentCostLineDatedOutsideThePeriodIsRejected()
+        {
+            TestDatabase.Initialize();
+            TestDatabase.Execute("DELETE FROM CostDataOfDepartment WHERE DepartmentCode = 1");
+            TestDatabase.Execute("INSERT IGNORE INTO PersonInChargeMaster (PersonCode, PersonName, DepartmentCode, LedgerFlg) VALUES (801, '試験社員', 1, 1)");
+            FrmDepCost f = P8.Open(new FrmDepCost());
+            int period = (int)P8.Get<NumericUpDown>(f, "numUDConstPro").Value;
+            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            DataGridViewEX dgv = P8.Get<DataGridViewEX>(f, "dgvMaster");
+            DataGridViewRow row = dgv.Rows[0];
+            dgv.CurrentCell = row.Cells[5];
+            row.Cells[1].Value = CommonMotions.GetOpeningEndDate(period, false).AddDays(1).ToString("yyyy/MM/dd");
+            row.Cells[3].Value = "試験文具店";
+            row.Cells[4].Value = "事務用品";
+            row.Cells[7].Value = -1;
+            row.Cells[9].Value = "1,000";
+            row.Cells[10].Value = "1,100";
+            List<string> boxes = P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Single(boxes);
+            Assert.Equal(0, P8.Count("FROM CostDataOfDepartment WHERE DepartmentCode = 1"));
+            P8.Close(f);
+        }
+    }
+}

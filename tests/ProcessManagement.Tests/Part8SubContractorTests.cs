@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ProcessManagement.Forms.Master;
+using ProcessManagement.Forms.SubForms;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    public class Part8SubContractorTests
+    {
+        /// <summary>Ticks the named row of a picker's list and presses its 登録 (select) button.</summary>
+        private static Action<Form> Pick(string name)
+        {
+            return d =>
+            {
+                DataGridView g = P8.Get<DataGridView>(d, "dgvMaster");
+                DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells[2].Value) == name);
+                g.CurrentCell = r.Cells[2];
+                r.Cells[3].Value = true;
+                P8.Click(d, "btnDataEntry_Click");
+            };
+        }
+
+        private static void Text(Form f, string box, string text)
+        {
+            P8.Get<TextBox>(f, box).Text = text;
+        }
+
+        [Fact]
+        public void SubContractorIsAddedWithItemAndJobCategoryThenChangedAndDeleted()
+        {
+            TestDatabase.Initialize();
+            TestDatabase.Execute("DELETE FROM SubContractorMaster WHERE CompanyName LIKE '試験建設%'");
+            TestDatabase.Execute("DELETE FROM SubContractorItemMaster WHERE ItemCode = 901");
+            TestDatabase.Execute("DELETE FROM SubContractorJobCategory WHERE JobCategoryCode = 901");
+            TestDatabase.Execute("DELETE FROM BusinessTypeMaster WHERE BusinessTypeCode = 901");
+            TestDatabase.Execute("INSERT INTO SubContractorItemMaster (ItemCode, DisplayOrder, ItemName) VALUES (901, 901, '足場工事')");
+            TestDatabase.Execute("INSERT INTO SubContractorJobCategory (JobCategoryCode, DisplayOrder, JobCategoryName) VALUES (901, 901, '鳶工')");
+            TestDatabase.Execute("INSERT INTO BusinessTypeMaster (BusinessTypeCode, DisplayOrder, BusinessTypeName) VALUES (901, 901, '株式会社')");
+
+            FrmSubContractor f = P8.Open(new FrmSubContractor());
+            P8.Click(f, "btnDataLineEntry_Click");
+            int code = int.Parse(P8.Get<Label>(f, "lblCompanyCode").Text);
+            P8.Get<RadioButton>(f, "rdbPoint2").Checked = true;
+            P8.Get<ComboBox>(f, "cmbCorporateStatus").Text = "株式会社";
+            Text(f, "txtInput02", "試験建設");
+            Text(f, "txtInput08", "100-0001");
+            Text(f, "txtInput09", "東京都千代田区");
+            Text(f, "txtInput13", "03-1234-5678");
+            P8.Drive(() => P8.Click(f, "btnItemAdd_Click"), DialogResult.Yes, Pick("足場工事"));
+            P8.Drive(() => P8.Click(f, "btnJobLinkAdd_Click"), DialogResult.Yes, Pick("鳶工"));
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+
+            string key = " FROM SubContractorMaster WHERE CompanyCode = " + code;
+            Assert.Equal("株式会社 試験建設", P8.Scalar("SELECT CONCAT(CorporateStatusName, ' ', CompanyName)" + key + " AND CorporateStatusPoint = 1 AND DeleteFlg = 0"));
+            Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT ItemCode FROM SubContractorJobItem WHERE CompanyCode = " + code)));
+            Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT JobCategoryCode FROM SubContractorJobLink WHERE CompanyCode = " + code)));
+
+            // change: pick it in the list, rename, save
+            DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
+            Action select = () =>
+            {
+                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == code.ToString()).Cells[3];
+                P8.Call(f, "DataSelectRow");
+            };
+            select();
+            Assert.Equal("足場工事", P8.Get<DataGridView>(f, "dgvJobItem").Rows[0].Cells[1].Value);
+            Text(f, "txtInput02", "試験建設改");
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal("試験建設改", P8.Scalar("SELECT CompanyName" + key));
+            Assert.Equal(1, P8.Count("FROM SubContractorJobItem WHERE CompanyCode = " + code));
+
+            // delete: the company is flagged and leaves the list
+            select();
+            P8.Drive(() => P8.Click(f, "btnDataDelete_Click"));
+            Assert.Equal(1, Convert.ToInt32(P8.Scalar("SELECT DeleteFlg" + key)));
+            Assert.DoesNotContain(list.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[1].Value) == code.ToString());
+            P8.Close(f);
+        }
+
+        /// <summary>Types the zip code into the address search, searches and accepts.</summary>
+        private static void SearchAddress(Form d)
+        {
+            P8.Get<TextBox>(d, "txtZipCode").Text = "160-0023";
+            P8.Click(d, "btnSearch_Click");
+            P8.Get<TextBox>(d, "txtAddress3").Text = "2-8-1";
+            P8.Click(d, "btnOK_Click");
+        }
+
+        [Fact]
+        public void SupplierIsAddedWithSearchedAddressThenChangedAndDeleted()
+        {
+            TestDatabase.Initialize();
+            TestDatabase.Execute("DELETE FROM SuppliersMaster WHERE SuppliersName1 LIKE '試験商事%'");
+            FrmSuppliers f = P8.Open(new FrmSuppliers());
+            P8.Click(f, "btnDataLineEntry_Click");
+            int code = int.Parse(P8.Get<Label>(f, "lblSuppliersCode").Text);
+            Text(f, "txtInput01", "試験商事");
+            P8.Drive(() => P8.Click(f, "btnSerchZip_Click"), DialogResult.Yes, SearchAddress);
+            Text(f, "txtInput06", "03-5321-1111");
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            string key = " FROM SuppliersMaster WHERE SuppliersCode = " + code;
+            Assert.Equal("試験商事|160-0023|東京都新宿区|西新宿|2-8-1",
+                         P8.Scalar("SELECT CONCAT_WS('|', SuppliersName1, ZipCode, Address1, Address2, Address3)" + key + " AND DeleteFlg = 0"));
+
+            DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
+            Action select = () =>
+            {
+                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == code.ToString()).Cells[2];
+                P8.Call(f, "DataSelectRow");
+            };
+            select();
+            Text(f, "txtInput01", "試験商事改");
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal("試験商事改", P8.Scalar("SELECT SuppliersName1" + key));
+
+            select();
+            P8.Drive(() => P8.Click(f, "btnDataDelete_Click"));
+            Assert.Equal(1, Convert.ToInt32(P8.Scalar("SELECT DeleteFlg" + key)));
+            P8.Close(f);
+        }
+    }
+}
