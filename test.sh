@@ -41,15 +41,23 @@ dotnet build tests/ProcessManagement.Tests/ProcessManagement.Tests.csproj -c Rel
 
 export MONO_IOMAP=all LANG=ja_JP.UTF-8
 RUNNER="$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
-LOG="$(mktemp)"
-mono "$RUNNER" tests/ProcessManagement.Tests/bin/Release/net48/ProcessManagement.Tests.dll -noshadow -parallel none 2>&1 | tee "$LOG"
-summary="$(grep -E 'Total: [0-9]+' "$LOG" | tail -1)"
-total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
-errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
-failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
-skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
-rm -f "$LOG"
-if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi
-failed=$((failed + errors))
-echo "$((total - failed - skipped)) passed, $failed failed"
+TESTS=tests/ProcessManagement.Tests
+# Each part's tests run on a freshly loaded database, as each part's jobs are tried on one.
+passed=0; failed=0
+for group in Foundation Part1 Part2 Part3 Part4 Part5 Part6 Part7 Part8 Part9; do
+  classes=$(cat "$TESTS"/${group}*.cs 2>/dev/null | grep -o 'public class [A-Za-z0-9_]*Tests' | awk '{print "-class ProcessManagement.Tests." $3}')
+  [ -n "$classes" ] || continue
+  db/setup.sh >/dev/null || exit 1
+  LOG="$(mktemp)"
+  # shellcheck disable=SC2086
+  timeout 1200 mono "$RUNNER" "$TESTS/bin/Release/net48/ProcessManagement.Tests.dll" -noshadow -parallel none $classes 2>&1 | tee "$LOG"
+  summary="$(grep -E 'Total: [0-9]+' "$LOG" | tail -1)"
+  rm -f "$LOG"
+  if [ -z "$summary" ]; then echo "$group: the run did not finish"; failed=$((failed + 1)); continue; fi
+  total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
+  bad=$(( $(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary") + $(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary") ))
+  skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
+  passed=$((passed + total - bad - skipped)); failed=$((failed + bad))
+done
+echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]

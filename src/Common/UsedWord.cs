@@ -123,8 +123,7 @@ namespace ProcessManagement.Common
             try
             {
                 // Wordのインスタンス生成
-                WordClassType = Type.GetTypeFromProgID("Word.Application");
-                WordApp = Activator.CreateInstance(WordClassType);
+                WordApp = Microsoft.VisualBasic.Interaction.CreateObject("Word.Application");
                 // On any failure the constructor returns early or logs and continues, leaving some
                 // fields null. Later methods then fail inside their own try blocks, where the
                 // error is logged.

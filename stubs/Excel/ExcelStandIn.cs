@@ -3,6 +3,8 @@
 // finds the class below by its ProgId. It has just the members UsedExcel calls, keeps the
 // workbooks, sheets and cell values in ClosedXML workbooks, writes them out with SaveAs, and
 // writes a print (PrintPreview) as PrintPreview.xlsx beside the program so that a run can be read.
+// Shapes are not kept: ClosedXML has none, so ExcelCopyShape (the seal stamps) logs its error and
+// the book is written without them.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -12,6 +12,39 @@ namespace ProcessManagement.Forms.CustomControls
         private object[] m_CopyValues = null;
         /// <summary>コピーで退避した行の高さ</summary>
         private int m_CopyHeight = 0;
+        /// <summary>編集中のセルに入力があった</summary>
+        private bool m_EditTyped = false;
+
+        #region 編集状態
+        /// <summary>
+        /// 現在のセルに未確定の入力があるか。
+        /// Mono の DataGridView はこれを立てず、入力のない編集も確定して CellValueChanged を起こすため、
+        /// 編集コントロールが表示された後の入力（TextChanged）で補う。値は編集終了まで保たれる。
+        /// </summary>
+        public new bool IsCurrentCellDirty
+        {
+            get { return base.IsCurrentCellDirty || m_EditTyped; }
+        }
+
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            base.OnEditingControlShowing(e);
+            e.Control.TextChanged -= EditingControl_TextChanged;
+            e.Control.TextChanged += EditingControl_TextChanged;
+            m_EditTyped = false;
+        }
+
+        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+        {
+            m_EditTyped = false;
+            base.OnCellEndEdit(e);
+        }
+
+        private void EditingControl_TextChanged(object sender, EventArgs e)
+        {
+            if (IsCurrentCellInEditMode) m_EditTyped = true;
+        }
+        #endregion
 
         #region 行移動
         /// <summary>

@@ -1896,6 +1896,7 @@ namespace ProcessManagement.Forms.DataEntry
             dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dgvMaster.RowHeadersDefaultCellStyle = dataGridViewCellStyle2;
             this.dgvMaster.RowHeadersVisible = false;
+            this.dgvMaster.RowTemplate.Height = 24;
             this.dgvMaster.RowHeadersWidth = 20;
             this.dgvMaster.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.dgvMaster.Size = new System.Drawing.Size(1295, 342);

@@ -360,8 +360,7 @@ namespace ProcessManagement.Forms.DataEntry {
                 NewPage.Group3TextBox[9].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
                 NewPage.Group3TextBox[9].Enter += new EventHandler(txtBoxS001_Enter);
                 NewPage.Group3TextBox[9].TextChanged += new System.EventHandler(this.txtBox_TextChanged);
-                // Shares the cash ratio box's Validated handler.
-                NewPage.Group3TextBox[9].Validated += new System.EventHandler(this.txtBoxCashRato_Validated);
+                NewPage.Group3TextBox[9].Validated += new System.EventHandler(this.txtBoxBillRato_Validated);
                 //固定ラベル
                 NewPage.Group3Fix[13].AutoSize = true;
                 NewPage.Group3Fix[13].Location = new System.Drawing.Point(374, 129);

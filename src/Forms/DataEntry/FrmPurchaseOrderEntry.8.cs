@@ -459,6 +459,8 @@ namespace ProcessManagement.Forms.DataEntry
                 ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.Add(m_ConstructionCode);
                 ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.Add((int)CommonDefine.ExecApprovaryDiv.Order);
                 ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.Add(m_OrderNo);
+                // 申請する注文書（承認画面の PurchaseOrderSeqNo）
+                ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.AddRange(m_TabPageList.Select(x => x.SeqNo));
                 return true;
             }
             catch (Exception ex)

@@ -128,6 +128,9 @@ namespace ProcessManagement.Forms.DataEntry
 
         private void GridDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // 行のダブルクリックで手入力請求書の入力一覧を開く（開いている間は開き直さない）
+            if (e.RowIndex < 0 || m_FrmWebInput != null) return;
+            DspInputBillingdata();
         }
         /// <summary>
         /// データ削除確認

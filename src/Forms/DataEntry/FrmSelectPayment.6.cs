@@ -522,10 +522,9 @@ namespace ProcessManagement.Forms.DataEntry
 		/// </summary>
 		private void ResetTargetDate()
 		{
-			// The target date is a yyyyMM integer. For example, 202404 becomes "2024/04", which
-			// must match the combo box item text for the selection to take effect.
-			string TargetYM = this.m_Select_TargetDate.ToString().Insert(4, "/");
-			this.cbTargetMonth.SelectedItem = TargetYM;
+			// The combo box items are (yyyyMM, "yyyy/MM") pairs bound by their key, so the month
+			// shown is selected by its yyyyMM value.
+			this.cbTargetMonth.SelectedValue = this.m_Select_TargetDate;
 		}
 
 		/// <summary>

@@ -34,10 +34,8 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     return;
                 }
-                // Repaints the previously highlighted row back to its normal detail colour. When
-                // the value equals RowCount, Rows[] is out of range, and the exception is caught
-                // and logged below.
-                if (m_BeforeRowIndex >= 0 && m_BeforeRowIndex <= dgvM.RowCount)
+                // Repaints the previously highlighted row back to its normal detail colour.
+                if (m_BeforeRowIndex >= 0 && m_BeforeRowIndex < dgvM.RowCount)
                 {
                     foreach (DataGridViewCell cells in dgvM.Rows[m_BeforeRowIndex].Cells)
                     {

@@ -255,6 +255,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.KB.HeaderText = "区分";
             this.KB.Width = 40;
             this.KB.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.KB.ReadOnly = true;
             this.KB.Name = "KB";
             // 
             // RequestMonth
@@ -262,6 +263,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.RequestMonth.HeaderText = "請求月";
             this.RequestMonth.Width = 60;
             this.RequestMonth.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.RequestMonth.ReadOnly = true;
             this.RequestMonth.Name = "RequestMonth";
             // 
             // OrderersDivision
@@ -269,6 +271,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.OrderersDivision.HeaderText = "発注者区分";
             this.OrderersDivision.Width = 40;
             this.OrderersDivision.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.OrderersDivision.ReadOnly = true;
             this.OrderersDivision.Name = "OrderersDivision";
             // 
             // OrderersCode
@@ -276,6 +279,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.OrderersCode.HeaderText = "発注者コード";
             this.OrderersCode.Width = 40;
             this.OrderersCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.OrderersCode.ReadOnly = true;
             this.OrderersCode.Name = "OrderersCode";
             // 
             // Column17
@@ -283,6 +287,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column17.HeaderText = "入金月";
             this.Column17.Width = 60;
             this.Column17.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column17.ReadOnly = true;
             this.Column17.Name = "Column17";
             // 
             // Column1
@@ -290,6 +295,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column1.HeaderText = "入金連番";
             this.Column1.Width = 40;
             this.Column1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column1.ReadOnly = true;
             this.Column1.Name = "Column1";
             // 
             // No
@@ -297,6 +303,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.No.HeaderText = "No.";
             this.No.Width = 50;
             this.No.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.No.ReadOnly = true;
             this.No.Name = "No";
             // 
             // Column3
@@ -304,6 +311,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column3.HeaderText = "入金日";
             this.Column3.Width = 90;
             this.Column3.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column3.ReadOnly = true;
             this.Column3.Name = "Column3";
             // 
             // Column8
@@ -312,6 +320,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column8.Width = 100;
             this.Column8.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column8.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column8.ReadOnly = true;
             this.Column8.Name = "Column8";
             // 
             // Column9
@@ -320,6 +329,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column9.Width = 90;
             this.Column9.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column9.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column9.ReadOnly = true;
             this.Column9.Name = "Column9";
             // 
             // DepositAmountCash
@@ -328,6 +338,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.DepositAmountCash.Width = 100;
             this.DepositAmountCash.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.DepositAmountCash.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.DepositAmountCash.ReadOnly = true;
             this.DepositAmountCash.Name = "DepositAmountCash";
             // 
             // DepositAmountBill
@@ -336,6 +347,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.DepositAmountBill.Width = 100;
             this.DepositAmountBill.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.DepositAmountBill.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.DepositAmountBill.ReadOnly = true;
             this.DepositAmountBill.Name = "DepositAmountBill";
             // 
             // Column4
@@ -344,6 +356,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column4.Width = 90;
             this.Column4.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column4.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column4.ReadOnly = true;
             this.Column4.Name = "Column4";
             // 
             // Column5
@@ -352,6 +365,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column5.Width = 90;
             this.Column5.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column5.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column5.ReadOnly = true;
             this.Column5.Name = "Column5";
             // 
             // Column6
@@ -360,6 +374,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column6.Width = 90;
             this.Column6.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column6.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column6.ReadOnly = true;
             this.Column6.Name = "Column6";
             // 
             // Column7
@@ -368,6 +383,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column7.Width = 90;
             this.Column7.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column7.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column7.ReadOnly = true;
             this.Column7.Name = "Column7";
             // 
             // RequestNo
@@ -375,6 +391,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.RequestNo.HeaderText = "請求No";
             this.RequestNo.Width = 60;
             this.RequestNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.RequestNo.ReadOnly = true;
             this.RequestNo.Name = "RequestNo";
             // 
             // ConstructionCode
@@ -382,6 +399,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConstructionCode.HeaderText = "工事コード";
             this.ConstructionCode.Width = 80;
             this.ConstructionCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConstructionCode.ReadOnly = true;
             this.ConstructionCode.Name = "ConstructionCode";
             // 
             // OrderersName
@@ -389,6 +407,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.OrderersName.HeaderText = "請求日";
             this.OrderersName.Width = 90;
             this.OrderersName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.OrderersName.ReadOnly = true;
             this.OrderersName.Name = "OrderersName";
             // 
             // BillingCateLbl
@@ -396,6 +415,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.BillingCateLbl.HeaderText = "請求区分";
             this.BillingCateLbl.Width = 80;
             this.BillingCateLbl.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.BillingCateLbl.ReadOnly = true;
             this.BillingCateLbl.Name = "BillingCateLbl";
             // 
             // ConstructionName
@@ -403,6 +423,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConstructionName.HeaderText = "工事名";
             this.ConstructionName.Width = 240;
             this.ConstructionName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConstructionName.ReadOnly = true;
             this.ConstructionName.Name = "ConstructionName";
             // 
             // BillPrice
@@ -411,6 +432,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.BillPrice.Width = 100;
             this.BillPrice.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.BillPrice.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.BillPrice.ReadOnly = true;
             this.BillPrice.Name = "BillPrice";
             // 
             // TaxPrice
@@ -419,6 +441,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.TaxPrice.Width = 90;
             this.TaxPrice.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.TaxPrice.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.TaxPrice.ReadOnly = true;
             this.TaxPrice.Name = "TaxPrice";
             // 
             // BillingAmount
@@ -427,6 +450,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.BillingAmount.Width = 100;
             this.BillingAmount.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.BillingAmount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.BillingAmount.ReadOnly = true;
             this.BillingAmount.Name = "BillingAmount";
             // 
             // OrderNo
@@ -434,6 +458,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.OrderNo.HeaderText = "工番";
             this.OrderNo.Width = 40;
             this.OrderNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.OrderNo.ReadOnly = true;
             this.OrderNo.Name = "OrderNo";
             // 
             // Column16
@@ -441,6 +466,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column16.HeaderText = "入金明細年月";
             this.Column16.Width = 60;
             this.Column16.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column16.ReadOnly = true;
             this.Column16.Name = "Column16";
             // 
             // Column15
@@ -448,6 +474,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column15.HeaderText = "入金明細連番";
             this.Column15.Width = 40;
             this.Column15.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column15.ReadOnly = true;
             this.Column15.Name = "Column15";
             // 
             // Column2
@@ -455,6 +482,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column2.HeaderText = "入金明細番号";
             this.Column2.Width = 40;
             this.Column2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column2.ReadOnly = true;
             this.Column2.Name = "Column2";
             // 
             // Column11
@@ -462,6 +490,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column11.HeaderText = "入金年月日";
             this.Column11.Width = 90;
             this.Column11.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column11.ReadOnly = true;
             this.Column11.Name = "Column11";
             // 
             // Column12
@@ -470,6 +499,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column12.Width = 90;
             this.Column12.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.Column12.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Column12.ReadOnly = true;
             this.Column12.Name = "Column12";
             // 
             // DepositAmount
@@ -542,6 +572,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.CarryAmount.Width = 90;
             this.CarryAmount.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.CarryAmount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.CarryAmount.ReadOnly = true;
             this.CarryAmount.Name = "CarryAmount";
             // 
             // ConfirmationPersonCode
@@ -549,6 +580,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConfirmationPersonCode.HeaderText = "査定者";
             this.ConfirmationPersonCode.Width = 60;
             this.ConfirmationPersonCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConfirmationPersonCode.ReadOnly = true;
             this.ConfirmationPersonCode.Name = "ConfirmationPersonCode";
             // 
             // ConfirmationDate
@@ -556,6 +588,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConfirmationDate.HeaderText = "確認日";
             this.ConfirmationDate.Width = 90;
             this.ConfirmationDate.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConfirmationDate.ReadOnly = true;
             this.ConfirmationDate.Name = "ConfirmationDate";
             // 
             // ConfirmationEndFlg
@@ -563,6 +596,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConfirmationEndFlg.HeaderText = "確認済";
             this.ConfirmationEndFlg.Width = 40;
             this.ConfirmationEndFlg.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConfirmationEndFlg.ReadOnly = true;
             this.ConfirmationEndFlg.Name = "ConfirmationEndFlg";
             // 
             // ConstructionPersonCode
@@ -570,6 +604,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConstructionPersonCode.HeaderText = "担当者コード";
             this.ConstructionPersonCode.Width = 40;
             this.ConstructionPersonCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConstructionPersonCode.ReadOnly = true;
             this.ConstructionPersonCode.Name = "ConstructionPersonCode";
             // 
             // ConstrSubPersonCode
@@ -577,6 +612,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConstrSubPersonCode.HeaderText = "副担当者コード";
             this.ConstrSubPersonCode.Width = 40;
             this.ConstrSubPersonCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConstrSubPersonCode.ReadOnly = true;
             this.ConstrSubPersonCode.Name = "ConstrSubPersonCode";
             // 
             // ConstructionInstructor
@@ -584,6 +620,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ConstructionInstructor.HeaderText = "指示者コード";
             this.ConstructionInstructor.Width = 40;
             this.ConstructionInstructor.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ConstructionInstructor.ReadOnly = true;
             this.ConstructionInstructor.Name = "ConstructionInstructor";
             // 
             // DepartmentCode
@@ -591,6 +628,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.DepartmentCode.HeaderText = "部署コード";
             this.DepartmentCode.Width = 40;
             this.DepartmentCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.DepartmentCode.ReadOnly = true;
             this.DepartmentCode.Name = "DepartmentCode";
             // 
             // PersonName
@@ -598,6 +636,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.PersonName.HeaderText = "担当者";
             this.PersonName.Width = 90;
             this.PersonName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.PersonName.ReadOnly = true;
             this.PersonName.Name = "PersonName";
             // 
             // NoteDD

@@ -1,0 +1,325 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms.CustomControls;
+using ProcessManagement.Forms.DataEntry;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    /// <summary>
+    /// Part 4 helpers: seed rows, private members of the screens, and driving the dialogs they open.
+    /// </summary>
+    internal static class P4
+    {
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers message boxes and hands every other new form to
+        /// onForm (once per form). Returns the message box texts.
+        /// </summary>
+        public static List<string> Drive(Action action, Action<Form> onForm = null, DialogResult answer = DialogResult.Yes)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().FullName.Contains("MessageBox"))
+                    {
+                        texts.Add(f.Text + ":" + Get<string>(f, "msgbox_text"));
+                        f.DialogResult = answer;
+                        f.Close();
+                    }
+                    else if (f.Visible && seen.Add(f) && onForm != null)
+                    {
+                        onForm(f);
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        /// <summary>Pumps messages until the condition holds (at most about 10 s).</summary>
+        public static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+        }
+
+        public static ArrayList Query(string sql)
+        {
+            ArrayList rows = new ArrayList();
+            Assert.True(new IOAllFreeSQL().ExecuteReader(sql, ref rows), sql);
+            return rows;
+        }
+
+        public static object Scalar(string sql)
+        {
+            ArrayList rows = Query(sql);
+            return rows.Count == 0 ? null : ((object[])rows[0])[0];
+        }
+
+        /// <summary>
+        /// Sets the empty date columns of the rows to 0001-01-01, as the program writes DateTime.MinValue,
+        /// because the IO classes parse every date they read.
+        /// </summary>
+        public static void FixDates(string table, string where)
+        {
+            foreach (object[] c in Query(string.Format("SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = '{0}' AND DATA_TYPE IN ('date', 'datetime')", table.ToLower())))
+                TestDatabase.Execute(string.Format("UPDATE {0} SET {1} = '0001-01-01' WHERE {1} IS NULL AND {2}", table, c[0], where));
+        }
+
+        /// <summary>Logs in as the seeded person 1 (security 1: every department).</summary>
+        public static void Login()
+        {
+            TestDatabase.Initialize();
+            PersonInChargeMaster man = new PersonInChargeMaster();
+            Assert.True(new IOMPersonInCharge().SelectAction(" Where PersonCode = 1", ref man));
+            CommonMotions.LoginUserData = man;
+            List<SecurityMaster> sec = new List<SecurityMaster>();
+            new IOMSecurity().SelectAction(" Where SecCode = 1", ref sec);
+            CommonMotions.LoginUserSecurity = sec[0];
+        }
+
+        /// <summary>Registers the process the way the menu does before a screen opens.</summary>
+        public static void Process(int procNo, params int[] para)
+        {
+            ClsExcute.ClearProcess();
+            ClsExcute.ProcControlPara[ClsExcute.NextProcess(procNo)].IntExecParameter.AddRange(para);
+        }
+
+        /// <summary>A construction (type 1, under construction, business period 1) with its name row, in charge of person 1.</summary>
+        public static void Construction(int code, string name)
+        {
+            foreach (string t in new[] { "ConstructionBaseInfo", "ConstructionBaseInfoDetail", "ConstructionLedgerDetail", "ConstructionLedger", "PurchaseOrder", "PurchaseOrderDetail", "PurchaseOrderDate", "ProcessApproval", "ProcessApprovalDetail", "ConstructionMaterialInfo", "MaterialRecordInfo" })
+                TestDatabase.Execute(string.Format("DELETE FROM {0} WHERE ConstructionCode = {1}", t, code));
+            TestDatabase.Execute("INSERT IGNORE INTO ConstructionTypeMaster (TypeCode, DisplayOrder, NameString) VALUES (1, 1, '建築')");
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionBaseInfo (ConstructionCode, ConstructionType, ConstructionPersonCode, ConstrDepCode, ConstructionYear, ConstructionPeriod, ConstructionStatusFlg, ConstructionPeriodStart, ConstructionPeriodEnd) VALUES ({0}, 1, 1, 1, YEAR(NOW()), 1, 7, CURDATE(), DATE_ADD(CURDATE(), INTERVAL 3 MONTH))", code));
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionBaseInfoDetail (ConstructionCode, DetailNo, DetailString) VALUES ({0}, 2, '{1}')", code, name));
+            FixDates("ConstructionBaseInfo", "ConstructionCode = " + code);
+            FixDates("ConstructionBaseInfoDetail", "ConstructionCode = " + code);
+            FixDates("ConstructionTypeMaster", "TypeCode = 1");
+        }
+
+        /// <summary>Ledger lines of a construction ordered from a subcontractor (group 2, not yet ordered).</summary>
+        public static void LedgerLines(int code, int company, string companyName, params int[] amounts)
+        {
+            TestDatabase.Execute(string.Format("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES ({0}, {0}, '{1}')", company, companyName));
+            FixDates("SubContractorMaster", "CompanyCode = " + company);
+            for (int i = 0; i < amounts.Length; i++)
+                TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedgerDetail (ConstructionCode, GroupCount, LineCount, FirstString, SecondString, CompanyType, CompanyCode, CompanyName, ExecutionAmount, SourceCode, PurchaseOrderFlg, DetailCount) VALUES ({0}, 2, {1}, '工事{1}', '内訳{1}', 1, {2}, '{3}', {4}, {0}, 0, {1})", code, i + 1, company, companyName, amounts[i]));
+            FixDates("ConstructionLedgerDetail", "ConstructionCode = " + code);
+        }
+    }
+
+    public class Part4PurchaseOrderTests
+    {
+        private const int Code = 2099000401;
+
+        /// <summary>Selects the order list rows that have a company and runs 実行.</summary>
+        private static void PickAllOrders(Form f)
+        {
+            if (!(f is FrmOrderEntryList)) return;
+            P4.Wait(() => P4.Get<DataGridViewEX>(f, "dgvAllDisplay").Rows.Cast<DataGridViewRow>().Any(r => r.Cells[10].Value != null));
+            foreach (DataGridViewRow r in P4.Get<DataGridViewEX>(f, "dgvAllDisplay").Rows)
+                if (Convert.ToInt32(r.Cells[10].Value ?? 0) > 0) r.Cells[8].Value = true;
+            P4.Get<Button>(f, "btnDataEntry").PerformClick();
+        }
+
+        private static FrmPurchaseOrderEntry Open()
+        {
+            // The order entry opens the budget screen beside it unless one is held already; a held
+            // (unshown) one keeps these tests to the order screens.
+            ClsExcute.SubFormHandleList[(int)ClsExcute.ProcIndex.ConstructionBudget].SubFormHandle = new FrmConstructionBudget();
+            FrmPurchaseOrderEntry frm = new FrmPurchaseOrderEntry { ConstructionCode = Code };
+            P4.Drive(() =>
+            {
+                frm.Show();
+                P4.Wait(() => P4.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList").Count > 0);
+            }, PickAllOrders);
+            return frm;
+        }
+
+        [Fact]
+        public void OrderForTwoLedgerLinesIsSavedAndReopened()
+        {
+            P4.Login();
+            P4.Construction(Code, "発注テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
+
+            FrmPurchaseOrderEntry frm = Open();
+            PurchaseOrderInputPage page = P4.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList").Single();
+            Assert.Equal("P4協力会社", page.EntryTab.Text);
+            Assert.Equal("工事1", page.Group1DataGridView.Rows[0].Cells[4].Value);
+            Assert.Equal("工事2", page.Group1DataGridView.Rows[1].Cells[4].Value);
+            List<string> boxes = P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+            Assert.True(frm.IsDisposed || !frm.Visible, string.Join("/", boxes));
+
+            Assert.Equal(401, Convert.ToInt32(P4.Scalar(string.Format("SELECT CompanyCode FROM PurchaseOrder WHERE ConstructionCode = {0}", Code))));
+            ArrayList lines = P4.Query(string.Format("SELECT FirstString, GroupCount, SourceDetailCnt FROM PurchaseOrderDetail WHERE ConstructionCode = {0} AND GroupCount IN (0, 9) ORDER BY LineCount", Code));
+            Assert.Equal(new[] { "工事1", "工事2", "法定福利費" }, lines.Cast<object[]>().Select(r => (string)r[0]).ToArray());
+            Assert.Equal(9, Convert.ToInt32(((object[])lines[2])[1]));
+            Assert.Equal(2L, Convert.ToInt64(P4.Scalar(string.Format("SELECT COUNT(*) FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND PurchaseOrderFlg = 1", Code))));
+
+            FrmPurchaseOrderEntry again = Open();
+            PurchaseOrderInputPage saved = P4.Get<List<PurchaseOrderInputPage>>(again, "m_TabPageList").Single();
+            Assert.Equal("P4協力会社", saved.EntryTab.Text);
+            Assert.Equal("工事2", saved.Group1DataGridView.Rows[1].Cells[4].Value);
+            Assert.Equal("法定福利費", saved.Group1DataGridView.Rows[2].Cells[4].Value);
+            P4.Drive(() => again.Close());
+        }
+
+        [Fact]
+        public void OrderAboveTheLedgerDecidedPriceIsRefused()
+        {
+            P4.Login();
+            P4.Construction(Code, "発注テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedger (ConstructionCode, ConstructionPeriod, OrdersDecisionPrice) VALUES ({0}, 1, 100000)", Code));
+            P4.FixDates("ConstructionLedger", "ConstructionCode = " + Code);
+            FrmPurchaseOrderEntry frm = Open();
+            List<string> boxes = P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+            Assert.Contains(boxes, b => b.Contains("入力エラーがあります"));
+            Assert.Equal(0L, Convert.ToInt64(P4.Scalar(string.Format("SELECT COUNT(*) FROM PurchaseOrder WHERE ConstructionCode = {0}", Code))));
+            P4.Drive(() => frm.Close());
+        }
+
+        [Fact]
+        public void OrderListSetsACompanyOutOfOrderingAndRefusesAnEmptySelection()
+        {
+            P4.Login();
+            P4.Construction(Code, "発注テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            FrmOrderEntryList list = new FrmOrderEntryList { ConstructionCode = Code, OrderFrm = new FrmPurchaseOrderEntry() };
+            P4.Process(9, Code);
+            list.Show();
+            DataGridViewEX grid = P4.Get<DataGridViewEX>(list, "dgvAllDisplay");
+            P4.Wait(() => grid.Rows.Count > 0);
+
+            List<string> boxes = P4.Drive(() => P4.Get<Button>(list, "btnDataEntry").PerformClick());
+            Assert.Contains(boxes, b => b.Contains("データが選択されていません"));
+            Assert.True(list.Visible);
+
+            grid.Rows[0].Cells[7].Value = true;
+            P4.Get<Button>(list, "btnTargetOut").PerformClick();
+            Assert.Equal(9, Convert.ToInt32(P4.Scalar(string.Format("SELECT PurchaseOrderFlg FROM ConstructionLedgerDetail WHERE ConstructionCode = {0}", Code))));
+            Assert.Equal("作成対象外", grid.Rows[0].Cells[6].Value);
+            list.Close();
+        }
+
+        [Fact]
+        public void StatusListsApprovedOrdersAndOpensTheChosenOne()
+        {
+            P4.Login();
+            P4.Construction(Code, "発給テスト工事");
+            TestDatabase.Execute("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES (402, 402, 'P4発給先')");
+            P4.FixDates("SubContractorMaster", "CompanyCode = 402");
+            TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrder (ConstructionCode, SeqNo, CompanyCode, PrintoutDate) VALUES ({0}, 1, 402, CURDATE())", Code));
+            TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrderDate (ConstructionCode, SeqNo, CompanyCode, SendDate) VALUES ({0}, 1, 402, CURDATE())", Code));
+            TestDatabase.Execute(string.Format("INSERT INTO ProcessApproval (ConstructionCode, ApprovalCode, OrderNo, SeqNo, PersonCode, ApprovalStatus) VALUES ({0}, 4, 1, 1, 1, 2)", Code));
+            TestDatabase.Execute(string.Format("INSERT INTO ProcessApprovalDetail (ConstructionCode, ApprovalCode, OrderNo, SerialNo, LinkCode) VALUES ({0}, 4, 1, 1, 1)", Code));
+            P4.Process(19, 9);
+            FrmPurchaseOrderStatus frm = new FrmPurchaseOrderStatus { ExecuteFlg = 9 };
+            frm.Show();
+            DataGridViewEX grid = P4.Get<DataGridViewEX>(frm, "dgvMaster");
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => "P4発給先".Equals(r.Cells[3].Value));
+            Assert.Equal("済", grid.Rows[row.Index - 1].Cells[4].Value);
+            Assert.Equal(DateTime.Today.ToShortDateString(), row.Cells[7].Value);
+
+            grid.CurrentCell = row.Cells[3];
+            P4.Call(frm, "dgvMaster_CellDoubleClick", grid, new DataGridViewCellEventArgs(3, row.Index));
+            ProcessParameter next = ClsExcute.ProcControlPara.Last();
+            Assert.Equal(9, next.ProcNo);
+            Assert.Equal(new List<int> { Code, 1 }, next.IntExecParameter);
+        }
+
+        [Fact]
+        public void ConversionRunLeavesTheStoredOrdersAsTheyAre()
+        {
+            P4.Login();
+            P4.Construction(Code, "変換テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            FrmPOConvert frm = new FrmPOConvert();
+            frm.Show();
+            P4.Get<Button>(frm, "btnDataEntry").PerformClick();
+            Assert.Equal(1, Convert.ToInt32(P4.Scalar(string.Format("SELECT LineCount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0}", Code))));
+            P4.Get<Button>(frm, "btnEnd").PerformClick();
+            Assert.True(frm.IsDisposed);
+        }
+
+        [Fact]
+        public void InputImageFollowsTheSheetTypeAndTheFocusedField()
+        {
+            P4.Login();
+            P4.Construction(Code, "画像テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            string dir = System.IO.Path.Combine(TestDatabase.BinDirectory, "InputImage");
+            System.IO.Directory.CreateDirectory(dir);
+            new System.Drawing.Bitmap(30, 10).Save(System.IO.Path.Combine(dir, "0_0.png"));
+            new System.Drawing.Bitmap(40, 10).Save(System.IO.Path.Combine(dir, "0_1.png"));
+
+            FrmPurchaseOrderEntry frm = Open();
+            P4.Get<Button>(frm, "btnInputImage").PerformClick();
+            FrmImage image = P4.Get<FrmImage>(frm, "m_frmInputImage");
+            P4.Wait(() => image.Visible);
+            Assert.Equal(30, P4.Get<PictureBox>(image, "picImage").Image.Width);
+            PurchaseOrderInputPage page = P4.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList")[0];
+            P4.Call(frm, "txtBoxS001_Enter", page.PageTextBox, EventArgs.Empty);
+            Assert.Equal(40, P4.Get<PictureBox>(image, "picImage").Image.Width);
+
+            P4.Get<RadioButton>(frm, "radioButton2").Checked = true;
+            Assert.Equal(1, image.SheetType);
+            Assert.True(P4.Get<Label>(image, "lblMessage").Visible);
+            P4.Drive(() => frm.Close());
+            Assert.True(image.IsDisposed);
+        }
+
+        [Fact]
+        public void OnHandListReadsTheConstructionsUnderWay()
+        {
+            P4.Login();
+            P4.Construction(Code, "手持テスト工事");
+            TestDatabase.Execute("INSERT IGNORE INTO OrderersMaster (OrderCotegory, OrderersCode, OrderersName1) VALUES (1, 401, 'P4発注者')");
+            P4.FixDates("OrderersMaster", "OrderersCode = 401");
+            TestDatabase.Execute(string.Format("UPDATE ConstructionBaseInfo SET OrderersDivision = 1, OrderersCode = 401, OrdersDecisionPrice = 2000000 WHERE ConstructionCode = {0}", Code));
+            TestDatabase.Execute(string.Format("DELETE FROM ConstructionLedger WHERE ConstructionCode = {0}", Code));
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedger (ConstructionCode, ConstructionPeriod) VALUES ({0}, 1)", Code));
+            P4.FixDates("ConstructionLedger", "ConstructionCode = " + Code);
+            P4.Process(55);
+            FrmOnHandVolume frm = new FrmOnHandVolume();
+            frm.Show();
+            Assert.Equal(DateTime.Today.Year, (int)P4.Get<NumericUpDown>(frm, "numUDYear").Value);
+
+            object[] args = { new ArrayList() };
+            Assert.True((bool)typeof(FrmOnHandVolume).GetMethod("FetchData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, args));
+            object[] row = ((ArrayList)args[0]).Cast<object[]>().Single(r => Convert.ToInt32(r[1]) == Code);
+            Assert.Equal("P4発注者", row[0]);
+            Assert.Equal("施工開始", row[4]);
+            frm.Close();
+        }
+    }
+}
