@@ -37,6 +37,9 @@ namespace ProcessManagement.DB.MySql
         {
             if (m_Connection != null && m_Connection.State == System.Data.ConnectionState.Open) return;
             m_Connection = new MySqlConnection(m_ConnectionString);
+            // 閉じ忘れた接続はソケットと共に破棄する（ファイナライザからのロールバックは
+            // 既に閉じたソケットに書き込み、終了時に停止する）
+            GC.SuppressFinalize(m_Connection);
             m_Connection.Open();
         }
 
