@@ -1,0 +1,126 @@
+﻿using System;
+using System.Windows.Forms;
+using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms.DataEntry;
+using Xunit;
+
+namespace ProcessManagement.Tests
+{
+    /// <summary>
+    /// Personal applications: the applicant applies on FrmApprovalPerson, the approver decides on
+    /// it, and the approval carries the notice over to the attendance records.
+    /// </summary>
+    public class Part7PersonApprovalTests : IDisposable
+    {
+        private const int Applicant = 3;
+        private const int Leave = 19;           // 有給休暇届承認
+        private const int Overtime = 15;        // 残業届承認
+        private const int Attendance = 8;       // 出勤確認申請
+        private static readonly DateTime Day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 10, 8, 0, 0);
+        private static readonly int Month = Day.Year * 100 + Day.Month;
+
+        public Part7PersonApprovalTests()
+        {
+            TestDatabase.Initialize();
+            Part7Ui.Person(2, "承認　太郎");
+            Part7Ui.Person(Applicant, "申請　花子");
+            TestDatabase.Execute(string.Format("UPDATE PersonInChargeMaster SET PaidVacationDays = 10 WHERE PersonCode = {0}", Applicant));
+            foreach (int code in new[] { Leave, Overtime, Attendance }) Part7Ui.Route(code, 2);
+            foreach (string t in new[] { "PersonApproval", "PersonApprovalComment", "AttendanceNotice", "AttendanceNoticeLink", "AttendanceDailyData", "AttendanceData", "AttNPaidHolidyaLink" })
+                TestDatabase.Execute(string.Format("DELETE FROM {0} WHERE PersonCode = {1}", t, Applicant));
+        }
+
+        /// <summary>The routes made here are taken away again, so other tests see no route.</summary>
+        public void Dispose()
+        {
+            Part7Ui.CloseAll();
+            TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode IN (8, 15, 19) AND DepartmentCode = 1");
+        }
+
+        /// <summary>A notice as the attendance notice screen leaves it, waiting for its application.</summary>
+        private static void Notice(int approvalCode, int days, int holidayReason = 0)
+        {
+            Assert.True(new IOAttendanceNotice().InsertAction(new AttendanceNotice
+            {
+                PersonCode = Applicant, AttendanceNo = ClsConvertCode.ConvAppToWorkingNo(approvalCode), AttendanceMonth = Month, OrderNo = 1,
+                HolidayReason = holidayReason, FromDate = Day, ToDate = Day.AddDays(days).AddHours(days > 0 ? 0 : 3),
+                NoticePeriod = days > 0 ? days : 3, Reason = "私用",
+            }));
+        }
+
+        private static FrmApprovalPerson Open(int person, int approvalCode)
+        {
+            Part7Ui.Login(person);
+            FrmApprovalPerson frm = new FrmApprovalPerson { PersonCode = Applicant, ApprovalCode = approvalCode, OrderDate = Month, OrderNo = 1, DepartmentCode = 1 };
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
+
+        private static int Status(int approvalCode, int seqNo)
+        {
+            return CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalStatus FROM PersonApproval WHERE PersonCode = {0} AND ApprovalCode = {1} AND OrderDate = {2} AND SeqNo = {3}", Applicant, approvalCode, Month, seqNo)) ?? -1);
+        }
+
+        /// <summary>The applicant applies, then the approver approves.</summary>
+        private static void ApplyAndApprove(int approvalCode)
+        {
+            FrmApprovalPerson frm = Open(Applicant, approvalCode);
+            Part7Ui.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(5).ToShortDateString();
+            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnPetition_Click"));
+            Assert.Equal(0, Status(approvalCode, 1));
+
+            frm = Open(2, approvalCode);
+            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnApproval_Click"));
+            Assert.Equal(2, Status(approvalCode, 2));
+            Assert.Equal(2, Status(approvalCode, 1));
+        }
+
+        [Fact]
+        public void ApprovedLeaveBecomesDailyRecordsAndUsesPaidDays()
+        {
+            Notice(Leave, 2, 1);
+            ApplyAndApprove(Leave);
+
+            Assert.Equal(2L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0} AND WorkKindFlg = 6", Applicant))));
+            Assert.Equal(8m, Convert.ToDecimal(Part7Ui.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(Month, CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
+        }
+
+        [Fact]
+        public void ApprovedOvertimeIsRecordedAsOvertime()
+        {
+            Notice(Overtime, 0);
+            ApplyAndApprove(Overtime);
+
+            object[] day = (object[])Part7Ui.Query(string.Format("SELECT DATE(AttendanceDate), DayTimes, Overtime FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))[0];
+            Assert.Equal(Day.Date, CommonMotions.cnvDate(day[0]));
+            Assert.Equal(3m, Convert.ToDecimal(day[2]));
+        }
+
+        [Fact]
+        public void ApprovedAttendanceBookIsMarkedAsApproved()
+        {
+            Assert.True(new IOAttendanceData().InsertAction(new AttendanceData { PersonCode = Applicant, AttendanceMonth = Month, AttendDayCount = 20 }));
+            ApplyAndApprove(Attendance);
+
+            object[] book = (object[])Part7Ui.Query(string.Format("SELECT OrderDate, OrderNo FROM AttendanceData WHERE PersonCode = {0}", Applicant))[0];
+            Assert.Equal(new object[] { Month, 1 }, new object[] { CommonMotions.cnvInt(book[0]), CommonMotions.cnvInt(book[1]) });
+        }
+    
+        [Fact]
+        public void RejectingAnApprovedLeaveGivesBackThePaidDaysAndItsRecords()
+        {
+            Notice(Leave, 2, 1);
+            ApplyAndApprove(Leave);
+            Part7Ui.Answer(() => Part7Ui.Click(Open(2, Leave), "btnNotApproval_Click"));
+
+            Assert.Equal(3, Status(Leave, 1));
+            Assert.Equal(0L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(10m, Convert.ToDecimal(Part7Ui.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(0, CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
+        }
+    }
+}
