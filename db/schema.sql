@@ -2384,7 +2384,7 @@ INSERT IGNORE INTO ProcessExcuteMaster (SecCode, ExecCode, EditFlg, EntryDate, U
   WITH RECURSIVE n (i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 209)
   SELECT 1, i, 1, NOW(), NOW() FROM n
   WHERE i IN (1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 23, 26, 27, 29,
-              30, 31, 32, 38, 39, 41, 42, 43, 44, 45, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56,
+              30, 31, 32, 38, 39, 41, 42, 43, 44, 45, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 60,
               103, 108, 109, 111, 112, 114, 115, 116, 117, 119, 122, 123, 125, 126, 127, 128, 130,
               134, 135, 203, 204, 205, 209);
 

@@ -199,7 +199,13 @@ namespace ProcessManagement.Common
                     return frmMaterialReturn;
 
                 case ProcessExecuteNo.PaymentList:
-                    return new FrmReqSumList();
+                    // 起動元・業者区分・支払担当者
+                    FrmReqSumList frmReqSumList = new FrmReqSumList();
+                    frmReqSumList.StartSourceFlg = IntPara(Para, 0);
+                    frmReqSumList.Labourkind = IntPara(Para, 1);
+                    frmReqSumList.PayPersonCode = IntPara(Para, 2);
+                    frmReqSumList.EditLock = GetEditLock(ProcNo);
+                    return frmReqSumList;
 
                 case ProcessExecuteNo.PaymentConfirmation:
                     FrmSelectPayment frmSelectPayment = new FrmSelectPayment();
@@ -243,6 +249,7 @@ namespace ProcessManagement.Common
                     FrmSafetyPatrol frmSafetyPatrol = new FrmSafetyPatrol();
                     frmSafetyPatrol.ConstructionCode = IntPara(Para, 0);
                     frmSafetyPatrol.OrderNo = OrderNoPara(Para);
+                    frmSafetyPatrol.PersonCode = CommonMotions.LoginUserData.PersonCode;
                     frmSafetyPatrol.EditLock = GetEditLock(ProcNo);
                     return frmSafetyPatrol;
 
@@ -261,6 +268,12 @@ namespace ProcessManagement.Common
 
                 case ProcessExecuteNo.OnHandVolume:
                     return new FrmOnHandVolume();
+
+                case ProcessExecuteNo.NoticeCalendar:
+                    // 届出種別
+                    FrmDRWorkCalender frmDRWorkCalender = new FrmDRWorkCalender();
+                    frmDRWorkCalender.ExceNo = IntPara(Para, 0);
+                    return frmDRWorkCalender;
 
                 case ProcessExecuteNo.MessageReader:
                     // 記事番号・枝番・記入者
@@ -286,11 +299,12 @@ namespace ProcessManagement.Common
                     return frmVehicleCalendar;
 
                 case ProcessExecuteNo.ApprovalScreen:
-                    // 工事コード・承認コード・受付番号
+                    // 工事コード・承認コード・受付番号、以降は申請する注文書の連番
                     FrmApprovalScreen frmApprovalScreen = new FrmApprovalScreen();
                     frmApprovalScreen.ConstructionCode = IntPara(Para, 0);
                     frmApprovalScreen.ApprovalCode = IntPara(Para, 1);
                     if (Para.IntExecParameter.Count > 2) frmApprovalScreen.OrderNo = IntPara(Para, 2);
+                    if (Para.IntExecParameter.Count > 3) frmApprovalScreen.PurchaseOrderSeqNo = Para.IntExecParameter.GetRange(3, Para.IntExecParameter.Count - 3);
                     return frmApprovalScreen;
 
                 case ProcessExecuteNo.PersonApproval:

@@ -86,7 +86,8 @@ namespace ProcessManagement.Common
             AttendanceList = 53,            // 出勤管理
             AttendancePrint = 54,           // 出勤日報印刷
             OnHandVolume = 55,              // 手持工事高一覧
-            MessageReader = 56,             // 掲示板データ
+            NoticeCalendar = 56,            // 勤怠届出日選択
+            MessageReader = 60,             // 掲示板データ
 
             PersonInCharge = 103,           // 担当者登録
             UnitMaster = 108,               // 単位登録
@@ -273,6 +274,7 @@ namespace ProcessManagement.Common
             { (int)ProcessExecuteNo.AttendanceList, "出勤管理" },
             { (int)ProcessExecuteNo.AttendancePrint, "出勤日報印刷" },
             { (int)ProcessExecuteNo.OnHandVolume, "手持工事高一覧" },
+            { (int)ProcessExecuteNo.NoticeCalendar, "勤怠届出日選択" },
             { (int)ProcessExecuteNo.MessageReader, "掲示板データ" },
             { (int)ProcessExecuteNo.ActionSchedule, "行動予定入力" },
             { (int)ProcessExecuteNo.VehicleReservation, "車両予約" },
@@ -316,9 +318,9 @@ namespace ProcessManagement.Common
             { 3, "工事予算書承認" },
             { 4, "注文書承認" },
             { 5, "請求承認" },
-            { 6, "請求取消" },
-            { 7, "工事日報承認" },
-            { 8, "議事録承認" },
+            { 6, "工事日報承認" },
+            { 7, "議事録承認" },
+            { 8, "出勤日報承認" },
             { 11, "手間支払承認" },
             { 12, "業者支払承認" },
             { 13, "安全パトロール承認" },
@@ -330,6 +332,7 @@ namespace ProcessManagement.Common
             { 20, "欠勤届承認" },
             { 21, "遅刻届承認" },
             { 22, "早退届承認" },
+            { 25, "請求取消" },
         };
 
         #endregion
@@ -376,6 +379,7 @@ namespace ProcessManagement.Common
             (int)ProcessExecuteNo.DepartmentCost,
             (int)ProcessExecuteNo.AttendanceList,
             (int)ProcessExecuteNo.OnHandVolume,
+            (int)ProcessExecuteNo.NoticeCalendar,
             (int)ProcessExecuteNo.MessageReader,
             (int)ProcessExecuteNo.PersonInCharge,
             (int)ProcessExecuteNo.UnitMaster,

@@ -474,22 +474,22 @@ namespace ProcessManagement.Forms
                                 }
 
                                 break;
-                            case 3://損益一覧表
+                            case 3://各工事日報
                                 Thread_No = ClsExcute.NextProcess(DataTableName.ConstructionLedgerList);
                                 ClsExcute.ProcControlPara[Thread_No].IntExecParameter.Add((Int32)ClsExcute.SelectExecItems.ConstructionLedger_tsmReference_tsmRationList);
                                 break;
-                            case 5://経費一覧表
+                            case 5://各工事打合わせ議事録
                                 Thread_No = ClsExcute.NextProcess(DataTableName.ConstructionLedgerList);
                                 ClsExcute.ProcControlPara[Thread_No].IntExecParameter.Add((Int32)ClsExcute.SelectExecItems.ConstructionLedger_tsmReference_tsmCostList);
                                 break;
-                            case 7://カレンダー・勤怠確認
+                            case 7://各工事交通費・購入品入力
                                 // The DailyReport parameters are 0 followed by the logged-in
                                 // user's person code, in that order.
                                 Thread_No = ClsExcute.NextProcess(DataTableName.DailyReport);
                                 ClsExcute.ProcControlPara[Thread_No].IntExecParameter.Add(0);
                                 ClsExcute.ProcControlPara[Thread_No].IntExecParameter.Add(CommonMotions.LoginUserData.PersonCode);
                                 break;
-                            case 9://開発室：積算検討（資材）登録
+                            case 9://出勤管理
                                 Thread_No = ClsExcute.NextProcess(DataTableName.DevelopMaterial);
                                 break;
                         }

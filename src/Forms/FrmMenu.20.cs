@@ -517,11 +517,11 @@ namespace ProcessManagement.Forms
             ProcessManagementMG             = (int)ClsExcute.ProcessExecuteNo.ApprovalList,
             OrderProcInput                  = (int)ClsExcute.ProcessExecuteNo.ConstructionJoin,
             EstimateProcInput               = (int)ClsExcute.ProcessExecuteNo.MainMenu,
-            ConstructionProcAdministrate    = (int)ClsExcute.ProcessExecuteNo.MainMenu,
+            ConstructionProcAdministrate    = (int)ClsExcute.ProcessExecuteNo.DepartmentLedgerList,
             ConstructionLedger              = (int)ClsExcute.ProcessExecuteNo.LedgerList,
-            ConstructionLedgerList          = (int)ClsExcute.ProcessExecuteNo.DepartmentLedgerList,
-            DailyReport                     = (int)ClsExcute.ProcessExecuteNo.DRWork,
-            DevelopMaterial                 = (int)ClsExcute.ProcessExecuteNo.MainMenu,
+            ConstructionLedgerList          = (int)ClsExcute.ProcessExecuteNo.DailyReportList,
+            DailyReport                     = (int)ClsExcute.ProcessExecuteNo.TAndPCosts,
+            DevelopMaterial                 = (int)ClsExcute.ProcessExecuteNo.AttendanceList,
             Action                          = (int)ClsExcute.ProcessExecuteNo.ActionSchedule,
             ActionCollectManage             = (int)ClsExcute.ProcessExecuteNo.VehicleReservation,
             DocGroup                        = (int)ClsExcute.ProcessExecuteNo.MainMenu,
@@ -530,9 +530,9 @@ namespace ProcessManagement.Forms
             ReceiptInspection               = (int)ClsExcute.ProcessExecuteNo.RequestInputList,
             EndingProceProcInput            = (int)ClsExcute.ProcessExecuteNo.RequestPrintList,
             DeliveInspection                = (int)ClsExcute.ProcessExecuteNo.BillingStatus,
-            StockProperty                   = (int)ClsExcute.ProcessExecuteNo.RequestStatus,
+            StockProperty                   = (int)ClsExcute.ProcessExecuteNo.PaymentConfirmation,
             ConstructionCompleIFacePrintPage = (int)ClsExcute.ProcessExecuteNo.PaymentList,
-            CorrectionProcInput             = (int)ClsExcute.ProcessExecuteNo.MainMenu,
+            CorrectionProcInput             = (int)ClsExcute.ProcessExecuteNo.DepartmentCost,
         }
 
         /// <summary>

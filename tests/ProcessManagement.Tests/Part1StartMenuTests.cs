@@ -125,6 +125,26 @@ namespace ProcessManagement.Tests
             Assert.Empty(ClsExcute.ProcControlPara);
         }
 
+        /// <summary>The dispatch hands on what the menu and the purchase-order petition queue.</summary>
+        [Fact]
+        public void Dispatch_HandsThePaymentListNoticeCalendarAndPetitionTheirParameters()
+        {
+            TestDatabase.Initialize();
+            MethodInfo create = typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic);
+            Func<ClsExcute.ProcessExecuteNo, int[], Form> open = (no, ints) =>
+            {
+                ProcessParameter para = new ProcessParameter { ProcNo = (int)no };
+                para.IntExecParameter.AddRange(ints);
+                return (Form)create.Invoke(null, new object[] { para });
+            };
+            using (FrmReqSumList pay = (FrmReqSumList)open(ClsExcute.ProcessExecuteNo.PaymentList, new[] { 0, 1, 7 }))
+                Assert.Equal("0:1:7", pay.StartSourceFlg + ":" + pay.Labourkind + ":" + pay.PayPersonCode);
+            using (FrmDRWorkCalender cal = (FrmDRWorkCalender)open(ClsExcute.ProcessExecuteNo.NoticeCalendar, new[] { 8 }))
+                Assert.Equal(8, cal.ExceNo);
+            using (FrmApprovalScreen app = (FrmApprovalScreen)open(ClsExcute.ProcessExecuteNo.ApprovalScreen, new[] { s_Code, 4, 1, 11, 12 }))
+                Assert.Equal(new[] { 11, 12 }, app.PurchaseOrderSeqNo);
+        }
+
         [Fact]
         public void Copy_AsContinuationTakesTheNextBranchAndAsNewTakesANewCode()
         {

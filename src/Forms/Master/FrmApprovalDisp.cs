@@ -38,7 +38,7 @@ namespace ProcessManagement.Forms.Master
             ConstructionBudget = 3,         // 工事予算書承認
             ExportOrder = 4,                // 注文書承認
             BillofRequest = 5,              // 請求承認
-            BillofRequestCancel = 6,        // 請求取消
+            BillofRequestCancel = 25,       // 請求取消
             LaborPayment = 11,              // 手間支払承認
             CoopCompanyPayment = 12,        // 業者支払承認
         }
