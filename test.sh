@@ -31,11 +31,14 @@ if [ "$(mysql -uroot -N -e 'SELECT @@lower_case_table_names')" != "1" ]; then
 fi
 db/setup.sh || exit 1
 
-export DISPLAY="${DISPLAY:-:99}"
-if ! xdpyinfo >/dev/null 2>&1 && [ ! -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
-  (Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &)
-  sleep 2
-fi
+# A display of its own: Xvfb picks a free number and writes it once it accepts clients.
+XFD="$(mktemp)"
+Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>"$XFD" >/dev/null 2>&1 &
+XPID=$!
+trap 'kill $XPID 2>/dev/null; rm -f "$XFD"' EXIT
+for _ in $(seq 1 100); do [ -s "$XFD" ] && break; sleep 0.2; done
+[ -s "$XFD" ] || { echo "Xvfb did not start"; exit 1; }
+export DISPLAY=":$(head -1 "$XFD")"
 
 dotnet build tests/ProcessManagement.Tests/ProcessManagement.Tests.csproj -c Release -nologo -v q -clp:ErrorsOnly || exit 1
 
