@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using log4net;
 using MySql.Data.MySqlClient;
@@ -21,6 +22,9 @@ namespace ProcessManagement.DB.MySql
         private MySqlConnection m_Connection = null;
         /// <summary>トランザクション</summary>
         private MySqlTransaction m_Transaction = null;
+
+        /// <summary>次に実行するSQL文のパラメータ（実行後に空になる）</summary>
+        private readonly List<MySqlParameter> m_Parameters = new List<MySqlParameter>();
 
         /// <summary>
         /// 接続文字列を受け取りクラスを初期化する
@@ -117,6 +121,14 @@ namespace ProcessManagement.DB.MySql
         }
 
         /// <summary>
+        /// 次に実行するSQL文のパラメータを加える
+        /// </summary>
+        public void AddParameter(string Name, object Value)
+        {
+            m_Parameters.Add(new MySqlParameter(Name, Value));
+        }
+
+        /// <summary>
         /// SELECT文を実行し、1行を object[] として結果に追加する
         /// </summary>
         /// <param name="strSQL">SQL文</param>
@@ -128,13 +140,16 @@ namespace ProcessManagement.DB.MySql
             {
                 if (bConnect) connect();
                 using (MySqlCommand cmd = new MySqlCommand(strSQL, m_Connection, m_Transaction))
-                using (MySqlDataReader reader = cmd.ExecuteReader())
                 {
-                    while (reader.Read())
+                    cmd.Parameters.AddRange(m_Parameters.ToArray());
+                    using (MySqlDataReader reader = cmd.ExecuteReader())
                     {
-                        object[] row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        arData.Add(row);
+                        while (reader.Read())
+                        {
+                            object[] row = new object[reader.FieldCount];
+                            reader.GetValues(row);
+                            arData.Add(row);
+                        }
                     }
                 }
                 return true;
@@ -146,6 +161,7 @@ namespace ProcessManagement.DB.MySql
             }
             finally
             {
+                m_Parameters.Clear();
                 // 開始中のトランザクションはこの呼出で閉じない（commit/rollbackまで同じ接続で続ける）
                 if (bConnect && m_Transaction == null) close();
             }
@@ -163,6 +179,7 @@ namespace ProcessManagement.DB.MySql
                 if (bConnect) connect();
                 using (MySqlCommand cmd = new MySqlCommand(strSQL, m_Connection, m_Transaction))
                 {
+                    cmd.Parameters.AddRange(m_Parameters.ToArray());
                     cmd.ExecuteNonQuery();
                 }
                 return true;
@@ -174,6 +191,7 @@ namespace ProcessManagement.DB.MySql
             }
             finally
             {
+                m_Parameters.Clear();
                 // 開始中のトランザクションはこの呼出で閉じない（commit/rollbackまで同じ接続で続ける）
                 if (bConnect && m_Transaction == null) close();
             }

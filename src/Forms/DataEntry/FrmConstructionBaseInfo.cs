@@ -140,7 +140,8 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 List<PersonInChargeMaster> persons = new List<PersonInChargeMaster>();
-                personDB.SelectAction(string.Format(" Where DeleteFlg = {0} Order By DisplayOrder ASC", CommonDefine.s_DeleteFlgOff), ref persons, true);
+                personDB.AddParameter("@DeleteFlg", CommonDefine.s_DeleteFlgOff);
+                personDB.SelectAction(" Where DeleteFlg = @DeleteFlg Order By DisplayOrder ASC", ref persons, true);
                 List<KeyValuePair<int, string>> list = new List<KeyValuePair<int, string>>();
                 list.Add(new KeyValuePair<int, string>(0, ""));
                 foreach (PersonInChargeMaster rec in persons)

@@ -151,10 +151,13 @@ namespace ProcessManagement.Forms.DataEntry
         /// <summary>
         /// 対象月の検索条件
         /// </summary>
-        private string CreateMonthWhere(DateTime First)
+        private string CreateMonthWhere(IOAttendanceDailyData dailyDB, DateTime First)
         {
-            return string.Format(" Where PersonCode = {0} And DATE(AttendanceDate) BETWEEN DATE('{1}') And DATE('{2}') And SeqNo = {3}",
-                                 PersonCode, First.ToString("yyyy/MM/dd"), First.AddMonths(1).AddDays(-1).ToString("yyyy/MM/dd"), s_SeqNo);
+            dailyDB.AddParameter("@PersonCode", PersonCode);
+            dailyDB.AddParameter("@First", First);
+            dailyDB.AddParameter("@Last", First.AddMonths(1).AddDays(-1));
+            dailyDB.AddParameter("@SeqNo", s_SeqNo);
+            return " Where PersonCode = @PersonCode And DATE(AttendanceDate) BETWEEN @First And @Last And SeqNo = @SeqNo";
         }
 
         /// <summary>
@@ -167,7 +170,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 DateTime First = dtpMonth.Value.Date.AddDays(1 - dtpMonth.Value.Day);
                 List<AttendanceDailyData> list = new List<AttendanceDailyData>();
-                dailyDB.SelectAction(CreateMonthWhere(First), ref list, true);
+                dailyDB.SelectAction(CreateMonthWhere(dailyDB, First), ref list, true);
 
                 dgvDays.Rows.Clear();
                 CultureInfo ci = new CultureInfo("ja-JP");
@@ -228,7 +231,7 @@ namespace ProcessManagement.Forms.DataEntry
                 DateTime First = dtpMonth.Value.Date.AddDays(1 - dtpMonth.Value.Day);
                 dailyDB.connect();
                 dailyDB.beginTran();
-                if (!dailyDB.DeleteAction(CreateMonthWhere(First), false))
+                if (!dailyDB.DeleteAction(CreateMonthWhere(dailyDB, First), false))
                 {
                     dailyDB.rollback();
                     return false;

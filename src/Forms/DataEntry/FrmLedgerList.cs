@@ -214,8 +214,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(", L.TotalPayment, L.GrossProfit, L.ComplateFlg");
                 strSQL.Append(" FROM ConstructionLedger AS L");
                 strSQL.Append(" INNER JOIN ConstructionBaseInfo AS A ON A.ConstructionCode = L.ConstructionCode");
-                strSQL.AppendFormat(" LEFT JOIN ConstructionBaseInfoDetail AS D ON D.ConstructionCode = A.ConstructionCode AND D.DetailNo = {0}",
-                                    (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
+                strSQL.Append(" LEFT JOIN ConstructionBaseInfoDetail AS D ON D.ConstructionCode = A.ConstructionCode AND D.DetailNo = @DetailNo");
                 strSQL.Append(" LEFT JOIN PersonInChargeMaster AS P ON P.PersonCode = A.ConstructionPersonCode");
                 strSQL.AppendFormat(" WHERE A.{0} = @Period", CommonMotions.BasePeriodYear() ? "ConstructionPeriod" : "ConstructionYear");
                 strSQL.Append(" AND (@DepCode = 0 OR A.ConstrDepCode = @DepCode)");
@@ -226,6 +225,7 @@ namespace ProcessManagement.Forms.DataEntry
                 using (MySqlConnection con = new MySqlConnection(DBCommon.Instance.DBConnectString))
                 using (MySqlCommand cmd = new MySqlCommand(strSQL.ToString(), con))
                 {
+                    cmd.Parameters.AddWithValue("@DetailNo", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                     cmd.Parameters.AddWithValue("@Period", (int)numUDConstPro.Value);
                     cmd.Parameters.AddWithValue("@DepCode", CommonMotions.cnvInt(cmbDepartment.SelectedValue));
                     cmd.Parameters.AddWithValue("@PersonCode", CommonMotions.cnvInt(cmbConstructionPerson.SelectedValue));

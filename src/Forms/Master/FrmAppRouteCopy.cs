@@ -49,7 +49,8 @@ namespace ProcessManagement.Forms.Master
             try
             {
                 List<DepartmentMaster> lstDep = new List<DepartmentMaster>();
-                ioDepartment.SelectAction(string.Format(" Where DeleteFlg = {0} Order By DisplayOrder", (int)CommonDefine.DeleteFlg.OFF), ref lstDep, true);
+                ioDepartment.AddParameter("@DeleteFlg", (int)CommonDefine.DeleteFlg.OFF);
+                ioDepartment.SelectAction(" Where DeleteFlg = @DeleteFlg Order By DisplayOrder", ref lstDep, true);
                 List<KeyValuePair<int, string>> lstCombo = lstDep.Select(x => new KeyValuePair<int, string>(x.DepartmentCode, x.DepartmentString)).ToList();
                 ComboBoxAction.InitDataSetCombBox(cmbDepartment, lstCombo, true);
                 ComboBoxAction.InitDataSetCombBox(cmbApproval, ClsExcute.AppovalList.ToList(), true);

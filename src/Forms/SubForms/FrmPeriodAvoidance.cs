@@ -86,7 +86,8 @@ namespace ProcessManagement.Forms.SubForms
         /// </summary>
         private string CreateKeyString(IOPeriodAvoidance io, int ConstructionCode, int StatusFlg)
         {
-            return io.CreatePrimarykeyString(ConstructionCode) + string.Format(" And ConstructionStatusFlg = {0}", StatusFlg);
+            io.AddParameter("@StatusFlg", StatusFlg);
+            return io.CreatePrimarykeyString(ConstructionCode) + " And ConstructionStatusFlg = @StatusFlg";
         }
 
         /// <summary>
