@@ -114,6 +114,7 @@ namespace ProcessManagement.Tests
                 Row("SELECT PersonName, PersonNameKana, PassWord, SecCode, DepartmentCode FROM PersonInChargeMaster WHERE PersonCode = {0}", first).Select(v => v is string ? v : (object)CommonMotions.cnvInt(v)).ToArray());
             Assert.Equal("一級建築士", Row("SELECT Qualification, DCode, QCode FROM PersonQualification WHERE PersonCode = {0}", second)[0]);
             Assert.Equal(300000, CommonMotions.cnvInt(Row("SELECT MonthlySalary FROM PersonSalaryMaster WHERE PersonCode = {0}", first)[0]));
+            Assert.Equal(300000, CommonMotions.cnvInt(Row("SELECT MonthlySalary FROM PersonInChargeMaster WHERE PersonCode = {0}", first)[0]));
             Assert.Equal(1, CommonMotions.cnvInt(Row("SELECT DepartmentCode FROM ChgChargeDep WHERE PersonCode = {0}", second)[0]));
 
             Select(frm, first);

@@ -74,7 +74,9 @@ namespace ProcessManagement.DB.MySql
         {
             try
             {
-                m_Transaction = m_Connection.BeginTransaction();
+                // 一つの処理が複数のI/Oクラス（接続）に分かれて更新するため、
+                // 他の接続で確定前の更新も読む
+                m_Transaction = m_Connection.BeginTransaction(System.Data.IsolationLevel.ReadUncommitted);
                 return true;
             }
             catch (Exception ex)
