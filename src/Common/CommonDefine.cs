@@ -502,7 +502,7 @@ namespace ProcessManagement.Common
         {
             /// <summary>お知らせ入力</summary>
             ProcMessBoardAdd = 49,
-            ProcMessBoardEntry = 49,
+            ProcMessBoardEntry = (int)ClsExcute.ProcessExecuteNo.MessageReader,
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Forms;
 using ProcessManagement.Forms.DataEntry;
 using ProcessManagement.Forms.Master;
+using ProcessManagement.Forms.SubForms;
 using Xunit;
 
 namespace ProcessManagement.Tests
@@ -127,7 +128,7 @@ namespace ProcessManagement.Tests
 
         /// <summary>The dispatch hands on what the menu and the purchase-order petition queue.</summary>
         [Fact]
-        public void Dispatch_HandsThePaymentListNoticeCalendarAndPetitionTheirParameters()
+        public void Dispatch_HandsThePaymentListNoticeCalendarPetitionAndMessageTheirParameters()
         {
             TestDatabase.Initialize();
             MethodInfo create = typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic);
@@ -143,6 +144,28 @@ namespace ProcessManagement.Tests
                 Assert.Equal(8, cal.ExceNo);
             using (FrmApprovalScreen app = (FrmApprovalScreen)open(ClsExcute.ProcessExecuteNo.ApprovalScreen, new[] { s_Code, 4, 1, 11, 12 }))
                 Assert.Equal(new[] { 11, 12 }, app.PurchaseOrderSeqNo);
+            // a message chosen on the menu opens in the reader with record, branch and writer
+            using (FrmMessageBoardReader msg = (FrmMessageBoardReader)open((ClsExcute.ProcessExecuteNo)CommonDefine.ProcNum.ProcMessBoardEntry, new[] { 5, 0, 2 }))
+                Assert.Equal("5:0:2", msg.RecordNumber + ":" + msg.BranchNumber + ":" + msg.WritingCode);
+        }
+
+        /// <summary>A new construction keeps its name and the persons' department names that the lists read.</summary>
+        [Fact]
+        public void BaseInfo_NewConstructionSavesItsNameAndDepartments()
+        {
+            TestDatabase.Initialize();
+            using (FrmConstructionBaseInfo frm = new FrmConstructionBaseInfo())
+            {
+                frm.Show();
+                ((TextBox)Field(frm, "txtConstructionName")).Text = "P1新規工事";
+                ((ComboBox)Field(frm, "cmbSalesPerson")).SelectedValue = 1;
+                ((ComboBox)Field(frm, "cmbConstrPerson")).SelectedValue = 1;
+                Assert.True((bool)Call(frm, "DataEntry"));
+                Assert.Equal("P1新規工事", Name(frm.ConstructionCode));
+                ConstructionBaseInfoDetail dep = new ConstructionBaseInfoDetail();
+                new IOConstructionBaseInfoDetail().SelectAction(string.Format(" Where ConstructionCode = {0} And DetailNo = 102", frm.ConstructionCode), ref dep);
+                Assert.Equal("工事部", dep.DetailString);
+            }
         }
 
         [Fact]

@@ -221,6 +221,26 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void EstimatePrintListsTheLinesWithTheGrandTotal()
+        {
+            const int code = 2024020110;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 0);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimatePrint frm = new FrmEstimatePrint { ConstructionCode = code };
+                frm.Show();
+                Assert.Equal(6, Part2Ui.Find<DataGridView>(frm, "dgvEstimate").Rows.Count);
+                Assert.Equal("23,100", Part2Ui.Find<Label>(frm, "lblTotal").Text);
+
+                // printing records the submission date, which the print list shows as 印刷済
+                ui.On("FrmPrintConfirmation", d => Part2Ui.Find<Button>(d, "btnPrint").PerformClick());
+                Part2Ui.Find<Button>(frm, "btnPrint").PerformClick();
+            }
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Part2Ui.Row("SELECT EstimatesSubmittedDate FROM constructionbaseinfo WHERE ConstructionCode = " + code)[0]));
+        }
+
+        [Fact]
         public void EstimateInputRowWithAmountButNoUnitGivesInputErrorAndSavesNothing()
         {
             const int code = 2024020102;

@@ -208,6 +208,8 @@ namespace ProcessManagement.Tests
                 DataGridViewEX dgv = Field<DataGridViewEX>(frm, "dgvAllDisplay");
                 DataGridViewRow expense = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "1-1");
                 Assert.Equal("200,000", expense.Cells[(int)FrmConstructionLedger.GridColumn.DspPayment].Value);
+                // the labour groups 9 to 11 stand under one title again
+                Assert.Single(dgv.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[(int)FrmConstructionLedger.GridColumn.TitleName].Value) == "人　　件　　費");
                 Assert.True(frm.Enabled);
             }
         }

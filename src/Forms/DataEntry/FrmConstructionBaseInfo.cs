@@ -23,13 +23,15 @@ namespace ProcessManagement.Forms.DataEntry
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
-        /// 登録する明細（工事名称・発注者名・施工場所）
+        /// 登録する明細（工事名称・発注者名・施工場所、一覧が読む営業部署名・工事部署名）
         /// </summary>
         private static readonly ConstructionBaseInfoDetail.DataNoDef[] s_DetailNo = new ConstructionBaseInfoDetail.DataNoDef[]
         {
             ConstructionBaseInfoDetail.DataNoDef.ConstructionName,
             ConstructionBaseInfoDetail.DataNoDef.OrderersName,
             ConstructionBaseInfoDetail.DataNoDef.ConstructionPlace1,
+            ConstructionBaseInfoDetail.DataNoDef.SalesDepartmentName,
+            ConstructionBaseInfoDetail.DataNoDef.ConstrDepartmentName,
         };
 
         /// <summary>
@@ -186,7 +188,7 @@ namespace ProcessManagement.Forms.DataEntry
                 SetDate(dtpEndDate, m_BaseInfo.EndDate);
 
                 TextBox[] texts = new TextBox[] { txtConstructionName, txtOrderersName, txtPlace };
-                for (int i = 0; i < s_DetailNo.Length; i++)
+                for (int i = 0; i < texts.Length; i++)
                 {
                     ConstructionBaseInfoDetail detail = new ConstructionBaseInfoDetail();
                     if (ConstructionCode != 0 && detailDB.SelectAction(detailDB.CreatePrimarykeyString(ConstructionCode, (int)s_DetailNo[i]), ref detail, true))
@@ -262,13 +264,14 @@ namespace ProcessManagement.Forms.DataEntry
                 detailDB.beginTran();
                 bool bResult = bNew ? baseDB.InsertAction(m_BaseInfo, false)
                                     : baseDB.UpdateAction(baseDB.CreatePrimarykeyString(ConstructionCode), m_BaseInfo, false);
-                TextBox[] texts = new TextBox[] { txtConstructionName, txtOrderersName, txtPlace };
+                string[] strings = new string[] { txtConstructionName.Text, txtOrderersName.Text, txtPlace.Text,
+                                                  GetDepartmentName(m_BaseInfo.SalesDepCode), GetDepartmentName(m_BaseInfo.ConstrDepCode) };
                 for (int i = 0; i < s_DetailNo.Length && bResult; i++)
                 {
                     ConstructionBaseInfoDetail detail = new ConstructionBaseInfoDetail();
                     detail.ConstructionCode = ConstructionCode;
                     detail.DetailNo = (int)s_DetailNo[i];
-                    detail.DetailString = texts[i].Text;
+                    detail.DetailString = strings[i];
                     bResult = detailDB.DeleteAction(detailDB.CreatePrimarykeyString(ConstructionCode, detail.DetailNo), false)
                               && detailDB.InsertAction(detail, false);
                 }
@@ -305,6 +308,17 @@ namespace ProcessManagement.Forms.DataEntry
             PersonInChargeMaster rec = new PersonInChargeMaster();
             if (PersonCode < 1 || !personDB.SelectAction(personDB.CreatePrimarykeyString(PersonCode), ref rec, true)) return 0;
             return rec.DepartmentCode;
+        }
+
+        /// <summary>
+        /// 部署名
+        /// </summary>
+        private static string GetDepartmentName(int DepartmentCode)
+        {
+            IOMDepartment depDB = new IOMDepartment();
+            DepartmentMaster rec = new DepartmentMaster();
+            if (DepartmentCode < 1 || !depDB.SelectAction(depDB.CreatePrimarykeyString(DepartmentCode), ref rec, true)) return string.Empty;
+            return rec.DepartmentString;
         }
         #endregion
     }

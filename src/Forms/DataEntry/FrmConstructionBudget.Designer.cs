@@ -487,23 +487,23 @@ namespace ProcessManagement.Forms.DataEntry
             this.pnlApproval.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pnlApproval.Location = new System.Drawing.Point(816, 132);
             this.pnlApproval.Name = "pnlApproval";
-            this.pnlApproval.Size = new System.Drawing.Size(440, 30);
+            this.pnlApproval.Size = new System.Drawing.Size(262, 34);
             // 
             // lblApprovalCount
             // 
             this.lblApprovalCount.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lblApprovalCount.Location = new System.Drawing.Point(4, 4);
+            this.lblApprovalCount.Location = new System.Drawing.Point(205, 3);
             this.lblApprovalCount.Name = "lblApprovalCount";
-            this.lblApprovalCount.Size = new System.Drawing.Size(120, 20);
+            this.lblApprovalCount.Size = new System.Drawing.Size(50, 24);
             // 
             // btnPetition
             // 
             this.btnPetition.BackColor = System.Drawing.Color.Green;
             this.btnPetition.ForeColor = System.Drawing.Color.White;
             this.btnPetition.UseVisualStyleBackColor = false;
-            this.btnPetition.Location = new System.Drawing.Point(128, 0);
+            this.btnPetition.Location = new System.Drawing.Point(3, 3);
             this.btnPetition.Name = "btnPetition";
-            this.btnPetition.Size = new System.Drawing.Size(150, 28);
+            this.btnPetition.Size = new System.Drawing.Size(100, 24);
             this.btnPetition.TabIndex = 9;
             this.btnPetition.Text = "承認申請";
             this.btnPetition.Click += new System.EventHandler(this.btnPetition_Click);
@@ -513,9 +513,9 @@ namespace ProcessManagement.Forms.DataEntry
             this.btnApproval.BackColor = System.Drawing.Color.Green;
             this.btnApproval.ForeColor = System.Drawing.Color.White;
             this.btnApproval.UseVisualStyleBackColor = false;
-            this.btnApproval.Location = new System.Drawing.Point(282, 0);
+            this.btnApproval.Location = new System.Drawing.Point(104, 3);
             this.btnApproval.Name = "btnApproval";
-            this.btnApproval.Size = new System.Drawing.Size(150, 28);
+            this.btnApproval.Size = new System.Drawing.Size(100, 24);
             this.btnApproval.TabIndex = 10;
             this.btnApproval.Text = "承　認";
             this.btnApproval.Click += new System.EventHandler(this.btnApproval_Click);
@@ -529,16 +529,16 @@ namespace ProcessManagement.Forms.DataEntry
             this.pnlApprovalButton.Visible = false;
             this.pnlApprovalButton.Location = new System.Drawing.Point(816, 132);
             this.pnlApprovalButton.Name = "pnlApprovalButton";
-            this.pnlApprovalButton.Size = new System.Drawing.Size(440, 30);
+            this.pnlApprovalButton.Size = new System.Drawing.Size(262, 34);
             // 
             // btnOnApproval
             // 
             this.btnOnApproval.BackColor = System.Drawing.Color.Green;
             this.btnOnApproval.ForeColor = System.Drawing.Color.White;
             this.btnOnApproval.UseVisualStyleBackColor = false;
-            this.btnOnApproval.Location = new System.Drawing.Point(4, 0);
+            this.btnOnApproval.Location = new System.Drawing.Point(5, 3);
             this.btnOnApproval.Name = "btnOnApproval";
-            this.btnOnApproval.Size = new System.Drawing.Size(140, 28);
+            this.btnOnApproval.Size = new System.Drawing.Size(83, 24);
             this.btnOnApproval.TabIndex = 11;
             this.btnOnApproval.Text = "承認する";
             this.btnOnApproval.Click += new System.EventHandler(this.btnOnApproval_Click);
@@ -548,9 +548,9 @@ namespace ProcessManagement.Forms.DataEntry
             this.btnOnHold.BackColor = System.Drawing.Color.Orange;
             this.btnOnHold.ForeColor = System.Drawing.Color.White;
             this.btnOnHold.UseVisualStyleBackColor = false;
-            this.btnOnHold.Location = new System.Drawing.Point(148, 0);
+            this.btnOnHold.Location = new System.Drawing.Point(89, 3);
             this.btnOnHold.Name = "btnOnHold";
-            this.btnOnHold.Size = new System.Drawing.Size(140, 28);
+            this.btnOnHold.Size = new System.Drawing.Size(83, 24);
             this.btnOnHold.TabIndex = 12;
             this.btnOnHold.Text = "保　留";
             this.btnOnHold.Click += new System.EventHandler(this.btnOnHold_Click);
@@ -560,9 +560,9 @@ namespace ProcessManagement.Forms.DataEntry
             this.btnNotApproval.BackColor = System.Drawing.Color.Red;
             this.btnNotApproval.ForeColor = System.Drawing.Color.White;
             this.btnNotApproval.UseVisualStyleBackColor = false;
-            this.btnNotApproval.Location = new System.Drawing.Point(292, 0);
+            this.btnNotApproval.Location = new System.Drawing.Point(173, 3);
             this.btnNotApproval.Name = "btnNotApproval";
-            this.btnNotApproval.Size = new System.Drawing.Size(140, 28);
+            this.btnNotApproval.Size = new System.Drawing.Size(83, 24);
             this.btnNotApproval.TabIndex = 13;
             this.btnNotApproval.Text = "不承認";
             this.btnNotApproval.Click += new System.EventHandler(this.btnNotApproval_Click);

@@ -579,8 +579,7 @@ namespace ProcessManagement.Forms.DataEntry
         }
 
         /// <summary>
-        /// Reports whether a row whose first cell reads as 4 already exists, which is taken to mean
-        /// the block 4 title is present.
+        /// Reports whether the block 4 title row (group 4, title flag "1") already exists.
         /// </summary>
         private bool CheckPaymentTitle()
         {
@@ -590,7 +589,7 @@ namespace ProcessManagement.Forms.DataEntry
                 bool found = false;
                 foreach (DataGridViewRow row in dgv.Rows)
                 {
-                    if (CommonMotions.cnvInt(row.Cells[0].Value) == 4)
+                    if (CommonMotions.cnvInt(row.Cells[(int)GridColumn.GroupCount].Value) == 4 && CommonMotions.cnvString(row.Cells[(int)GridColumn.GroupTitle].Value) == "1")
                     {
                         found = true;
                         break;

@@ -74,7 +74,7 @@ namespace ProcessManagement.Forms.DataEntry
                 foreach (EstimateData rec in m_EstimateList)
                 {
                     dgvEstimate.Rows.Add(rec.LineCount, rec.ItemName, rec.SpecName, rec.PriceValue.ToString("#,0"), rec.Note);
-                    Total += rec.PriceValue;
+                    if (rec.FixedItemCode == "E") Total = rec.PriceValue;    // 総計
                 }
                 lblTotal.Text = Total.ToString("#,0");
                 btnPrint.Enabled = m_EstimateList.Count > 0;
@@ -92,7 +92,7 @@ namespace ProcessManagement.Forms.DataEntry
         private void btnPrint_Click(object sender, EventArgs e)
         {
             string Orderer = GetDetailString(ConstructionCode, ConstructionBaseInfoDetail.DataNoDef.OrderersName);
-            OutputExcel(ConstructionCode, "見　積　書", s_SheetName, lblConstructionName.Text, excel =>
+            bool bOutput = OutputExcel(ConstructionCode, "見　積　書", s_SheetName, lblConstructionName.Text, excel =>
             {
                 excel.ExcelCellSet("A1", "御　見　積　書");
                 excel.ExcelCellSet("A3", Orderer + "　御中");
@@ -107,6 +107,8 @@ namespace ProcessManagement.Forms.DataEntry
                     Row++;
                 }
             });
+            // 出力した見積書は見積提出日を記録する（見積書印刷の一覧の「印刷済」）
+            if (bOutput) new IOConstructionBaseInfo().UpdateFeild(ConstructionCode, (int)IOConstructionBaseInfo.TableColumn.EstimatessubmittedDate, DateTime.Today);
         }
 
         private void btnEnd_Click(object sender, EventArgs e)

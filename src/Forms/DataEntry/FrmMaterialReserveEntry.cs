@@ -1810,7 +1810,9 @@ namespace ProcessManagement.Forms.DataEntry
                         if (e.ColumnIndex == (int)DispColumn.RepayPlanDate)
                         {
                             // FormatRepayPlanDate writes back into this same cell, which raises
-                            // this event again for it.
+                            // this event again for it (Mono raises it even for an unchanged value),
+                            // so the recorded position is cleared first and that event is ignored.
+                            m_CheckCol = -1;
                             FormatRepayPlanDate(e);
                         }
                         break;
