@@ -31,10 +31,12 @@ namespace ProcessManagement.Tests
             row.Cells[4].Value = "事務用品";
             row.Cells[11].Value = "文具";
             P8.Call(f, "dgvMaster_CellContentClick", dgv, new DataGridViewCellEventArgs(5, 0));
-            row.Cells[9].Value = "1000";
+            // the amount is typed; leaving the cell works out the amount with tax
             dgv.CurrentCell = row.Cells[9];
-            P8.Call(f, "dgvMaster_CellValidated", dgv, new DataGridViewCellEventArgs(9, 0));
+            dgv.BeginEdit(true);
+            dgv.EditingControl.Text = "1000";
             dgv.CurrentCell = row.Cells[5];
+            Assert.Equal("1,100", row.Cells[10].Value);
             P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
 
             string key = " FROM CostDataOfDepartment WHERE DepartmentCode = 1 AND ConstrYear = " + period;

@@ -37,7 +37,30 @@ namespace ProcessManagement.Forms.CustomControls
         protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
         {
             m_EditTyped = false;
+            DataGridViewCellEventArgs validated = m_PendingValidated;
+            m_PendingValidated = null;
+            if (validated != null && validated.RowIndex == e.RowIndex && validated.ColumnIndex == e.ColumnIndex)
+            {
+                base.OnCellValidated(validated);
+            }
             base.OnCellEndEdit(e);
+        }
+
+        /// <summary>編集終了まで遅らせた CellValidated</summary>
+        private DataGridViewCellEventArgs m_PendingValidated = null;
+
+        /// <summary>
+        /// Mono の DataGridView は入力値を確定する前に CellValidated を起こすため、
+        /// .NET と同じく確定（CellValueChanged）の後になるよう編集終了まで遅らせる。
+        /// </summary>
+        protected override void OnCellValidated(DataGridViewCellEventArgs e)
+        {
+            if (IsCurrentCellInEditMode && Type.GetType("Mono.Runtime") != null)
+            {
+                m_PendingValidated = e;
+                return;
+            }
+            base.OnCellValidated(e);
         }
 
         private void EditingControl_TextChanged(object sender, EventArgs e)
