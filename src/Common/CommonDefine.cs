@@ -103,10 +103,10 @@ namespace ProcessManagement.Common
         /// </summary>
         public enum SecurityRange
         {
-            Anyone = 0,
-            Department,
+            Individual = 0,
             Part,
-            Individual,
+            Department,
+            Anyone,
         }
 
         /// <summary>

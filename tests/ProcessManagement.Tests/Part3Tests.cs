@@ -302,6 +302,15 @@ namespace ProcessManagement.Tests
             Seed();
             TestDatabase.Execute("INSERT IGNORE INTO OrderersMaster (OrderCotegory, OrderersCode, OrderersName1, OrderersName2) VALUES (1, 1, '見本不動産', '株式会社')");
             TestDatabase.Execute("UPDATE OrderersMaster SET EntryDate = NOW(), UpdateDate = NOW() WHERE EntryDate IS NULL");
+            // a user whose range is all departments picks both the department and the person
+            SecurityMaster before = CommonMotions.LoginUserSecurity;
+            CommonMotions.LoginUserSecurity = new SecurityMaster { SecRange = CommonDefine.SecurityRangeList[0].Key };
+            using (FrmConstructionJoin all = new FrmConstructionJoin())
+            {
+                all.Show();
+                Assert.True(Field<ComboBox>(all, "cmbDepartment").Visible && Field<ComboBox>(all, "cmbConstructionPerson").Visible);
+            }
+            CommonMotions.LoginUserSecurity = before;
             using (FrmConstructionJoin frm = new FrmConstructionJoin())
             {
                 frm.Show();
