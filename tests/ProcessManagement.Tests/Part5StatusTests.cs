@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
@@ -57,6 +59,13 @@ namespace ProcessManagement.Tests
                 return true;
             });
             Assert.Equal(new[] { "FrmRequestPrint", "印刷確認" }, texts);
+            // the comment stands below the detail line, under the sheet's own heading row
+            using (XLWorkbook book = new XLWorkbook(Path.Combine(TestDatabase.BinDirectory, "PrintPreview.xlsx")))
+            {
+                IXLWorksheet ws = book.Worksheets.First();
+                Assert.Equal("工事名称", ws.Cell("A11").GetString());
+                Assert.Equal("毎度ありがとうございます", ws.Cell("A14").GetString());
+            }
             Assert.Equal("発注者商事", address);
             object[] invoice = Part5Data.Row("SELECT InvoiceNo, RequestName, TotalAmount, TaxAmount, Comment1 FROM InvoiceData WHERE OrderersDivision = 9 AND OrderersCode = 5");
             Assert.Equal(new object[] { "発注者商事", 330000L, 30000L, "毎度ありがとうございます" }, invoice.Skip(1).Select(x => x is string ? x : (object)Convert.ToInt64(x)).ToArray());

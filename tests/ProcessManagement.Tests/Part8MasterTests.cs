@@ -161,6 +161,19 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void QualificationDivisionTypedIntoABlankRowOfTheOpenedScreenIsSaved()
+        {
+            string from = "FROM QualificationMaster WHERE QCode = 0 AND DeleteFlg = 0 AND Qualification = '試験空行'";
+            TestDatabase.Execute("DELETE " + from);
+            FrmQualificationDivi f = P8.Open(new FrmQualificationDivi());
+            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == "").Cells[2].Value = "試験空行";
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, P8.Count(from));
+            P8.Close(f);
+        }
+
+        [Fact]
         public void QualificationsOfTheChosenDivisionAreAddedRenamedAndFlaggedDeleted()
         {
             TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode = 99");

@@ -399,7 +399,6 @@ namespace ProcessManagement.Forms.DataEntry
             this.dgvPerson.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.personColumn0,
             this.personColumn1});
-            this.dgvPerson.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
             this.dgvPerson.Location = new System.Drawing.Point(0, 0);
             this.dgvPerson.RowHeadersVisible = false;
             this.dgvPerson.Size = new System.Drawing.Size(420, 108);
@@ -420,7 +419,6 @@ namespace ProcessManagement.Forms.DataEntry
             this.alldisplayColumn0,
             this.alldisplayColumn1,
             this.alldisplayColumn2});
-            this.dgvAllDisplay.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
             this.dgvAllDisplay.Location = new System.Drawing.Point(0, 115);
             this.dgvAllDisplay.RowHeadersVisible = false;
             this.dgvAllDisplay.Size = new System.Drawing.Size(980, 345);

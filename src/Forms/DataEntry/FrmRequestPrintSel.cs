@@ -185,13 +185,15 @@ namespace ProcessManagement.Forms.DataEntry
                 excel.ExcelCellSet("A7", "（うち消費税：" + Tax.ToString("#,0") + "）");
                 if (bDatePrint) excel.ExcelCellSet("E3", RequestDate.ToLongDateString());
                 excel.ExcelCellSet("E4", CommonMotions.SystemMasterData.CompanyName1);
-                for (int i = 0; i < Comments.Length; i++) excel.ExcelCellSet("A" + (8 + i % 4).ToString(), Comments[i] ?? string.Empty);
                 int Row = s_DetailStartRow;
                 foreach (RequestHead rec in Targets)
                 {
                     excel.ExcelCellSet("A" + Row, new object[,] { { rec.ReqConstructionName, rec.OrderNo, rec.RequestAmount, rec.TaxAmount, rec.RequestTotalAmount } }, "E" + Row);
                     Row++;
                 }
+                // コメントは明細の下へ1行空けて出力する
+                Row++;
+                foreach (string Comment in Comments) excel.ExcelCellSet("A" + (Row++).ToString(), Comment ?? string.Empty);
             }, Answer);
             if (!bOutput || EditLock) return bOutput;
             return EntryInvoice(Targets, OrdersName, RequestDate, Total, Tax, Comments);

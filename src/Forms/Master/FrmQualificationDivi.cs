@@ -249,7 +249,6 @@ namespace ProcessManagement.Forms.Master
                     // データグリッドビューを編集可
                     this.dgvMaster.ReadOnly = false;
                 }
-                m_StopEvents = true;
             }
             catch (Exception ex)
             {
