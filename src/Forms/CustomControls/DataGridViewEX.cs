@@ -14,6 +14,10 @@ namespace ProcessManagement.Forms.CustomControls
         private int m_CopyHeight = 0;
         /// <summary>編集中のセルに入力があった</summary>
         private bool m_EditTyped = false;
+        /// <summary>編集終了まで遅らせた CellValidated</summary>
+        private DataGridViewCellEventArgs m_PendingValidated = null;
+        /// <summary>Mono で動いている</summary>
+        private static readonly bool s_OnMono = Type.GetType("Mono.Runtime") != null;
 
         #region 編集状態
         /// <summary>
@@ -46,16 +50,13 @@ namespace ProcessManagement.Forms.CustomControls
             base.OnCellEndEdit(e);
         }
 
-        /// <summary>編集終了まで遅らせた CellValidated</summary>
-        private DataGridViewCellEventArgs m_PendingValidated = null;
-
         /// <summary>
         /// Mono の DataGridView は入力値を確定する前に CellValidated を起こすため、
         /// .NET と同じく確定（CellValueChanged）の後になるよう編集終了まで遅らせる。
         /// </summary>
         protected override void OnCellValidated(DataGridViewCellEventArgs e)
         {
-            if (IsCurrentCellInEditMode && Type.GetType("Mono.Runtime") != null)
+            if (IsCurrentCellInEditMode && s_OnMono)
             {
                 m_PendingValidated = e;
                 return;

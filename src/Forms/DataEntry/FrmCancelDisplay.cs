@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using log4net;
 using ProcessManagement.Common;
@@ -104,12 +103,13 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 dgvData.Rows.Clear();
                 List<RemoveRequest> lstRemove = new List<RemoveRequest>();
-                if (!ioRemove.SelectAction(" Order By RemoveDate, RemoveNo", ref lstRemove, true))
+                ioRemove.AddParameter("@ConstrCode", m_ConstrCode);
+                if (!ioRemove.SelectAction(" Where ReqConstructionCode = @ConstrCode Order By RemoveDate, RemoveNo", ref lstRemove, true))
                 {
                     return;
                 }
 
-                foreach (RemoveRequest rec in lstRemove.Where(x => x.ReqConstructionCode == m_ConstrCode))
+                foreach (RemoveRequest rec in lstRemove)
                 {
                     PersonInChargeMaster person = new PersonInChargeMaster();
                     ioPerson.SelectAction(ioPerson.CreatePrimarykeyString(rec.RemovePersonCode), ref person, true);

@@ -165,7 +165,6 @@ namespace ProcessManagement.Forms.DataEntry
         private void DataDisplay()
         {
             IOConstructionBaseInfo baseDB = new IOConstructionBaseInfo();
-            IOConstructionBaseInfoDetail detailDB = new IOConstructionBaseInfoDetail();
             try
             {
                 m_BaseInfo = new ConstructionBaseInfo();
@@ -190,17 +189,12 @@ namespace ProcessManagement.Forms.DataEntry
                 TextBox[] texts = new TextBox[] { txtConstructionName, txtOrderersName, txtPlace };
                 for (int i = 0; i < texts.Length; i++)
                 {
-                    ConstructionBaseInfoDetail detail = new ConstructionBaseInfoDetail();
-                    if (ConstructionCode != 0 && detailDB.SelectAction(detailDB.CreatePrimarykeyString(ConstructionCode, (int)s_DetailNo[i]), ref detail, true))
-                    {
-                        texts[i].Text = detail.DetailString;
-                    }
+                    if (ConstructionCode != 0) texts[i].Text = FrmEstimatePrint.GetDetailString(ConstructionCode, s_DetailNo[i]);
                 }
             }
             finally
             {
                 baseDB.close();
-                detailDB.close();
             }
         }
 

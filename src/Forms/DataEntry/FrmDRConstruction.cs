@@ -669,7 +669,7 @@ namespace ProcessManagement.Forms.DataEntry
         private ArrayList ReadPrintData(IODailyDataConstruction ioReport, DailyDataConstruction DailyRec, string strSelect)
         {
             ArrayList arList = new ArrayList();
-            string strKey = new IODailyDataDetail().CreatePrimarykeyString(DailyRec.PersonCode, DailyRec.DailyDataDate, m_ConstructionCode, 0);
+            string strKey = ioReport.CreatePrimarykeyString(DailyRec.PersonCode, DailyRec.DailyDataDate, m_ConstructionCode);
             ioReport.ExecuteReader(strSelect + strKey + " ORDER BY SEQNO", ref arList, true);
             return arList;
         }

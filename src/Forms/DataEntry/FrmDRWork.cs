@@ -45,11 +45,6 @@ namespace ProcessManagement.Forms.DataEntry
         /// 勤怠日次データの連番
         /// </summary>
         private const int s_SeqNo = 1;
-
-        /// <summary>
-        /// 閉じるときに前の処理へ戻る
-        /// </summary>
-        private bool m_CloseingProcessOn = true;
         #endregion
 
         #region プロパティ
@@ -122,7 +117,7 @@ namespace ProcessManagement.Forms.DataEntry
 
         private void FrmDRWork_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!SubForm && m_CloseingProcessOn)
+            if (!SubForm)
             {
                 ClsExcute.BackProcess();
             }
@@ -155,7 +150,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             dailyDB.AddParameter("@PersonCode", PersonCode);
             dailyDB.AddParameter("@First", First);
-            dailyDB.AddParameter("@Last", First.AddMonths(1).AddDays(-1));
+            dailyDB.AddParameter("@Last", First.EndOfMonth());
             dailyDB.AddParameter("@SeqNo", s_SeqNo);
             return " Where PersonCode = @PersonCode And DATE(AttendanceDate) BETWEEN @First And @Last And SeqNo = @SeqNo";
         }
@@ -168,7 +163,7 @@ namespace ProcessManagement.Forms.DataEntry
             IOAttendanceDailyData dailyDB = new IOAttendanceDailyData();
             try
             {
-                DateTime First = dtpMonth.Value.Date.AddDays(1 - dtpMonth.Value.Day);
+                DateTime First = dtpMonth.Value.Date.BeginOfMonth();
                 List<AttendanceDailyData> list = new List<AttendanceDailyData>();
                 dailyDB.SelectAction(CreateMonthWhere(dailyDB, First), ref list, true);
 
@@ -228,7 +223,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 dgvDays.EndEdit();
-                DateTime First = dtpMonth.Value.Date.AddDays(1 - dtpMonth.Value.Day);
+                DateTime First = dtpMonth.Value.Date.BeginOfMonth();
                 dailyDB.connect();
                 dailyDB.beginTran();
                 if (!dailyDB.DeleteAction(CreateMonthWhere(dailyDB, First), false))

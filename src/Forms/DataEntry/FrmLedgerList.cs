@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using log4net;
-using MySql.Data.MySqlClient;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
-using ProcessManagement.DB.Core;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Forms.ControlsAction;
 
@@ -206,6 +204,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// </summary>
         private void DataDisplay()
         {
+            IOConstructionLedger LedgerDB = new IOConstructionLedger();
             try
             {
                 StringBuilder strSQL = new StringBuilder();
@@ -222,40 +221,38 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append(" ORDER BY A.ConstructionCode");
 
                 dgvList.Rows.Clear();
-                using (MySqlConnection con = new MySqlConnection(DBCommon.Instance.DBConnectString))
-                using (MySqlCommand cmd = new MySqlCommand(strSQL.ToString(), con))
+                LedgerDB.AddParameter("@DetailNo", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
+                LedgerDB.AddParameter("@Period", (int)numUDConstPro.Value);
+                LedgerDB.AddParameter("@DepCode", CommonMotions.cnvInt(cmbDepartment.SelectedValue));
+                LedgerDB.AddParameter("@PersonCode", CommonMotions.cnvInt(cmbConstructionPerson.SelectedValue));
+                ArrayList arList = new ArrayList();
+                if (!LedgerDB.ExecuteReader(strSQL.ToString(), ref arList, true)) return;
+                foreach (object[] data in arList)
                 {
-                    cmd.Parameters.AddWithValue("@DetailNo", (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
-                    cmd.Parameters.AddWithValue("@Period", (int)numUDConstPro.Value);
-                    cmd.Parameters.AddWithValue("@DepCode", CommonMotions.cnvInt(cmbDepartment.SelectedValue));
-                    cmd.Parameters.AddWithValue("@PersonCode", CommonMotions.cnvInt(cmbConstructionPerson.SelectedValue));
-                    con.Open();
-                    using (MySqlDataReader reader = cmd.ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            int nCode = CommonMotions.cnvInt(reader.GetValue(0));
-                            DateTime dtStart = CommonMotions.cnvDate(reader.GetValue(3));
-                            DateTime dtEnd = CommonMotions.cnvDate(reader.GetValue(4));
-                            dgvList.Rows.Add(
-                                CommonMotions.cnvStringCodeFromInt(nCode, "-", 8),
-                                nCode,
-                                CommonMotions.cnvString(reader.GetValue(1)),
-                                CommonMotions.cnvString(reader.GetValue(2)),
-                                dtStart == DateTime.MinValue ? string.Empty : dtStart.ToShortDateString(),
-                                dtEnd == DateTime.MinValue ? string.Empty : dtEnd.ToShortDateString(),
-                                CommonMotions.cnvDouble(reader.GetValue(5)).ToString("#,0"),
-                                CommonMotions.cnvDouble(reader.GetValue(6)).ToString("#,0"),
-                                CommonMotions.cnvDouble(reader.GetValue(7)).ToString("#,0"),
-                                CommonMotions.cnvInt(reader.GetValue(8)) == 1 ? "完了" : string.Empty);
-                        }
-                    }
+                    int nCode = CommonMotions.cnvInt(data[0]);
+                    DateTime dtStart = CommonMotions.cnvDate(data[3]);
+                    DateTime dtEnd = CommonMotions.cnvDate(data[4]);
+                    dgvList.Rows.Add(
+                        CommonMotions.cnvStringCodeFromInt(nCode, "-", 8),
+                        nCode,
+                        CommonMotions.cnvString(data[1]),
+                        CommonMotions.cnvString(data[2]),
+                        dtStart == DateTime.MinValue ? string.Empty : dtStart.ToShortDateString(),
+                        dtEnd == DateTime.MinValue ? string.Empty : dtEnd.ToShortDateString(),
+                        CommonMotions.cnvDouble(data[5]).ToString("#,0"),
+                        CommonMotions.cnvDouble(data[6]).ToString("#,0"),
+                        CommonMotions.cnvDouble(data[7]).ToString("#,0"),
+                        CommonMotions.cnvInt(data[8]) == 1 ? "完了" : string.Empty);
                 }
                 lblCount.Text = dgvList.RowCount.ToString("#,0");
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
+            finally
+            {
+                LedgerDB.close();
             }
         }
 

@@ -126,7 +126,6 @@ namespace ProcessManagement.Forms.DataEntry
         {
             IOMaterialRecordInfo RecordDB = new IOMaterialRecordInfo();
             IOMaterialInfo InfoDB = new IOMaterialInfo();
-            IOConstructionBaseInfoDetail DetailDB = new IOConstructionBaseInfoDetail();
             IOMPersonInCharge PersonDB = new IOMPersonInCharge();
             try
             {
@@ -138,9 +137,6 @@ namespace ProcessManagement.Forms.DataEntry
                 dgvMaster.Rows.Clear();
                 foreach (MaterialRecordInfo Rec in RecordList)
                 {
-                    ConstructionBaseInfoDetail Name = new ConstructionBaseInfoDetail();
-                    DetailDB.SelectAction(DetailDB.CreatePrimarykeyString(Rec.ConstructionCode,
-                        (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName), ref Name, true);
                     PersonInChargeMaster Person = new PersonInChargeMaster();
                     PersonDB.SelectAction(PersonDB.CreatePrimarykeyString(Rec.PersonCode), ref Person, true);
 
@@ -150,7 +146,8 @@ namespace ProcessManagement.Forms.DataEntry
                         ? s_RecKindName[Rec.RecKind] : string.Empty;
                     row.Cells[(int)DispColumn.ConstructionCode].Value = (Rec.ConstructionCode > 0)
                         ? CommonMotions.cnvStringCodeFromInt(Rec.ConstructionCode, "-", 8) : string.Empty;
-                    row.Cells[(int)DispColumn.ConstructionName].Value = Name.DetailString;
+                    row.Cells[(int)DispColumn.ConstructionName].Value =
+                        FrmEstimatePrint.GetDetailString(Rec.ConstructionCode, ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                     row.Cells[(int)DispColumn.PersonName].Value = Person.PersonName;
                     row.Cells[(int)DispColumn.MaterialCount].Value = Rec.MaterialCount.ToString("#,0");
                     row.Cells[(int)DispColumn.RepayPlanDate].Value = (Rec.RepayPlanDate == DateTime.MinValue)
@@ -168,8 +165,6 @@ namespace ProcessManagement.Forms.DataEntry
                 RecordDB = null;
                 InfoDB.close();
                 InfoDB = null;
-                DetailDB.close();
-                DetailDB = null;
                 PersonDB.close();
                 PersonDB = null;
             }

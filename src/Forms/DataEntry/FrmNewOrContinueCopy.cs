@@ -132,21 +132,10 @@ namespace ProcessManagement.Forms.DataEntry
         /// </summary>
         private void DispSourceConstruction()
         {
-            IOConstructionBaseInfoDetail detailDB = new IOConstructionBaseInfoDetail();
-            try
-            {
-                lblSourceCode.Text = (ConstructionCode > 0) ? ConstructionCode.ToString() : string.Empty;
-                lblSourceName.Text = string.Empty;
-                ConstructionBaseInfoDetail detail = new ConstructionBaseInfoDetail();
-                if (ConstructionCode > 0 && detailDB.SelectAction(detailDB.CreatePrimarykeyString(ConstructionCode, (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName), ref detail, true))
-                {
-                    lblSourceName.Text = detail.DetailString;
-                }
-            }
-            finally
-            {
-                detailDB.close();
-            }
+            lblSourceCode.Text = (ConstructionCode > 0) ? ConstructionCode.ToString() : string.Empty;
+            lblSourceName.Text = (ConstructionCode > 0)
+                ? FrmEstimatePrint.GetDetailString(ConstructionCode, ConstructionBaseInfoDetail.DataNoDef.ConstructionName)
+                : string.Empty;
         }
 
         /// <summary>

@@ -347,9 +347,6 @@ namespace ProcessManagement.Forms.DataEntry
         }
 
         /// <summary>
-        /// 使用中のリソースをすべてクリーンアップします。
-        /// </summary>
-        /// <summary>
         /// 主任技術者・安全衛生責任者の選択肢（担当者マスタ）を設定する
         /// </summary>
         private void SetInitcmbPersonInCharge(PurchaseOrderInputPage inputpage)
@@ -508,6 +505,9 @@ namespace ProcessManagement.Forms.DataEntry
             }
         }
 
+        /// <summary>
+        /// 使用中のリソースをすべてクリーンアップします。
+        /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

@@ -346,7 +346,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSql.AppendLine(" on Cbi.CONSTRUCTIONCODE = Pa.CONSTRUCTIONCODE");
                 strSql.AppendLine(" and Am.APPROVALPERSON = Pa.PERSONCODE");
                 strSql.AppendLine(" and Pa.SEQNO > 1");
-                strSql.AppendFormat(" and Pa.APPROVALSTATUS = {0} ", (int)RowsTypeDef.消費税);
+                strSql.AppendFormat(" and Pa.APPROVALSTATUS = {0} ", (int)CommonDefine.ApprovalStatus.Approved);
                 // ConstructionCode is an int, so it is written straight into the SQL text.
                 strSql.AppendFormat("where Cbi.CONSTRUCTIONCODE = {0} ", ConstructionCode);
                 strSql.AppendLine("group by Cbi.PurchaseOrderMailingDate, ");

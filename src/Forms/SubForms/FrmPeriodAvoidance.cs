@@ -8,6 +8,7 @@ using log4net;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
+using ProcessManagement.Forms.DataEntry;
 
 namespace ProcessManagement.Forms.SubForms
 {
@@ -96,7 +97,6 @@ namespace ProcessManagement.Forms.SubForms
         private void FrmPeriodAvoidance_Load(object sender, EventArgs e)
         {
             IOPeriodAvoidance io = new IOPeriodAvoidance();
-            IOConstructionBaseInfoDetail ioDetail = new IOConstructionBaseInfoDetail();
             try
             {
                 List<PeriodAvoidance> list = new List<PeriodAvoidance>();
@@ -115,11 +115,10 @@ namespace ProcessManagement.Forms.SubForms
                 dgvList.Rows.Clear();
                 foreach (KeyValuePair<int, int> key in keys)
                 {
-                    ConstructionBaseInfoDetail detail = new ConstructionBaseInfoDetail();
-                    ioDetail.SelectAction(ioDetail.CreatePrimarykeyString(key.Key, (int)ConstructionBaseInfoDetail.DataNoDef.ConstructionName), ref detail);
+                    string strName = FrmEstimatePrint.GetDetailString(key.Key, ConstructionBaseInfoDetail.DataNoDef.ConstructionName);
                     string strStatus = CommonDefine.ProjectsStatus.ContainsKey(key.Value) ? CommonDefine.ProjectsStatus[key.Value] : string.Empty;
                     bool bAvoid = list.Exists(x => x.ConstructionCode == key.Key && x.ConstructionStatusFlg == key.Value);
-                    dgvList.Rows.Add(bAvoid, CommonMotions.cnvString(key.Key), detail.DetailString, strStatus, key.Value);
+                    dgvList.Rows.Add(bAvoid, CommonMotions.cnvString(key.Key), strName, strStatus, key.Value);
                 }
             }
             catch (Exception ex)
@@ -129,7 +128,6 @@ namespace ProcessManagement.Forms.SubForms
             finally
             {
                 io.close();
-                ioDetail.close();
             }
         }
 
