@@ -1107,7 +1107,7 @@ CREATE TABLE IF NOT EXISTS HelpPage (
   HelpFilePath VARCHAR(255) NOT NULL DEFAULT '',
   EntryDate DATETIME NULL DEFAULT NULL,
   UpdateDate DATETIME NULL DEFAULT NULL,
-  PRIMARY KEY (ProcessNo)
+  PRIMARY KEY (ProcessNo, HelpPageNo)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- IOMHolidayCalender
@@ -2416,3 +2416,41 @@ VALUES (1, 0, NOW(), NOW());
 INSERT IGNORE INTO TermMaster (ConstructionStatusFlg, FieldNo, SeqNo, DisplayOrder, CheckSchdule, TermDays,
   SendTitile, SendMessage, BackColor, ForeColor, EntryDate, UpdateDate)
 VALUES (0, 2, 1, 1, 1, 3, '見積提出期限', '見積提出期限が近づいています。', '0xFFFFC0', '0x000000', NOW(), NOW());
+
+-- Masters that no screen of the program maintains, in their plainest rows, so that the
+-- estimate, the construction screen and the payment and deposit screens start on a fresh
+-- database. Two construction types, one public (PublicFlg 1), the other private (0).
+INSERT IGNORE INTO ConstructionTypeMaster (TypeCode, DisplayOrder, NameString, PublicFlg, RepairFlg, SecRank,
+  ExpensesLink, CompanyProp, DeleteFlg, EntryDate, UpdateDate)
+VALUES (1, 1, '民間工事', 0, 0, 0, 0, 0, 0, NOW(), NOW()),
+       (2, 2, '公共工事', 1, 0, 0, 0, 0, 0, NOW(), NOW());
+
+-- Two orderers of order category 1, with the names and address that the deposit screens show.
+INSERT IGNORE INTO OrderersMaster (OrderCotegory, OrderersCode, DisplayOrder, OrderFlg, CorporateStatusName,
+  CorporateStatusPoint, OrderersName1, OrderersName2, DepartmentName, ChargePersonName, ZipCode, Address1,
+  Address2, Address3, PhoneNumber, FaxNumber, MailAddress, Note, PersonCode, DeleteFlg, EntryDate, UpdateDate)
+VALUES (1, 1, 1, 0, '株式会社', 0, '見本商事株式会社', '', '総務部', '', '100-0001', '東京都千代田区', '1-1', '',
+        '03-0000-0001', '', '', '', 0, 0, NOW(), NOW()),
+       (1, 2, 2, 0, '株式会社', 0, '見本不動産株式会社', '', '管理部', '', '100-0002', '東京都千代田区', '2-2', '',
+        '03-0000-0002', '', '', '', 0, 0, NOW(), NOW());
+
+-- The estimate's components (大項目), their items (中項目) and the items' specifications
+-- (小項目) with units and unit prices.
+INSERT IGNORE INTO ComponentMaster (ComponentCode, DisplayOrder, ComponentName, SubitemsFlg, DirectInputFlg,
+  MyExpensesFlg, DeleteFlg, EntryDate, UpdateDate)
+VALUES (1, 1, '建築工事', 1, 0, 0, 0, NOW(), NOW()),
+       (2, 2, '設備工事', 1, 0, 0, 0, NOW(), NOW());
+INSERT IGNORE INTO ConstructionItemMaster (ItemCode, DisplayOrder, ItemName, SubitemsFlg, MyExpensesFlg, DeleteFlg,
+  EntryDate, UpdateDate)
+VALUES (1, 1, '仮設工事', 1, 0, 0, NOW(), NOW()),
+       (2, 2, '内装工事', 1, 0, 0, NOW(), NOW()),
+       (3, 3, '電気設備工事', 1, 0, 0, NOW(), NOW());
+INSERT IGNORE INTO ComponentLinkMaster (ComponentCode, ItemCode, DisplayOrder, EntryDate, UpdateDate)
+VALUES (1, 1, 1, NOW(), NOW()), (1, 2, 2, NOW(), NOW()), (2, 3, 1, NOW(), NOW());
+INSERT IGNORE INTO ConstructionSpecMaster (ItemCode, SpecCode, DisplayOrder, ItemName, SpecName, UnitName, UnitPrice,
+  DeleteFlg, EntryDate, UpdateDate)
+VALUES (1, 1, 1, '足場', '枠組足場', 'm2', 1500, 0, NOW(), NOW()),
+       (1, 2, 2, '養生', 'シート養生', 'm2', 300, 0, NOW(), NOW()),
+       (2, 1, 1, 'クロス貼り', '量産品', 'm2', 1200, 0, NOW(), NOW()),
+       (2, 2, 2, '床仕上', 'フローリング', 'm2', 8000, 0, NOW(), NOW()),
+       (3, 1, 1, '配線', 'VVF', 'm', 500, 0, NOW(), NOW());

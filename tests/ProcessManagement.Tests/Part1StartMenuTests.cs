@@ -245,5 +245,28 @@ namespace ProcessManagement.Tests
             Assert.True(File.Exists(Path.Combine(dir, "Error.log")));
             Assert.False(File.Exists(Path.Combine(dir, "Error.log.20200101")));
         }
+
+        [Fact]
+        public void Help_ShowsTwoPagesOfOneScreenOneAfterTheOther()
+        {
+            TestDatabase.Execute("DELETE FROM HelpPage WHERE ProcessNo = 9901");
+            for (int page = 1; page <= 2; page++)
+            {
+                string file = Path.Combine(TestDatabase.BinDirectory, "help9901_" + page + ".txt");
+                File.WriteAllText(file, "ページ" + page);
+                Assert.True(new IOMHelpPage().InsertAction(new HelpPage { ProcessNo = 9901, HelpPageNo = page, HelpFilePath = file }));
+            }
+            using (FrmHelp frm = new FrmHelp { ProcessNo = 9901, SubExecNo = 1 })
+            {
+                frm.Show();
+                RichTextBox text = (RichTextBox)Field(frm, "rtbHelp");
+                Assert.Equal("ページ1", text.Text);
+                ((Button)Field(frm, "btnNext")).PerformClick();
+                Assert.Equal("ページ2", text.Text);
+                Assert.Equal("2 / 2", ((Label)Field(frm, "lblPage")).Text);
+                ((Button)Field(frm, "btnPrev")).PerformClick();
+                Assert.Equal("ページ1", text.Text);
+            }
+        }
     }
 }

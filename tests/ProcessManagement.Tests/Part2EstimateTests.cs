@@ -478,5 +478,39 @@ namespace ProcessManagement.Tests
             object[] row = Part2Ui.Row("SELECT EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
             Assert.Equal(new[] { 36000.0, 18000.0 }, row.Select(Convert.ToDouble).ToArray());
         }
+
+        [Fact]
+        public void NewEstimateOpensOnTheSeededComponentAndItemMasters()
+        {
+            const int code = 2024020120;
+            Part2Ui.Sql("DELETE FROM constructionbaseinfo WHERE ConstructionCode = " + code,
+                "DELETE FROM constructionbaseinfodetail WHERE ConstructionCode = " + code,
+                "DELETE FROM componenttotypemaster WHERE TypeCode = 2001",
+                "INSERT INTO constructionbaseinfo (ConstructionCode, ConstructionType, ConstructionPeriod, ConstructionYear, ConstructionStatusFlg) VALUES (" + code + ", 1, 99, 99, 1)",
+                "INSERT INTO constructionbaseinfodetail (ConstructionCode, DetailNo, DetailString) VALUES (" + code + ", 2, '種別見本工事')");
+            List<string> offered = new List<string>();
+            Action<Form, int> pick = (d, c) =>
+            {
+                offered.AddRange(Part2Ui.Find<DataGridView>(d, "dgvMaster").Rows.Cast<DataGridViewRow>()
+                    .Where(r => Convert.ToString(r.Cells[1].Value) != "").Select(r => d.GetType().Name + ":" + r.Cells[1].Value));
+                Part2Ui.Pick(d, c);
+            };
+            using (Part2Ui ui = new Part2Ui())
+            {
+                ui.On("FrmComponentDiag", d => pick(d, 1));
+                ui.On("FrmConstructionItemDiag", d => pick(d, 2));
+                FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
+                frm.Show();
+                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 2));
+                tabs.SelectedIndex = 1;
+                Part2Ui.Find<Button>(frm, "btnLineAdd").PerformClick();
+                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                Assert.Equal("内装工事", tabs.TabPages[2].Text.Trim());
+            }
+            Assert.Contains("FrmComponentDiag:1", offered);
+            Assert.Contains("FrmComponentDiag:2", offered);
+            Assert.Equal(new[] { "FrmConstructionItemDiag:1", "FrmConstructionItemDiag:2" }, offered.Where(o => o.StartsWith("FrmConstructionItemDiag")));
+        }
     }
 }
