@@ -168,20 +168,52 @@ namespace ProcessManagement.Tests
             }
         }
 
+        /// <summary>The copy dialog's picker lists the ordinary constructions; 複写 copies the picked one as new or as its next branch.</summary>
         [Fact]
-        public void Copy_AsContinuationTakesTheNextBranchAndAsNewTakesANewCode()
+        public void Copy_PicksAnOrdinaryConstructionAndCopiesItAsNewOrAsTheNextBranch()
         {
             SeedConstructions();
-            TestDatabase.Execute("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = " + (s_Code + 1));
-            TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = " + (s_Code + 1));
+            TestDatabase.Execute("UPDATE ConstructionBaseInfo SET ConstructionPersonCode = 1 WHERE ConstructionCode DIV 1000 = 2026900");
+            TestDatabase.Execute("DELETE FROM ConstructionLedger WHERE ConstructionCode DIV 1000 = 2026900");
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedger (ConstructionCode, ComplateFlg) VALUES ({0}, 0), ({1}, 0)", s_Code, s_Code + 1));
+            string[] listed = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                FrmConstructionDiag diag = Application.OpenForms.OfType<FrmConstructionDiag>().FirstOrDefault();
+                if (diag == null || !diag.Visible) return;
+                DataGridView dgv = (DataGridView)Field(diag, "dgvMaster");
+                listed = dgv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[2].Value)).Where(n => n.StartsWith("P1テスト")).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+                DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[2].Value) == "P1テスト倉庫");
+                if (row != null) dgv.CurrentCell = row.Cells[2];
+                Call(diag, row != null ? "btnSelect_Click" : "btnEnd_Click", null, EventArgs.Empty);
+            };
+            Func<bool, int> copy = bNew =>
+            {
+                using (FrmNewOrContinueCopy frm = new FrmNewOrContinueCopy { SubForm = true, NewConstruction = bNew })
+                {
+                    frm.Show();
+                    listed = null;
+                    Call(frm, "btnSelect_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "P1テスト倉庫", "P1テスト本社" }, listed);
+                    Call(frm, "btnOK_Click", null, EventArgs.Empty);
+                    return frm.ConstructionCode;
+                }
+            };
+            timer.Start();
+            int created, branch;
+            try
+            {
+                created = copy(true);
+                branch = copy(false);
+            }
+            finally { timer.Dispose(); }
 
-            int branch = FrmNewOrContinueCopy.CopyConstruction(s_Code, false, false);
-            Assert.Equal(s_Code + 1, branch);
-            Assert.Equal("P1テスト本社", Name(branch));
-
-            int created = FrmNewOrContinueCopy.CopyConstruction(s_Code, true, false);
             Assert.NotEqual(s_Code / 100, created / 100);
-            Assert.Equal("P1テスト本社", Name(created));
+            Assert.Equal("P1テスト倉庫", Name(created));
+            Assert.Equal(s_Code + 2, branch);
+            Assert.Equal("P1テスト倉庫", Name(branch));
+            TestDatabase.Execute("DELETE FROM ConstructionLedger WHERE ConstructionCode DIV 1000 = 2026900");
             TestDatabase.Execute("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = " + created);
             TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = " + created);
         }

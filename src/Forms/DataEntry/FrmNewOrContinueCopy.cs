@@ -66,6 +66,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 frm.ProcessNo = (int)ClsExcute.ProcessExecuteNo.ConstructionCopy;
                 frm.PersonCode = CommonMotions.LoginUserData.PersonCode;
+                frm.SelectType = (int)FrmConstructionDiag.SelectConstructionType.RengeOnGoing;
                 frm.ShowDialog();
                 if (frm.EndButton != DialogResult.OK) return;
                 ConstructionCode = frm.ConstructionCode;
