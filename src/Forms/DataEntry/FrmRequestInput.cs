@@ -624,8 +624,9 @@ namespace ProcessManagement.Forms.DataEntry
                 int nColNo = CommonMotions.cnvInt(dgv1.Rows[e.RowIndex].Cells[6].Value);
 
                 // Only request and adjustment lines are recalculated. Column 6 holds the line
-                // type, and total or heading rows leave here before events are suspended.
-                if(nColNo != (int)AmountTypeDef.Amount && nColNo != (int)AmountTypeDef.Tax){return;}
+                // type, and total or heading rows leave here before events are suspended, as does
+                // the note column (GetColGroup2(-1)), whose text is not an amount.
+                if((nColNo != (int)AmountTypeDef.Amount && nColNo != (int)AmountTypeDef.Tax) || e.ColumnIndex == GetColGroup2(-1)){return;}
 
                 SetGridEvent(false);
 
