@@ -690,10 +690,10 @@ namespace ProcessManagement.Common
         public enum DataType
         {
             ESTIMATE_DATA_TOTALCHK = 1,
-            ESTIMATE_DATA_OTHER = 2,
-            ESTIMATE_DATA_ITEM = 3,
-            Material = 2,
-            Builder = 3,
+            ESTIMATE_DATA_OTHER = 3,
+            ESTIMATE_DATA_ITEM = 2,
+            Material = 3,
+            Builder = 2,
         }
 
         public enum InputFlg

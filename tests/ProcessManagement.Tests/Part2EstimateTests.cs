@@ -478,5 +478,33 @@ namespace ProcessManagement.Tests
             object[] row = Part2Ui.Row("SELECT EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
             Assert.Equal(new[] { 36000.0, 18000.0 }, row.Select(Convert.ToDouble).ToArray());
         }
+
+        [Fact]
+        public void EstimateBudgetListsEachSubcontractorOfTheItemRowsAndSavesThem()
+        {
+            const int code = 2024020111;
+            Part2Ui.SeedConstruction(code);
+            Part2Ui.SeedEstimate(code, 0);
+            // the item page gives 足場 to 山田建設 and 養生 to 内装サービス; the component sum row has no company
+            Part2Ui.Sql("DELETE FROM subcontractormaster WHERE CompanyCode = 2006",
+                        "INSERT INTO subcontractormaster (CompanyCode, DisplayOrder, CompanyName, DeleteFlg) VALUES (2006, 2, '内装サービス', 0)",
+                        "UPDATE estimatedatadetail SET CompanyCode = 2004 + LineCount WHERE ConstructionCode = " + code + " AND PageCount = 2");
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                frm.Show();
+                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                string[] lines = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[6].Value).Trim() + ":" + Convert.ToString(r.Cells[8].Value)).ToArray();
+                Assert.Contains("山田建設:15,000", lines);
+                Assert.Contains("内装サービス:6,000", lines);
+                Part2Ui.Find<TextBox>(frm, "textBox1").Text = "3";
+                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+            }
+            ArrayList rows = new ArrayList();
+            Assert.True(new IOAllFreeSQL().ExecuteReader("SELECT CompanyCode, EstimatePrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1 ORDER BY CompanyCode", ref rows));
+            Assert.Equal(new[] { "2005:15000", "2006:6000" }, rows.Cast<object[]>().Select(r => r[0] + ":" + r[1]).ToArray());
+        }
     }
 }
