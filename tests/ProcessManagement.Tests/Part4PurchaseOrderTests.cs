@@ -321,5 +321,30 @@ namespace ProcessManagement.Tests
             Assert.Equal("施工開始", row[4]);
             frm.Close();
         }
+
+        [Fact]
+        public void ReopenedOrderIsRequestedUnderItsOrderNumber()
+        {
+            P4.Login();
+            P4.Construction(Code, "申請テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            FrmPurchaseOrderEntry frm = Open();
+            P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+
+            // 申請 on the reopened order queues the approval screen, which files the request.
+            FrmPurchaseOrderEntry again = Open();
+            ClsExcute.ClearProcess();
+            Assert.True((bool)P4.Call(again, "PettionProcess"));
+            P4.Drive(() => again.Close());
+            MethodInfo create = typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic);
+            FrmApprovalScreen app = (FrmApprovalScreen)create.Invoke(null, new object[] { ClsExcute.ProcControlPara.Last() });
+            app.Show();
+            P4.Get<TextBox>(app, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
+            P4.Drive(() => P4.Call(app, "btnPetition_Click", null, EventArgs.Empty));
+            P4.Drive(() => app.Close());
+
+            object[] filed = P4.Query(string.Format("SELECT OrderNo FROM ProcessApprovalDetail WHERE ConstructionCode = {0} AND ApprovalCode = 4 AND LinkCode = 1", Code)).Cast<object[]>().Single();
+            Assert.Equal(1, Convert.ToInt32(filed[0]));
+        }
     }
 }

@@ -451,6 +451,8 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 if (m_bChengeAns && !DataEntryProcess()) return false;
+                // 再表示した未申請の注文書にも新規と同じく発注管理番号を付与する
+                if (m_OrderNo == 0) SetApprovalOrderNo();
 
                 int ProcessNo = ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.ApprovalScreen);
                 ClsExcute.ProcControlPara[ProcessNo].IntExecParameter.Add(m_ConstructionCode);
