@@ -178,8 +178,14 @@ namespace ProcessManagement.Tests
             Assert.Null(Part5Data.Row(string.Format("SELECT RemoveNo FROM RemoveRequest WHERE ReqConstructionCode = {0}", Part5Data.Code)));
         }
         [Fact]
-        public void RequestInputListOpensTheRequestInputOfTheChosenConstruction()
+        public void RequestInputListShowsEachConstructionBeforeItsFirstRequestAndOpensTheChosenOne()
         {
+            // a second ordered construction, also without a request
+            const int second = Part5Data.Code + 1;
+            TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = {0}", second));
+            TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = {0}", second));
+            Assert.True(new IOConstructionBaseInfo().InsertAction(new ConstructionBaseInfo { ConstructionCode = second, OrdersDecisionPrice = 2000000, OrdersDecisionPriceInTax = 2200000, OrderersDivision = 9, OrderersCode = 5, ConstructionPersonCode = 1, ConstrDepCode = 1, SalesPersonCode = 1, SalesDepCode = 1, ConstructionStatusFlg = 9, ConstructionPeriod = CommonMotions.GetPeriodYear(), ConstructionYear = CommonMotions.GetPeriodYear() }));
+            Assert.True(new IOConstructionBaseInfoDetail().InsertAction(new ConstructionBaseInfoDetail { ConstructionCode = second, DetailNo = 2, DetailString = "請求試験第二工事" }));
             ClsExcute.ClearProcess();
             ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.RequestInputList);
             // The menu passes the next process and the billing kind (1: progress billing, the construction's kind).
@@ -187,6 +193,7 @@ namespace ProcessManagement.Tests
             frm.Show();
             Application.DoEvents();
             DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvEntry");
+            Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "請求試験第二工事".Equals(r.Cells[5].Value));
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "請求試験工事".Equals(r.Cells[5].Value));
             grid.CurrentCell = row.Cells[5];
             Part7Ui.Call(frm, "dgvMaster_CellDoubleClick", null, new DataGridViewCellEventArgs(5, row.Index));

@@ -411,7 +411,7 @@ namespace ProcessManagement.Forms.DataEntry
                     strSQL.Append(SecurityWhere);
 
                     // 工事コードでグループ化
-                    strSQL.Append(" Group By MAINCONSTRUCTIONCODE");
+                    strSQL.Append(" Group By A.CONSTRUCTIONCODE");
                 }
 
                 // 列の名前を調整する為にAS UNIを付与してます
