@@ -478,6 +478,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 if (m_bChengeAns && !DataEntryProcess()) return false;
+                if (m_OrderNo == 0) SetApprovalOrderNo();
 
                 if (MessageBox.Show("確認処理を行います、確認後は変更できません。\r\nよろしいでしょうか？", "処理確認",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return false;
