@@ -232,21 +232,27 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
-        public void StatusListsApprovedOrdersAndOpensTheChosenOne()
+        public void StatusNumbersEachConstructionListsItsApprovedOrdersAndOpensTheChosenOne()
         {
             P4.Login();
-            P4.Construction(Code, "発給テスト工事");
             TestDatabase.Execute("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES (402, 402, 'P4発給先')");
             P4.FixDates("SubContractorMaster", "CompanyCode = 402");
-            TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrder (ConstructionCode, SeqNo, CompanyCode, PrintoutDate) VALUES ({0}, 1, 402, CURDATE())", Code));
-            TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrderDate (ConstructionCode, SeqNo, CompanyCode, SendDate) VALUES ({0}, 1, 402, CURDATE())", Code));
-            TestDatabase.Execute(string.Format("INSERT INTO ProcessApproval (ConstructionCode, ApprovalCode, OrderNo, SeqNo, PersonCode, ApprovalStatus) VALUES ({0}, 4, 1, 1, 1, 2)", Code));
-            TestDatabase.Execute(string.Format("INSERT INTO ProcessApprovalDetail (ConstructionCode, ApprovalCode, OrderNo, SerialNo, LinkCode) VALUES ({0}, 4, 1, 1, 1)", Code));
+            foreach (int code in new[] { Code, Code + 5 })
+            {
+                P4.Construction(code, code == Code ? "発給テスト工事" : "発給テスト第二工事");
+                TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrder (ConstructionCode, SeqNo, CompanyCode, PrintoutDate) VALUES ({0}, 1, 402, CURDATE())", code));
+                TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrderDate (ConstructionCode, SeqNo, CompanyCode, SendDate) VALUES ({0}, 1, 402, CURDATE())", code));
+                TestDatabase.Execute(string.Format("INSERT INTO ProcessApproval (ConstructionCode, ApprovalCode, OrderNo, SeqNo, PersonCode, ApprovalStatus) VALUES ({0}, 4, 1, 1, 1, 2)", code));
+                TestDatabase.Execute(string.Format("INSERT INTO ProcessApprovalDetail (ConstructionCode, ApprovalCode, OrderNo, SerialNo, LinkCode) VALUES ({0}, 4, 1, 1, 1)", code));
+            }
             P4.Process(19, 9);
             FrmPurchaseOrderStatus frm = new FrmPurchaseOrderStatus { ExecuteFlg = 9 };
             frm.Show();
             DataGridViewEX grid = P4.Get<DataGridViewEX>(frm, "dgvMaster");
-            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => "P4発給先".Equals(r.Cells[3].Value));
+            // the first construction listed is numbered 1 and named with its person, the next 2
+            Assert.Equal(new object[] { 1, "管理者", "1-1" }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[2].Value, grid.Rows[1].Cells[0].Value });
+            Assert.Equal(new object[] { 2, "管理者", "2-1" }, new[] { grid.Rows[3].Cells[0].Value, grid.Rows[3].Cells[2].Value, grid.Rows[4].Cells[0].Value });
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => "P4発給先".Equals(r.Cells[3].Value) && "20990004-01".Equals(r.Cells[6].Value));
             Assert.Equal("済", grid.Rows[row.Index - 1].Cells[4].Value);
             Assert.Equal(DateTime.Today.ToShortDateString(), row.Cells[7].Value);
 

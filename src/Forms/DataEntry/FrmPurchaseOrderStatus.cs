@@ -872,14 +872,14 @@ namespace ProcessManagement.Forms.DataEntry
         }
         string moreDepartment = string.Empty;
         string moreperson = string.Empty;
-        // A blank separator row and the department and person names are added only when the
-        // construction changes from an earlier one. A change of order number alone gets a title
-        // row with no number and no names.
-        if (OldCode > 0)
+        // The department and person names are added when the construction changes (the first
+        // comes after the initial -1), with a blank separator row after an earlier one. A change of
+        // order number alone gets a title row with no number and no names.
+        if (OldCode != 0)
         {
           if (OldCode != ConstrCode)
           {
-            var row1 = dgv.Rows.Add(1);
+            if (OldCode > 0) dgv.Rows.Add(1);
             moreDepartment = CommonMotions.cnvString(objwrk[(int)GetData.CONSTDEPNAME]);
             moreperson = CommonMotions.cnvString(objwrk[(int)GetData.CONSTNAME]);
           }
@@ -891,7 +891,7 @@ namespace ProcessManagement.Forms.DataEntry
         var objRec = new object[Enum.GetNames(typeof(DispColumn)).Length];
         // ino is advanced only here, and the detail rows that follow read it for their "No-Seg"
         // label.
-        if (OldCode > 0 && OldCode != ConstrCode)
+        if (OldCode != 0 && OldCode != ConstrCode)
           objRec[(int)DispColumn.No] = ++ino;
         else
           objRec[(int)DispColumn.No] = string.Empty;
