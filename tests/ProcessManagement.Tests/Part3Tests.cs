@@ -442,6 +442,11 @@ namespace ProcessManagement.Tests
             object[] saved = Row("SELECT ExecutionAmount, AmountConfigRate FROM ConstructionBudgetDetail WHERE ConstructionCode = 1000000101 AND GroupCount = 1 AND ComponentCode = 1");
             Assert.Equal(400000.0, Convert.ToDouble(saved[0]));
             Assert.Equal(4.0, Convert.ToDouble(saved[1]));
+            // The profit rows follow the new expenses: 10,000,000 - (400,000 + 300,000 + 500,000).
+            object[] profits = Row("SELECT (SELECT ExecutionAmount FROM ConstructionBudgetDetail WHERE ConstructionCode = 1000000101 AND GroupCount = 11),"
+                + " (SELECT ExecutionAmount FROM ConstructionBudgetDetail WHERE ConstructionCode = 1000000101 AND GroupCount = 15)");
+            Assert.Equal(8800000.0, Convert.ToDouble(profits[0]));
+            Assert.Equal(8800000.0, Convert.ToDouble(profits[1]));
         }
 
         [Fact]

@@ -124,6 +124,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // include the edited equipment amounts.
                 SetExpensesData(confrm.GridData);
                 // 小計追加
+                CreateGrossProfit(false);
+                CreateNetIncome(false);
                 CreateAllTotal(false);
                 m_bChengeAns = true;
             }
