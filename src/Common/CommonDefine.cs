@@ -343,9 +343,9 @@ namespace ProcessManagement.Common
         /// </summary>
         public enum ApprovalCodeEnum
         {
-            IK_KessaiShinsei = 9,
-            OnlyKoujiShinsei = 10,
-            KoujiShinseiKeiyakusha = 24,
+            IK_KessaiShinsei = 8,
+            OnlyKoujiShinsei = 9,
+            KoujiShinseiKeiyakusha = 10,
             AttendanceSeicho = 11,
             AttendanceSeichoHihon = 12,
             Labor_Faithfulness = 14,
@@ -468,10 +468,11 @@ namespace ProcessManagement.Common
         /// </summary>
         public enum ProcessNo
         {
-            /// <summary>出勤管理</summary>
-            MI003 = 53,
+            /// <summary>支払確認（手間・業者支払承認の対象）</summary>
+            MI003 = (int)ClsExcute.ProcessExecuteNo.PaymentList,
+            /// <summary>出勤管理（出勤簿の承認の対象）</summary>
+            MI004 = (int)ClsExcute.ProcessExecuteNo.AttendanceList,
             /// <summary>表示画面なし（0は表示しない）</summary>
-            MI004 = 0,
             MI005 = 0,
             MI006 = 0,
             /// <summary>勤怠届出</summary>
@@ -931,15 +932,21 @@ namespace ProcessManagement.Common
         #endregion
 
         #region 担当者申請
+        /// <summary>
+        /// 承認対象データの起動元（支払確認の StartSource.FromApproval：申請者の支払を表示）
+        /// </summary>
         public enum ClassDisp
         {
-            NomalDisp = 0,
+            NomalDisp = 1,
         }
 
+        /// <summary>
+        /// 支払確認の業者区分（1：手間支払承認、0：業者支払承認）
+        /// </summary>
         public enum B037ErrIcon
         {
-            All = 0,
-            Casual,
+            All = 1,
+            Casual = 0,
         }
 
         /// <summary>

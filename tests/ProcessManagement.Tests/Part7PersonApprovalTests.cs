@@ -36,7 +36,7 @@ namespace ProcessManagement.Tests
         public void Dispose()
         {
             Part7Ui.CloseAll();
-            TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode IN (8, 15, 19) AND DepartmentCode = 1");
+            TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode IN (8, 11, 12, 15, 19) AND DepartmentCode = 1");
         }
 
         /// <summary>A notice as the attendance notice screen leaves it, waiting for its application.</summary>
@@ -121,6 +121,26 @@ namespace ProcessManagement.Tests
             Assert.Equal(0L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))));
             Assert.Equal(10m, Convert.ToDecimal(Part7Ui.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
             Assert.Equal(0, CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
+        }
+
+        [Fact]
+        public void TargetDataOfAPaymentApplicationOpensThePaymentListAndOfAnAttendanceBookTheAttendanceList()
+        {
+            foreach (int code in new[] { 11, 12, Attendance })
+            {
+                ClsExcute.ClearProcess();
+                Part7Ui.Route(code, 2);
+                Part7Ui.Click(Open(2, code), "btnTargetData_Click");
+                ProcessParameter next = ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()];
+                if (code == Attendance)
+                    Assert.Equal((int)ClsExcute.ProcessExecuteNo.AttendanceList, next.ProcNo);
+                else
+                {
+                    // 11 手間支払承認 and 12 業者支払承認 open the applicant's labour or trade payments, from the approval
+                    Assert.Equal((int)ClsExcute.ProcessExecuteNo.PaymentList, next.ProcNo);
+                    Assert.Equal(new[] { 1, code == 11 ? 1 : 0, Applicant }, next.IntExecParameter.GetRange(0, 3));
+                }
+            }
         }
     }
 }
