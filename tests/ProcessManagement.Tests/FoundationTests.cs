@@ -80,6 +80,10 @@ namespace ProcessManagement.Tests
             finally
             {
                 Environment.CurrentDirectory = TestDatabase.BinDirectory;
+                // The program reads the definition file once and leaves its stream to the
+                // finalizer; the first read's stream must be gone before it is opened again.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
                 Assert.True(CommonMotions.Initialize());
                 Directory.Delete(dir, true);
             }
