@@ -245,5 +245,31 @@ namespace ProcessManagement.Tests
             Assert.True(File.Exists(Path.Combine(dir, "Error.log")));
             Assert.False(File.Exists(Path.Combine(dir, "Error.log.20200101")));
         }
+
+        /// <summary>A day kind picked in the grid's combo cell (the first edit on the screen) is saved and read back.</summary>
+        [Fact]
+        public void DRWork_SavesTheDayKindPickedInTheComboCell()
+        {
+            TestDatabase.Execute("DELETE FROM AttendanceDailyData WHERE PersonCode = 1 AND AttendanceDate BETWEEN '2026-03-01' AND '2026-03-31'");
+            string paid = FrmDRWork.s_WorkKindString[(int)AttendanceDailyData.WorkKindFlgDef.PaidHolidays];
+            using (FrmDRWork frm = new FrmDRWork { PersonCode = 1, TargetDate = 202603 })
+            {
+                frm.Show();
+                DataGridView dgv = (DataGridView)Field(frm, "dgvDays");
+                dgv.CurrentCell = dgv.Rows[4].Cells[2];
+                Assert.True(dgv.BeginEdit(true));
+                ((ComboBox)dgv.EditingControl).SelectedItem = paid;
+                Assert.True((bool)Call(frm, "DataEntry"));
+            }
+            AttendanceDailyData saved = new AttendanceDailyData();
+            Assert.True(new IOAttendanceDailyData().SelectAction(" Where PersonCode = 1 And AttendanceDate BETWEEN '2026-03-01' AND '2026-03-31'", ref saved));
+            Assert.Equal(new DateTime(2026, 3, 5), saved.AttendanceDate.Date);
+            Assert.Equal((int)AttendanceDailyData.WorkKindFlgDef.PaidHolidays, saved.WorkKindFlg);
+            using (FrmDRWork frm = new FrmDRWork { PersonCode = 1, TargetDate = 202603 })
+            {
+                frm.Show();
+                Assert.Equal(paid, ((DataGridView)Field(frm, "dgvDays")).Rows[4].Cells[2].Value);
+            }
+        }
     }
 }

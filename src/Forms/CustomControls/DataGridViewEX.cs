@@ -30,6 +30,17 @@ namespace ProcessManagement.Forms.CustomControls
             get { return base.IsCurrentCellDirty || m_EditTyped; }
         }
 
+        /// <summary>
+        /// Mono の DataGridViewComboBoxCell は編集開始時に BindingContext を読む。フォームの BindingContext がまだ無いと
+        /// そこで作られ、その変更による再バインドが編集を終えて編集コントロールを外す（EditingControlShowing の Control が null）。
+        /// Mono がハンドル作成時に行う再バインドの前に作らせておき、編集中の再バインドを起こさない。
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (s_OnMono) { BindingContext context = BindingContext; }
+            base.OnHandleCreated(e);
+        }
+
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             base.OnEditingControlShowing(e);
