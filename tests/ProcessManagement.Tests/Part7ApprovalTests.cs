@@ -149,7 +149,7 @@ namespace ProcessManagement.Tests
         public void Dispose()
         {
             Part7Ui.CloseAll();
-            TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode IN (1) AND DepartmentCode = 1");
+            TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode IN (1, 3) AND DepartmentCode = 1");
         }
 
         private static FrmApprovalScreen Open(int person)
@@ -283,6 +283,29 @@ namespace ProcessManagement.Tests
             Part7Ui.Answer(() => Part7Ui.Click(Open(2), "btnApproval_Click"));
             Part7Ui.Answer(() => Part7Ui.Click(Open(3), "btnApproval_Click"));
             Assert.Equal(2, Status(3));
+        }
+
+        [Fact]
+        public void ApprovedBudgetOfAnOrdinaryConstructionMakesItsLedger()
+        {
+            const int Budget = 3;   // 工事予算書承認
+            Part3Tests.Seed();
+            Part3Tests.SaveBudget(Part3Tests.Constr1);
+            Assert.True(new IOConstructionBaseInfoDetail().InsertAction(new ConstructionBaseInfoDetail { ConstructionCode = Part3Tests.Constr1, DetailNo = 1, DetailString = "発注者商事" }));
+            Part7Ui.Route(Budget, 2);
+            foreach (int person in new[] { 1, 2 })
+            {
+                Part7Ui.Login(person);
+                FrmApprovalScreen frm = new FrmApprovalScreen { ConstructionCode = Part3Tests.Constr1, ApprovalCode = Budget, OrderNo = CommonDefine.s_Default_OrderNo };
+                frm.Show();
+                Application.DoEvents();
+                Part7Ui.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
+                Part7Ui.Answer(() => Part7Ui.Click(frm, person == 1 ? "btnPetition_Click" : "btnApproval_Click"));
+            }
+
+            // The ledger is made from the budget: the sales expense line of 200,000 is on it.
+            Assert.NotNull(Part7Ui.Scalar(string.Format("SELECT ConstructionCode FROM ConstructionLedger WHERE ConstructionCode = {0}", Part3Tests.Constr1)));
+            Assert.Equal(200000.0, Convert.ToDouble(Part7Ui.Scalar(string.Format("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND GroupCount = 1 AND ComponentCode = 1", Part3Tests.Constr1))));
         }
     }
 }

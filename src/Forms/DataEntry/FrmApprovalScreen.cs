@@ -954,8 +954,8 @@ namespace ProcessManagement.Forms.DataEntry
 
         /// <summary>
         /// This is the ledger work after a final construction-budget approval. A standalone
-        /// construction (JoinFlg OFF) with TyingFlg not OFF gets a new ledger plus advance
-        /// payments. With TyingFlg OFF, rows are added to the existing ledger. Joined constructions
+        /// construction (JoinFlg OFF) that is not a child (TyingFlg not Tying) gets a new ledger plus
+        /// advance payments. A child's rows are added to its parent's ledger. Joined constructions
         /// go through JoinDataCreate.
         /// </summary>
         private bool CaretaLedgerData()
@@ -977,7 +977,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (m_ConstrBaseRec.JoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
                     // 幹工事
-                    if (m_ConstrBaseRec.TyingFlg != (int)ConstructionBaseInfo.TyingFlgDef.Standard)
+                    if (m_ConstrBaseRec.TyingFlg != (int)ConstructionBaseInfo.TyingFlgDef.Tying)
                     {
 
                         if (!MakingLedgerData())
@@ -2038,7 +2038,7 @@ namespace ProcessManagement.Forms.DataEntry
         private bool CheckLedgerApproval()
         {
             // This is a request precondition for construction-budget approval only. Constructions
-            // with TyingFlg On or Concatenate pass. Any other needs a ConstructionLink row
+            // with TyingFlg Standard or Parent pass. A child needs a ConstructionLink row
             // (FLUCTUATIONCODE = this code) whose linked construction already has a ledger row.
             IOConstructionLink lpCLDB = new IOConstructionLink();
             try
@@ -2053,8 +2053,8 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 幹工事の時は、関係なし
-                if (m_ConstrBaseRec.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Parent
-                    || m_ConstrBaseRec.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Tying)
+                if (m_ConstrBaseRec.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Standard
+                    || m_ConstrBaseRec.TyingFlg == (int)ConstructionBaseInfo.TyingFlgDef.Parent)
                 {
                     return true;
                 }
