@@ -49,7 +49,7 @@ namespace ProcessManagement.Forms
             this.dataGridViewTextBoxColumn85 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.chkBoxDspLogin = new System.Windows.Forms.CheckBox();
-            this.cmbMessaeSelect = new System.Windows.Forms.ComboBox();
+            this.cmbMessaeSelect = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.btnMessageEntry = new System.Windows.Forms.Button();
             this.dgvMessageBoard = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
             this.Column05 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -106,7 +106,7 @@ namespace ProcessManagement.Forms
             this.Column48 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.label4 = new System.Windows.Forms.Label();
             this.tabPage5 = new System.Windows.Forms.TabPage();
-            this.comboBox1 = new System.Windows.Forms.ComboBox();
+            this.comboBox1 = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.dgvSalesInProjects = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column15 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -125,7 +125,7 @@ namespace ProcessManagement.Forms
             this.btnDataEntry = new System.Windows.Forms.Button();
             this.label11 = new System.Windows.Forms.Label();
             this.tabPage6 = new System.Windows.Forms.TabPage();
-            this.comboBox2 = new System.Windows.Forms.ComboBox();
+            this.comboBox2 = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label21 = new System.Windows.Forms.Label();
             this.dgvTenders = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
             this.dataGridViewTextBoxColumn20 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -143,7 +143,7 @@ namespace ProcessManagement.Forms
             this.dataGridViewTextBoxColumn30 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn31 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage7 = new System.Windows.Forms.TabPage();
-            this.comboBox3 = new System.Windows.Forms.ComboBox();
+            this.comboBox3 = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label22 = new System.Windows.Forms.Label();
             this.dgvBudgetUp = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
             this.dataGridViewTextBoxColumn32 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -161,7 +161,7 @@ namespace ProcessManagement.Forms
             this.dataGridViewTextBoxColumn42 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn43 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage8 = new System.Windows.Forms.TabPage();
-            this.comboBox4 = new System.Windows.Forms.ComboBox();
+            this.comboBox4 = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.dgvOrderTotal = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
             this.Column33 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column34 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -198,7 +198,7 @@ namespace ProcessManagement.Forms
             this.dataGridViewTextBoxColumn9 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column11 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage9 = new System.Windows.Forms.TabPage();
-            this.comboBox5 = new System.Windows.Forms.ComboBox();
+            this.comboBox5 = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label59 = new System.Windows.Forms.Label();
             this.dgvFluctuationProjects = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
             this.dataGridViewTextBoxColumn16 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -218,7 +218,7 @@ namespace ProcessManagement.Forms
             this.dataGridViewTextBoxColumn51 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn52 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage10 = new System.Windows.Forms.TabPage();
-            this.comboBox6 = new System.Windows.Forms.ComboBox();
+            this.comboBox6 = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label39 = new System.Windows.Forms.Label();
             this.numUDNonOrder = new System.Windows.Forms.NumericUpDown();
             this.label40 = new System.Windows.Forms.Label();
@@ -233,7 +233,7 @@ namespace ProcessManagement.Forms
             this.dataGridViewTextBoxColumn19 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn18 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage11 = new System.Windows.Forms.TabPage();
-            this.comboBox7 = new System.Windows.Forms.ComboBox();
+            this.comboBox7 = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.lblCompTotal04 = new System.Windows.Forms.Label();
             this.lblCompTitle04 = new System.Windows.Forms.Label();
             this.lblCompTotal03 = new System.Windows.Forms.Label();
@@ -316,7 +316,7 @@ namespace ProcessManagement.Forms
             this.StaffFixColumn05 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.StaffFixColumn06 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage14 = new System.Windows.Forms.TabPage();
-            this.cmbDepartment = new System.Windows.Forms.ComboBox();
+            this.cmbDepartment = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label16 = new System.Windows.Forms.Label();
             this.label36 = new System.Windows.Forms.Label();
             this.SalseGraphNum = new System.Windows.Forms.NumericUpDown();
@@ -1004,7 +1004,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn85;
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.CheckBox chkBoxDspLogin;
-        private System.Windows.Forms.ComboBox cmbMessaeSelect;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbMessaeSelect;
         private System.Windows.Forms.Button btnMessageEntry;
         private ProcessManagement.Forms.CustomControls.DataGridViewEX dgvMessageBoard;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column05;
@@ -1061,7 +1061,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn Column48;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TabPage tabPage5;
-        private System.Windows.Forms.ComboBox comboBox1;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX comboBox1;
         private ProcessManagement.Forms.CustomControls.DataGridViewEX dgvSalesInProjects;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column15;
@@ -1080,7 +1080,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.Button btnDataEntry;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.TabPage tabPage6;
-        private System.Windows.Forms.ComboBox comboBox2;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX comboBox2;
         private System.Windows.Forms.Label label21;
         private ProcessManagement.Forms.CustomControls.DataGridViewEX dgvTenders;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn20;
@@ -1098,7 +1098,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn30;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn31;
         private System.Windows.Forms.TabPage tabPage7;
-        private System.Windows.Forms.ComboBox comboBox3;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX comboBox3;
         private System.Windows.Forms.Label label22;
         private ProcessManagement.Forms.CustomControls.DataGridViewEX dgvBudgetUp;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn32;
@@ -1116,7 +1116,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn42;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn43;
         private System.Windows.Forms.TabPage tabPage8;
-        private System.Windows.Forms.ComboBox comboBox4;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX comboBox4;
         private ProcessManagement.Forms.CustomControls.DataGridViewEX dgvOrderTotal;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column33;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column34;
@@ -1153,7 +1153,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn9;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column11;
         private System.Windows.Forms.TabPage tabPage9;
-        private System.Windows.Forms.ComboBox comboBox5;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX comboBox5;
         private System.Windows.Forms.Label label59;
         private ProcessManagement.Forms.CustomControls.DataGridViewEX dgvFluctuationProjects;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn16;
@@ -1173,7 +1173,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn51;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn52;
         private System.Windows.Forms.TabPage tabPage10;
-        private System.Windows.Forms.ComboBox comboBox6;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX comboBox6;
         private System.Windows.Forms.Label label39;
         private System.Windows.Forms.NumericUpDown numUDNonOrder;
         private System.Windows.Forms.Label label40;
@@ -1188,7 +1188,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn19;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn18;
         private System.Windows.Forms.TabPage tabPage11;
-        private System.Windows.Forms.ComboBox comboBox7;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX comboBox7;
         private System.Windows.Forms.Label lblCompTotal04;
         private System.Windows.Forms.Label lblCompTitle04;
         private System.Windows.Forms.Label lblCompTotal03;
@@ -1271,7 +1271,7 @@ namespace ProcessManagement.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn StaffFixColumn05;
         private System.Windows.Forms.DataGridViewTextBoxColumn StaffFixColumn06;
         private System.Windows.Forms.TabPage tabPage14;
-        private System.Windows.Forms.ComboBox cmbDepartment;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbDepartment;
         private System.Windows.Forms.Label label16;
         private System.Windows.Forms.Label label36;
         private System.Windows.Forms.NumericUpDown SalseGraphNum;

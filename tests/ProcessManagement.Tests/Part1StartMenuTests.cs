@@ -245,5 +245,31 @@ namespace ProcessManagement.Tests
             Assert.True(File.Exists(Path.Combine(dir, "Error.log")));
             Assert.False(File.Exists(Path.Combine(dir, "Error.log.20200101")));
         }
+
+        /// <summary>A department chosen in the 工事案件 drop-down list filters the list at once (its TextChanged handler runs).</summary>
+        [Fact]
+        public void MenuSalesList_ChoosingADepartmentFiltersTheListAtOnce()
+        {
+            SeedConstructions();
+            TestDatabase.Execute("UPDATE ConstructionBaseInfo SET SalesDepCode = 2 WHERE ConstructionCode = " + (s_Code + 1));
+            Assert.True(new IOMDepartment().InsertAction(new System.Collections.Generic.List<DepartmentMaster> { new DepartmentMaster { DepartmentCode = 2, DisplayOrder = 2, DepartmentString = "営業部", StartDate = new DateTime(2000, 1, 1), CompDate = new DateTime(9999, 12, 31) } }));
+            try
+            {
+                using (FrmMenu menu = new FrmMenu("/NOCHECK"))
+                {
+                    Field(menu, "m_CheckProc", new ClsSystemOnceExecute());
+                    Call(menu, "SetInitObject");
+                    DataGridView dgv = (DataGridView)Field(menu, "dgvSalesInProjects");
+                    Call(menu, "DispSalesInProjects");
+
+                    ((ComboBox)Field(menu, "comboBox1")).SelectedValue = 2;
+                    Assert.Equal(new[] { "P1テスト倉庫" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[3].Value)).Where(s => s.StartsWith("P1テスト")).ToArray());
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute("DELETE FROM DepartmentMaster WHERE DepartmentCode = 2");
+            }
+        }
     }
 }
