@@ -692,14 +692,14 @@ namespace ProcessManagement.Forms.DataEntry
 					// Adding twice would subscribe twice, so each true call must follow a false
 					// call, apart from the first call in Load.
 					numUDConstPro.ValueChanged += new EventHandler(numUDConstPro_ValueChanged);
-					cmbDepartment.SelectedIndexChanged += new EventHandler(cmbDepartment_TextChanged);
+					cmbDepartment.TextChanged += new EventHandler(cmbDepartment_TextChanged);
 				}
 				else
 				{
 					// A new delegate for the same method and instance compares equal, so this
 					// removes the existing subscription.
 					numUDConstPro.ValueChanged -= new EventHandler(numUDConstPro_ValueChanged);
-					cmbDepartment.SelectedIndexChanged -= new EventHandler(cmbDepartment_TextChanged);
+					cmbDepartment.TextChanged -= new EventHandler(cmbDepartment_TextChanged);
 				}
 			}
 			catch (Exception ex)

@@ -1616,7 +1616,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Each attach must be paired with a SubControlEvent call. Attaching twice makes
                 // every change reload twice.
                 numUDConstPro.ValueChanged += new EventHandler(numUDConstPro_ValueChanged);
-                cmbDepartment.SelectedIndexChanged += new EventHandler(cmbDepartment_TextChanged);
+                cmbDepartment.TextChanged += new EventHandler(cmbDepartment_TextChanged);
             }
             catch (Exception ex)
             {
@@ -1632,7 +1632,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Removing a new delegate instance works because delegates compare equal by target
                 // and method.
                 numUDConstPro.ValueChanged -= new EventHandler(numUDConstPro_ValueChanged);
-                cmbDepartment.SelectedIndexChanged -= new EventHandler(cmbDepartment_TextChanged);
+                cmbDepartment.TextChanged -= new EventHandler(cmbDepartment_TextChanged);
             }
             catch (Exception ex)
             {

@@ -32,9 +32,9 @@ namespace ProcessManagement.Forms.DataEntry
             this.label2 = new System.Windows.Forms.Label();
             this.numUDConstPro = new System.Windows.Forms.NumericUpDown();
             this.label3 = new System.Windows.Forms.Label();
-            this.cmbDepartment = new System.Windows.Forms.ComboBox();
+            this.cmbDepartment = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label4 = new System.Windows.Forms.Label();
-            this.cmbConstructionPerson = new System.Windows.Forms.ComboBox();
+            this.cmbConstructionPerson = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.dgvList = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
             this.label5 = new System.Windows.Forms.Label();
             this.lblCount = new System.Windows.Forms.Label();
@@ -298,9 +298,9 @@ namespace ProcessManagement.Forms.DataEntry
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.NumericUpDown numUDConstPro;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.ComboBox cmbDepartment;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbDepartment;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.ComboBox cmbConstructionPerson;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbConstructionPerson;
         private ProcessManagement.Forms.CustomControls.DataGridViewEX dgvList;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label lblCount;

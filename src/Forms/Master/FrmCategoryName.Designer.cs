@@ -37,7 +37,7 @@ namespace ProcessManagement.Forms.Master
             this.btnEnd = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.cmbDisplayType = new System.Windows.Forms.ComboBox();
+            this.cmbDisplayType = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label2 = new System.Windows.Forms.Label();
             this.btnPrint = new System.Windows.Forms.Button();
             this.dgvMaster = new ProcessManagement.Forms.CustomControls.DataGridViewEX();
@@ -130,7 +130,7 @@ namespace ProcessManagement.Forms.Master
             this.cmbDisplayType.Name = "cmbDisplayType";
             this.cmbDisplayType.Size = new System.Drawing.Size(480, 24);
             this.cmbDisplayType.TabIndex = 1;
-            this.cmbDisplayType.SelectedIndexChanged += new System.EventHandler(this.cmbDisplayType_TextChanged);
+            this.cmbDisplayType.TextChanged += new System.EventHandler(this.cmbDisplayType_TextChanged);
             // 
             // label2
             // 
@@ -300,7 +300,7 @@ namespace ProcessManagement.Forms.Master
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.ComboBox cmbDisplayType;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbDisplayType;
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.Button btnDispDown;
         private System.Windows.Forms.Button btnDispUp;

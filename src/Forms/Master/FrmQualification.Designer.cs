@@ -157,7 +157,7 @@ namespace ProcessManagement.Forms.Master
             this.comboBox1.Size = new System.Drawing.Size(660, 29);
             this.comboBox1.TabIndex = 16;
             this.comboBox1.TabStop = false;
-            this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.comboBox1_TextChanged);
+            this.comboBox1.TextChanged += new System.EventHandler(this.comboBox1_TextChanged);
             // 
             // dgvMaster
             // 

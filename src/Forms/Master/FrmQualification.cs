@@ -1030,7 +1030,7 @@ namespace ProcessManagement.Forms.Master
             IOMQualificationMaster iomFacMaster = new IOMQualificationMaster();
             // The handler is detached so that resetting DataSource and SelectedIndex does not load
             // the grid. The finally block reattaches it even if the query fails.
-            comboBox1.SelectedIndexChanged -= new EventHandler(comboBox1_TextChanged);
+            comboBox1.TextChanged -= new EventHandler(comboBox1_TextChanged);
             try
             {
                 comboBox1.DataSource = null;
@@ -1069,7 +1069,7 @@ namespace ProcessManagement.Forms.Master
                 iomFacMaster.close();
                 iomFacMaster = null;
 
-                comboBox1.SelectedIndexChanged += new EventHandler(comboBox1_TextChanged);
+                comboBox1.TextChanged += new EventHandler(comboBox1_TextChanged);
             }
         }
 

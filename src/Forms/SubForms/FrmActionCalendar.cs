@@ -1139,8 +1139,8 @@ namespace ProcessManagement.Forms.SubForms
         private Label lblDay40;
         private Label lblDay41;
         private Label lblDay42;
-        private ComboBox cmbActionMonth;
-        private ComboBox cmbActionYear;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbActionMonth;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbActionYear;
         private Label label3;
         private Label lblPersonName;
         private Button btnHelp;
@@ -1219,8 +1219,8 @@ namespace ProcessManagement.Forms.SubForms
             this.btnDataEntry = new Button();
             this.btnEnd = new Button();
             this.label2 = new Label();
-            this.cmbActionMonth = new ComboBox();
-            this.cmbActionYear = new ComboBox();
+            this.cmbActionMonth = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
+            this.cmbActionYear = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.label3 = new Label();
             this.lblPersonName = new Label();
             this.btnHelp = new Button();
