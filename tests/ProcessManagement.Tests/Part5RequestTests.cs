@@ -180,8 +180,8 @@ namespace ProcessManagement.Tests
         [Fact]
         public void RequestInputListShowsEachConstructionBeforeItsFirstRequestAndOpensTheChosenOne()
         {
-            // a second ordered construction, also without a request
-            const int second = Part5Data.Code + 1;
+            // a second ordered construction (not a branch of the first), also without a request
+            const int second = Part5Data.Code + 300;
             TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = {0}", second));
             TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = {0}", second));
             Assert.True(new IOConstructionBaseInfo().InsertAction(new ConstructionBaseInfo { ConstructionCode = second, OrdersDecisionPrice = 2000000, OrdersDecisionPriceInTax = 2200000, OrderersDivision = 9, OrderersCode = 5, ConstructionPersonCode = 1, ConstrDepCode = 1, SalesPersonCode = 1, SalesDepCode = 1, ConstructionStatusFlg = 9, ConstructionPeriod = CommonMotions.GetPeriodYear(), ConstructionYear = CommonMotions.GetPeriodYear() }));
@@ -194,6 +194,7 @@ namespace ProcessManagement.Tests
             Application.DoEvents();
             DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvEntry");
             Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "請求試験第二工事".Equals(r.Cells[5].Value));
+            TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = {0}", second));
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "請求試験工事".Equals(r.Cells[5].Value));
             grid.CurrentCell = row.Cells[5];
             Part7Ui.Call(frm, "dgvMaster_CellDoubleClick", null, new DataGridViewCellEventArgs(5, row.Index));
