@@ -149,7 +149,8 @@ namespace ProcessManagement.Tests
                 Assert.Equal("5:0:2", msg.RecordNumber + ":" + msg.BranchNumber + ":" + msg.WritingCode);
         }
 
-        /// <summary>A new construction keeps its name and the persons' department names that the lists read.</summary>
+        /// <summary>A new construction keeps its name and the persons' department names that the lists read,
+        /// and its 工期, tax-included order price, construction type and orderer where the later screens read them.</summary>
         [Fact]
         public void BaseInfo_NewConstructionSavesItsNameAndDepartments()
         {
@@ -160,11 +161,29 @@ namespace ProcessManagement.Tests
                 ((TextBox)Field(frm, "txtConstructionName")).Text = "P1新規工事";
                 ((ComboBox)Field(frm, "cmbSalesPerson")).SelectedValue = 1;
                 ((ComboBox)Field(frm, "cmbConstrPerson")).SelectedValue = 1;
+                ((NumericUpDown)Field(frm, "numOrdersPrice")).Value = 3000000;
+                DateTimePicker start = (DateTimePicker)Field(frm, "dtpStartDate");
+                start.Checked = true;
+                start.Value = new DateTime(2026, 4, 1);
+                DateTimePicker end = (DateTimePicker)Field(frm, "dtpEndDate");
+                end.Checked = true;
+                end.Value = new DateTime(2026, 9, 30);
+                ComboBox type = (ComboBox)Field(frm, "cmbConstructionType");
+                type.SelectedIndex = type.FindStringExact("公共工事");
+                ComboBox orderer = (ComboBox)Field(frm, "cmbOrderers");
+                orderer.SelectedIndex = orderer.FindStringExact("見本不動産株式会社");
                 Assert.True((bool)Call(frm, "DataEntry"));
                 Assert.Equal("P1新規工事", Name(frm.ConstructionCode));
                 ConstructionBaseInfoDetail dep = new ConstructionBaseInfoDetail();
                 new IOConstructionBaseInfoDetail().SelectAction(string.Format(" Where ConstructionCode = {0} And DetailNo = 102", frm.ConstructionCode), ref dep);
                 Assert.Equal("工事部", dep.DetailString);
+                ConstructionBaseInfo info = new ConstructionBaseInfo();
+                Assert.True(new IOConstructionBaseInfo().SelectAction(string.Format(" Where ConstructionCode = {0}", frm.ConstructionCode), ref info));
+                Assert.Equal(new DateTime(2026, 4, 1), info.ConstructionPeriodStart);
+                Assert.Equal(new DateTime(2026, 9, 30), info.ConstructionPeriodEnd);
+                Assert.Equal(3300000, info.OrdersDecisionPriceInTax);
+                Assert.Equal(2, info.ConstructionType);
+                Assert.Equal("1:2", info.OrderersDivision + ":" + info.OrderersCode);
             }
         }
 

@@ -54,6 +54,10 @@ namespace ProcessManagement.Forms.DataEntry
             this.dtpStartDate = new System.Windows.Forms.DateTimePicker();
             this.label13 = new System.Windows.Forms.Label();
             this.dtpEndDate = new System.Windows.Forms.DateTimePicker();
+            this.label14 = new System.Windows.Forms.Label();
+            this.cmbConstructionType = new System.Windows.Forms.ComboBox();
+            this.label15 = new System.Windows.Forms.Label();
+            this.cmbOrderers = new System.Windows.Forms.ComboBox();
             this.btnDataEntry = new System.Windows.Forms.Button();
             this.btnEnd = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.numExpectedOrder)).BeginInit();
@@ -247,9 +251,38 @@ namespace ProcessManagement.Forms.DataEntry
             this.dtpEndDate.ShowCheckBox = true;
             this.dtpEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             // 
+            // label14
+            // 
+            this.label14.Location = new System.Drawing.Point(20, 268);
+            this.label14.Name = "label14";
+            this.label14.Text = "工事種別";
+            this.label14.AutoSize = true;
+            // 
+            // cmbConstructionType
+            // 
+            this.cmbConstructionType.Location = new System.Drawing.Point(130, 264);
+            this.cmbConstructionType.Name = "cmbConstructionType";
+            this.cmbConstructionType.Size = new System.Drawing.Size(200, 20);
+            this.cmbConstructionType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            // 
+            // label15
+            // 
+            this.label15.Location = new System.Drawing.Point(360, 268);
+            this.label15.Name = "label15";
+            this.label15.Text = "発注者";
+            this.label15.AutoSize = true;
+            // 
+            // cmbOrderers
+            // 
+            this.cmbOrderers.Location = new System.Drawing.Point(460, 264);
+            this.cmbOrderers.Name = "cmbOrderers";
+            this.cmbOrderers.Size = new System.Drawing.Size(360, 20);
+            this.cmbOrderers.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbOrderers.SelectionChangeCommitted += new System.EventHandler(this.cmbOrderers_SelectionChangeCommitted);
+            // 
             // btnDataEntry
             // 
-            this.btnDataEntry.Location = new System.Drawing.Point(540, 290);
+            this.btnDataEntry.Location = new System.Drawing.Point(540, 310);
             this.btnDataEntry.Name = "btnDataEntry";
             this.btnDataEntry.Size = new System.Drawing.Size(130, 32);
             this.btnDataEntry.Text = "登　録";
@@ -258,7 +291,7 @@ namespace ProcessManagement.Forms.DataEntry
             // 
             // btnEnd
             // 
-            this.btnEnd.Location = new System.Drawing.Point(690, 290);
+            this.btnEnd.Location = new System.Drawing.Point(690, 310);
             this.btnEnd.Name = "btnEnd";
             this.btnEnd.Size = new System.Drawing.Size(130, 32);
             this.btnEnd.Text = "終　了";
@@ -269,9 +302,13 @@ namespace ProcessManagement.Forms.DataEntry
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(850, 350);
+            this.ClientSize = new System.Drawing.Size(850, 370);
             this.Controls.Add(this.btnEnd);
             this.Controls.Add(this.btnDataEntry);
+            this.Controls.Add(this.cmbOrderers);
+            this.Controls.Add(this.label15);
+            this.Controls.Add(this.cmbConstructionType);
+            this.Controls.Add(this.label14);
             this.Controls.Add(this.dtpEndDate);
             this.Controls.Add(this.label13);
             this.Controls.Add(this.dtpStartDate);
@@ -338,6 +375,10 @@ namespace ProcessManagement.Forms.DataEntry
         private System.Windows.Forms.DateTimePicker dtpStartDate;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.DateTimePicker dtpEndDate;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.ComboBox cmbConstructionType;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.ComboBox cmbOrderers;
         private System.Windows.Forms.Button btnDataEntry;
         private System.Windows.Forms.Button btnEnd;
     }

@@ -45,6 +45,11 @@ namespace ProcessManagement.Forms.DataEntry
         private ConstructionBaseInfo m_BaseInfo = new ConstructionBaseInfo();
 
         /// <summary>
+        /// 発注者コンボボックスの発注者（値は並び＋1、0は未選択）
+        /// </summary>
+        private List<OrderersMaster> m_Orderers = new List<OrderersMaster>();
+
+        /// <summary>
         /// 閉じるときに前の処理へ戻る（処理の引継ぎをしない）
         /// </summary>
         private bool m_CloseingProcessOn = true;
@@ -86,6 +91,8 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 ComboBoxAction.InitDataSetCombBox(cmbEstimateType, types, true);
                 SetPersonCombBox();
+                SetConstructionTypeCombBox();
+                SetOrderersCombBox();
 
                 DataDisplay();
                 btnDataEntry.Enabled = !EditLock;
@@ -115,6 +122,13 @@ namespace ProcessManagement.Forms.DataEntry
             DataChenge = true;
             CommonMotions.EntryEndMessage("工事情報");
             Close();
+        }
+
+        private void cmbOrderers_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // 選んだ発注者の名称を発注者名にする
+            int index = CommonMotions.cnvInt(cmbOrderers.SelectedValue);
+            if (index > 0) txtOrderersName.Text = GetOrderersName(m_Orderers[index - 1]);
         }
 
         private void btnEnd_Click(object sender, EventArgs e)
@@ -160,6 +174,64 @@ namespace ProcessManagement.Forms.DataEntry
         }
 
         /// <summary>
+        /// 工事種別コンボボックス
+        /// </summary>
+        private void SetConstructionTypeCombBox()
+        {
+            IOMConstructionType typeDB = new IOMConstructionType();
+            try
+            {
+                List<ConstructionTypeMaster> types = new List<ConstructionTypeMaster>();
+                typeDB.AddParameter("@DeleteFlg", CommonDefine.s_DeleteFlgOff);
+                typeDB.SelectAction(" Where DeleteFlg = @DeleteFlg Order By DisplayOrder ASC", ref types, true);
+                List<KeyValuePair<int, string>> list = new List<KeyValuePair<int, string>>();
+                list.Add(new KeyValuePair<int, string>(0, ""));
+                foreach (ConstructionTypeMaster rec in types)
+                {
+                    list.Add(new KeyValuePair<int, string>(rec.TypeCode, rec.NameString));
+                }
+                ComboBoxAction.InitDataSetCombBox(cmbConstructionType, list, true);
+            }
+            finally
+            {
+                typeDB.close();
+            }
+        }
+
+        /// <summary>
+        /// 発注者コンボボックス
+        /// </summary>
+        private void SetOrderersCombBox()
+        {
+            IOMOrderers orderersDB = new IOMOrderers();
+            try
+            {
+                m_Orderers.Clear();
+                orderersDB.AddParameter("@DeleteFlg", CommonDefine.s_DeleteFlgOff);
+                orderersDB.SelectAction(" Where DeleteFlg = @DeleteFlg Order By OrderCotegory ASC, DisplayOrder ASC", ref m_Orderers, true);
+                List<KeyValuePair<int, string>> list = new List<KeyValuePair<int, string>>();
+                list.Add(new KeyValuePair<int, string>(0, ""));
+                for (int i = 0; i < m_Orderers.Count; i++)
+                {
+                    list.Add(new KeyValuePair<int, string>(i + 1, GetOrderersName(m_Orderers[i])));
+                }
+                ComboBoxAction.InitDataSetCombBox(cmbOrderers, list, true);
+            }
+            finally
+            {
+                orderersDB.close();
+            }
+        }
+
+        /// <summary>
+        /// 発注者の名称
+        /// </summary>
+        private static string GetOrderersName(OrderersMaster rec)
+        {
+            return string.Format("{0}　{1}", rec.OrderersName1, rec.OrderersName2).Trim();
+        }
+
+        /// <summary>
         /// 工事基本情報の表示（新規はログイン者が営業担当）
         /// </summary>
         private void DataDisplay()
@@ -180,11 +252,13 @@ namespace ProcessManagement.Forms.DataEntry
                 cmbEstimateType.SelectedValue = m_BaseInfo.EstimateType;
                 cmbSalesPerson.SelectedValue = m_BaseInfo.SalesPersonCode;
                 cmbConstrPerson.SelectedValue = m_BaseInfo.ConstructionPersonCode;
+                cmbConstructionType.SelectedValue = m_BaseInfo.ConstructionType;
+                cmbOrderers.SelectedValue = m_Orderers.FindIndex(x => x.OrderCotegory == m_BaseInfo.OrderersDivision && x.OrderersCode == m_BaseInfo.OrderersCode) + 1;
                 numExpectedOrder.Value = Math.Max(numExpectedOrder.Minimum, Math.Min(numExpectedOrder.Maximum, m_BaseInfo.ExpectedOrder));
                 numOrdersPrice.Value = (decimal)Math.Max(0, m_BaseInfo.OrdersDecisionPrice);
                 SetDate(dtpDeadline, m_BaseInfo.EstimatesSubmitDeadline);
-                SetDate(dtpStartDate, m_BaseInfo.StartDate);
-                SetDate(dtpEndDate, m_BaseInfo.EndDate);
+                SetDate(dtpStartDate, m_BaseInfo.ConstructionPeriodStart);
+                SetDate(dtpEndDate, m_BaseInfo.ConstructionPeriodEnd);
 
                 TextBox[] texts = new TextBox[] { txtConstructionName, txtOrderersName, txtPlace };
                 for (int i = 0; i < texts.Length; i++)
@@ -246,10 +320,22 @@ namespace ProcessManagement.Forms.DataEntry
                 m_BaseInfo.ConstructionPersonCode = CommonMotions.cnvInt(cmbConstrPerson.SelectedValue);
                 m_BaseInfo.ConstrDepCode = GetPersonDepartment(personDB, m_BaseInfo.ConstructionPersonCode);
                 m_BaseInfo.ExpectedOrder = (int)numExpectedOrder.Value;
-                m_BaseInfo.OrdersDecisionPrice = (double)numOrdersPrice.Value;
+                m_BaseInfo.ConstructionType = CommonMotions.cnvInt(cmbConstructionType.SelectedValue);
+                int orderer = CommonMotions.cnvInt(cmbOrderers.SelectedValue);
+                m_BaseInfo.OrderersDivision = (orderer > 0) ? m_Orderers[orderer - 1].OrderCotegory : 0;
+                m_BaseInfo.OrderersCode = (orderer > 0) ? m_Orderers[orderer - 1].OrderersCode : 0;
+                if (m_BaseInfo.OrdersDecisionPrice != (double)numOrdersPrice.Value)
+                {
+                    // 税込は受注金額変更と同じく現在の消費税率で求める
+                    m_BaseInfo.OrdersDecisionPrice = (double)numOrdersPrice.Value;
+                    m_BaseInfo.OrdersDecisionPriceInTax = CommonMotions.cnvRound(m_BaseInfo.OrdersDecisionPrice * (1 + CommonMotions.AdaptationConsumptionTax(DateTime.Now) / 100));
+                }
                 m_BaseInfo.EstimatesSubmitDeadline = GetDate(dtpDeadline);
                 m_BaseInfo.StartDate = GetDate(dtpStartDate);
                 m_BaseInfo.EndDate = GetDate(dtpEndDate);
+                // 工期（予算・注文書・手持ち工事が読む）は納品書記載工期と同じ日
+                m_BaseInfo.ConstructionPeriodStart = m_BaseInfo.StartDate;
+                m_BaseInfo.ConstructionPeriodEnd = m_BaseInfo.EndDate;
                 m_BaseInfo.UpdateDate = DateTime.Now;
 
                 baseDB.connect();
