@@ -310,26 +310,43 @@ namespace ProcessManagement.Tests
                 all.Show();
                 Assert.True(Field<ComboBox>(all, "cmbDepartment").Visible && Field<ComboBox>(all, "cmbConstructionPerson").Visible);
             }
-            CommonMotions.LoginUserSecurity = before;
-            using (FrmConstructionJoin frm = new FrmConstructionJoin())
+            // 工事結合 is shown for product type 0 only. Person 1 logs in with security 1, which is general
+            // affairs, so nothing is preselected: the list loads when the department and the person are picked.
+            int productType = ProductDefine.ProductType;
+            ProductDefine.ProductType = 0;
+            SecurityMaster security = new SecurityMaster();
+            new IOMSecurity().SelectAction(new IOMSecurity().CreatePrimarykeyString(CommonMotions.LoginUserData.SecCode), ref security);
+            CommonMotions.LoginUserSecurity = security;
+            try
             {
-                frm.Show();
-                Pump(300);
-                DataGridViewEX dgv = Field<DataGridViewEX>(frm, "dgvMaster");
-                foreach (int i in new[] { 0, 1 })
+                using (FrmConstructionJoin frm = new FrmConstructionJoin())
                 {
-                    dgv.CurrentCell = dgv.Rows[i].Cells[5];
-                    dgv.Rows[i].Cells[5].Value = true;
-                    Call(frm, "dgvMaster_CellValueChanged", dgv, new DataGridViewCellEventArgs(5, i));
+                    frm.Show();
+                    Pump(300);
+                    Field<ComboBox>(frm, "cmbDepartment").SelectedValue = 1;
+                    Field<ComboBox>(frm, "cmbConstructionPerson").SelectedValue = 1;
+                    Assert.True(Field<Button>(frm, "btnSerchWork").Enabled);
+                    DataGridViewEX dgv = Field<DataGridViewEX>(frm, "dgvMaster");
+                    foreach (int i in new[] { 0, 1 })
+                    {
+                        dgv.CurrentCell = dgv.Rows[i].Cells[5];
+                        dgv.Rows[i].Cells[5].Value = true;
+                        Call(frm, "dgvMaster_CellValueChanged", dgv, new DataGridViewCellEventArgs(5, i));
+                    }
+                    // The name of the new construction is taken from the first checked one.
+                    using (Press<FrmJoinSelect>("btnOK"))
+                    {
+                        Call(frm, "NewOrdererCreate");
+                    }
+                    Assert.Equal("見本ビル新築工事", Field<string>(frm, "m_ConstructionName"));
+                    Assert.True((bool)Call(frm, "DataCheck"));
+                    Assert.True((bool)Call(frm, "JoinData"));
                 }
-                // The name of the new construction is taken from the first checked one.
-                using (Press<FrmJoinSelect>("btnOK"))
-                {
-                    Call(frm, "NewOrdererCreate");
-                }
-                Assert.Equal("見本ビル新築工事", Field<string>(frm, "m_ConstructionName"));
-                Assert.True((bool)Call(frm, "DataCheck"));
-                Assert.True((bool)Call(frm, "JoinData"));
+            }
+            finally
+            {
+                ProductDefine.ProductType = productType;
+                CommonMotions.LoginUserSecurity = before;
             }
             object[] joined = Row("SELECT A.ConstructionCode, A.JoinFlg, B.DetailString FROM ConstructionBaseInfo A"
                 + " INNER JOIN ConstructionBaseInfoDetail B ON B.ConstructionCode = A.ConstructionCode AND B.DetailNo = 2"
