@@ -128,7 +128,7 @@ namespace ProcessManagement.Forms.DataEntry
         {
             // 選んだ発注者の名称を発注者名にする
             int index = CommonMotions.cnvInt(cmbOrderers.SelectedValue);
-            if (index > 0) txtOrderersName.Text = GetOrderersName(m_Orderers[index - 1]);
+            if (index > 0) txtOrderersName.Text = CommonMotions.OrderersNameUnion(m_Orderers[index - 1]).Trim();
         }
 
         private void btnEnd_Click(object sender, EventArgs e)
@@ -213,7 +213,7 @@ namespace ProcessManagement.Forms.DataEntry
                 list.Add(new KeyValuePair<int, string>(0, ""));
                 for (int i = 0; i < m_Orderers.Count; i++)
                 {
-                    list.Add(new KeyValuePair<int, string>(i + 1, GetOrderersName(m_Orderers[i])));
+                    list.Add(new KeyValuePair<int, string>(i + 1, CommonMotions.OrderersNameUnion(m_Orderers[i]).Trim()));
                 }
                 ComboBoxAction.InitDataSetCombBox(cmbOrderers, list, true);
             }
@@ -221,14 +221,6 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 orderersDB.close();
             }
-        }
-
-        /// <summary>
-        /// 発注者の名称
-        /// </summary>
-        private static string GetOrderersName(OrderersMaster rec)
-        {
-            return string.Format("{0}　{1}", rec.OrderersName1, rec.OrderersName2).Trim();
         }
 
         /// <summary>
