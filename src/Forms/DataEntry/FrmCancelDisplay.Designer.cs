@@ -125,6 +125,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmCancelDisplay";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "請求取消一覧";

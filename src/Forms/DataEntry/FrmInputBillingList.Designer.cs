@@ -172,6 +172,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ClientSize = new System.Drawing.Size(900, 466);
             this.Font = new System.Drawing.Font("ＭＳ 明朝", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "FrmInputBillingList";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.ShowIcon = false;
             this.Text = "手入力請求一覧";
             this.Controls.Add(this.label1);

@@ -1747,6 +1747,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ClientSize = new System.Drawing.Size(1280, 680);
             this.Font = new System.Drawing.Font("ＭＳ 明朝", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "FrmReqSumList";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.ShowIcon = false;
             this.Text = "支払確認";
             this.Controls.Add(this.lblTitle);

@@ -206,6 +206,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.ClientSize = new System.Drawing.Size(900, 466);
             this.Font = new System.Drawing.Font("ＭＳ 明朝", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "FrmReqSumTotalList";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.ShowIcon = false;
             this.Text = "会社集計一覧";
             this.Controls.Add(this.label1);
