@@ -206,18 +206,19 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
-        public void NoteTypedOnTheRequestLineIsSavedWithTheAmounts()
+        public void NoteAndNameTypedOnTheRequestLineAreSavedWithTheAmounts()
         {
             FrmRequestInput frm = Part5Data.OpenRequestInput();
             DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgv1");
             int noteCol = grid.ColumnCount - 1;
             Part5Data.Type(grid, FirstRound, AmountRow, "500000");
             Part5Data.Type(grid, noteCol, AmountRow, "前払い分");
+            Part5Data.Type(grid, 4, AmountRow, "本社ビル改修工事");
             Assert.Equal("50,000", grid[FirstRound, TaxRow].Value);
 
             Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
-            object[] saved = Part5Data.Row(string.Format("SELECT Note, RequestAmount0, TaxAmount FROM RequestData WHERE MainConstructionCode = {0}", Part5Data.Code));
-            Assert.Equal(new object[] { "前払い分", 500000L, 50000L }, new[] { saved[0], Convert.ToInt64(saved[1]), Convert.ToInt64(saved[2]) });
+            object[] saved = Part5Data.Row(string.Format("SELECT Note, RequestAmount0, TaxAmount, ConstructionName FROM RequestData WHERE MainConstructionCode = {0}", Part5Data.Code));
+            Assert.Equal(new object[] { "前払い分", 500000L, 50000L, "本社ビル改修工事" }, new[] { saved[0], Convert.ToInt64(saved[1]), Convert.ToInt64(saved[2]), saved[3] });
             frm.Close();
             grid = Part7Ui.Get<DataGridViewEX>(Part5Data.OpenRequestInput(), "dgv1");
             Assert.Equal("前払い分", grid[noteCol, AmountRow].Value);

@@ -239,6 +239,7 @@ namespace ProcessManagement.Forms.DataEntry
                         addRow2.Cells[7].Value = s_BillTypeName[1];
                         addRow2.Cells[7].Style.ForeColor = Color.Black;
                         addRow2.Cells[6].Value = 2;
+                        addRow2.Cells[GetColGroup2(-1)].ReadOnly = true;
 
                         long amount = (long)item.OrdersDecisionPrice;
 

@@ -624,15 +624,16 @@ namespace ProcessManagement.Forms.DataEntry
                 int nColNo = CommonMotions.cnvInt(dgv1.Rows[e.RowIndex].Cells[6].Value);
 
                 // Only request and adjustment lines are recalculated. Column 6 holds the line
-                // type, and total or heading rows leave here before events are suspended, as does
-                // the note column (GetColGroup2(-1)), whose text is not an amount.
-                if((nColNo != (int)AmountTypeDef.Amount && nColNo != (int)AmountTypeDef.Tax) || e.ColumnIndex == GetColGroup2(-1)){return;}
+                // type, and total or heading rows leave here before events are suspended, as do
+                // the columns outside the rounds (Request01 up to the balance, GetColGroup2(-2)),
+                // such as the name and the note, whose text is not an amount.
+                if((nColNo != (int)AmountTypeDef.Amount && nColNo != (int)AmountTypeDef.Tax) || e.ColumnIndex < (int)ColumnName1.Request01 || GetColGroup2(-2) <= e.ColumnIndex){return;}
 
                 SetGridEvent(false);
 
                 
-                //請求消費税額設定処理
-                setTaxValue(e);
+                //請求消費税額設定処理（請求額の行のみ。税は直下の消費税行に入る）
+                if (nColNo == (int)AmountTypeDef.Amount) setTaxValue(e);
                 CellEditEnd(e.ColumnIndex, e.RowIndex);
                 
                 int nRow = e.RowIndex;
