@@ -199,11 +199,12 @@ namespace ProcessManagement.Common
                     return frmMaterialReturn;
 
                 case ProcessExecuteNo.PaymentList:
-                    // 起動元・業者区分・支払担当者
+                    // 起動元・業者区分・支払担当者・対象年月
                     FrmReqSumList frmReqSumList = new FrmReqSumList();
                     frmReqSumList.StartSourceFlg = IntPara(Para, 0);
                     frmReqSumList.Labourkind = IntPara(Para, 1);
                     frmReqSumList.PayPersonCode = IntPara(Para, 2);
+                    frmReqSumList.OrderDate = IntPara(Para, 3);
                     frmReqSumList.EditLock = GetEditLock(ProcNo);
                     return frmReqSumList;
 

@@ -122,6 +122,21 @@ namespace ProcessManagement.Tests
             frm.Close();
         }
 
+        /// <summary>A 区分 picked in the grid, whose choices are key and name pairs, is saved as its key.</summary>
+        [Fact]
+        public void LabourKindPickedInTheGridIsSavedAsItsKey()
+        {
+            FrmReqSumList frm = OpenPaymentList();
+            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvData");
+            grid.CurrentCell = grid[19, 0];
+            Assert.True(grid.BeginEdit(true));
+            ((ComboBox)grid.EditingControl).SelectedIndex = 1;     // 通常
+            Assert.True(grid.EndEdit());                           // the cell is left for 登録
+            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click"));
+            Assert.Equal(0, Part7Ui.Scalar("SELECT LabourKind FROM BillingDataDetail WHERE CompanyCode = 9951"));
+            frm.Close();
+        }
+
         [Fact]
         public void CsvFieldsAreQuotedOnlyWhenTheyWouldBreakTheLine()
         {

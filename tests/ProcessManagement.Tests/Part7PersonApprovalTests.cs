@@ -1,4 +1,5 @@
 ﻿using System;
+using System.Reflection;
 using System.Windows.Forms;
 using ProcessManagement.Common;
 using ProcessManagement.DataModel;
@@ -20,6 +21,8 @@ namespace ProcessManagement.Tests
         private const int Attendance = 8;       // 出勤確認申請
         private static readonly DateTime Day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 10, 8, 0, 0);
         private static readonly int Month = Day.Year * 100 + Day.Month;
+        /// <summary>A payment month applied for that the payment list would not open on by itself</summary>
+        private static readonly int AppliedMonth = CommonMotions.cnvInt(Day.AddMonths(-3).ToString("yyyyMM"));
 
         public Part7PersonApprovalTests()
         {
@@ -50,10 +53,10 @@ namespace ProcessManagement.Tests
             }));
         }
 
-        private static FrmApprovalPerson Open(int person, int approvalCode)
+        private static FrmApprovalPerson Open(int person, int approvalCode, int orderDate = 0)
         {
             Part7Ui.Login(person);
-            FrmApprovalPerson frm = new FrmApprovalPerson { PersonCode = Applicant, ApprovalCode = approvalCode, OrderDate = Month, OrderNo = 1, DepartmentCode = 1 };
+            FrmApprovalPerson frm = new FrmApprovalPerson { PersonCode = Applicant, ApprovalCode = approvalCode, OrderDate = orderDate > 0 ? orderDate : Month, OrderNo = 1, DepartmentCode = 1 };
             frm.Show();
             Application.DoEvents();
             return frm;
@@ -130,15 +133,20 @@ namespace ProcessManagement.Tests
             {
                 ClsExcute.ClearProcess();
                 Part7Ui.Route(code, 2);
-                Part7Ui.Click(Open(2, code), "btnTargetData_Click");
+                Part7Ui.Click(Open(2, code, AppliedMonth), "btnTargetData_Click");
                 ProcessParameter next = ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()];
                 if (code == Attendance)
                     Assert.Equal((int)ClsExcute.ProcessExecuteNo.AttendanceList, next.ProcNo);
                 else
                 {
-                    // 11 手間支払承認 and 12 業者支払承認 open the applicant's labour or trade payments, from the approval
+                    // 11 手間支払承認 and 12 業者支払承認 open the applicant's labour or trade payments of the month applied for, from the approval
                     Assert.Equal((int)ClsExcute.ProcessExecuteNo.PaymentList, next.ProcNo);
                     Assert.Equal(new[] { 1, code == 11 ? 1 : 0, Applicant }, next.IntExecParameter.GetRange(0, 3));
+                    using (Form list = (Form)typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { next }))
+                    {
+                        Part7Ui.Answer(() => list.Show());
+                        Assert.Equal(AppliedMonth, Part7Ui.Get<ComboBox>(list, "cmbTargetMonth").SelectedValue);
+                    }
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace ProcessManagement.Forms.CustomControls
@@ -41,6 +42,20 @@ namespace ProcessManagement.Forms.CustomControls
             base.OnHandleCreated(e);
         }
 
+        /// <summary>
+        /// Mono の DataGridViewComboBoxCell は Items に入れた選択肢の ValueMember・DisplayMember を使わず、選択肢の文字列
+        /// （「[0, 通常]」）を並べ、選ばれたその文字列をセルの値にしようとする（値に変換できず DataError となり、編集が終わらない）。
+        /// .NET と同じく DisplayMember を表示し ValueMember を値とするセルを、列が加わるとき（選択肢を入れる前）に使わせる。
+        /// </summary>
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            if (s_OnMono && e.Column.CellTemplate != null && e.Column.CellTemplate.GetType() == typeof(DataGridViewComboBoxCell))
+            {
+                e.Column.CellTemplate = new MemberComboBoxCell();
+            }
+            base.OnColumnAdded(e);
+        }
+
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             base.OnEditingControlShowing(e);
@@ -80,6 +95,57 @@ namespace ProcessManagement.Forms.CustomControls
             if (IsCurrentCellInEditMode) m_EditTyped = true;
         }
         #endregion
+
+        /// <summary>
+        /// Items の選択肢を DisplayMember で表示し、ValueMember を値とするコンボボックスセル（Mono 用、OnColumnAdded 参照）
+        /// </summary>
+        private class MemberComboBoxCell : DataGridViewComboBoxCell
+        {
+            /// <summary>Items の選択肢の ValueMember を値とする</summary>
+            private bool UsesMembers
+            {
+                get { return DataSource == null && !string.IsNullOrEmpty(ValueMember); }
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                if (!UsesMembers) return;
+                ComboBox combo = (ComboBox)DataGridView.EditingControl;
+                combo.DisplayMember = DisplayMember;
+                combo.SelectedIndex = combo.FindStringExact(Convert.ToString(initialFormattedValue));
+            }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                object item = FindItem(ValueMember, value);
+                return base.GetFormattedValue(item != null ? Member(item, DisplayMember) : value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                object item = FindItem(DisplayMember, formattedValue);
+                return (item != null) ? Member(item, ValueMember) : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+
+            /// <summary>指定メンバーの値が一致する選択肢（無ければnull）</summary>
+            private object FindItem(string MemberName, object Value)
+            {
+                if (!UsesMembers) return null;
+                foreach (object item in Items)
+                {
+                    if (Equals(Member(item, MemberName), Value)) return item;
+                }
+                return null;
+            }
+
+            /// <summary>選択肢のメンバーの値（メンバーが無ければ選択肢そのもの）</summary>
+            private static object Member(object Item, string MemberName)
+            {
+                PropertyDescriptor property = string.IsNullOrEmpty(MemberName) ? null : TypeDescriptor.GetProperties(Item).Find(MemberName, true);
+                return (property != null) ? property.GetValue(Item) : Item;
+            }
+        }
 
         #region 行移動
         /// <summary>

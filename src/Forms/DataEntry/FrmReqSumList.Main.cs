@@ -144,6 +144,14 @@ namespace ProcessManagement.Forms.DataEntry
             set { m_PayPersonCode = value; }
         }
         /// <summary>
+        /// 対象年月
+        /// </summary>
+        public int OrderDate
+        {
+            get { return m_OrderDate; }
+            set { m_OrderDate = value; }
+        }
+        /// <summary>
         /// 編集ロック
         /// </summary>
         public bool EditLock
@@ -215,6 +223,7 @@ namespace ProcessManagement.Forms.DataEntry
 
         private void cmbDepartment_TextChanged(object sender, EventArgs e)
         {
+            if (m_Abandonments) return;
             // Declining to drop unsaved changes puts the previous department back.
             if (!DataChangeMsg())
             {
@@ -230,6 +239,7 @@ namespace ProcessManagement.Forms.DataEntry
 
         private void cmbPerson_TextChanged(object sender, EventArgs e)
         {
+            if (m_Abandonments) return;
             if (!DataChangeMsg())
             {
                 cmbPerson.TextChanged -= new EventHandler(cmbPerson_TextChanged);
