@@ -194,6 +194,33 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void BudgetWindowBesideTheDispatchedOrderEntryTakesInputAndClosesWithIt()
+        {
+            P4.Login();
+            P4.Construction(Code, "予算参照テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            TestDatabase.Execute("INSERT IGNORE INTO DivisionMaster (DivisionCode, NameCode, DisplayOrder, NameString) VALUES (3, 1, 1, '営業経費'), (3, 2, 2, '部署経費'), (3, 3, 3, '会社経費')");
+            TestDatabase.Execute("DELETE FROM DepartmentExpensesMaster WHERE DepartmentCode = 1 AND ExpensesPeriod = 1");
+            TestDatabase.Execute("INSERT INTO DepartmentExpensesMaster (DepartmentCode, ExpensesPeriod, NameCode, NameString, DisplayOrder, ExpensesRaito) VALUES (1, 1, 1, '営業経費', 1, 2), (1, 1, 2, '部署経費', 2, 3), (1, 1, 3, '会社経費', 3, 5)");
+            ClsExcute.SubFormHandleList[(int)ClsExcute.ProcIndex.ConstructionBudget].SubFormHandle = null;
+            // Mono's own flag for a window that takes input: ShowDialog's modal loop clears it.
+            MethodInfo enabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            FrmConstructionBudget budget = null;
+            bool takesInput = false;
+            P4.Process(9, Code);
+            P4.Drive(ClsExcute.ProcesscExecute, f =>
+            {
+                PickAllOrders(f);
+                if (!(f is FrmConstructionBudget)) return;
+                budget = (FrmConstructionBudget)f;
+                takesInput = (bool)enabled.Invoke(null, new object[] { f.Handle });
+                P4.Get<Button>(Application.OpenForms.OfType<FrmPurchaseOrderEntry>().Single(), "btnEnd").PerformClick();
+            });
+            Assert.True(takesInput);
+            Assert.True(budget.IsDisposed);
+        }
+
+        [Fact]
         public void OrderAboveTheLedgerDecidedPriceIsRefused()
         {
             P4.Login();

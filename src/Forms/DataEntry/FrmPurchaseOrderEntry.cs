@@ -36,6 +36,9 @@ namespace ProcessManagement.Forms.DataEntry
 
         private FrmImage m_frmInputImage;
 
+        /// <summary>Mono で動いている</summary>
+        private static readonly bool s_OnMono = Type.GetType("Mono.Runtime") != null;
+
         private object m_ActiveControl = null;
         private bool m_EditLock = false;
         private bool m_DirectFlg = false;
@@ -220,8 +223,11 @@ namespace ProcessManagement.Forms.DataEntry
                 SetInitProductstyle();
 
                 InitDataLoad();
-                InitOtherForm();
-                Activate();
+                // Mono raises Shown before ShowDialog's modal loop starts, and that loop disables
+                // every form then open: under Mono the budget screen is made from the loop, as .NET
+                // does.
+                if (s_OnMono) BeginInvoke((MethodInvoker)(() => { InitOtherForm(); Activate(); }));
+                else { InitOtherForm(); Activate(); }
                 // The change flag is cleared after all loading steps. This overrides the value set
                 // for new data in InitDataLoad.
                 m_bChengeAns = false;
