@@ -296,6 +296,37 @@ namespace ProcessManagement.Tests
             return timer;
         }
 
+        /// <summary>Joins the two constructions on 工事結合 as a user does; the product type (0) and the login are the caller's.</summary>
+        internal static void Join()
+        {
+            using (FrmConstructionJoin frm = new FrmConstructionJoin())
+            {
+                frm.Show();
+                Pump(300);
+                Field<ComboBox>(frm, "cmbDepartment").SelectedValue = 1;
+                Field<ComboBox>(frm, "cmbConstructionPerson").SelectedValue = 1;
+                Assert.True(Field<Button>(frm, "btnSerchWork").Enabled);
+                DataGridViewEX dgv = Field<DataGridViewEX>(frm, "dgvMaster");
+                foreach (int i in new[] { 0, 1 })
+                {
+                    dgv.CurrentCell = dgv.Rows[i].Cells[5];
+                    dgv.Rows[i].Cells[5].Value = true;
+                    Call(frm, "dgvMaster_CellValueChanged", dgv, new DataGridViewCellEventArgs(5, i));
+                }
+                // The name of the new construction is taken from the first checked one.
+                using (Press<FrmJoinSelect>("btnOK"))
+                {
+                    Call(frm, "NewOrdererCreate");
+                }
+                Assert.Equal("見本ビル新築工事", Field<string>(frm, "m_ConstructionName"));
+                Assert.True((bool)Call(frm, "DataCheck"));
+                using (Answer(DialogResult.OK))
+                {
+                    Assert.True((bool)Call(frm, "JoinData"));
+                }
+            }
+        }
+
         [Fact]
         public void JoiningTwoConstructionsCreatesTheCombinedOne()
         {
@@ -319,29 +350,7 @@ namespace ProcessManagement.Tests
             CommonMotions.LoginUserSecurity = security;
             try
             {
-                using (FrmConstructionJoin frm = new FrmConstructionJoin())
-                {
-                    frm.Show();
-                    Pump(300);
-                    Field<ComboBox>(frm, "cmbDepartment").SelectedValue = 1;
-                    Field<ComboBox>(frm, "cmbConstructionPerson").SelectedValue = 1;
-                    Assert.True(Field<Button>(frm, "btnSerchWork").Enabled);
-                    DataGridViewEX dgv = Field<DataGridViewEX>(frm, "dgvMaster");
-                    foreach (int i in new[] { 0, 1 })
-                    {
-                        dgv.CurrentCell = dgv.Rows[i].Cells[5];
-                        dgv.Rows[i].Cells[5].Value = true;
-                        Call(frm, "dgvMaster_CellValueChanged", dgv, new DataGridViewCellEventArgs(5, i));
-                    }
-                    // The name of the new construction is taken from the first checked one.
-                    using (Press<FrmJoinSelect>("btnOK"))
-                    {
-                        Call(frm, "NewOrdererCreate");
-                    }
-                    Assert.Equal("見本ビル新築工事", Field<string>(frm, "m_ConstructionName"));
-                    Assert.True((bool)Call(frm, "DataCheck"));
-                    Assert.True((bool)Call(frm, "JoinData"));
-                }
+                Join();
             }
             finally
             {
@@ -361,6 +370,68 @@ namespace ProcessManagement.Tests
             // The combined works run over both periods: Jan to June.
             Assert.Equal(Row("SELECT ConstructionPeriodEnd FROM ConstructionBaseInfo WHERE ConstructionCode = 1000000101")[0],
                          Row("SELECT ConstructionPeriodEnd FROM ConstructionBaseInfo WHERE ConstructionCode = " + code)[0]);
+        }
+
+        /// <summary>The orderer that the join compares and the 発注者 detail that a budget's approval request needs.</summary>
+        internal static void SeedForJoin()
+        {
+            TestDatabase.Execute("INSERT IGNORE INTO OrderersMaster (OrderCotegory, OrderersCode, OrderersName1, OrderersName2) VALUES (1, 1, '見本不動産', '株式会社')");
+            TestDatabase.Execute("UPDATE OrderersMaster SET EntryDate = NOW(), UpdateDate = NOW() WHERE EntryDate IS NULL");
+            TestDatabase.Execute("INSERT INTO ConstructionBaseInfoDetail (ConstructionCode, DetailNo, DetailString, EntryDate, UpdateDate) VALUES"
+                + " (1000000101, 1, '見本不動産', NOW(), NOW()), (1000000102, 1, '見本不動産', NOW(), NOW())");
+            Part7Ui.Person(2, "承認　太郎");
+        }
+
+        /// <summary>Person 1 requests the budget's approval and person 2, the only one on the route, approves it.</summary>
+        internal static void ApproveBudget(int code)
+        {
+            PersonInChargeMaster user = CommonMotions.LoginUserData;
+            SecurityMaster security = CommonMotions.LoginUserSecurity;
+            Part7Ui.Route(3, 2);
+            foreach (int person in new[] { 1, 2 })
+            {
+                Part7Ui.Login(person);
+                using (FrmApprovalScreen frm = new FrmApprovalScreen { ConstructionCode = code, ApprovalCode = 3, OrderNo = CommonDefine.s_Default_OrderNo })
+                {
+                    frm.Show();
+                    Application.DoEvents();
+                    Part7Ui.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
+                    Part7Ui.Answer(() => Part7Ui.Click(frm, person == 1 ? "btnPetition_Click" : "btnApproval_Click"));
+                }
+            }
+            TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode = 3 AND DepartmentCode = 1");
+            CommonMotions.LoginUserData = user;
+            CommonMotions.LoginUserSecurity = security;
+        }
+
+        [Fact]
+        public void ConstructionsWithApprovedBudgetsAreJoinedUnderProductTypeZero()
+        {
+            Seed();
+            SeedForJoin();
+            int productType = ProductDefine.ProductType;
+            SecurityMaster before = CommonMotions.LoginUserSecurity;
+            ProductDefine.ProductType = 0;
+            try
+            {
+                foreach (int code in new[] { Constr1, Constr2 })
+                {
+                    SaveBudget(code);
+                    ApproveBudget(code);
+                }
+                // Period 1 under type 0 takes the old expenses: 一般管理費 8 % of 10,000,000.
+                Assert.Equal(800000.0, Convert.ToDouble(Row("SELECT ExecutionAmount FROM ConstructionBudgetDetail WHERE ConstructionCode = 1000000101 AND GroupCount = 1 AND ComponentCode = 1")[0]));
+                Part7Ui.Login(1);
+                Join();
+            }
+            finally
+            {
+                ProductDefine.ProductType = productType;
+                CommonMotions.LoginUserSecurity = before;
+            }
+            // The combined construction has no budget: its ledger takes the three old expense rows itself.
+            Assert.Equal(3L, Convert.ToInt64(Row("SELECT COUNT(*) FROM ConstructionLedgerDetail WHERE GroupCount = 1 AND ConstructionCode ="
+                + " (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)")[0]));
         }
 
         /// <summary>Picks the grid row whose cell shows the text and presses the select button.</summary>

@@ -307,5 +307,31 @@ namespace ProcessManagement.Tests
             Assert.NotNull(Part7Ui.Scalar(string.Format("SELECT ConstructionCode FROM ConstructionLedger WHERE ConstructionCode = {0}", Part3Tests.Constr1)));
             Assert.Equal(200000.0, Convert.ToDouble(Part7Ui.Scalar(string.Format("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND GroupCount = 1 AND ComponentCode = 1", Part3Tests.Constr1))));
         }
+
+        [Fact]
+        public void ApprovedBudgetOfAJoinedConstructionReachesTheCombinedLedger()
+        {
+            Part3Tests.Seed();
+            Part3Tests.SeedForJoin();
+            Part3Tests.SaveBudget(Part3Tests.Constr1);
+            TestDatabase.Execute("UPDATE ConstructionBudgetDetail SET ExecutionAmount = 300000 WHERE ConstructionCode = 1000000101 AND GroupCount = 5");
+            int productType = ProductDefine.ProductType;
+            SecurityMaster before = CommonMotions.LoginUserSecurity;
+            ProductDefine.ProductType = 0;
+            try
+            {
+                Part7Ui.Login(1);
+                Part3Tests.Join();
+                Part3Tests.ApproveBudget(Part3Tests.Constr1);
+            }
+            finally
+            {
+                ProductDefine.ProductType = productType;
+                CommonMotions.LoginUserSecurity = before;
+            }
+            // The budget's purchases (budget group 5) are added to the combined construction's ledger (its group 4).
+            Assert.Equal(300000.0, Convert.ToDouble(Part7Ui.Scalar("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 4"
+                + " AND ConstructionCode = (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)")));
+        }
     }
 }

@@ -1220,7 +1220,7 @@ namespace ProcessManagement.Forms.DataEntry
                     return false;
                 }
                 //台帳情報
-                string strPrimaryKey = lCLRDB.CreatePrimarykeyString(m_ConstructionCode);
+                string strPrimaryKey = lCLRDB.CreatePrimarykeyString(lnkRec.ConstructionCode);
                 ConstructionLedger lRec = new ConstructionLedger();
 
                 if (!lCLRDB.SelectAction(strPrimaryKey, ref lRec, false))
@@ -1228,11 +1228,11 @@ namespace ProcessManagement.Forms.DataEntry
                     return false;
                 }
 
-                // Each period field is written only when the ledger range does not already cover
-                // this construction's period. Start and end are checked separately.
+                // The combined construction's period is widened only where its ledger does not
+                // already cover this construction's period. Start and end are checked separately.
                 if(lRec.ConstructionStart > m_ConstrBaseRec.ConstructionPeriodStart)
                 {
-                    if(!lBIDB.UpdateFeild(m_ConstructionCode,(int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodStart
+                    if(!lBIDB.UpdateFeild(lnkRec.ConstructionCode,(int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodStart
                         ,m_ConstrBaseRec.ConstructionPeriodStart,false))
                     {
                         return false;
@@ -1241,7 +1241,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 if(lRec.ConstructionEnd < m_ConstrBaseRec.ConstructionPeriodEnd)
                 {
-                    if(!lBIDB.UpdateFeild(m_ConstructionCode,(int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodEnd,
+                    if(!lBIDB.UpdateFeild(lnkRec.ConstructionCode,(int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodEnd,
                         m_ConstrBaseRec.ConstructionPeriodEnd,false))
                     {
                         return false;

@@ -909,6 +909,12 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
+                // 基本版で期が16未満は給与行（台帳9～11、予算書12～14）が無い（DispDataFromConstructionBudgetと同じ）
+                if (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals && m_ConstructionBaseInfo.ConstructionPeriod < 16)
+                {
+                    return true;
+                }
+
                 int iTitileRow = (int)DISPLAY_BLOCK_NO.MEMBERS;
 
                 this.CreateTitleRow(iTitileRow, s_PersonnelExpensesGroup);
