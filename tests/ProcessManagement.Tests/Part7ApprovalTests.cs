@@ -288,20 +288,10 @@ namespace ProcessManagement.Tests
         [Fact]
         public void ApprovedBudgetOfAnOrdinaryConstructionMakesItsLedger()
         {
-            const int Budget = 3;   // 工事予算書承認
             Part3Tests.Seed();
             Part3Tests.SaveBudget(Part3Tests.Constr1);
             Assert.True(new IOConstructionBaseInfoDetail().InsertAction(new ConstructionBaseInfoDetail { ConstructionCode = Part3Tests.Constr1, DetailNo = 1, DetailString = "発注者商事" }));
-            Part7Ui.Route(Budget, 2);
-            foreach (int person in new[] { 1, 2 })
-            {
-                Part7Ui.Login(person);
-                FrmApprovalScreen frm = new FrmApprovalScreen { ConstructionCode = Part3Tests.Constr1, ApprovalCode = Budget, OrderNo = CommonDefine.s_Default_OrderNo };
-                frm.Show();
-                Application.DoEvents();
-                Part7Ui.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
-                Part7Ui.Answer(() => Part7Ui.Click(frm, person == 1 ? "btnPetition_Click" : "btnApproval_Click"));
-            }
+            Part3Tests.ApproveBudget(Part3Tests.Constr1);
 
             // The ledger is made from the budget: the sales expense line of 200,000 is on it.
             Assert.NotNull(Part7Ui.Scalar(string.Format("SELECT ConstructionCode FROM ConstructionLedger WHERE ConstructionCode = {0}", Part3Tests.Constr1)));
