@@ -171,6 +171,35 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void PurchaseOrderPrintWritesEachTickedOrderOnItsOwnSheetAndNoOther()
+        {
+            const int code = 2024090301;
+            P4.Login();
+            P4.Construction(code, "注文書試験工事");
+            TestDatabase.Execute("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES (931, 931, '甲建設'), (932, 932, '乙工業')");
+            TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrder (ConstructionCode, SeqNo, CompanyCode, OrderPrice) VALUES ({0}, 1, 931, 300000), ({0}, 2, 932, 150000)", code));
+            TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrderDetail (ConstructionCode, SeqNo, GroupCount, LineCount, FirstString) VALUES ({0}, 1, 1, 1, '足場'), ({0}, 2, 1, 1, '塗装')", code));
+            P4.FixDates("SubContractorMaster", "CompanyCode IN (931, 932)");
+            foreach (string t in new[] { "PurchaseOrder", "PurchaseOrderDetail" }) P4.FixDates(t, "ConstructionCode = " + code);
+            P4.Process((int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint, code);
+            MethodInfo create = typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic);
+            Form f = P8.Open((Form)create.Invoke(null, new object[] { ClsExcute.ProcControlPara.Last() }));
+            foreach (DataGridViewRow row in P8.Get<DataGridView>(f, "dgvOrder").Rows) row.Cells[0].Value = true;
+
+            // both orders ticked and printed: one sheet each, with its company, amount and line
+            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click"), d => Part2Ui.Find<Button>(d, "btnPrint").PerformClick()))
+            {
+                Assert.Equal(new[] { "甲建設　御中|注文金額：300,000|足場", "乙工業　御中|注文金額：150,000|塗装" },
+                             book.Worksheets.Select(ws => string.Join("|", ws.Cell("A3").GetString(), ws.Cell("A6").GetString(), ws.Cell("A10").GetString())));
+            }
+            P8.Close(f);
+            ClsExcute.ClearProcess();
+            RemoveConstruction(code);
+            foreach (string t in new[] { "PurchaseOrder", "PurchaseOrderDetail" }) TestDatabase.Execute("DELETE FROM " + t + " WHERE ConstructionCode = " + code);
+            TestDatabase.Execute("DELETE FROM SubContractorMaster WHERE CompanyCode IN (931, 932)");
+        }
+
+        [Fact]
         public void WorkReportListPrintsThePersonsDayReport()
         {
             DateTime day = DateTime.Today.AddMonths(-1);

@@ -101,6 +101,8 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 foreach (PurchaseOrder rec in Targets)
                 {
+                    // 1枚目はOutputExcelがコピーしたシートへ、2枚目からはひな形をコピーしたシートへ書く
+                    if (rec != Targets[0]) excel.ExcelSheetGet(s_SheetName, true, string.Format("{0}-{1}", s_SheetName, rec.SeqNo));
                     WriteOrder(excel, rec, GetCompanyName(rec.CompanyCode));
                 }
             });
@@ -177,7 +179,6 @@ namespace ProcessManagement.Forms.DataEntry
             IOPurchaseOrderDetail detailDB = new IOPurchaseOrderDetail();
             try
             {
-                excel.ExcelSheetGet(s_SheetName, true, string.Format("{0}-{1}", s_SheetName, rec.SeqNo));
                 excel.ExcelCellSet("A1", "注　文　書");
                 excel.ExcelCellSet("A3", CompanyName + "　御中");
                 excel.ExcelCellSet("A5", "工事名称：" + lblConstructionName.Text);
