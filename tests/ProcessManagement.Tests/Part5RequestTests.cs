@@ -87,9 +87,9 @@ namespace ProcessManagement.Tests
 
     public class Part5RequestTests
     {
-        // Request grid: rows 0-6 are the header, 7 and 8 the construction's amount and tax rows;
-        // column 9 is the first instalment.
-        private const int FirstRound = 9, AmountRow = 7, TaxRow = 8;
+        // Request grid: rows 0-6 are the header (6 the billing date), 7 and 8 the construction's
+        // amount and tax rows; column 9 is the first instalment.
+        private const int FirstRound = 9, BillingDateRow = 6, AmountRow = 7, TaxRow = 8;
 
         public Part5RequestTests()
         {
@@ -215,6 +215,13 @@ namespace ProcessManagement.Tests
             Part5Data.Type(grid, noteCol, AmountRow, "前払い分");
             Part5Data.Type(grid, 4, AmountRow, "本社ビル改修工事");
             Assert.Equal("50,000", grid[FirstRound, TaxRow].Value);
+            // only the request line's name and note are opened: the tax line's name and the billing
+            // date row's note take no typing
+            foreach (DataGridViewCell cell in new[] { grid[4, TaxRow], grid[noteCol, BillingDateRow] })
+            {
+                grid.CurrentCell = cell;
+                Assert.False(grid.BeginEdit(true));
+            }
 
             Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
             object[] saved = Part5Data.Row(string.Format("SELECT Note, RequestAmount0, TaxAmount, ConstructionName FROM RequestData WHERE MainConstructionCode = {0}", Part5Data.Code));

@@ -56,6 +56,26 @@ namespace ProcessManagement.Forms.CustomControls
             base.OnColumnAdded(e);
         }
 
+        /// <summary>
+        /// Mono の DataGridView は ReadOnly の列で ReadOnly = false としたセル（ReadOnly は false を返す）も、
+        /// 列の ReadOnly を含む InheritedState を見て編集を始めない。.NET と同じくそのセルの編集を始めるよう、
+        /// 編集開始の間だけ列の ReadOnly を外す。
+        /// </summary>
+        public override bool BeginEdit(bool selectAll)
+        {
+            DataGridViewColumn column = (s_OnMono && CurrentCell != null && !CurrentCell.ReadOnly) ? CurrentCell.OwningColumn : null;
+            if (column == null || !column.ReadOnly) return base.BeginEdit(selectAll);
+            column.ReadOnly = false;
+            try
+            {
+                return base.BeginEdit(selectAll);
+            }
+            finally
+            {
+                column.ReadOnly = true;
+            }
+        }
+
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             base.OnEditingControlShowing(e);

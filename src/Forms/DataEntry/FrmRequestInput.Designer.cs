@@ -296,6 +296,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.col005.HeaderText = "工事名称";
             this.col005.Width = 260;
             this.col005.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.col005.ReadOnly = true;
             this.col005.Name = "col005";
             // 
             // col006
@@ -355,6 +356,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.col99.HeaderText = "備考";
             this.col99.Width = 200;
             this.col99.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.col99.ReadOnly = true;
             this.col99.Name = "col99";
             // 
             // lblCellTotal
