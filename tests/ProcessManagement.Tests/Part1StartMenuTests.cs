@@ -33,6 +33,13 @@ namespace ProcessManagement.Tests
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
+        /// <summary>A key pressed on a control as the message loop hands it over: PreProcessMessage, then its WndProc.</summary>
+        private static void Key(Control c, Keys key)
+        {
+            Message m = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (!c.PreProcessMessage(ref m)) typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
+        }
+
         private static string Name(int code)
         {
             ConstructionBaseInfoDetail rec = new ConstructionBaseInfoDetail();
@@ -150,7 +157,8 @@ namespace ProcessManagement.Tests
         }
 
         /// <summary>A new construction keeps its name and the persons' department names that the lists read,
-        /// and its 工期, tax-included order price, construction type and orderer where the later screens read them.</summary>
+        /// and its 工期, tax-included order price, construction type and orderer where the later screens read them;
+        /// the orderer picked with the keyboard (Down and Return on the open list) fills 発注者名, which is stored and shown again on reopening.</summary>
         [Fact]
         public void BaseInfo_NewConstructionSavesItsNameAndDepartments()
         {
@@ -171,7 +179,11 @@ namespace ProcessManagement.Tests
                 ComboBox type = (ComboBox)Field(frm, "cmbConstructionType");
                 type.SelectedIndex = type.FindStringExact("公共工事");
                 ComboBox orderer = (ComboBox)Field(frm, "cmbOrderers");
-                orderer.SelectedIndex = orderer.FindStringExact("見本不動産株式会社");
+                orderer.DroppedDown = true;
+                Key(orderer, Keys.Down);
+                Key(orderer, Keys.Down);
+                Key(orderer, Keys.Return);
+                Assert.Equal("見本不動産株式会社", ((TextBox)Field(frm, "txtOrderersName")).Text);
                 Assert.True((bool)Call(frm, "DataEntry"));
                 Assert.Equal("P1新規工事", Name(frm.ConstructionCode));
                 ConstructionBaseInfoDetail dep = new ConstructionBaseInfoDetail();
@@ -184,6 +196,39 @@ namespace ProcessManagement.Tests
                 Assert.Equal(3300000, info.OrdersDecisionPriceInTax);
                 Assert.Equal(2, info.ConstructionType);
                 Assert.Equal("1:2", info.OrderersDivision + ":" + info.OrderersCode);
+                using (FrmConstructionBaseInfo again = new FrmConstructionBaseInfo { ConstructionCode = frm.ConstructionCode })
+                {
+                    again.Show();
+                    Assert.Equal("見本不動産株式会社", ((TextBox)Field(again, "txtOrderersName")).Text);
+                }
+            }
+        }
+
+        /// <summary>The print dialog beside 出勤日報一覧: a 部署 picked with the keyboard (Down on the closed list) lists that department's persons.</summary>
+        [Fact]
+        public void PrintInfomation_DepartmentPickedWithTheKeyboardListsItsPersons()
+        {
+            TestDatabase.Initialize();
+            IOMPersonInCharge personDB = new IOMPersonInCharge();
+            personDB.DeleteAction(personDB.CreatePrimarykeyString(9902));
+            Assert.True(personDB.InsertAction(new PersonInChargeMaster { PersonCode = 9902, PersonName = "他部署太郎", DepartmentCode = 2 }));
+            try
+            {
+                using (FrmPrintInfomation frm = new FrmPrintInfomation { DisplayRangeStyle = 1 })
+                {
+                    frm.Show();
+                    ((RadioButton)Field(frm, "rdoSelect")).Checked = true;
+                    ComboBox dep = (ComboBox)Field(frm, "cmbDep");
+                    ComboBox person = (ComboBox)Field(frm, "cmbPerson");
+                    Assert.Contains("他部署太郎", person.Items.Cast<object>().Select(person.GetItemText));
+                    Key(dep, Keys.Down);
+                    Assert.Equal("工事部", dep.Text);
+                    Assert.Equal(new[] { "全担当者", "管理者" }, person.Items.Cast<object>().Select(person.GetItemText).ToArray());
+                }
+            }
+            finally
+            {
+                personDB.DeleteAction(personDB.CreatePrimarykeyString(9902));
             }
         }
 

@@ -20,5 +20,17 @@ namespace ProcessManagement.Forms.CustomControls
             if (s_OnMono && DropDownStyle == ComboBoxStyle.DropDownList) OnTextChanged(EventArgs.Empty);
             base.OnSelectedIndexChanged(e);
         }
+
+        /// <summary>
+        /// .NET はキーで選択が変わっても SelectionChangeCommitted を起こすが、Mono はマウスで選んだときしか起こさないため、
+        /// Mono ではキーで選択が変わったときに起こす（プログラムが選択を変えたときは .NET と同じく起こさない）。
+        /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            int index = SelectedIndex;
+            bool bResult = base.ProcessKeyEventArgs(ref m);
+            if (s_OnMono && SelectedIndex != index) OnSelectionChangeCommitted(EventArgs.Empty);
+            return bResult;
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.label14 = new System.Windows.Forms.Label();
             this.cmbConstructionType = new System.Windows.Forms.ComboBox();
             this.label15 = new System.Windows.Forms.Label();
-            this.cmbOrderers = new System.Windows.Forms.ComboBox();
+            this.cmbOrderers = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.btnDataEntry = new System.Windows.Forms.Button();
             this.btnEnd = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.numExpectedOrder)).BeginInit();
@@ -378,7 +378,7 @@ namespace ProcessManagement.Forms.DataEntry
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.ComboBox cmbConstructionType;
         private System.Windows.Forms.Label label15;
-        private System.Windows.Forms.ComboBox cmbOrderers;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbOrderers;
         private System.Windows.Forms.Button btnDataEntry;
         private System.Windows.Forms.Button btnEnd;
     }

@@ -34,7 +34,7 @@ namespace ProcessManagement.Forms.SubForms
             this.rdoAll = new System.Windows.Forms.RadioButton();
             this.rdoSelect = new System.Windows.Forms.RadioButton();
             this.lblDep = new System.Windows.Forms.Label();
-            this.cmbDep = new System.Windows.Forms.ComboBox();
+            this.cmbDep = new ProcessManagement.Forms.CustomControls.ComboBoxEX();
             this.lblPerson = new System.Windows.Forms.Label();
             this.cmbPerson = new System.Windows.Forms.ComboBox();
             this.chkApproval = new System.Windows.Forms.CheckBox();
@@ -218,7 +218,7 @@ namespace ProcessManagement.Forms.SubForms
         private System.Windows.Forms.RadioButton rdoAll;
         private System.Windows.Forms.RadioButton rdoSelect;
         private System.Windows.Forms.Label lblDep;
-        private System.Windows.Forms.ComboBox cmbDep;
+        private ProcessManagement.Forms.CustomControls.ComboBoxEX cmbDep;
         private System.Windows.Forms.Label lblPerson;
         private System.Windows.Forms.ComboBox cmbPerson;
         private System.Windows.Forms.CheckBox chkApproval;
