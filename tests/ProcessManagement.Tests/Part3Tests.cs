@@ -417,12 +417,22 @@ namespace ProcessManagement.Tests
                 foreach (int code in new[] { Constr1, Constr2 })
                 {
                     SaveBudget(code);
+                    // 外注 lines of 500,000 and 200,000 on the first budget, 300,000 on the second
+                    TestDatabase.Execute("INSERT INTO ConstructionBudgetDetail (ConstructionCode, GroupCount, LineCount, FirstString, ExecutionAmount, EntryDate, UpdateDate) VALUES"
+                        + (code == Constr1 ? " (1000000101, 2, 5, '基礎工事', 500000, NOW(), NOW()), (1000000101, 2, 6, '内装工事', 200000, NOW(), NOW())"
+                                           : " (1000000102, 2, 5, '屋根工事', 300000, NOW(), NOW())"));
                     ApproveBudget(code);
                 }
                 // Period 1 under type 0 takes the old expenses: 一般管理費 8 % of 10,000,000.
                 Assert.Equal(800000.0, Convert.ToDouble(Row("SELECT ExecutionAmount FROM ConstructionBudgetDetail WHERE ConstructionCode = 1000000101 AND GroupCount = 1 AND ComponentCode = 1")[0]));
                 Part7Ui.Login(1);
                 Join();
+                // The combined order is 15,000,000; its gross profit is that less the expenses (16 %, 2,400,000) and the 外注 lines (1,000,000).
+                using (FrmConstructionLedger frm = OpenLedger(Convert.ToInt32(Row("SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101")[0])))
+                {
+                    Assert.Equal(new[] { "11,600,000" }, Field<DataGridViewEX>(frm, "dgvAllDisplay").Rows.Cast<DataGridViewRow>()
+                        .Where(r => Convert.ToInt32(r.Cells[4].Value) == 12).Select(r => Convert.ToString(r.Cells[13].Value)));
+                }
             }
             finally
             {
@@ -430,8 +440,14 @@ namespace ProcessManagement.Tests
                 CommonMotions.LoginUserSecurity = before;
             }
             // The combined construction has no budget: its ledger takes the three old expense rows itself.
-            Assert.Equal(3L, Convert.ToInt64(Row("SELECT COUNT(*) FROM ConstructionLedgerDetail WHERE GroupCount = 1 AND ConstructionCode ="
-                + " (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)")[0]));
+            const string Combined = " AND ConstructionCode = (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)";
+            Assert.Equal(3L, Convert.ToInt64(Row("SELECT COUNT(*) FROM ConstructionLedgerDetail WHERE GroupCount = 1" + Combined)[0]));
+            // Each joined construction's lines keep their amounts under its title row, and the saved gross profit counts them.
+            ArrayList lines = new ArrayList();
+            new IOAllFreeSQL().ExecuteReader("SELECT SourceCode, JoinTitleFlg, FirstString, ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 2" + Combined + " ORDER BY LineCount", ref lines);
+            Assert.Equal(new[] { "1000000101 1 見本ビル新築工事 0", "1000000101 0 基礎工事 500000", "1000000101 0 内装工事 200000",
+                                 "1000000102 1 見本倉庫改修工事 0", "1000000102 0 屋根工事 300000" }, lines.Cast<object[]>().Select(r => string.Join(" ", r)));
+            Assert.Equal(11600000.0, Convert.ToDouble(Row("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 12" + Combined)[0]));
         }
 
         /// <summary>Picks the grid row whose cell shows the text and presses the select button.</summary>

@@ -97,6 +97,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 収支計算書の作成
+                CreateNetIncome(false);
                 CreateAllTotal(false);
 
                 // Billing is worked out before current profit, because the profit figure uses the
@@ -393,8 +394,8 @@ namespace ProcessManagement.Forms.DataEntry
                 dgvAllDisplay.CreateNewLine(ref iLineCount);
                 DataGridViewRow dgvRecordCtrl = dgvTargetCtrl.Rows[iLineCount];
 
-                // The title row gets zero prices and a join title flag of 1. This marks it as the
-                // heading above the detail rows of the merged sub-project.
+                // The title row is a saved line (cells 16 to 18 at 0) with a join title flag of 1.
+                // This marks it as the heading above the detail rows of the merged sub-project.
                 dgvRecordCtrl.Cells[(int)DATA_TABLE_COLUMN_ID.ADD_COLUMN].Value = "*";
                 
                 dgvRecordCtrl.Cells[(int)DATA_TABLE_COLUMN_ID.TYPE_NO].Value = i;

@@ -877,7 +877,7 @@ namespace ProcessManagement.Forms.DataEntry
                 = new IOConstructionBaseInfo();
             try
             {
-                string sqlcheck = "SELECT SUM(B.ORDERSDECISIONPRICE) + SUM(E.ORDERSDECISIONPRICE)";
+                string sqlcheck = "SELECT SUM(B.ORDERSDECISIONPRICE) + IFNULL(SUM(E.ORDERSDECISIONPRICE), 0)";
                 sqlcheck += " FROM CONSTRUCTIONLINK A";
                 sqlcheck += " LEFT JOIN CONSTRUCTIONLINK D";
                 sqlcheck += string.Format(" ON (D.CONSTRUCTIONCODE = A.FLUCTUATIONCODE AND D.LINKTYPE = {0})"

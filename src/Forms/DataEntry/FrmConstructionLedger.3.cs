@@ -952,7 +952,7 @@ namespace ProcessManagement.Forms.DataEntry
                 AddEmptyRow();
 
                 //当期純利益
-                CreateNetIncome();
+                CreateNetIncome(true);
 
                 // ＊一般管理費等を含んだ、行合計
                 CreateAllTotal(true);

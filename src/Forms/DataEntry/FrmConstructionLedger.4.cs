@@ -746,9 +746,9 @@ namespace ProcessManagement.Forms.DataEntry
         /// Adds the net profit row (group 12) from the contract price less the grid totals.
         /// Example: a contract of 10,000,000 against budget totals of 9,200,000 gives 800,000. It
         /// must run after every cost row has been added, and only once, because it records its row
-        /// index in slot 11.
+        /// index in slot 11. With bCreateRow false it refreshes that row in place.
         /// </summary>
-        private void CreateNetIncome()
+        private void CreateNetIncome(bool bCreateRow)
         {
             try
             {
@@ -791,6 +791,11 @@ namespace ProcessManagement.Forms.DataEntry
                 RowData[19] = "1";
                 RowData[25] = m_ConstructionCode;
 
+                if (!bCreateRow)
+                {
+                    for (int i = 12; i <= 15; i++) control.Rows[m_CostsRowCount[11]].Cells[i].Value = RowData[i];
+                    return;
+                }
                 CreateDataRow(RowData);
                 // Row index of the new row, which GetDetailTotal uses to switch to filtering by
                 // group.

@@ -498,7 +498,9 @@ namespace ProcessManagement.Forms.DataEntry
                         DataProgressBar.Value++;
                     }
 
-                    CreateNetIncome2(alLoadData);
+                    // 結合工事は自らの予算を持たないので、受注金額から積み上げた行を引く
+                    if (m_ConstructionBaseInfo.JoinFlg == (int)ConstructionBaseInfo.JoinFlgDef.JoinParent) CreateNetIncome(true);
+                    else CreateNetIncome2(alLoadData);
 
                     //合計行の再計算
                     CreateAllTotal(true);
