@@ -305,6 +305,7 @@ namespace ProcessManagement.Tests
             Part3Tests.SeedForJoin();
             Part3Tests.SaveBudget(Part3Tests.Constr1);
             TestDatabase.Execute("UPDATE ConstructionBudgetDetail SET ExecutionAmount = 300000 WHERE ConstructionCode = 1000000101 AND GroupCount = 5");
+            TestDatabase.Execute("INSERT INTO ConstructionBudgetDetail (ConstructionCode, GroupCount, LineCount, FirstString, ExecutionAmount, EntryDate, UpdateDate) VALUES (1000000101, 2, 5, '基礎工事', 500000, NOW(), NOW())");
             int productType = ProductDefine.ProductType;
             SecurityMaster before = CommonMotions.LoginUserSecurity;
             ProductDefine.ProductType = 0;
@@ -321,6 +322,9 @@ namespace ProcessManagement.Tests
             }
             // The budget's purchases (budget group 5) are added to the combined construction's ledger (its group 4).
             Assert.Equal(300000.0, Convert.ToDouble(Part7Ui.Scalar("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 4"
+                + " AND ConstructionCode = (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)")));
+            // Its 外注 line (budget group 2) is added too, with its amount.
+            Assert.Equal(500000.0, Convert.ToDouble(Part7Ui.Scalar("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 2 AND FirstString = '基礎工事'"
                 + " AND ConstructionCode = (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)")));
         }
     }
