@@ -223,9 +223,15 @@ namespace ProcessManagement.Tests
         [Fact]
         public void EstimatePrintListsTheLinesWithTheGrandTotal()
         {
-            const int code = 2024020110;
+            const int code = 2024020110, other = 2024020111;
+            Part2Ui.SeedConstruction(other);
             Part2Ui.SeedConstruction(code);
             Part2Ui.SeedEstimate(code, 0);
+            // both are on the list of 積算見積書印刷: this period, 積算見積書承認 approved
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            Part2Ui.Sql("UPDATE constructionbaseinfo SET ConstructionPeriod = " + period + ", ConstructionYear = " + period + " WHERE ConstructionCode IN (" + code + ", " + other + ")",
+                        "DELETE FROM processapproval WHERE ConstructionCode IN (" + code + ", " + other + ")",
+                        "INSERT INTO processapproval (ConstructionCode, ApprovalCode, OrderNo, SeqNo, ApprovalStatus) VALUES (" + code + ", 1, 1, 1, 2), (" + other + ", 1, 1, 1, 2)");
             using (Part2Ui ui = new Part2Ui())
             {
                 FrmEstimatePrint frm = new FrmEstimatePrint { ConstructionCode = code };
@@ -238,6 +244,22 @@ namespace ProcessManagement.Tests
                 Part2Ui.Find<Button>(frm, "btnPrint").PerformClick();
             }
             Assert.Equal(DateTime.Today, Convert.ToDateTime(Part2Ui.Row("SELECT EstimatesSubmittedDate FROM constructionbaseinfo WHERE ConstructionCode = " + code)[0]));
+
+            // the list opened as the menu opens it: 印刷済 in the 印刷 column of the printed one only
+            ProcessManagement.Common.ClsExcute.ProcControlPara.Clear();
+            ProcessManagement.Common.ClsExcute.ProcControlPara[ProcessManagement.Common.ClsExcute.NextProcess((int)ProcessManagement.Common.ClsExcute.ProcessExecuteNo.ConstructionList)]
+                .IntExecParameter.Add((int)ProcessManagement.Common.ClsExcute.ProcessExecuteNo.EstimatePrint);
+            using (Part2Ui ui = new Part2Ui())
+            {
+                FrmConstructionList list = new FrmConstructionList { ExecuteFlg = (int)ProcessManagement.Common.ClsExcute.ProcessExecuteNo.EstimatePrint };
+                list.Show();
+                DataGridView grid = Part2Ui.Find<DataGridView>(list, "dgvMaster");
+                Func<int, DataGridViewRow> row = c => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[9].Value) == ProcessManagement.Common.CommonMotions.cnvStringCodeFromInt(c, "-", 8));
+                Assert.True(Part2Ui.Pump(() => row(code) != null && row(other) != null));
+                Assert.Equal("印刷済", row(code).Cells[7].Value);
+                Assert.Equal("", row(other).Cells[7].Value);
+            }
+            ProcessManagement.Common.ClsExcute.ProcControlPara.Clear();
         }
 
         [Fact]

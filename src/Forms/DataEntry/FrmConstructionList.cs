@@ -3027,8 +3027,8 @@ namespace ProcessManagement.Forms.DataEntry
                         break;
 
                     case 4:     // 見積作成選択　工事見積書
-                        // 見積日付判断データ
-                        dtPrint = CommonMotions.cnvDate(objwrk[(int)GetData.AppStatus]);
+                        // 見積日付判断データ (CreateSQL03 selects it at position 21, after the GetData columns)
+                        dtPrint = CommonMotions.cnvDate(objwrk[(int)GetData.TYINGFLG + 1]);
                         if (dtPrint.Date != DateTime.MinValue.Date)
                         {
                             FlgString = "印刷済";
