@@ -258,6 +258,32 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void LedgerWithoutExpensesClosesAfterItsMessage()
+        {
+            Seed();
+            SaveBudget(Constr1);
+            SaveLedger(Constr1);
+            // 施工経費区分 (division 3) taken away: the ledger opened from the list shows its error and closes.
+            TestDatabase.Execute("DELETE FROM DivisionMaster WHERE DivisionCode = 3");
+            using (FrmLedgerList frm = new FrmLedgerList { FirstStartFlg = false, FirstStartPeriod = CommonMotions.GetPeriodYear(),
+                                                           FirstStartDepartmentCode = 1, FirstStartPersonCode = 1 })
+            {
+                frm.Show();
+                Pump(300);
+                // A ledger still open 10 s on is closed here, so the test ends and names it.
+                DateTime limit = DateTime.Now.AddSeconds(10);
+                Assert.Equal(new[] { "エラー表示" }, Part7Ui.Answer(() => Call(frm, "dgvList_CellDoubleClick", Field<DataGridViewEX>(frm, "dgvList"),
+                    new DataGridViewCellEventArgs(0, 0)), DialogResult.OK, f =>
+                    {
+                        if (DateTime.Now < limit) return false;
+                        f.Enabled = true;
+                        f.Close();
+                        return true;
+                    }));
+            }
+        }
+
+        [Fact]
         public void ConstructionListShowsThePeriodAndHandsTheChosenCodeOn()
         {
             Seed();

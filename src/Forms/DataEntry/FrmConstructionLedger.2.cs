@@ -48,6 +48,7 @@ namespace ProcessManagement.Forms.DataEntry
                         MessageBox.Show("工事基本情報が存在しません。", "エラー表示"
                             , MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    DispProgressBar(false);
                     Close();
                     return;
                 }
@@ -70,6 +71,7 @@ namespace ProcessManagement.Forms.DataEntry
                             MessageBox.Show("経費が設定されていませんしません", "エラー表示"
                            , MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
+                        DispProgressBar(false);
                         Close();
                         return;
                     }
