@@ -40,6 +40,13 @@ namespace ProcessManagement.Tests
             if (!c.PreProcessMessage(ref m)) typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
         }
 
+        /// <summary>The mouse wheel turned on a control as the message loop hands it over (WM_MOUSEWHEEL to its WndProc; a notch up is 120).</summary>
+        private static void Wheel(Control c, int delta)
+        {
+            Message m = Message.Create(c.Handle, 0x20A, (IntPtr)(delta << 16), IntPtr.Zero);
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
+        }
+
         private static string Name(int code)
         {
             ConstructionBaseInfoDetail rec = new ConstructionBaseInfoDetail();
@@ -204,9 +211,9 @@ namespace ProcessManagement.Tests
             }
         }
 
-        /// <summary>The print dialog beside 出勤日報一覧: a 部署 picked with the keyboard (Down on the closed list) lists that department's persons.</summary>
+        /// <summary>The print dialog beside 出勤日報一覧: a 部署 picked with the keyboard (Down on the closed list) or with the mouse wheel lists that department's persons.</summary>
         [Fact]
-        public void PrintInfomation_DepartmentPickedWithTheKeyboardListsItsPersons()
+        public void PrintInfomation_DepartmentPickedWithTheKeyboardOrTheWheelListsItsPersons()
         {
             TestDatabase.Initialize();
             IOMPersonInCharge personDB = new IOMPersonInCharge();
@@ -224,6 +231,9 @@ namespace ProcessManagement.Tests
                     Key(dep, Keys.Down);
                     Assert.Equal("工事部", dep.Text);
                     Assert.Equal(new[] { "全担当者", "管理者" }, person.Items.Cast<object>().Select(person.GetItemText).ToArray());
+                    Wheel(dep, 120);
+                    Assert.Equal("全部署", dep.Text);
+                    Assert.Contains("他部署太郎", person.Items.Cast<object>().Select(person.GetItemText));
                 }
             }
             finally

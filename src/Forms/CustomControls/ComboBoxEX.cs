@@ -22,7 +22,7 @@ namespace ProcessManagement.Forms.CustomControls
         }
 
         /// <summary>
-        /// .NET はキーで選択が変わっても SelectionChangeCommitted を起こすが、Mono はマウスで選んだときしか起こさないため、
+        /// .NET はキーで選択が変わっても SelectionChangeCommitted を起こすが、Mono はリストをマウスで選んだときしか起こさないため、
         /// Mono ではキーで選択が変わったときに起こす（プログラムが選択を変えたときは .NET と同じく起こさない）。
         /// </summary>
         protected override bool ProcessKeyEventArgs(ref Message m)
@@ -31,6 +31,17 @@ namespace ProcessManagement.Forms.CustomControls
             bool bResult = base.ProcessKeyEventArgs(ref m);
             if (s_OnMono && SelectedIndex != index) OnSelectionChangeCommitted(EventArgs.Empty);
             return bResult;
+        }
+
+        /// <summary>
+        /// Mono はホイールで選択が変わっても（OnMouseWheel から呼ばれる自身のハンドラで変える）SelectionChangeCommitted を起こさないため、
+        /// キーと同じく Mono ではホイールで選択が変わったときに起こす。
+        /// </summary>
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            int index = SelectedIndex;
+            base.OnMouseWheel(e);
+            if (s_OnMono && SelectedIndex != index) OnSelectionChangeCommitted(EventArgs.Empty);
         }
     }
 }
