@@ -277,6 +277,8 @@ namespace ProcessManagement.Tests
                 Assert.Equal(" 山田建設", Part2Ui.Cell(grid, 1, 6));
                 Assert.Equal("仮設工事", Part2Ui.Cell(grid, 1, 7));
                 Assert.Equal("21,000", Part2Ui.Cell(grid, 1, 8));
+                grid.CurrentCell = grid[8, 1];                          // the estimate's amount takes no typing
+                Assert.False(grid.BeginEdit(true));
                 Part2Ui.Find<TextBox>(frm, "textBox1").Text = "3";
                 Part2Ui.Type(grid, 1, 9, "18000");
                 Assert.Equal("18,000", Part2Ui.Cell(grid, 2, 9));       // the outsourcing total follows

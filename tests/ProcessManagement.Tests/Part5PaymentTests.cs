@@ -65,6 +65,8 @@ namespace ProcessManagement.Tests
             FrmReqSumList frm = OpenPaymentList();
             DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvData");
             Assert.Equal("手間工業", grid[12, 0].Value);
+            grid.CurrentCell = grid[12, 0];                          // the company's name takes no typing
+            Assert.False(grid.BeginEdit(true));
             Assert.Equal("200,000", RowOf(grid, "小計").Cells[24].Value);
             Assert.Equal("20,000", RowOf(grid, "消費税").Cells[24].Value);
             Assert.Equal("220,000", RowOf(grid, "合計").Cells[24].Value);

@@ -333,6 +333,7 @@ namespace ProcessManagement.Forms.DataEntry
             this.Column09.DefaultCellStyle = new System.Windows.Forms.DataGridViewCellStyle() { Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight };
             this.Column09.HeaderText = "見積金額";
             this.Column09.Name = "Column09";
+            this.Column09.ReadOnly = true;
             this.Column09.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.Column09.Width = 150;
             // 

@@ -811,6 +811,7 @@ namespace ProcessManagement.Forms.DataEntry
             // 
             this.colCompanyName.HeaderText = "業者名";
             this.colCompanyName.Width = 160;
+            this.colCompanyName.ReadOnly = true;
             this.colCompanyName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colCompanyName.Name = "colCompanyName";
             // 
