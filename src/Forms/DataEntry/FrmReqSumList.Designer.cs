@@ -841,6 +841,7 @@ namespace ProcessManagement.Forms.DataEntry
             // 
             this.colCompanyName2.HeaderText = "業者名";
             this.colCompanyName2.Width = 160;
+            this.colCompanyName2.ReadOnly = true;
             this.colCompanyName2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colCompanyName2.Name = "colCompanyName2";
             // 
