@@ -27,6 +27,15 @@ namespace ProcessManagement.Tests
             P8.Get<TextBox>(f, box).Text = text;
         }
 
+        /// <summary>Focuses a field of the right panel, checks that it is scrolled into the panel's view, and types into it.</summary>
+        private static void Reach(Form f, string box, string text)
+        {
+            TextBox t = P8.Get<TextBox>(f, box);
+            t.Focus();
+            Assert.True(P8.Get<TableLayoutPanel>(f, "tableLayoutPanel1").ClientRectangle.Contains(t.Bounds), box + " " + t.Bounds);
+            t.Text = text;
+        }
+
         [Fact]
         public void SubContractorIsAddedWithItemAndJobCategoryThenChangedAndDeleted()
         {
@@ -48,6 +57,11 @@ namespace ProcessManagement.Tests
             Text(f, "txtInput08", "100-0001");
             Text(f, "txtInput09", "東京都千代田区");
             Text(f, "txtInput13", "03-1234-5678");
+            // 業者区分, 備考 and the bank fields lie below the panel's edge
+            P8.Get<RadioButton>(f, "rdbPayment02").Checked = true;
+            Reach(f, "txtInput21", "足場専門");
+            Reach(f, "txtInput44", "三菱UFJ銀行");
+            Reach(f, "txtInput49", "440");
             P8.Drive(() => P8.Click(f, "btnItemAdd_Click"), DialogResult.Yes, Pick("足場工事"));
             P8.Drive(() => P8.Click(f, "btnJobLinkAdd_Click"), DialogResult.Yes, Pick("鳶工"));
             P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
@@ -56,6 +70,7 @@ namespace ProcessManagement.Tests
             Assert.Equal("株式会社 試験建設", P8.Scalar("SELECT CONCAT(CorporateStatusName, ' ', CompanyName)" + key + " AND CorporateStatusPoint = 1 AND DeleteFlg = 0"));
             Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT ItemCode FROM SubContractorJobItem WHERE CompanyCode = " + code)));
             Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT JobCategoryCode FROM SubContractorJobLink WHERE CompanyCode = " + code)));
+            Assert.Equal("1|足場専門|三菱UFJ銀行|440", P8.Scalar("SELECT CONCAT_WS('|', labourKind, Note, BankName, TransferFees)" + key));
 
             // change: pick it in the list, rename, save
             DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
@@ -66,6 +81,8 @@ namespace ProcessManagement.Tests
             };
             select();
             Assert.Equal("足場工事", P8.Get<DataGridView>(f, "dgvJobItem").Rows[0].Cells[1].Value);
+            Assert.True(P8.Get<RadioButton>(f, "rdbPayment02").Checked);
+            Assert.Equal("足場専門|三菱UFJ銀行|440", string.Join("|", new[] { "txtInput21", "txtInput44", "txtInput49" }.Select(b => P8.Get<TextBox>(f, b).Text)));
             Text(f, "txtInput02", "試験建設改");
             P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
             Assert.Equal("試験建設改", P8.Scalar("SELECT CompanyName" + key));

@@ -9,7 +9,7 @@ namespace ProcessManagement.Forms.Master
         /// </summary>
         private void InitializeComponent()
         {
-            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel1 = new ProcessManagement.Forms.CustomControls.TableLayoutPanelEX();
             this.label1 = new System.Windows.Forms.Label();
             this.lblEditMode = new System.Windows.Forms.Label();
             this.lblItemType = new System.Windows.Forms.Label();
@@ -1611,7 +1611,7 @@ namespace ProcessManagement.Forms.Master
 
         #endregion
 
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private ProcessManagement.Forms.CustomControls.TableLayoutPanelEX tableLayoutPanel1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lblEditMode;
         private System.Windows.Forms.Label lblItemType;
