@@ -448,6 +448,8 @@ namespace ProcessManagement.Tests
             Assert.Equal(new[] { "1000000101 1 見本ビル新築工事 0", "1000000101 0 基礎工事 500000", "1000000101 0 内装工事 200000",
                                  "1000000102 1 見本倉庫改修工事 0", "1000000102 0 屋根工事 300000" }, lines.Cast<object[]>().Select(r => string.Join(" ", r)));
             Assert.Equal(11600000.0, Convert.ToDouble(Row("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 12" + Combined)[0]));
+            // Each construction's 外注 line has its share of the combined order, 500,000 and 300,000 of 15,000,000.
+            Assert.Equal(new[] { 3.33, 2.0 }, new[] { "基礎工事", "屋根工事" }.Select(s => Convert.ToDouble(Row("SELECT AmountConfigRate FROM ConstructionLedgerDetail WHERE FirstString = '" + s + "'" + Combined)[0])));
         }
 
         /// <summary>Picks the grid row whose cell shows the text and presses the select button.</summary>

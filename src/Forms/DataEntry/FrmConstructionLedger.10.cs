@@ -96,6 +96,15 @@ namespace ProcessManagement.Forms.DataEntry
                     }
                 }
 
+                // 結合で受注金額が変わるので、受注金額の変更時と同じく経費行以外の各行を計算し直す（構成率）
+                foreach (DataGridViewRow dgvRecord in dgvAllDisplay.Rows)
+                {
+                    if (CommonMotions.cnvInt(dgvRecord.Cells[(int)DATA_TABLE_COLUMN_ID.TYPE_NO].Value) != (int)COST_KINDS.COST_EXPESS)
+                    {
+                        RowReCalculate(dgvRecord, dgvRecord.Index, (int)DATA_TABLE_COLUMN_ID.AMOUNT);
+                    }
+                }
+
                 // 収支計算書の作成
                 CreateNetIncome(false);
                 CreateAllTotal(false);
@@ -637,7 +646,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // Note that the "#,#" format shows a zero estimate as an empty cell.
                     dgvRecordCtrl.Cells[(int)DATA_TABLE_COLUMN_ID.AMOUNT_ESTIMATE].Value = Record.EstimatePrice.ToString("#,#");
                     dgvRecordCtrl.Cells[(int)DATA_TABLE_COLUMN_ID.AMOUNT].Value = Record.ExecutionAmount.ToString("#,0");
-                    dgvRecordCtrl.Cells[(int)COLUMN_DEFINE.GL_TOT_RATIO].Value = Record.AmountConfigRate.ToString("0.00");
+                    dgvRecordCtrl.Cells[(int)COLUMN_DEFINE.GL_TOT_RATIO].Value = CalculattionPercent(Record.ExecutionAmount).ToString("0.00");
                     dgvRecordCtrl.Cells[(int)DATA_TABLE_COLUMN_ID.SALARY_FLG].Value = Record.SalaryFlg;
                     dgvRecordCtrl.Cells[(int)DATA_TABLE_COLUMN_ID.SALARY_DAYS].Value = Record.SalaryDays;
                     dgvRecordCtrl.Cells[(int)DATA_TABLE_COLUMN_ID.OPERATING_FLG].Value = Record.OperatingFlg;
