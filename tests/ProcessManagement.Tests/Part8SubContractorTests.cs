@@ -62,6 +62,10 @@ namespace ProcessManagement.Tests
             Reach(f, "txtInput21", "足場専門");
             Reach(f, "txtInput44", "三菱UFJ銀行");
             Reach(f, "txtInput49", "440");
+            // 口座種別: each radio stands clear of the next, so its circle shows (Mono's AutoSize radio is 104 px wide at least)
+            RadioButton[] kinds = Enumerable.Range(1, 4).Select(i => P8.Get<RadioButton>(f, "rdbAccountKind" + i)).ToArray();
+            for (int i = 1; i < 4; i++) Assert.True(kinds[i - 1].Right <= kinds[i].Left, kinds[i - 1].Bounds + " " + kinds[i].Bounds);
+            kinds[3].Checked = true;
             P8.Drive(() => P8.Click(f, "btnItemAdd_Click"), DialogResult.Yes, Pick("足場工事"));
             P8.Drive(() => P8.Click(f, "btnJobLinkAdd_Click"), DialogResult.Yes, Pick("鳶工"));
             P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
@@ -70,7 +74,7 @@ namespace ProcessManagement.Tests
             Assert.Equal("株式会社 試験建設", P8.Scalar("SELECT CONCAT(CorporateStatusName, ' ', CompanyName)" + key + " AND CorporateStatusPoint = 1 AND DeleteFlg = 0"));
             Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT ItemCode FROM SubContractorJobItem WHERE CompanyCode = " + code)));
             Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT JobCategoryCode FROM SubContractorJobLink WHERE CompanyCode = " + code)));
-            Assert.Equal("1|足場専門|三菱UFJ銀行|440", P8.Scalar("SELECT CONCAT_WS('|', labourKind, Note, BankName, TransferFees)" + key));
+            Assert.Equal("1|足場専門|三菱UFJ銀行|440|3", P8.Scalar("SELECT CONCAT_WS('|', labourKind, Note, BankName, TransferFees, BankAccountKind)" + key));
 
             // change: pick it in the list, rename, save
             DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
@@ -81,7 +85,7 @@ namespace ProcessManagement.Tests
             };
             select();
             Assert.Equal("足場工事", P8.Get<DataGridView>(f, "dgvJobItem").Rows[0].Cells[1].Value);
-            Assert.True(P8.Get<RadioButton>(f, "rdbPayment02").Checked);
+            Assert.True(P8.Get<RadioButton>(f, "rdbPayment02").Checked && kinds[3].Checked);
             Assert.Equal("足場専門|三菱UFJ銀行|440", string.Join("|", new[] { "txtInput21", "txtInput44", "txtInput49" }.Select(b => P8.Get<TextBox>(f, b).Text)));
             Text(f, "txtInput02", "試験建設改");
             P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));

@@ -324,6 +324,7 @@ namespace ProcessManagement.Forms.DataEntry
             // 
             this.radioButton1.AutoSize = true;
             this.radioButton1.Location = new System.Drawing.Point(4, 2);
+            this.radioButton1.Size = new System.Drawing.Size(80, 22);
             this.radioButton1.Name = "radioButton1";
             this.radioButton1.TabIndex = 0;
             this.radioButton1.TabStop = true;
@@ -335,6 +336,7 @@ namespace ProcessManagement.Forms.DataEntry
             // 
             this.radioButton2.AutoSize = true;
             this.radioButton2.Location = new System.Drawing.Point(92, 2);
+            this.radioButton2.Size = new System.Drawing.Size(80, 22);
             this.radioButton2.Name = "radioButton2";
             this.radioButton2.TabIndex = 1;
             this.radioButton2.Text = "出来高";

@@ -1472,6 +1472,7 @@ namespace ProcessManagement.Forms.Master
             this.rdbAccountKind1.AutoSize = true;
             this.rdbAccountKind1.BackColor = System.Drawing.Color.White;
             this.rdbAccountKind1.Location = new System.Drawing.Point(3, 4);
+            this.rdbAccountKind1.Size = new System.Drawing.Size(70, 24);
             this.rdbAccountKind1.TabStop = false;
             this.rdbAccountKind1.Text = "普通";
             this.rdbAccountKind1.Name = "rdbAccountKind1";
@@ -1482,6 +1483,7 @@ namespace ProcessManagement.Forms.Master
             this.rdbAccountKind2.AutoSize = true;
             this.rdbAccountKind2.BackColor = System.Drawing.Color.White;
             this.rdbAccountKind2.Location = new System.Drawing.Point(83, 4);
+            this.rdbAccountKind2.Size = new System.Drawing.Size(70, 24);
             this.rdbAccountKind2.TabStop = false;
             this.rdbAccountKind2.Text = "当座";
             this.rdbAccountKind2.Name = "rdbAccountKind2";
@@ -1492,6 +1494,7 @@ namespace ProcessManagement.Forms.Master
             this.rdbAccountKind3.AutoSize = true;
             this.rdbAccountKind3.BackColor = System.Drawing.Color.White;
             this.rdbAccountKind3.Location = new System.Drawing.Point(163, 4);
+            this.rdbAccountKind3.Size = new System.Drawing.Size(70, 24);
             this.rdbAccountKind3.TabStop = false;
             this.rdbAccountKind3.Text = "総合";
             this.rdbAccountKind3.Name = "rdbAccountKind3";
@@ -1502,6 +1505,7 @@ namespace ProcessManagement.Forms.Master
             this.rdbAccountKind4.AutoSize = true;
             this.rdbAccountKind4.BackColor = System.Drawing.Color.White;
             this.rdbAccountKind4.Location = new System.Drawing.Point(243, 4);
+            this.rdbAccountKind4.Size = new System.Drawing.Size(70, 24);
             this.rdbAccountKind4.TabStop = false;
             this.rdbAccountKind4.Text = "貯蓄";
             this.rdbAccountKind4.Name = "rdbAccountKind4";
