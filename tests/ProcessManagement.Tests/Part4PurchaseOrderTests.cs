@@ -169,6 +169,9 @@ namespace ProcessManagement.Tests
         {
             P4.Login();
             P4.Construction(Code, "発注テスト工事");
+            // the 工事担当者's salary line as the budget's approval writes it from 担当者登録's monthly
+            // salary, under a person code equal to the company's code: not the company's to order
+            TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedgerDetail (ConstructionCode, GroupCount, LineCount, FirstString, CompanyType, CompanyCode, ExecutionAmount, SalaryOnRegist, SourceCode) VALUES ({0}, 11, 210, '担当者給与【管理者氏】', 2, 401, 1365000, 300000, {0})", Code));
             P4.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
 
             FrmPurchaseOrderEntry frm = Open();
@@ -179,7 +182,8 @@ namespace ProcessManagement.Tests
             List<string> boxes = P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
             Assert.True(frm.IsDisposed || !frm.Visible, string.Join("/", boxes));
 
-            Assert.Equal(401, Convert.ToInt32(P4.Scalar(string.Format("SELECT CompanyCode FROM PurchaseOrder WHERE ConstructionCode = {0}", Code))));
+            object[] order = P4.Query(string.Format("SELECT CompanyCode, OrderPrice FROM PurchaseOrder WHERE ConstructionCode = {0}", Code)).Cast<object[]>().Single();
+            Assert.Equal(new[] { 401, 150000 }, order.Select(o => Convert.ToInt32(o)).ToArray());
             ArrayList lines = P4.Query(string.Format("SELECT FirstString, GroupCount, SourceDetailCnt FROM PurchaseOrderDetail WHERE ConstructionCode = {0} AND GroupCount IN (0, 9) ORDER BY LineCount", Code));
             Assert.Equal(new[] { "工事1", "工事2", "法定福利費" }, lines.Cast<object[]>().Select(r => (string)r[0]).ToArray());
             Assert.Equal(9, Convert.ToInt32(((object[])lines[2])[1]));

@@ -2049,17 +2049,20 @@ namespace ProcessManagement.Forms.DataEntry
                 // 工事規模抽出
                 strSQL.AppendFormat(" AND ((ConstrType.PublicFlg != {0}", (int)ConstructionTypeMaster.PublicFlgDef.Community);
                 // A project qualifies when one company's total EXECUTIONAMOUNT reaches the
-                // threshold for its type; company codes 0 and -1 are excluded. Totals are per
+                // threshold for its type; company codes 0 and -1 are excluded, and so are person
+                // rows (salaries), whose person codes can equal a company's code. Totals are per
                 // company, so with a threshold of 100, two companies at 60 and 50 do not qualify.
                 // With no type row, PublicFlg is NULL, neither branch is true, and the project is
                 // left out.
                 strSQL.Append("             And (A.ConstructionCode IN (SELECT AA1.CONSTRUCTIONCODE FROM CONSTRUCTIONBUDGETDETAIL AA1");
                 strSQL.Append("                                         WHERE AA1.COMPANYCODE != 0 AND AA1.COMPANYCODE != -1");
+                strSQL.AppendFormat("                                         AND AA1.COMPANYTYPE != {0}", (int)ConstructionBudgetDetail.CompanyTypeDef.Person);
                 strSQL.Append("                                         GROUP BY AA1.CONSTRUCTIONCODE, AA1.COMPANYCODE");
                 strSQL.AppendFormat("                                   HAVING SUM(AA1.EXECUTIONAMOUNT) >= {0})))", CommonDefine.s_PrintOutPrice);
                 strSQL.AppendFormat(" OR (ConstrType.PublicFlg = {0}", (int)ConstructionTypeMaster.PublicFlgDef.Community);
                 strSQL.Append("           And (A.ConstructionCode IN (SELECT AA1.CONSTRUCTIONCODE FROM CONSTRUCTIONBUDGETDETAIL AA1");
                 strSQL.Append("                                       WHERE AA1.COMPANYCODE != 0 AND AA1.COMPANYCODE != -1");
+                strSQL.AppendFormat("                                       AND AA1.COMPANYTYPE != {0}", (int)ConstructionBudgetDetail.CompanyTypeDef.Person);
                 strSQL.Append("                                       GROUP BY AA1.CONSTRUCTIONCODE, AA1.COMPANYCODE");
                 strSQL.AppendFormat("                                 HAVING SUM(AA1.EXECUTIONAMOUNT) >= {0}))))", CommonDefine.s_PrintOutPricePublic);
 

@@ -641,6 +641,9 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.AppendFormat(" AND SOURCECODE = {0}", CommonMotions.cnvInt(ProcessApprovalData[6]));
                 // Only ledger lines that are not yet flagged as ordered are picked up.
                 strSQL.AppendFormat(" AND PurchaseOrderFlg = {0}", 0);
+                // Person rows (salaries) carry a person code that can equal a company code; the
+                // order list leaves them out, and so does the order.
+                strSQL.AppendFormat(" AND COMPANYTYPE != {0}", (int)ConstructionLedgerDetail.CompanyTypeDef.Person);
 
                 strSQL.Append(" AND (");
 
