@@ -2056,13 +2056,13 @@ namespace ProcessManagement.Forms.DataEntry
                 // left out.
                 strSQL.Append("             And (A.ConstructionCode IN (SELECT AA1.CONSTRUCTIONCODE FROM CONSTRUCTIONBUDGETDETAIL AA1");
                 strSQL.Append("                                         WHERE AA1.COMPANYCODE != 0 AND AA1.COMPANYCODE != -1");
-                strSQL.AppendFormat("                                         AND AA1.COMPANYTYPE != {0}", (int)ConstructionBudgetDetail.CompanyTypeDef.Person);
+                strSQL.Append("                                         AND AA1.COMPANYTYPE != @PersonType");
                 strSQL.Append("                                         GROUP BY AA1.CONSTRUCTIONCODE, AA1.COMPANYCODE");
                 strSQL.AppendFormat("                                   HAVING SUM(AA1.EXECUTIONAMOUNT) >= {0})))", CommonDefine.s_PrintOutPrice);
                 strSQL.AppendFormat(" OR (ConstrType.PublicFlg = {0}", (int)ConstructionTypeMaster.PublicFlgDef.Community);
                 strSQL.Append("           And (A.ConstructionCode IN (SELECT AA1.CONSTRUCTIONCODE FROM CONSTRUCTIONBUDGETDETAIL AA1");
                 strSQL.Append("                                       WHERE AA1.COMPANYCODE != 0 AND AA1.COMPANYCODE != -1");
-                strSQL.AppendFormat("                                       AND AA1.COMPANYTYPE != {0}", (int)ConstructionBudgetDetail.CompanyTypeDef.Person);
+                strSQL.Append("                                       AND AA1.COMPANYTYPE != @PersonType");
                 strSQL.Append("                                       GROUP BY AA1.CONSTRUCTIONCODE, AA1.COMPANYCODE");
                 strSQL.AppendFormat("                                 HAVING SUM(AA1.EXECUTIONAMOUNT) >= {0}))))", CommonDefine.s_PrintOutPricePublic);
 
@@ -3276,6 +3276,8 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // 工事取得SQL作成
                 CreateInitSQL(ref strSQL);
+                // 注文書作成一覧（CreateSQL05）の工事規模抽出が除く担当者行
+                ConstructionDB.AddParameter("@PersonType", (int)ConstructionBudgetDetail.CompanyTypeDef.Person);
 
                 // 工事情報取得
                 ArrayList arList = new ArrayList();

@@ -643,7 +643,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.AppendFormat(" AND PurchaseOrderFlg = {0}", 0);
                 // Person rows (salaries) carry a person code that can equal a company code; the
                 // order list leaves them out, and so does the order.
-                strSQL.AppendFormat(" AND COMPANYTYPE != {0}", (int)ConstructionLedgerDetail.CompanyTypeDef.Person);
+                strSQL.Append(" AND COMPANYTYPE != @PersonType");
 
                 strSQL.Append(" AND (");
 
@@ -681,6 +681,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (m_DetailList.Count == 0) return false;
                 var strSQL = new StringBuilder();
                 CreateNewDataSQL(ref strSQL);
+                OrderDetail.AddParameter("@PersonType", (int)ConstructionLedgerDetail.CompanyTypeDef.Person);
                 var OrderDetails = new List<ConstructionLedgerDetail>();
                 if (OrderDetail.SelectAction(strSQL.ToString(), ref OrderDetails, true) == false) return false;
 
