@@ -2435,18 +2435,27 @@ VALUES (1, 1, 1, 0, '株式会社', 0, '見本商事株式会社', '', '総務�
         '03-0000-0002', '', '', '', 0, 0, NOW(), NOW());
 
 -- The estimate's components (大項目), their items (中項目) and the items' specifications
--- (小項目) with units and unit prices.
+-- (小項目) with units and unit prices. Components 3 to 6 are the public-works ones that
+-- BudgetSumCode names below; 共通仮設費's items are typed as amounts (no 小項目).
 INSERT IGNORE INTO ComponentMaster (ComponentCode, DisplayOrder, ComponentName, SubitemsFlg, DirectInputFlg,
   MyExpensesFlg, DeleteFlg, EntryDate, UpdateDate)
 VALUES (1, 1, '建築工事', 1, 0, 0, 0, NOW(), NOW()),
-       (2, 2, '設備工事', 1, 0, 0, 0, NOW(), NOW());
+       (2, 2, '設備工事', 1, 0, 0, 0, NOW(), NOW()),
+       (3, 3, '共通仮設費', 1, 0, 0, 0, NOW(), NOW()),
+       (4, 4, '現場管理費', 0, 0, 0, 0, NOW(), NOW()),
+       (5, 5, '一般管理費', 0, 0, 0, 0, NOW(), NOW()),
+       (6, 6, '発生材処分費', 0, 0, 0, 0, NOW(), NOW());
 INSERT IGNORE INTO ConstructionItemMaster (ItemCode, DisplayOrder, ItemName, SubitemsFlg, MyExpensesFlg, DeleteFlg,
   EntryDate, UpdateDate)
 VALUES (1, 1, '仮設工事', 1, 0, 0, NOW(), NOW()),
        (2, 2, '内装工事', 1, 0, 0, NOW(), NOW()),
-       (3, 3, '電気設備工事', 1, 0, 0, NOW(), NOW());
+       (3, 3, '電気設備工事', 1, 0, 0, NOW(), NOW()),
+       (4, 4, '運搬費', 0, 0, 0, NOW(), NOW()),
+       (5, 5, '準備費', 0, 0, 0, NOW(), NOW()),
+       (6, 6, '積上げ共通仮設費', 0, 0, 0, NOW(), NOW());
 INSERT IGNORE INTO ComponentLinkMaster (ComponentCode, ItemCode, DisplayOrder, EntryDate, UpdateDate)
-VALUES (1, 1, 1, NOW(), NOW()), (1, 2, 2, NOW(), NOW()), (2, 3, 1, NOW(), NOW());
+VALUES (1, 1, 1, NOW(), NOW()), (1, 2, 2, NOW(), NOW()), (2, 3, 1, NOW(), NOW()),
+       (3, 4, 1, NOW(), NOW()), (3, 5, 2, NOW(), NOW()), (3, 6, 3, NOW(), NOW());
 INSERT IGNORE INTO ConstructionSpecMaster (ItemCode, SpecCode, DisplayOrder, ItemName, SpecName, UnitName, UnitPrice,
   DeleteFlg, EntryDate, UpdateDate)
 VALUES (1, 1, 1, '足場', '枠組足場', 'm2', 1500, 0, NOW(), NOW()),
@@ -2454,3 +2463,22 @@ VALUES (1, 1, 1, '足場', '枠組足場', 'm2', 1500, 0, NOW(), NOW()),
        (2, 1, 1, 'クロス貼り', '量産品', 'm2', 1200, 0, NOW(), NOW()),
        (2, 2, 2, '床仕上', 'フローリング', 'm2', 8000, 0, NOW(), NOW()),
        (3, 1, 1, '配線', 'VVF', 'm', 500, 0, NOW(), NOW());
+
+-- Public works (ClsCommonCosts): an estimate holding a bidding component (block 1) is public;
+-- block 5 group 4 names 共通仮設費 (item 0) and its piled-up item, block 4 group 3 現場管理費,
+-- block 3 group 2 一般管理費 and block 2 group 1 発生材処分費. The 共通費 masters list the
+-- fixed items of 共通仮設費 that 積算予算入力 shows with their estimate amounts.
+INSERT IGNORE INTO BudgetSumCode (BlockCode, GroupCode, ComponentCode, ItemCode, ElementsName, EntryDate, UpdateDate)
+VALUES (1, 0, 3, 0, '共通仮設費', NOW(), NOW()), (1, 0, 4, 0, '現場管理費', NOW(), NOW()),
+       (1, 0, 5, 0, '一般管理費', NOW(), NOW()), (1, 0, 6, 0, '発生材処分費', NOW(), NOW()),
+       (2, 1, 6, 0, '発生材処分費', NOW(), NOW()), (3, 2, 5, 0, '一般管理費', NOW(), NOW()),
+       (4, 3, 4, 0, '現場管理費', NOW(), NOW()), (5, 4, 3, 0, '共通仮設費', NOW(), NOW()),
+       (5, 4, 3, 6, '積上げ共通仮設費', NOW(), NOW());
+INSERT IGNORE INTO CommonCostLarge (LargeCode, DisplayOrder, LargeName, CommentText, DeleteFlg, EntryDate, UpdateDate)
+VALUES (3, 1, '共通仮設費', '', 0, NOW(), NOW());
+INSERT IGNORE INTO CommonCostMiddle (LargeCode, MiddleCode, DisplayOrder, MiddleName, CommentText, DeleteFlg,
+  EntryDate, UpdateDate)
+VALUES (3, 1, 1, '運搬費', '機械器具の運搬', 0, NOW(), NOW()),
+       (3, 2, 2, '準備費', '準備及び後片付け', 0, NOW(), NOW());
+INSERT IGNORE INTO CommonCostLinkMS (LargeCode, MiddleCode, ItemCode, EntryDate, UpdateDate)
+VALUES (3, 1, 4, NOW(), NOW()), (3, 2, 5, NOW(), NOW());

@@ -434,15 +434,15 @@ namespace ProcessManagement.Tests
             const int code = 2024020109;
             Part2Ui.SeedConstruction(code);
             Part2Ui.SeedEstimate(code, 2005);
-            // public works (type 2091, new construction): bidding codes 2090-2092 for the common
-            // temporary, site management and general management costs, 2090 used in the estimate
+            // public works (type 2091, new construction): the estimate holds the seeded bidding
+            // component 3 (共通仮設費)
             Part2Ui.Sql("UPDATE estimatedatadetail SET LineTotal = LineTotal * 1000 WHERE ConstructionCode = " + code,
-                        "INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ComponentCode, ItemName) VALUES (" + code + ", 3, 1, 1, 2090, '共通仮設費')",
-                        "UPDATE constructionbaseinfo SET ConstructionType = 2091 WHERE ConstructionCode = " + code,
-                        "DELETE FROM budgetsumcode WHERE ComponentCode IN (2090, 2091, 2092)",
-                        "INSERT INTO budgetsumcode (BlockCode, GroupCode, ComponentCode, ItemCode) VALUES (1, 0, 2090, 0), (1, 0, 2091, 0), (1, 0, 2092, 0), (5, 4, 2090, 0), (4, 3, 2091, 0), (3, 2, 2092, 0)");
+                        "INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ComponentCode, ItemName) VALUES (" + code + ", 3, 1, 1, 3, '共通仮設費')",
+                        "UPDATE constructionbaseinfo SET ConstructionType = 2091 WHERE ConstructionCode = " + code);
             var login = ProcessManagement.Common.CommonMotions.LoginUserData;
             ProcessManagement.Common.CommonMotions.LoginUserData = new ProcessManagement.DataModel.PersonInChargeMaster { PersonCode = ProcessManagement.Common.CommonDefine.AdminCode };
+            Func<DataGridView, string, DataGridViewRow> line = (g, name) => g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[6].Value) == name);
+            string total;
             try
             {
                 using (Part2Ui ui = new Part2Ui())
@@ -462,17 +462,31 @@ namespace ProcessManagement.Tests
                     Assert.NotEqual("0", amount);
                     Part2Ui.Find<Button>(calc, "btnDataEntry").PerformClick();
                     Assert.True(Part2Ui.Pump(() => calc.IsDisposed));
-                    DataGridViewRow common = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[6].Value) == "　共通仮設算定率費　");
-                    Assert.Equal(amount, common.Cells[8].Value);
+                    Assert.Equal(amount, line(grid, "　共通仮設算定率費　").Cells[8].Value);
+                    // the piled-up site management cost is typed in both amounts
+                    int pileUp = line(grid, " 積み上げ現場管理費").Index;
+                    Part2Ui.Type(grid, pileUp, 8, "250000");
+                    Part2Ui.Type(grid, pileUp, 9, "200000");
+                    total = Convert.ToString(line(grid, "　工　　事　　費　　計").Cells[8].Value);
                     Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
                     Assert.True(Part2Ui.Pump(() => !frm.Visible));
                     Assert.Equal(double.Parse(rate), Convert.ToDouble(Part2Ui.Row("SELECT RetValue2 FROM estimatebudget WHERE ConstructionCode = " + code)[0]));
+                }
+                // reopened: the typed amounts are shown again and counted in the total
+                using (Part2Ui ui = new Part2Ui())
+                {
+                    FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                    frm.Show();
+                    DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                    Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                    DataGridViewRow pileUp = line(grid, " 積み上げ現場管理費");
+                    Assert.Equal(new[] { "250,000", "200,000" }, new[] { pileUp.Cells[8].Value, pileUp.Cells[9].Value });
+                    Assert.Equal(total, line(grid, "　工　　事　　費　　計").Cells[8].Value);
                 }
             }
             finally
             {
                 ProcessManagement.Common.CommonMotions.LoginUserData = login;
-                Part2Ui.Sql("DELETE FROM budgetsumcode WHERE ComponentCode IN (2090, 2091, 2092)");
             }
         }
 

@@ -42,6 +42,7 @@ namespace ProcessManagement.Forms.DataEntry
                 string PubCost = string.Empty;
                 string Num = string.Empty;
                 int Cost = -1;
+                int Estimate = 0;
 
                 foreach (DataGridViewRow row in dgvPro.Rows)
                 {
@@ -77,7 +78,7 @@ namespace ProcessManagement.Forms.DataEntry
                                 // Reset for every row so a price found for the previous row cannot
                                 // be written into this one.
                                 Cost = -1;
-                                Cost = GetSaveDataToNegotiationPrice(DetailDataList, GroupNo, CompCode, ItemNo, PubCost, Num, ref Notes);
+                                Cost = GetSaveDataToNegotiationPrice(DetailDataList, GroupNo, CompCode, ItemNo, PubCost, Num, ref Notes, ref Estimate);
                                 // Notes is written before the price test, so it changes even when
                                 // no price was found.
                                 row.Cells[(int)DataGridInfo.ColEstimate.Notes].Value = Notes;
@@ -88,6 +89,11 @@ namespace ProcessManagement.Forms.DataEntry
                                     // "#,0" adds thousands separators, so 1234567 is shown as
                                     // "1,234,567".
                                     row.Cells[(int)DataGridInfo.ColEstimate.Cost].Value = Cost.ToString("#,0");
+                                    // 手入力の見積金額（積み上げ現場管理費）も保存値を表示する
+                                    if (!row.Cells[(int)DataGridInfo.ColEstimate.Estimate].ReadOnly)
+                                    {
+                                        row.Cells[(int)DataGridInfo.ColEstimate.Estimate].Value = Estimate.ToString("#,0");
+                                    }
                                     continue;
                                 }
                             }
@@ -106,7 +112,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// データベースからデータ取得
         /// </summary>
         private int GetSaveDataToNegotiationPrice(List<EstimateBudgetDetail> DetailDataList
-                                         , int GroupNo,int para1, int para2, string para3, string para4, ref string Notes)
+                                         , int GroupNo,int para1, int para2, string para3, string para4, ref string Notes, ref int Estimate)
         {
             // Returns the negotiated price of the first saved record that matches, or -1 when none
             // matches. Only records whose GroupCount equals GroupNo are examined. The NoCost group
@@ -148,6 +154,7 @@ namespace ProcessManagement.Forms.DataEntry
                                     && RecordSet.SecondString.Equals(para4.Trim()))
                                 {                                    //歩掛パラメータ
                                     Cost = (int)RecordSet.NegotiationPrice;
+                                    Estimate = (int)RecordSet.EstimatePrice;
                                     bSearch = true;
                                 }
                                 break;
