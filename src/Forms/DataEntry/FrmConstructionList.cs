@@ -3276,7 +3276,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // 工事取得SQL作成
                 CreateInitSQL(ref strSQL);
-                // 注文書作成一覧（CreateSQL05）の工事規模抽出が除く担当者行
+                // 注文書作成一覧（CreateSQL06）の工事規模抽出が除く担当者行
                 ConstructionDB.AddParameter("@PersonType", (int)ConstructionBudgetDetail.CompanyTypeDef.Person);
 
                 // 工事情報取得
