@@ -357,8 +357,11 @@ namespace ProcessManagement.Tests
         public void JoiningTwoConstructionsCreatesTheCombinedOne()
         {
             Seed();
-            TestDatabase.Execute("INSERT IGNORE INTO OrderersMaster (OrderCotegory, OrderersCode, OrderersName1, OrderersName2) VALUES (1, 1, '見本不動産', '株式会社')");
-            TestDatabase.Execute("UPDATE OrderersMaster SET EntryDate = NOW(), UpdateDate = NOW() WHERE EntryDate IS NULL");
+            SeedForJoin();
+            // Under type 0 the 人件費 lines come from period 16: the yearly rollover has set it, and both constructions are of it.
+            TestDatabase.Execute("UPDATE SystemMaster SET BusinessPeriod = 16");
+            TestDatabase.Execute("UPDATE ConstructionBaseInfo SET ConstructionPeriod = 16 WHERE ConstructionCode IN (1000000101, 1000000102)");
+            CommonMotions.SetSystemMaster();
             // a user whose range is all departments picks both the department and the person
             SecurityMaster before = CommonMotions.LoginUserSecurity;
             CommonMotions.LoginUserSecurity = new SecurityMaster { SecRange = CommonDefine.SecurityRangeList[0].Key };
@@ -376,12 +379,23 @@ namespace ProcessManagement.Tests
             CommonMotions.LoginUserSecurity = security;
             try
             {
+                // The second construction's budget was made by person 2, with a 担当者給与 line of 1,062,500 (21.25 % of
+                // its 5,000,000); then it was handed to person 1 on 工事情報入力, joined, and its budget approved.
+                TestDatabase.Execute("UPDATE ConstructionBaseInfo SET ConstructionPersonCode = 2 WHERE ConstructionCode = 1000000102");
+                SaveBudget(Constr1);
+                SaveBudget(Constr2);
+                TestDatabase.Execute("UPDATE ConstructionBudgetDetail SET ExecutionAmount = 1062500, AmountConfigRate = 21.25 WHERE ConstructionCode = 1000000102 AND GroupCount = 14");
+                TestDatabase.Execute("UPDATE ConstructionBaseInfo SET ConstructionPersonCode = 1 WHERE ConstructionCode = 1000000102");
+                ApproveBudget(Constr1);
                 Join();
+                ApproveBudget(Constr2);
             }
             finally
             {
                 ProductDefine.ProductType = productType;
                 CommonMotions.LoginUserSecurity = before;
+                TestDatabase.Execute("UPDATE SystemMaster SET BusinessPeriod = 1");
+                CommonMotions.SetSystemMaster();
             }
             object[] joined = Row("SELECT A.ConstructionCode, A.JoinFlg, B.DetailString FROM ConstructionBaseInfo A"
                 + " INNER JOIN ConstructionBaseInfoDetail B ON B.ConstructionCode = A.ConstructionCode AND B.DetailNo = 2"
@@ -396,6 +410,8 @@ namespace ProcessManagement.Tests
             // The combined works run over both periods: Jan to June.
             Assert.Equal(Row("SELECT ConstructionPeriodEnd FROM ConstructionBaseInfo WHERE ConstructionCode = 1000000101")[0],
                          Row("SELECT ConstructionPeriodEnd FROM ConstructionBaseInfo WHERE ConstructionCode = " + code)[0]);
+            // Person 2's 担当者給与 line, new to the combined ledger, has its share of the combined order: 1,062,500 of 15,000,000.
+            Assert.Equal(7.08, Convert.ToDouble(Row("SELECT AmountConfigRate FROM ConstructionLedgerDetail WHERE GroupCount = 11 AND CompanyCode = 2 AND ConstructionCode = " + code)[0]));
         }
 
         /// <summary>The orderer that the join compares and the 発注者 detail that a budget's approval request needs.</summary>

@@ -1119,10 +1119,11 @@ namespace ProcessManagement.Forms.DataEntry
                     objItems[(int)DATA_TABLE_COLUMN_ID.CT_NAME] = Record.CompanyName;
                     objItems[(int)DATA_TABLE_COLUMN_ID.AMOUNT_ESTIMATE] = Record.EstimatePrice.ToString("#,0");
                     objItems[(int)DATA_TABLE_COLUMN_ID.AMOUNT] = Record.ExecutionAmount.ToString("#,0");
-                    objItems[(int)COLUMN_DEFINE.GL_TOT_RATIO] = Record.AmountConfigRate.ToString("0.00");
+                    objItems[(int)COLUMN_DEFINE.GL_TOT_RATIO] = CalculattionPercent(Record.ExecutionAmount).ToString("0.00");
                     objItems[(int)DATA_TABLE_COLUMN_ID.OUTPUT] = "1";
                     objItems[(int)DATA_TABLE_COLUMN_ID.LINE_COUNT] = iLineCount;
                     objItems[(int)DATA_TABLE_COLUMN_ID.PROCESS_PK_VALUE] = this.m_ConstructionCode;
+                    objItems[(int)DATA_TABLE_COLUMN_ID.JOIN_TITLE_FLG] = 0;
                     int IndexEndNotTotal = dgvTargetCtrl.ColumnCount - (int)COLUMN_DEFINE.SET_TOTAL_COLUMN;
                     objItems[IndexEndNotTotal] = "0";
                     int IndexEndTotal = dgvTargetCtrl.ColumnCount - (int)COLUMN_DEFINE.SET_BALANCE_COLUMN;
