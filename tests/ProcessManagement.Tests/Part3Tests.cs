@@ -484,6 +484,9 @@ namespace ProcessManagement.Tests
             // The combined construction has no budget: its ledger takes the three old expense rows itself.
             const string Combined = " AND ConstructionCode = (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)";
             Assert.Equal(3L, Convert.ToInt64(Row("SELECT COUNT(*) FROM ConstructionLedgerDetail WHERE GroupCount = 1" + Combined)[0]));
+            // The joined constructions' 経費 rows went with their ledgers; the combined ledger's stand in for them.
+            Assert.Equal(0L, Convert.ToInt64(Row("SELECT COUNT(*) FROM ConstrLedgerExpenses WHERE ConstructionCode IN (1000000101, 1000000102)")[0]));
+            Assert.Equal(3L, Convert.ToInt64(Row("SELECT COUNT(*) FROM ConstrLedgerExpenses WHERE 1 = 1" + Combined)[0]));
             // Each joined construction's lines keep their amounts under its title row, and the saved gross profit counts them.
             ArrayList lines = new ArrayList();
             new IOAllFreeSQL().ExecuteReader("SELECT SourceCode, JoinTitleFlg, FirstString, ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 2" + Combined + " ORDER BY LineCount", ref lines);

@@ -356,22 +356,25 @@ namespace ProcessManagement.Forms.DataEntry
                 IOConstructionLedger LedgerDB = new IOConstructionLedger();
                 IOConstructionLedgerDetail DetailDB = new IOConstructionLedgerDetail();
                 IOConstructionLedgerExcute ExcuteDB = new IOConstructionLedgerExcute();
+                IOConstrLedgerExpenses ExpensesDB = new IOConstrLedgerExpenses();
                 try
                 {
                     LedgerDB.connect(); LedgerDB.beginTran();
                     DetailDB.connect(); DetailDB.beginTran();
                     ExcuteDB.connect(); ExcuteDB.beginTran();
+                    ExpensesDB.connect(); ExpensesDB.beginTran();
                     foreach (int nCode in m_JoiningCodeList)
                     {
                         if (!LedgerDB.DeleteAction(LedgerDB.CreatePrimarykeyString(nCode), false)
                             || !DetailDB.DeleteAction(DetailDB.CreatePrimarykeyString(nCode, 0, 0), false)
-                            || !ExcuteDB.DeleteAction(ExcuteDB.CreatePrimarykeyString(nCode, 0, 0, 0), false))
+                            || !ExcuteDB.DeleteAction(ExcuteDB.CreatePrimarykeyString(nCode, 0, 0, 0), false)
+                            || !ExpensesDB.DeleteAction(ExpensesDB.CreatePrimarykeyString(nCode), false))
                         {
-                            LedgerDB.rollback(); DetailDB.rollback(); ExcuteDB.rollback();
+                            LedgerDB.rollback(); DetailDB.rollback(); ExcuteDB.rollback(); ExpensesDB.rollback();
                             return false;
                         }
                     }
-                    LedgerDB.commit(); DetailDB.commit(); ExcuteDB.commit();
+                    LedgerDB.commit(); DetailDB.commit(); ExcuteDB.commit(); ExpensesDB.commit();
                     return true;
                 }
                 catch (Exception ex)
@@ -381,7 +384,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 finally
                 {
-                    LedgerDB.close(); DetailDB.close(); ExcuteDB.close();
+                    LedgerDB.close(); DetailDB.close(); ExcuteDB.close(); ExpensesDB.close();
                 }
             }
             try
