@@ -435,10 +435,13 @@ namespace ProcessManagement.Tests
             Part2Ui.SeedConstruction(code);
             Part2Ui.SeedEstimate(code, 2005);
             // public works (type 2091, new construction): the estimate holds the seeded bidding
-            // component 3 (共通仮設費)
+            // components 3 (共通仮設費) and 4 (現場管理費 1,500,000)
             Part2Ui.Sql("UPDATE estimatedatadetail SET LineTotal = LineTotal * 1000 WHERE ConstructionCode = " + code,
+                        "INSERT INTO estimatedata (ConstructionCode, LineCount, ComponentCode, FixedItemCode, ItemName, PriceValue) VALUES (" + code + ", 7, 4, '0', '現場管理費', 1500000)",
                         "INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ComponentCode, ItemName) VALUES (" + code + ", 3, 1, 1, 3, '共通仮設費')",
-                        "UPDATE constructionbaseinfo SET ConstructionType = 2091 WHERE ConstructionCode = " + code);
+                        "UPDATE constructionbaseinfo SET ConstructionType = 2091, ConstrDepCode = 1, ConstructionPersonCode = 1 WHERE ConstructionCode = " + code,
+                        "INSERT IGNORE INTO DivisionMaster (DivisionCode, NameCode, DisplayOrder, NameString) VALUES (3, 1, 1, '営業経費')",
+                        "INSERT IGNORE INTO DepartmentExpensesMaster (DepartmentCode, ExpensesPeriod, NameCode, NameString, DisplayOrder, ExpensesRaito) VALUES (1, 99, 1, '営業経費', 1, 2)");
             var login = ProcessManagement.Common.CommonMotions.LoginUserData;
             ProcessManagement.Common.CommonMotions.LoginUserData = new ProcessManagement.DataModel.PersonInChargeMaster { PersonCode = ProcessManagement.Common.CommonDefine.AdminCode };
             Func<DataGridView, string, DataGridViewRow> line = (g, name) => g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[6].Value) == name);
@@ -482,6 +485,16 @@ namespace ProcessManagement.Tests
                     DataGridViewRow pileUp = line(grid, " 積み上げ現場管理費");
                     Assert.Equal(new[] { "250,000", "200,000" }, new[] { pileUp.Cells[8].Value, pileUp.Cells[9].Value });
                     Assert.Equal(total, line(grid, "　工　　事　　費　　計").Cells[8].Value);
+                }
+                // 工事予算書作成 counts the pile-up in its 現場管理費 line (見積)
+                using (Part2Ui ui = new Part2Ui())
+                {
+                    FrmConstructionBudget frm = new FrmConstructionBudget { ConstructionCode = code };
+                    frm.Show();
+                    DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                    DataGridViewRow field = null;
+                    Assert.True(Part2Ui.Pump(() => (field = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[5].Value) == "現　場　管　理　費")) != null));
+                    Assert.Equal("1,750,000", field.Cells[10].Value);      // 1,500,000 + 250,000
                 }
             }
             finally

@@ -857,7 +857,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 EstimateBudgetDetail eBuDetail = new EstimateBudgetDetail();
                 eBuDetail.GroupCount = 7;
-                eBuDetail.ComponentCode = m_CommonCosts.CommonTemporyPublic;
+                eBuDetail.ComponentCode = m_CommonCosts.FieldManagementPublic;
                 eBuDetail.FirstString = GroupTitle[7].Trim();
 
                 DisplayGridData(1, eBuDetail);
