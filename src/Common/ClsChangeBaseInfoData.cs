@@ -87,14 +87,16 @@ namespace ProcessManagement.Common
 			catch (Exception ex)
 			{
 				logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+				IOBaseInfo.rollback();
+				IOLink.rollback();
 
 				return false;
 
 			}
 			finally
 			{
-				// The commit runs on every exit, including after an exception that was caught and
-				// logged.
+				// The commit runs on every exit, including after an exception that was caught,
+				// logged and rolled back.
 				IOBaseInfo.commit();
 				IOBaseInfo.close();
 				IOBaseInfo = null;
@@ -516,9 +518,9 @@ namespace ProcessManagement.Common
 				// 紐付(次工事)場合は自身を子としたデータを探す
 				// 紐付(前工事)場合は自身を親としたデータを探す
 				sbWhere.Append("SELECT FLUCTUATIONCODE FROM CONSTRUCTIONLINK");
-				// The key string starts the WHERE clause for RemoveCode with link type 0, and the
-				// appended LINKTYPE condition narrows it further. Example: bJoin true adds
-				// LINKTYPE = 1 next to the type 0 key.
+				// The key string starts the WHERE clause with RemoveCode alone (FluctuationCode 0
+				// adds no condition), and the appended LINKTYPE condition narrows it further.
+				// Example: bJoin true adds LINKTYPE = 1.
 				sbWhere.Append(LinkDB.CreatePrimarykeyString(RemoveCode, 0));
 				if (bJoin)
 				{
