@@ -337,13 +337,13 @@ namespace ProcessManagement.Common
                             switch (CurRec.SalaryFlg)
                             {
                                 case 0:
-                                    // bRet is overwritten by every row, so only the result of the
-                                    // last processed row survives into the check before
+                                    // bRet keeps a failure from any processed row, so one failed
+                                    // row is still seen by the check before
                                     // recalculation.
-                                    bRet = CalcSalaryDevisionAll(ExecDB , PersonDB , VData , CurRec , dtNow.Date , ColNo);
+                                    bRet &= CalcSalaryDevisionAll(ExecDB , PersonDB , VData , CurRec , dtNow.Date , ColNo);
                                     break;
                                 case 2:
-                                    bRet = CalcSalaryDevisionDaysInput(ExecDB , PersonDB , VData , CurRec);
+                                    bRet &= CalcSalaryDevisionDaysInput(ExecDB , PersonDB , VData , CurRec);
                                     break;
                                 default:
                                     break;
@@ -1402,9 +1402,10 @@ namespace ProcessManagement.Common
                             #region DetailCount再取得
                             strSql.Clear();
                             strSql.Append(DetailDB.CreatePrimarykeyString(ExcuteRec.ConstructionCode, ExcuteRec.GroupCount, 0, ""));
-                            // The extra DetailCount filter makes the new line number the next one
-                            // within this detail.
-                            strSql.AppendFormat(" And DetailCount = {0}", DetailRec.DetailCount);
+                            // For an existing detail the extra DetailCount filter makes the new line
+                            // number the next one within this detail; a new detail is numbered
+                            // across the whole group.
+                            if (aryData.Count > 0) strSql.AppendFormat(" And DetailCount = {0}", DetailRec.DetailCount);
 
                             ExcuteRec.LineCount = DetailDB.SelectMaxLineCount(strSql.ToString() , false) + 1;
                             DetailRec.LineCount = ExcuteRec.LineCount;
@@ -1415,8 +1416,8 @@ namespace ProcessManagement.Common
                             // existing detail just gets a new execution row.
                             if (aryData.Count < 1)
                             {
-                                // The new detail number is taken with the same filter, which
-                                // includes the old DetailCount.
+                                // The new detail number is taken with the same filter, across
+                                // the whole group.
                                 DetailRec.DetailCount = DetailDB.SelectMaxDetailCount(strSql.ToString() , false) + 1;
                                 if (!DetailDB.InsertAction(DetailRec, false))
                                 {
@@ -1533,6 +1534,7 @@ namespace ProcessManagement.Common
                         strSql.Append(DetailDB.CreatePrimarykeyString(ExcuteRec.ConstructionCode, ExcuteRec.GroupCount, 0, ""));
 
                         ExcuteRec.LineCount = DetailDB.SelectMaxLineCount(strSql.ToString() , false) + 1;
+                        DetailRec.LineCount = ExcuteRec.LineCount;
                         DetailRec.DetailCount = DetailDB.SelectMaxDetailCount(strSql.ToString() , false) + 1;
                         #endregion
 
