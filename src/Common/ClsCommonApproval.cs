@@ -598,6 +598,7 @@ namespace ProcessManagement.Common
                     if(!ClsCommonApproval.ConstrMessageBoardEntry(MsgObj))
                     {
                         IOAccess.rollback();
+                        return false;
                     }
                 }
                 IOAccess.commit();
