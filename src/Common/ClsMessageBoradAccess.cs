@@ -220,7 +220,7 @@ namespace ProcessManagement.Common
                 //権限のデータを先に取得しておく
                 if (CommonMotions.LoginUserSecurity.SecRank == CommonDefine.SecurityRankList[nAni].Key) return true;
                 //送信者の権限レベルがログインユーザーより上位の場合は操作できない
-                if (CommonMotions.LoginUserData.SecCode < nFromRank) return false;
+                if (nFromRank != 0 && CommonMotions.LoginUserSecurity.SecRank > nFromRank) return false;
                 //閲覧者：「メッセージの権限が１社員以下」だった場合 → 削除はできない
                 if (CommonMotions.LoginUserSecurity.SecRank == CommonDefine.SecurityRankList[nAdmin].Key) return false;
 
