@@ -76,6 +76,12 @@ namespace ProcessManagement.Common
                     return false;
                 }
 
+                // 対象工事が無ければ更新不要
+                if (arList.Count == 0)
+                {
+                    return true;
+                }
+
                 // 基本データ更新
                 if (!ChgPersonDepBaseInfo(BaseDB, arList, PersonCode, nAfterDepCode))
                 {
