@@ -624,9 +624,9 @@ namespace ProcessManagement.Common
                 }
                 else
                 {
-                    // Days is truncated. For example, a last session at 08:00 two days ago and now
-                    // 07:00 gives 1, so only yesterday plus one is checked.
-                    TimeSpan dtSpan = DateTime.Now - StartDate;
+                    // Only calendar days are counted. For example, a last session at 08:00 two days
+                    // ago and now 07:00 gives 2, so yesterday and today are checked.
+                    TimeSpan dtSpan = DateTime.Today - StartDate.Date;
                     int nCnt = dtSpan.Days;
                     // After a gap longer than ten days only one day is replayed, starting from
                     // yesterday, to avoid a flood of backdated messages.
@@ -1951,16 +1951,16 @@ namespace ProcessManagement.Common
                 ioCDOMDB.beginTran();
 
 
-                // The periods always begin in April 2019, whatever the current year is, so the
-                // same twelve rows are rewritten on each rollover.
-                DateTime dtLoopDate = new DateTime(2019, 4, 1);
-                DateTime dtRoopDate = new DateTime(2019, 4, 1);
+                // The periods begin in the first month of the year that has just started.
+                DateTime dtYearBegin = (SysRec.ConstructionNoBase == 0) ? SysRec.BusinessCompDate.AddDays(1) : SysRec.ConstrBeginDate;
+                DateTime dtLoopDate = new DateTime(dtYearBegin.Year, dtYearBegin.Month, 1);
+                DateTime dtRoopDate = new DateTime(dtYearBegin.Year, dtYearBegin.Month, 1);
 
                 DateTime[] dtTargetDate = new DateTime[2];
 
                 ClosingDateOfMonth TargetRec = new ClosingDateOfMonth();
 
-                // 2019年4月から12ヶ月分を作成
+                // 新年度の開始月から12ヶ月分を作成
                 for (int nLoopCnt=0; nLoopCnt < 12; nLoopCnt++)
                 {
                     Array.Clear(dtTargetDate, 0, dtTargetDate.Length);
