@@ -2528,7 +2528,7 @@ namespace ProcessManagement.Common
                 {
                     return retString;
                 }
-                int Findz = Mijiretu.IndexOf(Delimiter) - 1;
+                int Findz = Mijiretu.IndexOf(Delimiter);
                 if (Findz > 0)
                 {
                     retString = Mijiretu.Substring(0, Findz);
@@ -2835,7 +2835,7 @@ namespace ProcessManagement.Common
                         " FROM PERSONSALARYMASTER" +
                         " WHERE" +
                         string.Format(" PERSONCODE = {0}", PersonCode) +
-                        string.Format(" AND DATE(NOW()) <= '{0}'", GetData.ToShortDateString()) +
+                        string.Format(" AND DATE(STARTDATE) <= DATE('{0}')", GetData.ToShortDateString()) +
                         " GROUP BY PERSONCODE) B" +
                         " WHERE A.PERSONCODE = B.PERSONCODE" +
                         " AND A.STARTDATE = B.sDate";
