@@ -436,10 +436,10 @@ namespace ProcessManagement.Common
 
                 if (WordDocument != null)
                 {
-                    // Close is called with SaveChanges missing. DisplayAlerts was turned off
-                    // above, so no save prompt should block the hidden instance.
+                    // Close is called with SaveChanges set to do-not-save, so no save prompt
+                    // blocks the hidden instance and the edits are not written to the opened file.
                     WordDocument.GetType().InvokeMember("Close", BindingFlags.InvokeMethod,
-                        null, WordDocument, new object[] { System.Type.Missing, System.Type.Missing });
+                        null, WordDocument, new object[] { Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges, System.Type.Missing });
                     CommonMotions.ReleaseCom(ref WordDocument);
                 }
                 if (WordDocuments != null)
@@ -502,7 +502,9 @@ namespace ProcessManagement.Common
                 object[] objPara = new object[16];
                 {
                     objPara[0] = strFile;
-                    objPara[1] = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocument;
+                    objPara[1] = (m_WordVersion == (int)WordVersion.Word97_2003)
+                        ? Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocument
+                        : Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatXMLDocument;
                     objPara[2] = false;
                     objPara[3] = System.Reflection.Missing.Value;
                     objPara[4] = true;

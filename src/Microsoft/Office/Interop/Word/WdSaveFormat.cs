@@ -9,5 +9,7 @@ namespace Microsoft.Office.Interop.Word {
     public enum WdSaveFormat {
 
         wdFormatDocument = 0,
+
+        wdFormatXMLDocument = 12,
     }
 }
