@@ -380,7 +380,7 @@ namespace ProcessManagement.DB.IOAccess
                 List<ConstructionSpecMaster> lstRefSpecMaster = new List<ConstructionSpecMaster>();
                 // The key string filters on both codes only when SpecCode is non-zero. With
                 // SpecCode 0 it filters on ItemCode alone, so the UPDATE below flags every spec of
-                // that item while only the first row's values are written.
+                // that item, changing only the delete flag of each row.
                 if (SelectAction(AddSQLString, ref lstRefSpecMaster, bConnect))
                 {
                     // 既に削除済みORマスタのデータ存在せず、という場合はOK
@@ -393,12 +393,13 @@ namespace ProcessManagement.DB.IOAccess
                     lstRefSpecMaster[0].DeleteFlg = 1;
 
                     // 削除フラグを立てる
-                    if (!UpdateAction(AddSQLString, (lstRefSpecMaster[0]), bConnect))
+                    if (!UpdateFeild(ItemCode, SpecCode, (int)TableColumn.DeleteFlg, 1, bConnect))
                     {
                         rollback();
                         return false;
                     }
                 }
+                else { return false; }
 
                 return true;
             }
@@ -1075,8 +1076,8 @@ namespace ProcessManagement.DB.IOAccess
         public void Reader2Struct(object[] objwrk, ref ConstructionSpecUnitPrice wrk)
         {
             // Columns are read by position, so the order here must match CreateSelectSQL.
-            // UnitPrice goes through int.Parse, so a stored value with a fractional part such as
-            // "1200.5" throws and is only logged. Any parse failure leaves the remaining fields of
+            // UnitPrice goes through cnvDouble, so a stored value with a fractional part such as
+            // "1200.5" is kept. Any parse failure leaves the remaining fields of
             // wrk unchanged, and the caller still adds the record.
             try
             {
@@ -1089,7 +1090,7 @@ namespace ProcessManagement.DB.IOAccess
                 //(03)仕様コード
                 wrk.SpecCode = int.Parse(objwrk[3].ToString());
                 //(04)単価
-                wrk.UnitPrice = int.Parse(objwrk[4].ToString());
+                wrk.UnitPrice = CommonMotions.cnvDouble(objwrk[4]);
                 //(05)登録日
                 wrk.EntryDate = DateTime.Parse(objwrk[5].ToString());
                 //(06)更新日
