@@ -151,8 +151,8 @@ namespace ProcessManagement.DB.IOAccess
                 foreach (object[] objwrk in reader)
                 {
                     AttNPaidHolidyaLink work = new AttNPaidHolidyaLink();
-                    // If conversion throws, Reader2Struct logs it and returns. The partly filled
-                    // object is still added here.
+                    // If conversion throws, Reader2Struct logs it and rethrows, so nothing is
+                    // added here.
                     Reader2Struct(objwrk, ref work);
                     data.Add(work);
                 }
@@ -419,6 +419,9 @@ namespace ProcessManagement.DB.IOAccess
                     case (int)TableColumn.PersonCode:
                         SQLWork.AppendFormat(" PersonCode = {0}", (int)value);
                     break;
+                    case (int)TableColumn.AttendanceNo:
+                        SQLWork.AppendFormat(" AttendanceNo = {0}", (int)value);
+                    break;
                     case (int)TableColumn.AttendanceMonth:
                         SQLWork.AppendFormat(" AttendanceMonth = {0}", (int)value);
                     break;
@@ -480,10 +483,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (MySqlException ex)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}",CommonMotions.GetMethodName(), ex.Message);
+                throw;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(), ex.Message);
+                throw;
             }
         }
 
