@@ -558,8 +558,7 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.Note = objwrk[11].ToString();
                 wrk.ApprovalDate = Int32.Parse(objwrk[12].ToString());
                 wrk.ApprovalNo = Int32.Parse(objwrk[13].ToString());
-                // Index 14 (DeleteFlg) is skipped, so the object keeps whatever DeleteFlg it
-                // already held.
+                wrk.DeleteFlg = Int32.Parse(objwrk[14].ToString());
                 wrk.EntryDate = DateTime.Parse(objwrk[15].ToString());
                 wrk.UpdateDate = DateTime.Parse(objwrk[16].ToString());
             }
