@@ -462,7 +462,7 @@ namespace ProcessManagement.DB.IOAccess
                         dbSQL.AppendFormat(" LabourKind = {0}", (int)value);
                         break;
                     case 5:
-                        dbSQL.AppendFormat(" ConstructionCode = {0}", (int)value);
+                        dbSQL.AppendFormat(" ConstructionCode = {0}", Convert.ToInt64(value));
                         break;
                     case 6:
                         dbSQL.AppendFormat(" ConstructionRowCnt = {0}", (int)value);
@@ -576,8 +576,8 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.SeqNo             = int.Parse(objwrk[2].ToString());
                 wrk.LineCount         = int.Parse(objwrk[3].ToString());
                 wrk.LabourKind        = int.Parse(objwrk[4].ToString());
-                // ConstructionCode is parsed as long, although UpdateFeild casts the value it
-                // writes to int.
+                // ConstructionCode is parsed as long, and UpdateFeild converts the value it
+                // writes to long.
                 wrk.ConstructionCode  = long.Parse(objwrk[5].ToString());
                 wrk.ConstructionRowCnt= int.Parse(objwrk[6].ToString());
                 wrk.ConstructionColCnt= int.Parse(objwrk[7].ToString());
