@@ -138,8 +138,8 @@ namespace ProcessManagement.DB.IOAccess
                 foreach (object[] obj in arData)
                 {
                     BillingPaymentSummary temp = new BillingPaymentSummary();
-                    // Reader2Struct logs a conversion error and returns without rethrowing, so a
-                    // partly filled object can still be added here.
+                    // Reader2Struct logs a conversion error and rethrows it, so the catch below
+                    // returns false instead of adding a partly filled object.
                     Reader2Struct(obj, ref temp);
                     data.Add(temp);
                 }
@@ -428,10 +428,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (MySqlException e)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(1), e.Message);
+                throw;
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：：{0}：{1}", CommonMotions.GetMethodName(1), e.Message);
+                throw;
             }
         }
 
