@@ -498,7 +498,7 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.CreatorCosts = CommonMotions.cnvDouble(objwrk[(int)TableColumn.CreatorCosts]);
                 wrk.AssistantCode = int.Parse(objwrk[(int)TableColumn.AssistantCode].ToString());
                 wrk.AssistantName = objwrk[(int)TableColumn.AssistantName].ToString();
-                wrk.AssistantCosts = int.Parse(objwrk[(int)TableColumn.AssistantCosts].ToString());
+                wrk.AssistantCosts = CommonMotions.cnvDouble(objwrk[(int)TableColumn.AssistantCosts]);
                 wrk.InstructorCode = int.Parse(objwrk[(int)TableColumn.InstructorCode].ToString());
                 wrk.InstructorName = objwrk[(int)TableColumn.InstructorName].ToString();
                 wrk.InstructorCosts = CommonMotions.cnvDouble(objwrk[(int)TableColumn.InstructorCosts]);
@@ -520,10 +520,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (MySqlException ex)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
+                throw;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
+                throw;
             }
         }
 
