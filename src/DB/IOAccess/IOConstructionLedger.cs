@@ -579,6 +579,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(), ex.Message);
+                throw;
             }
         }
 
