@@ -655,12 +655,12 @@ namespace ProcessManagement.DB.IOAccess
                         strcmd.AppendFormat(" CompanyName = '{0}'", EscapeSQL(value.ToString()));
                         break;
                     case (int)(TableColumn.EstimatePrice)://        見積り金額
-                        // The amount is unboxed as int although it is read back as a double, so
-                        // the caller must pass an int here.
-                        strcmd.AppendFormat(" EstimatePrice = {0}", ((int)value).ToString());
+                        // The amount is converted to double, so the caller may pass an int or the
+                        // double it read back.
+                        strcmd.AppendFormat(" EstimatePrice = {0}", Convert.ToDouble(value).ToString());
                         break;
                     case (int)(TableColumn.ExecutionAmount)://      実行予定金額
-                        strcmd.AppendFormat(" ExecutionAmount = {0}", ((int)value).ToString());
+                        strcmd.AppendFormat(" ExecutionAmount = {0}", Convert.ToDouble(value).ToString());
                         break;
                     case (int)(TableColumn.AmountConfigRate)://     割合
                         // The rate is unboxed as double and formatted in the current culture; 0.5
