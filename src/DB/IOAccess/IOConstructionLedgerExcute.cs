@@ -411,11 +411,9 @@ namespace ProcessManagement.DB.IOAccess
                         stb.AppendFormat(" ColumnCount = {0}", ((int)value).ToString());
                         break;
                     case TableColumn.PaymentAmount:
-                        // PaymentAmount is unboxed as long here but as double in the key-based
-                        // overload, so a caller must box exactly the type this overload expects; a
-                        // boxed int or double throws InvalidCastException, which is caught and
-                        // logged as a false return.
-                        stb.AppendFormat(" PaymentAmount = {0}", ((long)value).ToString());
+                        // PaymentAmount is converted to double here, matching the key-based
+                        // overload; a boxed long or double is accepted.
+                        stb.AppendFormat(" PaymentAmount = {0}", Convert.ToDouble(value).ToString());
                         break;
                     case TableColumn.TargetMonth:
                         stb.AppendFormat(" TargetMonth = STR_TO_DATE('{0}','%Y/%m/%d')", ((DateTime)value).ToShortDateString());
