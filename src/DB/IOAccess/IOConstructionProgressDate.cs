@@ -330,7 +330,7 @@ namespace ProcessManagement.DB.IOAccess
                         break;
 
                     case 3: //状況変更日
-                        sbSQL.AppendFormat(" ChangeDate = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToShortDateString());
+                        sbSQL.AppendFormat(" ChangeDate = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToString());
                         break;
 
                     case 4: //状況変更者
