@@ -184,8 +184,8 @@ namespace ProcessManagement.DB.IOAccess
                     // バッファクリア
                     CostDataOfPerson wrk = new CostDataOfPerson();
 
-                    // Reader2Struct catches its own exceptions. A row that fails to parse is still
-                    // added, partly filled, and the method still returns true.
+                    // Reader2Struct logs and rethrows its exceptions, so a row that fails to parse
+                    // ends this method with false.
                     Reader2Struct(obj, ref wrk);
 
                     // Rows are appended to the caller's list, which is not cleared first. Calling
@@ -494,7 +494,7 @@ namespace ProcessManagement.DB.IOAccess
             try
             {
                 // int.Parse throws on an empty or NULL column value. The catch below logs the
-                // error and leaves the remaining fields at whatever values they already held.
+                // error and rethrows it to the caller.
                 wrk.PersonCode = int.Parse(objwrk[(int)TableColumn.PersonCode].ToString());
                 wrk.ActionDate = DateTime.Parse(objwrk[(int)TableColumn.ActionDate].ToString());
                 wrk.DataType = int.Parse(objwrk[(int)TableColumn.DataType].ToString());
@@ -518,10 +518,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (MySqlException e)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(), e.Message);
+                throw;
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(), e.Message);
+                throw;
             }
         }
 
