@@ -589,6 +589,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(), ex.Message);
+                throw;
             }
         }
 
@@ -638,7 +639,7 @@ namespace ProcessManagement.DB.IOAccess
 
             try
             {
-                sbSQL.AppendFormat(" WHERE PersonCode = {0}", PersonCode);
+                sbSQL.AppendFormat(" WHERE CreatePersonCode = {0}", PersonCode);
                 if (CaretaDate != DateTime.MinValue)
                 {
                     sbSQL.AppendFormat(" AND CreateDate = STR_TO_DATE('{0}','%Y/%m/%d')", CaretaDate.ToShortDateString());
