@@ -447,8 +447,8 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.NextdayWork = objwrk[(int)TableColumn.NextdayWork].ToString();
                 wrk.NextdayHeadCount = CommonMotions.cnvDouble(objwrk[(int)TableColumn.NextdayHeadCount]);
                 wrk.EntryDate = DateTime.Parse(objwrk[(int)TableColumn.EntryDate].ToString());
-                // Any exception is only logged, so a row that fails partway keeps the fields set
-                // before the failure.
+                // Any other exception is logged and passed on to the caller, so a row that fails
+                // partway is not treated as read.
                 wrk.UpdateDate = DateTime.Parse(objwrk[(int)TableColumn.UpdateDate].ToString());
             }
             catch (global::MySql.Data.MySqlClient.MySqlException ex)
@@ -458,6 +458,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (System.Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", Common.CommonMotions.GetMethodName(2), ex.Message);
+                throw;
             }
         }
 
