@@ -349,8 +349,8 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.Owner             = objwrk[(int)IODailyDataVehicles.TableColumn.Owner].ToString();
                 wrk.Driver            = objwrk[(int)IODailyDataVehicles.TableColumn.Driver].ToString();
                 // Stored working times come back as yyyy/MM/dd HH:mm:ss text. A NULL time becomes
-                // an empty string, which DateTime.Parse rejects, and the rest of the row is then
-                // skipped.
+                // an empty string, which DateTime.Parse rejects, and the exception is then passed
+                // on to the caller.
                 wrk.StartWorkingTime  = DateTime.Parse(objwrk[(int)IODailyDataVehicles.TableColumn.StartWorkingTime].ToString());
                 wrk.EndWorkingTime    = DateTime.Parse(objwrk[(int)IODailyDataVehicles.TableColumn.EndWorkingTime].ToString());
                 wrk.EntryDate         = DateTime.Parse(objwrk[(int)IODailyDataVehicles.TableColumn.EntryDate].ToString());
@@ -363,6 +363,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", Common.CommonMotions.GetMethodName(2), ex.Message);
+                throw;
             }
             return;
         }
