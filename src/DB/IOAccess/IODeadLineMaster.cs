@@ -136,9 +136,8 @@ namespace ProcessManagement.DB.IOAccess
                     sb.AppendFormat("  {0}", wrk.LabourKind.ToString());
                     sb.AppendFormat(", {0}", wrk.DeadLine.ToString());
                     sb.AppendFormat(", {0}", wrk.PayDay.ToString());
-                    // Note is not null-checked here, unlike in UpdateAction. A null Note throws,
-                    // and that row and all later rows are not inserted.
-                    sb.AppendFormat(", '{0}'", MySqlHelper.EscapeString(wrk.Note.ToString()));
+                    // A null Note is stored as an empty string, as in UpdateAction.
+                    sb.AppendFormat(", '{0}'", MySqlHelper.EscapeString(wrk.Note ?? string.Empty));
                     sb.AppendFormat(", {0}", wrk.DeleteFlg.ToString());
                     sb.Append(", NOW()");
                     sb.Append(", NOW()");
