@@ -472,10 +472,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (MySqlException ex)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(), ex.Message);
+                throw;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(), ex.Message);
+                throw;
             }
         }
 
