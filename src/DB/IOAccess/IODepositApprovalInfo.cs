@@ -347,9 +347,11 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.ApprovalPersonName = objwrk[(int)ColumnName.ApprovalPersonName].ToString();
                 wrk.ApprovalAuthority = Int32.Parse(objwrk[(int)ColumnName.ApprovalAuthority].ToString());
                 // This parses the yyyy/MM/dd text produced by CreateSelectSQL. A NULL ApprovalDate
-                // throws here and is only logged, which leaves this field and the two timestamps
-                // unset.
-                wrk.ApprovalDate = DateTime.Parse(objwrk[(int)ColumnName.ApprovalDate].ToString());
+                // leaves this field at its default.
+                if (!string.IsNullOrEmpty(Convert.ToString(objwrk[(int)ColumnName.ApprovalDate])))
+                {
+                    wrk.ApprovalDate = DateTime.Parse(objwrk[(int)ColumnName.ApprovalDate].ToString());
+                }
                 wrk.EntryDate = DateTime.Parse(objwrk[(int)ColumnName.EntryDate].ToString());
                 wrk.UpdateDate = DateTime.Parse(objwrk[(int)ColumnName.UpdateDate].ToString());
 			}
@@ -392,7 +394,7 @@ namespace ProcessManagement.DB.IOAccess
                     sb.AppendFormat(" And OrderersCode = {0}", OrderersCode.ToString());
                 }
                 // A null TargetDate throws here. The exception is caught, and the method returns
-                // an empty condition, which selects, updates or deletes every row.
+                // a condition that matches no row.
                 if (!TargetDate.Equals(""))
                 {
                     sb.AppendFormat(" And TargetDate = '{0}'", MySqlHelper.EscapeString(TargetDate));
@@ -416,7 +418,7 @@ namespace ProcessManagement.DB.IOAccess
 			{
 				// エラー ログ
 				logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(), ex.Message, sb.ToString());
-				return string.Empty;
+				return " Where 1 = 0";
 			}
 		}
     }
