@@ -541,7 +541,7 @@ namespace ProcessManagement.DB.IOAccess
                 strSQL.Append(" SET");
 
                 // FeildNo is matched against ColumnName values; a number with no case, including
-                // RemainingClearing, EntryDate and UpdateDate, adds nothing after SET.
+                // EntryDate and UpdateDate, adds nothing after SET.
                 switch (FeildNo)
                 {
                     case (int)ColumnName.OrderersDivision:
@@ -567,24 +567,27 @@ namespace ProcessManagement.DB.IOAccess
                         strSQL.AppendFormat(" DepositDate = STR_TO_DATE('{0}','%Y/%m/%d')", ((DateTime)value).ToShortDateString());
                         break;
                     case (int)ColumnName.DepositAmount:
-                        // Amount columns are also unboxed as int here, although Reader2Struct
-                        // reads them as long.
-                        strSQL.AppendFormat(" DepositAmount = {0}", ((int)value).ToString());
+                        // Amount columns are converted to long here, matching how Reader2Struct
+                        // reads them.
+                        strSQL.AppendFormat(" DepositAmount = {0}", Convert.ToInt64(value).ToString());
                         break;
                     case (int)ColumnName.DepositAmountCash:
-                        strSQL.AppendFormat(" DepositAmountCash = {0}", ((int)value).ToString());
+                        strSQL.AppendFormat(" DepositAmountCash = {0}", Convert.ToInt64(value).ToString());
                         break;
                     case (int)ColumnName.DepositAmountBill:
-                        strSQL.AppendFormat(" DepositAmountBill = {0}", ((int)value).ToString());
+                        strSQL.AppendFormat(" DepositAmountBill = {0}", Convert.ToInt64(value).ToString());
                         break;
                     case (int)ColumnName.Fees:
-                        strSQL.AppendFormat(" Fees = {0}", ((int)value).ToString());
+                        strSQL.AppendFormat(" Fees = {0}", Convert.ToInt64(value).ToString());
                         break;
                     case (int)ColumnName.OtherAdjustments:
-                        strSQL.AppendFormat(" OtherAdjustments = {0}", ((int)value).ToString());
+                        strSQL.AppendFormat(" OtherAdjustments = {0}", Convert.ToInt64(value).ToString());
                         break;
                     case (int)ColumnName.CnstrPrice:
-                        strSQL.AppendFormat(" CnstrPrice = {0}", ((int)value).ToString());
+                        strSQL.AppendFormat(" CnstrPrice = {0}", Convert.ToInt64(value).ToString());
+                        break;
+                    case (int)ColumnName.RemainingClearing:
+                        strSQL.AppendFormat(" RemainingClearing = {0}", Convert.ToInt64(value).ToString());
                         break;
                     case (int)ColumnName.DepositPersonCode:
                         strSQL.AppendFormat(" DepositPersonCode = {0}", ((int)value).ToString());
