@@ -144,8 +144,8 @@ namespace ProcessManagement.DB.IOAccess
 				foreach (object[] arrRow in arListResult)
 				{
 					DepositDataDetail v_DepositDataDetail = new DepositDataDetail();
-					// Reader2Struct logs and swallows parse failures, so a row that fails partway
-					// is still added with the fields set before the failure.
+					// Reader2Struct logs and rethrows parse failures, so a row that fails partway
+					// is not added and this method returns false.
 					Reader2Struct(arrRow, ref v_DepositDataDetail);
 					data.Add(v_DepositDataDetail);
 				}
@@ -443,17 +443,19 @@ namespace ProcessManagement.DB.IOAccess
 			}
 			catch (MySqlException myExp)
 			{
-				// On any failure wrk keeps the fields assigned before the failing column; nothing
-				// is rethrown, so the caller sees no error.
+				// On any failure wrk keeps the fields assigned before the failing column; the
+				// error is logged and rethrown to the caller.
 				logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}",
 					CommonMotions.GetMethodName(CommonMotions.PARENT_METHOD),
 					myExp.Message);
+				throw;
 			}
 			catch (Exception e)
 			{
 				logger.ErrorFormat("システムエラー：{0}：{1}",
 					CommonMotions.GetMethodName(CommonMotions.MY_METHOD),
 					e.Message);
+				throw;
 			}
 		}
 
