@@ -489,10 +489,10 @@ namespace ProcessManagement.DB.IOAccess
                         strsql.AppendFormat(" SecondString = '{0}'", EscapeSQLString((value).ToString()));
                         break;
                     case 8:
-                        strsql.AppendFormat(" EstimatePrice = {0}", ((int)value).ToString());
+                        strsql.AppendFormat(" EstimatePrice = {0}", Convert.ToDouble(value).ToString());
                         break;
                     case 9:
-                        strsql.AppendFormat(" NegotiationPrice = {0}", ((int)value).ToString());
+                        strsql.AppendFormat(" NegotiationPrice = {0}", Convert.ToDouble(value).ToString());
                         break;
                     case 10:
                         strsql.AppendFormat(" Notes = '{0}'", EscapeSQLString((value).ToString()));
