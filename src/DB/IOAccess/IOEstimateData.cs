@@ -353,7 +353,7 @@ namespace ProcessManagement.DB.IOAccess
                         strSQL.AppendFormat(" ComponentCode = {0}", ((int)value).ToString());
                         break;
                     case (int)TableColumn.FixedItemCode:
-                        strSQL.AppendFormat(" FixedItemCode = {0}", ((int)value).ToString());
+                        strSQL.AppendFormat(" FixedItemCode = '{0}'", EscapeValue(value.ToString()));
                         break;
                     case (int)TableColumn.ItemName:
                         strSQL.AppendFormat(" ItemName = '{0}'", EscapeValue(value.ToString()));
