@@ -421,8 +421,9 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.Append("UPDATE InputBillingDataDetail");
                 sbSQL.Append(" SET");
 
-                // Numeric columns require value to be a boxed int; a long or other boxed type
-                // makes the cast throw. Text columns use ToString, so a null value throws as well.
+                // ConstructionCode and the price columns take an int or a long; other numeric
+                // columns require a boxed int, and another boxed type makes the cast throw. Text
+                // columns use ToString, so a null value throws as well.
                 // Both cases end in the catch and return false.
                 switch (FeildNo)
                 {
@@ -447,7 +448,7 @@ namespace ProcessManagement.DB.IOAccess
                         break;
 
                     case (int)NameColumn.ConstructionCode:
-                        sbSQL.AppendFormat(" ConstructionCode = {0}", (int)value);
+                        sbSQL.AppendFormat(" ConstructionCode = {0}", Convert.ToInt64(value));
                         break;
 
                     case (int)NameColumn.ConstructionRowCnt:
@@ -467,19 +468,19 @@ namespace ProcessManagement.DB.IOAccess
                         break;
 
                     case (int)NameColumn.BillPrice:
-                        sbSQL.AppendFormat(" BillPrice = {0}", (int)value);
+                        sbSQL.AppendFormat(" BillPrice = {0}", Convert.ToInt64(value));
                         break;
 
                     case (int)NameColumn.HighwPrice:
-                        sbSQL.AppendFormat(" HighwPrice = {0}", (int)value);
+                        sbSQL.AppendFormat(" HighwPrice = {0}", Convert.ToInt64(value));
                         break;
 
                     case (int)NameColumn.HardwPrice:
-                        sbSQL.AppendFormat(" HardwPrice = {0}", (int)value);
+                        sbSQL.AppendFormat(" HardwPrice = {0}", Convert.ToInt64(value));
                         break;
 
                     case (int)NameColumn.IndsWasteTax:
-                        sbSQL.AppendFormat(" IndsWasteTax = {0}", (int)value);
+                        sbSQL.AppendFormat(" IndsWasteTax = {0}", Convert.ToInt64(value));
                         break;
 
                     case (int)NameColumn.Note:
