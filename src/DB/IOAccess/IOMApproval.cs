@@ -373,7 +373,7 @@ namespace ProcessManagement.DB.IOAccess
                         break;
                 }
                 strsql.Append(", UpdateDate = NOW()");
-                strsql.Append(CreatePrimarykeyString(DepCode));
+                strsql.AppendFormat(" Where DepartmentCode = {0}", DepCode.ToString());
 
                 if (!ExecuteNonQuery(strsql.ToString(), bConnect))
                 {
