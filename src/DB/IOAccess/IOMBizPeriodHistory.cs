@@ -388,8 +388,7 @@ namespace ProcessManagement.DB.IOAccess
         {
             try
             {
-                // Parse errors are logged and swallowed, so the caller receives a partly filled
-                // object and still reports success.
+                // Parse errors are logged and rethrown, so the caller reports a failure.
                 wrk.PeriodYear = int.Parse(objwrk[(int)TableColumn.PeriodYear].ToString());           // 年
                 wrk.PeriodFlag = int.Parse(objwrk[(int)TableColumn.PeriodFlag].ToString());           // 上・下期
                 wrk.BeginDate = DateTime.Parse(objwrk[(int)TableColumn.BeginDate].ToString());        // 期首日付
@@ -400,10 +399,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (MySqlException ex)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
+                throw;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
+                throw;
             }
         }
 
