@@ -271,16 +271,18 @@ namespace ProcessManagement.DB.IOAccess
 
                     //カテゴリ名称マスターの論理削除フラグを論理削除状態にしてデータの論理削除
                     ary[0].DeleteFlg = 1;
-                    // The update reuses the same condition sw, so with CategoryCode 0 every
-                    // matching row receives ary[0]'s values, including ary[0]'s CategoryCode.
-                    if (!UpdateAction(sw, ary[0], bConnect))
+                    // The update is limited to ary[0]'s own key, so only that row is changed.
+                    if (!UpdateAction(string.Format(" Where NameCode = {0} And CategoryCode = {1}", ary[0].NameCode, ary[0].CategoryCode), ary[0], bConnect))
                     {
                         // The rollback applies only when a transaction is open on the shared
-                        // connection. A failed select, by contrast, still falls through to return
-                        // true.
+                        // connection. A failed select also returns false.
                         rollback();
                         return false;
                     }
+                }
+                else
+                {
+                    return false;
                 }
 
                 return true;
