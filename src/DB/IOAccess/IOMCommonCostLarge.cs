@@ -246,6 +246,7 @@ namespace ProcessManagement.DB.IOAccess
                         return false;
                     }
                 }
+                else return false;
                 return true;
             }
             catch (Exception exp)
@@ -294,7 +295,7 @@ namespace ProcessManagement.DB.IOAccess
             int Max = 0; // 最大値
             try
             {
-                SQL.AppendFormat("SELECT IFNULL(MAX(LargeCode), 0) FROM CommonCostLarge", AddSQLString);
+                SQL.AppendFormat("SELECT IFNULL(MAX(LargeCode), 0) FROM CommonCostLarge{0}", AddSQLString);
                 if (!this.ExecuteReader(SQL.ToString(), ref aryData, bConnect)) { return Max; }
                 foreach (object[] datawrk in aryData)
                 {
