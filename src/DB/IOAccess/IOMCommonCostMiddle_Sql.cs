@@ -281,8 +281,8 @@ namespace ProcessManagement.DB.IOAccess
             {
                 //該当の中分類確認。
                 List<CommonCostMiddle> CommonCostLargeInfo = new List<CommonCostMiddle>();
-                // If the select fails, the method still falls through to return true, so a read
-                // error is not reported to the caller.
+                // If the select fails, the method returns false, so a read error is reported to
+                // the caller.
                 if (SelectAction(strWhere, ref CommonCostLargeInfo, bConnect))
                 {
                     if (CommonCostLargeInfo.Count == 0)
@@ -304,6 +304,10 @@ namespace ProcessManagement.DB.IOAccess
                         rollback();
                         return false;
                     }
+                }
+                else
+                {
+                    return false;
                 }
                 return true;
             }
