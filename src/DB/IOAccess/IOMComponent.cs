@@ -467,6 +467,10 @@ namespace ProcessManagement.DB.IOAccess
             return (false);
           }
         }
+        else
+        {
+          return (false);
+        }
         return (true);
       }
       catch (Exception e)
