@@ -336,6 +336,7 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.Append(" SET");
                 sbSQL.AppendFormat(" ComponentCode = {0}", data.ComponentCode.ToString());
                 sbSQL.AppendFormat(",TypeCode = {0}", data.TypeCode.ToString());
+                sbSQL.AppendFormat(",DisplayOrder = {0}", data.DisplayOrder.ToString());
 
                 sbSQL.Append(", UpdateDate = NOW()");
 
