@@ -327,6 +327,8 @@ namespace ProcessManagement.DB.IOAccess
                         base.rollback();
                         return false;
                     }
+                } else {
+                    return false;
                 }
                 return true;
             }
