@@ -404,6 +404,9 @@ namespace ProcessManagement.DB.IOAccess
                         return false;
                     }
                 }
+                else {
+                    return false;
+                }
                 return true;
             }
             catch (Exception ex) {
