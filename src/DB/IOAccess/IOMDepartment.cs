@@ -366,7 +366,7 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.ActionScheduleFlg = int.Parse(objwrk[(int)NameColumn.ActionScheduleFlg].ToString());
                 wrk.StaffAssignFlg = int.Parse(objwrk[(int)NameColumn.StaffAssignFlg].ToString());
                 wrk.StartDate = DateTime.Parse(objwrk[(int)NameColumn.StartDate].ToString());
-                wrk.CompDate = DateTime.Parse(objwrk[(int)NameColumn.CompDate].ToString());
+                wrk.CompDate = objwrk[(int)NameColumn.CompDate].ToString().Length == 0 ? DateTime.MinValue : DateTime.Parse(objwrk[(int)NameColumn.CompDate].ToString());
                 wrk.DeleteFlg = int.Parse(objwrk[(int)NameColumn.DeleteFlg].ToString());
                 wrk.EntryDate = DateTime.Parse(objwrk[(int)NameColumn.EntryDate].ToString());
                 wrk.UpdateDate = DateTime.Parse(objwrk[(int)NameColumn.UpdateDate].ToString());
