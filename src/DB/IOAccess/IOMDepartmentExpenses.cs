@@ -341,17 +341,19 @@ namespace ProcessManagement.DB.IOAccess {
                         return true;
                     }
 
-                    // Only the first matching row is flagged and written back, but the UPDATE uses
-                    // the same key, so every row it matches gets that first row's values.
-                    wrkData[0].DeleteFlg = 1;
-                    if (!UpdateAction(sqlPrimary, wrkData[0], bConnect))
+                    // Every row matching the key is flagged; its other columns are left as they are.
+                    if (!ExecuteNonQuery("UPDATE DepartmentExpensesMaster SET DeleteFlg = 1, UpdateDate = NOW()" + sqlPrimary, bConnect))
                     {
                         rollback();
                         return false;
                     }
                 }
+                else
+                {
+                    // If the SELECT fails, this path returns false.
+                    return false;
+                }
 
-                // If the SELECT fails, this path still returns true.
                 return true;
             }
             catch (Exception ex) {
@@ -395,9 +397,8 @@ namespace ProcessManagement.DB.IOAccess {
                         sb.AppendFormat(" DisplayOrder = {0}", ((int)value).ToString()); // 表示順 
                         break;
                     case (int)(IOMDepartmentExpenses.NameColumn.ExpensesRaito):
-                        // value is cast to int here, so a fractional ratio passed as a double
-                        // makes the cast throw.
-                        sb.AppendFormat(" ExpensesRaito = {0}", ((int)value).ToString()); // 人件費率
+                        // value is converted to double here, so a fractional ratio is kept.
+                        sb.AppendFormat(" ExpensesRaito = {0}", CommonMotions.cnvDouble(value).ToString()); // 人件費率
                         break;
                     case (int)(IOMDepartmentExpenses.NameColumn.DeleteFlg):
                         sb.AppendFormat(" DeleteFlg = {0}", ((int)value).ToString());  // 削除フラグ 
