@@ -322,9 +322,7 @@ namespace ProcessManagement.DB.IOAccess
         }
 
         // 削除フラグを建てる
-        divs[0].DeleteFlg = 1;
-
-        if (!UpdateAction(strSQL.ToString(), divs[0], bConnect))
+        if (!UpdateFeild(DivCode, NameCode, (int)NameColumn.DeleteFlg, 1, bConnect))
         {
           // rollback is called only when the flag update fails.
           rollback();
