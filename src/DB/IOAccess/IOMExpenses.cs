@@ -282,15 +282,19 @@ namespace ProcessManagement.DB.IOAccess
                     }
                     else
                     {
-                        // The row is kept and only DeleteFlg is set to 1. The update uses the same
-                        // condition, so every matching row receives the values of this first row.
-                        ExpensesDataList[0].DeleteFlg = 1;
-                        if (!UpdateAction(strPrimaryKey, ExpensesDataList[0], bConnect))
+                        // The rows are kept and only DeleteFlg is set to 1. Each row is updated by
+                        // its own key, so it keeps its own values.
+                        for (int i = 0; i < ExpensesDataList.Count; i++)
                         {
-                            // The rollback runs on this instance's connection. When bConnect is
-                            // false, it undoes the caller's whole open transaction.
-                            rollback();
-                            return false;
+                            ExpensesMaster item = ExpensesDataList[i];
+                            item.DeleteFlg = 1;
+                            if (!UpdateAction(CreatePrimarykeyString(item.DivisionCode, item.NameCode), item, bConnect))
+                            {
+                                // The rollback runs on this instance's connection. When bConnect is
+                                // false, it undoes the caller's whole open transaction.
+                                rollback();
+                                return false;
+                            }
                         }
                     }
                 }
