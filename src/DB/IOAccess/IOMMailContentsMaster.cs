@@ -367,7 +367,7 @@ namespace ProcessManagement.DB.IOAccess
             try
             {
                 // Where句作成
-                sbSql.AppendFormat(" Where SeqNo = {0}", SeqNo);
+                sbSql.AppendFormat(" Where MailDelivery = {0}", SeqNo);
             }
             catch (Exception ex)
             {
