@@ -480,8 +480,7 @@ namespace ProcessManagement.DB.IOAccess
             {
                 // Each column is read by its OrderersColumn ordinal, so the object[] must be in
                 // enum order, which holds only for rows from CreateSelectSQL. Any exception here
-                // is logged, not rethrown, so the fields set before the failing one keep their new
-                // values, the rest keep their old ones, and the caller still sees success.
+                // is logged and rethrown, so the calling select reports failure.
                 wrk.OrderCotegory = Int32.Parse(objwrk[(int)OrderersColumn.OrderCotegory].ToString());
                 wrk.OrderersCode = Int32.Parse(objwrk[(int)OrderersColumn.OrderersCode].ToString());
                 wrk.DisplayOrder = Int32.Parse(objwrk[(int)OrderersColumn.DisplayOrder].ToString());
@@ -510,10 +509,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (global::MySql.Data.MySqlClient.MySqlException e)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(2), e.Message);
+                throw;
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(2), e.Message);
+                throw;
             }
         }
 
