@@ -248,7 +248,7 @@ namespace ProcessManagement.DB.IOAccess
                     strSQL.AppendFormat(", '{0}'", EscapeValue(work.PersonNameKana));
                     strSQL.AppendFormat(", {0}", work.Sex);
                     strSQL.AppendFormat(", '{0}'", EscapeValue(work.BloodType));
-                    strSQL.AppendFormat(", STR_TO_DATE('{0}' ,'%Y/%m/%d')", work.Birthday);
+                    strSQL.AppendFormat(", STR_TO_DATE('{0}' ,'%Y/%m/%d')", work.Birthday.ToShortDateString());
                     strSQL.AppendFormat(", '{0}'", EscapeValue(work.ZipCode));
                     strSQL.AppendFormat(", '{0}'", EscapeValue(work.Address1));
                     strSQL.AppendFormat(", '{0}'", EscapeValue(work.Address2));
