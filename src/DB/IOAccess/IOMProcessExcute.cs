@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
+using System.Globalization;
 
 using MySql.Data.MySqlClient;
 using log4net;
@@ -194,10 +195,10 @@ namespace ProcessManagement.DB.IOAccess
                 sb.AppendFormat(" {0}", data.SecCode.ToString());
                 sb.AppendFormat(", {0}", data.ExecCode.ToString());
                 sb.AppendFormat(", {0}", data.EditFlg.ToString());
-                // The DateTime is turned into text with the current culture's format, and that
-                // text must match the yyyy/MM/dd HH:mm:ss pattern that STR_TO_DATE expects.
-                sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", data.EntryDate);
-                sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", data.UpdateDate);
+                // The DateTime is turned into text in the yyyy/MM/dd HH:mm:ss form, which
+                // matches the pattern that STR_TO_DATE expects.
+                sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", data.EntryDate.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
+                sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", data.UpdateDate.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                 sb.Append(")");
                 if (!this.ExecuteNonQuery(sb.ToString(), bConnect))
                 {
@@ -260,8 +261,8 @@ namespace ProcessManagement.DB.IOAccess
                     sb.AppendFormat(" {0}", excute.SecCode.ToString());
                     sb.AppendFormat(",{0}", excute.ExecCode.ToString());
                     sb.AppendFormat(",{0}", excute.EditFlg.ToString());
-                    sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", excute.EntryDate);
-                    sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", excute.UpdateDate);
+                    sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", excute.EntryDate.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
+                    sb.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", excute.UpdateDate.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                     sb.Append(")");
 
                     bFirst2 = false;
