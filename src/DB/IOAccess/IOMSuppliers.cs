@@ -586,12 +586,23 @@ namespace ProcessManagement.DB.IOAccess
 
             try
             {
-                // ROWNUM is sent to MySQL unchanged as part of the statement. The result depends
-                // on how the server resolves that name.
-                sbSQLString.AppendFormat("UPDATE SUPPLIERSMASTER SET DISPLAYORDER = ROWNUM{0}", AddSQLString);
-                if (!this.ExecuteNonQuery(sbSQLString.ToString(), bConnect))
+                // The matching rows are read in the order given by AddSQLString and numbered from 1
+                // one row at a time.
+                sbSQLString.AppendFormat("SELECT SUPPLIERSCODE FROM SUPPLIERSMASTER{0}", AddSQLString);
+                if (!this.ExecuteReader(sbSQLString.ToString(), ref objwrkall, bConnect))
                 {
                     return false;
+                }
+                int order = 0;
+                foreach (object[] objwrk in objwrkall)
+                {
+                    order++;
+                    sbSQLString.Length = 0;
+                    sbSQLString.AppendFormat("UPDATE SUPPLIERSMASTER SET DISPLAYORDER = {0}{1}", order, this.CreatePrimarykeyString(int.Parse(objwrk[0].ToString())));
+                    if (!this.ExecuteNonQuery(sbSQLString.ToString(), bConnect))
+                    {
+                        return false;
+                    }
                 }
                 return true;
             }
