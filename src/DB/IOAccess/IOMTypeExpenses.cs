@@ -367,8 +367,7 @@ namespace ProcessManagement.DB.IOAccess
             try
             {
                 List<TypeExpensesMaster> expensesLise = new List<TypeExpensesMaster>();
-                // When the select itself fails, this branch is skipped and the method still
-                // returns true.
+                // When the select itself fails, the method returns false.
                 if (SelectAction(SQLString, ref expensesLise, bConnect))
                 {
                     // 実績情報は無い
@@ -378,17 +377,19 @@ namespace ProcessManagement.DB.IOAccess
                         // success.
                         return true;
                     }
-                    // The first row's values with DeleteFlg set to 1 are written back using the
-                    // same WHERE clause. Every matching row therefore receives that first row's
-                    // field values.
-                    expensesLise[0].DeleteFlg = 1;
-                    if (!UpdateAction(SQLString, expensesLise[0], bConnect))
+                    // DeleteFlg is set to 1 on every matching row using the same WHERE clause.
+                    // The other field values of each row stay as they were.
+                    if (!this.ExecuteNonQuery("UPDATE TypeExpensesMaster SET DeleteFlg = 1, UpdateDate = NOW()" + SQLString, bConnect))
                     {
                         // The rollback is issued on this instance's connection. It only undoes
                         // earlier work if a transaction was opened on it.
                         this.rollback();
                         return false;
                     }
+                }
+                else
+                {
+                    return false;
                 }
                 return true;
             }
