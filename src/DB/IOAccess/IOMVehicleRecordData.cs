@@ -346,7 +346,7 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.AppendFormat(" Where VehicleCode = {0}", VehicleCode);
 
                 //省略可能な場合
-                if (DivisionCode != 0)
+                if (DivisionCode != 0 || SeqNo != 0)
                 {
                     sbSQL.AppendFormat(" And DivisionCode = {0}", DivisionCode);
                 }
