@@ -495,13 +495,13 @@ namespace ProcessManagement.DB.IOAccess
                         SQL.AppendFormat(" WorkingName = '{0}'", global::MySql.Data.MySqlClient.MySqlHelper.EscapeString(value.ToString()));
                         break;
                     case 3:
-                        SQL.AppendFormat(" StartTime = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToShortDateString());
+                        SQL.AppendFormat(" StartTime = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 4:
-                        SQL.AppendFormat(" CompTime = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToShortDateString());
+                        SQL.AppendFormat(" CompTime = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 5:
-                        SQL.AppendFormat(" OverStartTime = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToShortDateString());
+                        SQL.AppendFormat(" OverStartTime = STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", ((DateTime)value).ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 6:
                         SQL.AppendFormat(" OnCalender = {0}", ((int)value).ToString());
