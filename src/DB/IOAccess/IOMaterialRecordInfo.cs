@@ -251,8 +251,8 @@ namespace ProcessManagement.DB.IOAccess
         {
             try
             {
-                // A parse failure is only logged, and the partly filled entry is still added by
-                // the caller.
+                // A parse failure is logged and rethrown, so the partly filled entry is not added
+                // by the caller.
                 wrk.MaterialItemCode = int.Parse(objwrk[(int)NameColumn.MaterialItemCode].ToString());
                 wrk.ProcessDate = DateTime.Parse(objwrk[(int)NameColumn.ProcessDate].ToString());
                 wrk.SeqNo = int.Parse(objwrk[(int)NameColumn.SeqNo].ToString());
@@ -268,10 +268,12 @@ namespace ProcessManagement.DB.IOAccess
             catch(MySqlException e)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(1), e.Message);
+                throw;
             }
             catch(Exception e)
             {
                 logger.ErrorFormat("システムエラー：：{0}：{1}", CommonMotions.GetMethodName(1), e.Message);
+                throw;
             }
         }
 
