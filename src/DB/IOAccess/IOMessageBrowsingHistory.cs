@@ -290,9 +290,8 @@ namespace ProcessManagement.DB.IOAccess
                 sb.AppendFormat(",BranchNumber = {0} ", CommonMotions.cnvInt(data.BranchNumber.ToString())); //支店番号
                 sb.AppendFormat(",SeqNum = {0} ", data.SeqNum);
                 sb.AppendFormat(",BrowsingCode = {0} ", data.BrowsingCode);
-                // This writes only the short date. Under the full date-time format the time part
-                // is missing.
-                sb.AppendFormat(",BrowsingDate = STR_TO_DATE('{0}', '%Y/%m/%d %H:%i:%s')", data.BrowsingDate.ToShortDateString());
+                // This writes the date and time, read with the full date-time format.
+                sb.AppendFormat(",BrowsingDate = STR_TO_DATE('{0}', '%Y/%m/%d %H:%i:%s')", data.BrowsingDate.ToString());
 
                 // UpdateDate is set by the server, and EntryDate is left unchanged.
                 sb.Append(", UpdateDate = NOW()");
