@@ -490,10 +490,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (global::MySql.Data.MySqlClient.MySqlException ex)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", Common.GetMethodName(1), ex.Message);
+                throw;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", Common.GetMethodName(1), ex.Message);
+                throw;
             }
 
         }
