@@ -373,7 +373,7 @@ namespace ProcessManagement.DB.IOAccess
 		/// <param name="SeqNo"></param>
 		/// <param name="bConnect"></param>
 		/// <returns></returns>
-		public Boolean UpdateFeild(int ConstructionCode, int FeildNo, object value, Boolean bConnect = true, int ApprovalCode = 0, int OrderNo = 0, int SeqNo = 0)
+		public Boolean UpdateFeild(int ConstructionCode, int FeildNo, object value, Boolean bConnect = true, int ApprovalCode = -1, int OrderNo = -1, int SeqNo = -1)
 		{
 			StringBuilder sb = new StringBuilder();
 			try
@@ -416,8 +416,8 @@ namespace ProcessManagement.DB.IOAccess
 
 				sb.Append(", UpdateDate = NOW()");
 
-				// The key defaults here are 0, not -1, so leaving them unset filters on
-				// ApprovalCode, OrderNo and SeqNo equal to 0 rather than skipping those filters.
+				// The key defaults here are -1, so leaving them unset skips the ApprovalCode,
+				// OrderNo and SeqNo filters.
 				sb.Append(CreatePrimarykeyString(ConstructionCode, ApprovalCode, OrderNo, SeqNo, ""));
 
 				if (!ExecuteNonQuery(sb.ToString(), bConnect))
