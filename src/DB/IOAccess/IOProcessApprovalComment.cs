@@ -498,7 +498,7 @@ namespace ProcessManagement.DB.IOAccess
 
             try
             {
-                SQL.AppendFormat("SELECT IFNULL(MAX(SerialNo), 0) FROM ProcessApprovalComment {0}", AddSQLString);
+                SQL.AppendFormat("SELECT IFNULL(MAX(CommentNo), 0) FROM ProcessApprovalComment {0}", AddSQLString);
 
                 if (ExecuteReader(SQL.ToString(), ref al, bConnect) == false)
                 {
