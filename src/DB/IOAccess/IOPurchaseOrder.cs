@@ -754,17 +754,17 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.BillPeriod = int.Parse(objwrk[9].ToString());
                 wrk.PrePayments = int.Parse(objwrk[10].ToString());
                 wrk.PrePaymentsDays = int.Parse(objwrk[11].ToString());
-                // The price fields at indexes 12, 17 and 20 go through int.Parse. A stored value
-                // with a fraction, such as "1500.5", throws and stops the conversion here.
-                wrk.PrePaymentsPrice = int.Parse(objwrk[12].ToString());
+                // The price fields at indexes 12, 17 and 20 go through cnvDouble, so a stored
+                // value with a fraction, such as "1500.5", keeps its fraction.
+                wrk.PrePaymentsPrice = CommonMotions.cnvDouble(objwrk[12]);
                 wrk.PartialPayment = int.Parse(objwrk[13].ToString());
                 wrk.PartialPaymentMounth = int.Parse(objwrk[14].ToString());
                 wrk.PartialPaymentDay1 = int.Parse(objwrk[15].ToString());
                 wrk.PartialPaymentDay2 = int.Parse(objwrk[16].ToString());
-                wrk.PartialPaymentPrice = int.Parse(objwrk[17].ToString());
+                wrk.PartialPaymentPrice = CommonMotions.cnvDouble(objwrk[17]);
                 wrk.CompletionPayment = int.Parse(objwrk[18].ToString());
                 wrk.CompletionPaymentDays = int.Parse(objwrk[19].ToString());
-                wrk.CompletionPaymentPrice = int.Parse(objwrk[20].ToString());
+                wrk.CompletionPaymentPrice = CommonMotions.cnvDouble(objwrk[20]);
                 wrk.LeadEngineerCode = int.Parse(objwrk[21].ToString());
                 wrk.LeadEngineerName = objwrk[22].ToString();
                 wrk.SafetyOfficerCode = int.Parse(objwrk[23].ToString());
