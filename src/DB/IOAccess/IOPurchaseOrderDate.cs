@@ -414,6 +414,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
+                throw;
             }
         }
 
