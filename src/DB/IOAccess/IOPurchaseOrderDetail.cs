@@ -460,7 +460,7 @@ namespace ProcessManagement.DB.IOAccess
 						sbSQLString.AppendFormat(" UnitName = '{0}'", EscapeValue(value));
 						break;
 					case (int)TableColumn.UnitPrice:
-						sbSQLString.AppendFormat(" UnitPrice = {0}", ((int)value).ToString());
+						sbSQLString.AppendFormat(" UnitPrice = {0}", ((double)value).ToString());
 						break;
 					case (int)TableColumn.OrdersLinePrice:
 						sbSQLString.AppendFormat(" OrdersLinePrice = {0}", ((double)value).ToString());
@@ -523,7 +523,7 @@ namespace ProcessManagement.DB.IOAccess
 				// double.Parse and throws on an empty or null value.
 				wrk.UnitCount = CommonMotions.cnvDouble(objwrk[(int)TableColumn.UnitCount]);
 				wrk.UnitName = objwrk[(int)TableColumn.UnitName].ToString();
-				// UnitPrice is read as a double, but UpdateFeild unboxes it as int.
+				// UnitPrice is read as a double, and UpdateFeild unboxes it as double.
 				wrk.UnitPrice = CommonMotions.cnvDouble(objwrk[(int)TableColumn.UnitPrice]);
 				wrk.OrdersLinePrice = CommonMotions.cnvDouble(objwrk[(int)TableColumn.OrdersLinePrice]);
 				wrk.SourceCode = int.Parse(objwrk[(int)TableColumn.SourceCode].ToString());
@@ -540,6 +540,7 @@ namespace ProcessManagement.DB.IOAccess
 			catch (Exception ex)
 			{
 				logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
+				throw;
 			}
 		}
 
