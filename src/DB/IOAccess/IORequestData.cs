@@ -232,11 +232,9 @@ namespace ProcessManagement.DB.IOAccess
 
         public bool UpdateAction(List<RequestData> lst, bool bConnect = true)
         {
-            string wrk;
             foreach (RequestData data in lst)
             {
-                wrk = CreatePrimarykeyString(data.RequestNo, data.MainConstructionCode);
-                if (!UpdateAction(wrk, data, bConnect))
+                if (!UpdateAction(string.Empty, data, bConnect))
                 {
                     return false;
                 }
