@@ -158,8 +158,8 @@ namespace ProcessManagement.DB.IOAccess
                 foreach (object[] workObj in workList)
                 {
                     RequestHead wrk = new RequestHead();
-                    // Reader2Struct does not rethrow parse errors, so a partly filled header can
-                    // still be added to the list.
+                    // Reader2Struct rethrows parse errors, so a row that cannot be read makes the
+                    // select fail.
                     Reader2Struct(workObj, ref wrk);
 
                     // Results are appended, and the caller's list is not cleared first.
@@ -496,21 +496,23 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.AssignedFlg             = int.Parse(objwrk[13].ToString());
                 wrk.InvoiceNo               = int.Parse(objwrk[14].ToString());
                 // These use the current culture to read the year/month/day text returned by the
-                // query.
-                wrk.BillingDate             = DateTime.Parse(objwrk[15].ToString());
-                wrk.BillConfirmDate         = DateTime.Parse(objwrk[16].ToString());
-                wrk.EntryDate               = DateTime.Parse(objwrk[17].ToString());
-                wrk.UpdateDate              = DateTime.Parse(objwrk[18].ToString());
+                // query. The date columns may be NULL, which reads as DateTime.MinValue.
+                wrk.BillingDate             = CommonMotions.cnvDate(objwrk[15]);
+                wrk.BillConfirmDate         = CommonMotions.cnvDate(objwrk[16]);
+                wrk.EntryDate               = CommonMotions.cnvDate(objwrk[17]);
+                wrk.UpdateDate              = CommonMotions.cnvDate(objwrk[18]);
             }
             catch (MySqlException mex)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}"
                                   , CommonMotions.GetMethodName(2), mex.Message);
+                throw;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：：{0}：{1}"
                                   , CommonMotions.GetMethodName(1), ex.Message);
+                throw;
             }
         }
 
