@@ -439,9 +439,8 @@ namespace ProcessManagement.DB.IOAccess
         }
         // UpdateDate is always refreshed to the server time.
         strSQL.Append(", UpdateDate = NOW()");
-        // The single argument given here fills the first parameter of CreatePrimarykeyString, and
-        // the CompanyCode parameter stays at its default of 0.
-        strSQL.Append(this.CreatePrimarykeyString(CompanyCode));
+        // The rows are selected by the company code given here.
+        strSQL.AppendFormat(" Where CompanyCode = {0}", CompanyCode);
 
         // クエリ実行
         if (this.ExecuteNonQuery(strSQL.ToString(), bConnect) != true) {
