@@ -429,13 +429,13 @@ namespace ProcessManagement.DB.IOAccess
                         sqlString.AppendFormat(" AttendanceDate = STR_TO_DATE('{0}','%Y/%m/%d')", ((DateTime)value).ToShortDateString());
                         break;
                     case (int)TableColumn.StartDistance:
-                        sqlString.AppendFormat(" StartDistance = {0}", (int)value);
+                        sqlString.AppendFormat(" StartDistance = {0}", CommonMotions.cnvDouble(value));
                         break;
                     case (int)TableColumn.ComplateDistance:
-                        sqlString.AppendFormat(" ComplateDistance = {0}", (int)value);
+                        sqlString.AppendFormat(" ComplateDistance = {0}", CommonMotions.cnvDouble(value));
                         break;
                     case (int)TableColumn.TotalDistance:
-                        sqlString.AppendFormat(" TotalDistance = {0}", (int)value);
+                        sqlString.AppendFormat(" TotalDistance = {0}", CommonMotions.cnvDouble(value));
                         break;
                     case (int)TableColumn.OfficeGoFlg:
                         sqlString.AppendFormat(" OfficeGoFlg = {0}", (int)value);
