@@ -166,7 +166,7 @@ namespace ProcessManagement.DataModel
                         for (int Day = iDayOfWeek; Day < 7; Day++)
                         {
                             // Stops filling once the day counter passes the month length; the
-                            // remaining cells keep their old text.
+                            // remaining cells stay blank.
                             if (iCount > iDaysInMonth) break;
 
                             // Packs the day as year*10000 + month*100 + day. Numeric order then
@@ -237,10 +237,21 @@ namespace ProcessManagement.DataModel
         {
             try
             {
-                // These calls do not clear any label text; an earlier year's values stay until
-                // they are overwritten.
+                // Day cells are blanked and given the default colours so no earlier year's
+                // values remain.
                 m_lblMonthTitle.Initialize();
                 m_MonthryData.Initialize();
+                foreach (MonthryDate md in m_MonthryData)
+                {
+                    if (md == null || md.lblDayData == null) continue;
+                    foreach (Label lbl in md.lblDayData)
+                    {
+                        if (lbl == null) continue;
+                        lbl.Text = string.Empty;
+                        lbl.ForeColor = Color.Black;
+                        lbl.BackColor = Color.White;
+                    }
+                }
             }
             catch (Exception e)
             {
