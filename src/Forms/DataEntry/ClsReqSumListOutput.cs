@@ -226,9 +226,9 @@ namespace ProcessManagement.Forms.DataEntry
                 ArrayList al = new ArrayList();
                 if (ioAllFreeSql.ExecuteReader(sbSql.ToString(), ref al, true) == false)
                 {
-                    // A failed query returns true with no file written, so the caller cannot tell
+                    // A failed query returns false with no file written, so the caller can tell
                     // it apart from a successful export.
-                    return true;
+                    return false;
                 }
                 int nStrMonth = CommonMotions.cnvTruncate(m_TargetMonth / 100);
                 int nWork = m_TargetMonth - (nStrMonth * 100);
