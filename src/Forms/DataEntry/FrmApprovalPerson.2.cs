@@ -386,7 +386,7 @@ namespace ProcessManagement.Forms.DataEntry {
                 sbSql.Append(" Inner Join personinchargemaster As C");
                 sbSql.Append("       On C.PersonCode = A.PersonCode");
                 sbSql.Append(" Inner Join chgchargedep As B");
-                sbSql.Append("       ON B.PersonCode = A.PersonCode");
+                sbSql.Append("       ON B.PersonCode = A.PersonCodeApproval");
                 // The department is the one the approver belonged to on the date they answered,
                 // taken from the assignment history. A row whose date falls in no assignment
                 // period drops out of the inner join.
@@ -396,6 +396,7 @@ namespace ProcessManagement.Forms.DataEntry {
                 sbSql.AppendFormat(" A.PersonCode = {0}", m_PersonCode);
                 sbSql.AppendFormat(" And A.ApprovalCode = {0}", m_ApprovalCode);
                 sbSql.AppendFormat(" And A.OrderDate = {0}", m_OrderDate);
+                sbSql.AppendFormat(" And A.OrderNo = {0}", m_OrderNo);
                 // The petition row (SeqNo 1) is left out, so only the approvers remain, in the
                 // order they answered.
                 sbSql.Append(" And A.SeqNo > 1");
