@@ -358,7 +358,7 @@ namespace ProcessManagement.Forms.DataEntry
                         sbUpdate.Append("UPDATE COSTOMERREGIST");
                         sbUpdate.AppendFormat(" SET ORDERDATE = {0}", m_OrderDate);
                         sbUpdate.AppendFormat(" , ORDERNO = {0}", m_OrderNo);
-                        sbUpdate.AppendFormat(" WHERE PersonCode = {0}", m_PersonCode);
+                        sbUpdate.AppendFormat(" WHERE CreatePersonCode = {0}", m_PersonCode);
                         sbUpdate.AppendFormat(" AND DATE(CREATEDATE) = STR_TO_DATE('{0}' ,'%Y/%m/%d')", m_SearchDate.ToShortDateString());
                         sbUpdate.AppendFormat(" AND SEQNO = {0}", m_SearchSeqNo);
 
@@ -544,12 +544,12 @@ namespace ProcessManagement.Forms.DataEntry
                     case (int)CommonDefine.ApprovalCodeEnum.IK_KessaiShinsei:
                         sbUpdate.Append("UPDATE ATTENDANCEDATA SET ORDERDATE = 0, ORDERNO = 0");
                         sbUpdate.AppendFormat(" WHERE PersonCode = {0}", m_PersonCode);
-                        sbUpdate.AppendFormat(" AND DATE(AttendanceMonth) = {0}", m_OrderDate);
+                        sbUpdate.AppendFormat(" AND AttendanceMonth = {0}", m_OrderDate);
                         break;
 
                     case (int)CommonDefine.ApprovalCodeEnum.OnlyKoujiShinsei:
                         sbUpdate.Append("UPDATE COSTOMERREGIST SET ORDERDATE = 0, ORDERNO = 0");
-                        sbUpdate.AppendFormat(" WHERE PersonCode = {0}", m_PersonCode);
+                        sbUpdate.AppendFormat(" WHERE CreatePersonCode = {0}", m_PersonCode);
                         sbUpdate.AppendFormat(" AND DATE(CREATEDATE) = STR_TO_DATE('{0}','%Y/%m/%d')", m_SearchDate.ToShortDateString());
                         sbUpdate.AppendFormat(" AND SEQNO = {0}", m_SearchSeqNo);
                         break;
