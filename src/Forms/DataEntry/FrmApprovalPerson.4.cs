@@ -382,10 +382,12 @@ namespace ProcessManagement.Forms.DataEntry {
 						// SourceCode set by CreateSubConstr.
 						if (CreateSubConstr(SubDB, RegistDB, ref NewData, strWhere)) {
 							if (!CreateSubConstrJobItem(SubDB, NewData, strWhere)) {
+								SubDB.rollback();
 								RegistDB.rollback();
 							}
 							//協力業者職種リンク登録申請
 							else if (!CreateSubConstrJobLink(SubDB, NewData, strWhere)) {
+								SubDB.rollback();
 								RegistDB.rollback();
 							}
 						}
