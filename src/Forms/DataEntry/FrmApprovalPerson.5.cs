@@ -191,16 +191,18 @@ namespace ProcessManagement.Forms.DataEntry
                 //昨年度有給繰越日数の設定
                 if (PreDay != 0)
                 {
-                    // The link record stores the full PreDay even when the carry-over is smaller,
-                    // so RestorePerson later adds back exactly what was recorded here.
+                    // The link record stores what was taken from each balance, so RestorePerson
+                    // later adds back exactly what was recorded here.
                     PaidHoLink.PreviousYear = PreDay;
                     // When the carry-over cannot cover PreDay, the shortfall is moved into the
                     // current-year balance as a negative value. Example: carry-over 1, PreDay 2
-                    // leaves the current-year balance at -1 and the carry-over at 0.
+                    // lowers the current-year balance by 1 and leaves the carry-over at 0.
                     if (ManRec.PaidVacationDaysPrev < PreDay)
                     {
                         //今年に昨年までの差繰越計算
-                        ManRec.PaidVacationDays = ManRec.PaidVacationDaysPrev - PreDay;
+                        PaidHoLink.CurrentYear += PreDay - ManRec.PaidVacationDaysPrev;
+                        PaidHoLink.PreviousYear = ManRec.PaidVacationDaysPrev;
+                        ManRec.PaidVacationDays += ManRec.PaidVacationDaysPrev - PreDay;
                         ManRec.PaidVacationDaysPrev = 0;
                     }
                     else
