@@ -589,9 +589,15 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // The span is rounded up to whole days. For example, 10:00 on the 1st to 12:00 on
-                // the 3rd is 2.08 days, which gives 3 records. A count of 0 is raised to 1.
+                // the 3rd is 2.08 days, which gives 3 records. An end earlier in its day than the
+                // start, such as 13:00 on the 1st to 12:00 on the 3rd (1.96 days), also reaches the
+                // 3rd and gets one more record. A count of 0 is raised to 1.
                 TimeSpan ts = DataRec.ToDate - DataRec.FromDate;    // 完了日時と開始日時の差を求めます
                 int nDays = CommonMotions.cnvRoundUp(ts.TotalDays);
+                if (DataRec.ToDate.TimeOfDay > TimeSpan.Zero && DataRec.ToDate.TimeOfDay < DataRec.FromDate.TimeOfDay)
+                {
+                    nDays++;
+                }
                 if (nDays < 1)
                 {
                     nDays = 1;
