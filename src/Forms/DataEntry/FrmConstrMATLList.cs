@@ -313,13 +313,15 @@ namespace ProcessManagement.Forms.DataEntry
         /// <summary>
         /// Only radioButton1 is wired. Within the pair it raises CheckedChanged both when checked
         /// and unchecked, so either choice ends up here. SetControlEvent reattaches the period and
-        /// radio handlers; the combo handlers are attached by SetcmbDepartment and SetcmbPersons.
+        /// radio handlers; the combo handlers are reattached here.
         /// </summary>
         private void radioButton_CheckedChanged(object sender, EventArgs e)
         {
             SubControlEvent();
             DataDisplay();
             SetControlEvent();
+            cmbDepartment.TextChanged += new EventHandler(cmbDepartment_TextChanged);
+            cmbConstructionPerson.TextChanged += new EventHandler(cmbConstructionPerson_TextChanged);
         }
 
         /// <summary>
