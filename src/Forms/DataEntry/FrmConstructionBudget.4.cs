@@ -336,7 +336,7 @@ namespace ProcessManagement.Forms.DataEntry
                     dammyData[(int)GridColumn.NegotiationPrice] = "";
                     dammyData[(int)GridColumn.HopeCost]         = CostsValue.ToString( "#,0" );
                     dammyData[(int)GridColumn.ExecutionCost]    = CostsValue.ToString( "#,0" );
-                    dammyData[(int)GridColumn.AmountConfigRate] = CalculattionPercent( CostsValue * JobTime ).ToString( "0.00" );         // 全体売上を集計して比例配分する
+                    dammyData[(int)GridColumn.AmountConfigRate] = CalculattionPercent( CostsValue ).ToString( "0.00" );         // 全体売上を集計して比例配分する
 
                     CreateDataRow( dammyData, true );
 
@@ -511,7 +511,7 @@ namespace ProcessManagement.Forms.DataEntry
                     dammyData[(int)GridColumn.NegotiationPrice] = "";
                     dammyData[(int)GridColumn.HopeCost]         = CostsValue.ToString( "#,0" );
                     dammyData[(int)GridColumn.ExecutionCost]    = CostsValue.ToString( "#,0" );
-                    dammyData[(int)GridColumn.AmountConfigRate] = CalculattionPercent( CostsValue * JobHour ).ToString( "0.00" );          // 全体売上を集計して比例配分する
+                    dammyData[(int)GridColumn.AmountConfigRate] = CalculattionPercent( CostsValue ).ToString( "0.00" );          // 全体売上を集計して比例配分する
 
                     CreateDataRow( dammyData, true );
 
