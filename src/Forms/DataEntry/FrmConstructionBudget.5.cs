@@ -843,8 +843,8 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(), e.Message);
-                // This catch path returns true, unlike the entry path, which returns false.
-                return true;
+                // This catch path returns false, like the entry path.
+                return false;
             }
             finally
             {
