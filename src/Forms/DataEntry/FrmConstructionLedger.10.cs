@@ -348,16 +348,11 @@ namespace ProcessManagement.Forms.DataEntry
                 this.OuterExcuteDB.commit();
                 this.OuterBudgetDDB.commit();
 
-                this.OuterBaseDDB.connect();
-                this.OuterBaseDDB.beginTran();
-                this.OuterAppDB.connect();
-                this.OuterAppDB.beginTran();
-                this.OuterDetailDB.connect();
-                this.OuterDetailDB.beginTran();
-                this.OuterExcuteDB.connect();
-                this.OuterExcuteDB.beginTran();
-                this.OuterBudgetDDB.connect();
-                this.OuterBudgetDDB.beginTran();
+                this.OuterBaseDDB.close();
+                this.OuterAppDB.close();
+                this.OuterDetailDB.close();
+                this.OuterExcuteDB.close();
+                this.OuterBudgetDDB.close();
             }
             catch (Exception e)
             {
@@ -891,11 +886,12 @@ namespace ProcessManagement.Forms.DataEntry
 
                 }
                 int iColAmount = dgvTargetCtrl.ColumnCount;
+                dblTotal += CommonMotions.cnvDouble(dgvDest.Cells[iColAmount - (int)COLUMN_DEFINE.SET_TOTAL_COLUMN].Value);
                 dgvDest.Cells[iColAmount - (int)COLUMN_DEFINE.SET_TOTAL_COLUMN].Value = dblTotal.ToString("#,0");
                 int iBalance = 0;
-                // The balance uses only this call's execution amount and payments, not the
-                // combined values in the row.
-                iBalance = (int)(Record.ExecutionAmount - dblTotal);
+                // The total and balance use the combined values in the row, so earlier
+                // sub-projects stay counted.
+                iBalance = (int)(iAmount[(int)COLUMN_CONSTANTS.CALCULATION_AMOUNT] - dblTotal);
                 dgvDest.Cells[iColAmount - (int)COLUMN_DEFINE.SET_BALANCE_COLUMN].Value = iBalance.ToString("#,0");
                 dgvDest.Cells[iColAmount - (int)COLUMN_DEFINE.SET_PAYMENT_COLUMN].Value = Record.PaymentBurden.ToString("#,0");
 
@@ -1174,9 +1170,10 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 int iColAmount = dgvTargetCtrl.ColumnCount;
+                dblTotal += CommonMotions.cnvDouble(dgvRecord.Cells[iColAmount - (int)COLUMN_DEFINE.SET_TOTAL_COLUMN].Value);
                 dgvRecord.Cells[iColAmount - (int)COLUMN_DEFINE.SET_TOTAL_COLUMN].Value = dblTotal.ToString("#,0");
                 int iBalance = 0;
-                iBalance = (int)(Record.ExecutionAmount - dblTotal);
+                iBalance = (int)(CommonMotions.cnvDouble(dgvRecord.Cells[(int)DATA_TABLE_COLUMN_ID.AMOUNT].Value) - dblTotal);
                 dgvRecord.Cells[iColAmount - (int)COLUMN_DEFINE.SET_BALANCE_COLUMN].Value = iBalance.ToString("#,0");
                 dgvRecord.Cells[iColAmount - (int)COLUMN_DEFINE.SET_PAYMENT_COLUMN].Value = Record.PaymentBurden.ToString("#,0");
 
