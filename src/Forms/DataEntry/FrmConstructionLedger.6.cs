@@ -285,6 +285,7 @@ namespace ProcessManagement.Forms.DataEntry
                                 break;
                             }
 
+                            ii = jj;
                             DateTime tmpDt = CommonMotions.cnvDate(work1[nDspColumnCount]);
                             double dtmpVal = CommonMotions.cnvDouble(work1[nDspColumnCount + 1]);
 
@@ -1066,6 +1067,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 DataGridViewRow Row = GridObject.Rows[nLineNo];
                 Row.Cells[4].Value = 2;             //請負区分
+                nGroupCount = CommonMotions.cnvInt(Row.Cells[4].Value);
                 Row.Cells[12].Value = "";
                 Row.Cells[13].Value = "0";          //実行金額
                 Row.Cells[14].Value = "0.00";       //金額構成比
