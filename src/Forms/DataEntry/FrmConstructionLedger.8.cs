@@ -275,12 +275,18 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     item.PaymentBurden = 0.0;
                 }
-                item.PaymentBurden = CommonMotions.cnvDouble(wrkRow.Cells[index].Value);
+                else
+                {
+                    item.PaymentBurden = CommonMotions.cnvDouble(wrkRow.Cells[index].Value);
+                }
                 if (CommonMotions.cnvString(wrkRow.Cells[2].Value).Equals("*"))
                 {
                     item.FixDataFlg = 1;
                 }
-                item.FixDataFlg = 0;
+                else
+                {
+                    item.FixDataFlg = 0;
+                }
                 item.IndependentFlg = CommonMotions.cnvInt(wrkRow.Cells[0x13].Value);
                 item.FluctuationFlg = CommonMotions.cnvInt(wrkRow.Cells[0x15].Value);
                 // Only the salary groups 9, 10 and 11 keep the salary fields from columns 22 to
@@ -372,7 +378,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception exception)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), exception.Message);
-                return true;
+                return false;
             }
             finally
             {
