@@ -1115,9 +1115,11 @@ namespace ProcessManagement.Forms.DataEntry
             }
             finally
             {
-                // Only IOCobI is closed here; IOCobID is not closed in this method.
+                // Both readers are closed here.
                 IOCobI.close();
                 IOCobI = null;
+                IOCobID.close();
+                IOCobID = null;
             }
         }
         #endregion
