@@ -296,7 +296,7 @@ namespace ProcessManagement.Forms.DataEntry
                 string sqlDtChk = " AND '{0}' < DATE_FORMAT(DailyDataDate, '%Y/%m/%d')";
                 sqlStr2 = string.Format(sqlDtChk, new object[] { GetTargetToday().ToShortDateString() });
 
-                sqlStr = sqlStr + strWhere + sqlStr2;
+                sqlStr = sqlStr + strWhere + sqlStr2 + " ORDER BY DailyDataDate";
 
                 ArrayList GetArrlst = new ArrayList();
                 // Runs on the caller's DetailDB, and with false passed here and to ExecuteNonQuery
@@ -319,8 +319,8 @@ namespace ProcessManagement.Forms.DataEntry
                 double TotalHeadCnt;
                 TotalHeadCnt = TotalVal;
 
-                // The running sum depends on rows arriving in date order, yet the SELECT has no
-                // ORDER BY, so the order comes only from how the database returns them.
+                // The running sum depends on rows arriving in date order, which the ORDER BY on
+                // the SELECT guarantees.
                 foreach (object[] arr in GetArrlst)
                 {
                     // Each later day's own headcount is added before it is written, so every
