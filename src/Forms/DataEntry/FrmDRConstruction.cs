@@ -146,6 +146,10 @@ namespace ProcessManagement.Forms.DataEntry
                         {
                             l = 4;
                         }
+                        if (l < 0)
+                        {
+                            l = 0;
+                        }
                         shapeValue.FontSize = s_EstimateSeal1FontSize[l];
 
                         m_UsedExcel.ExcelCopyShape(shapeValue);
@@ -303,14 +307,14 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 //最終(ページ)の記入
-                if (totalManSumY != 0)
+                if (totalManSumY != 0 || totalManSumA != 0)
                 {
                     // The final totals go on fixed row 27 of the last page that was used.
                     row = 27 + nextRow * s_NumberOfRowInDetail;		// 固定の明細行転記開始行
                     m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("D", row), totalManSumY.ToString("#,0.0"), "");			// 人工小計(朝礼前)
-                    // The after-assembly cell on the final row shows the TotalCount argument, not
-                    // totalManSumA as on the overflow rows.
-                    m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("E", row), TotalCount.ToString("#,0.0"), "");				// 人工小計(朝礼後)
+                    // The after-assembly cell on the final row shows totalManSumA, as on the
+                    // overflow rows.
+                    m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("E", row), totalManSumA.ToString("#,0.0"), "");				// 人工小計(朝礼後)
                     m_UsedExcel.ExcelCellSet(m_UsedExcel.CreateCellString("AD", row), totalManSum.ToString("#,0.0"), "");			// 人工合計
                 }
 
