@@ -837,6 +837,13 @@ namespace ProcessManagement.Forms.DataEntry
         /// <param name="bCreate">新規作成フラグ</param>
         private void SubProcessExecute(bool bCreate = false)
         {
+            // Title and separator rows carry no project code; stay on this screen for them.
+            if (dgvMaster.CurrentRow != null
+                && CommonMotions.cnvInt(dgvMaster.CurrentRow.Cells[(int)DispColumn.ConstructionCode].Value) == 0)
+            {
+                return;
+            }
+
             try
             {
                 // Hands off to the next screen through ClsExcute and then closes this form. Save
