@@ -1047,14 +1047,20 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     //明細先頭表示行取得
                     int FirstRow = ClsExcute.ProcControlPara[nIndex].IntSaveParameter[1];
-                    dgv.FirstDisplayedScrollingRowIndex = FirstRow;
+                    if (0 <= FirstRow && FirstRow < dgv.RowCount)
+                    {
+                        dgv.FirstDisplayedScrollingRowIndex = FirstRow;
+                    }
                 }
 
                 if (ClsExcute.ProcControlPara[nIndex].IntSaveParameter.Count > 2)
                 {
                     //明細選択行取得
                     int CurrRow = ClsExcute.ProcControlPara[nIndex].IntSaveParameter[2];
-                    dgv.Rows[CurrRow].Selected = true;
+                    if (0 <= CurrRow && CurrRow < dgv.RowCount)
+                    {
+                        dgv.Rows[CurrRow].Selected = true;
+                    }
                 }
             }
         }
@@ -3223,7 +3229,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 承認状態
                 int PersonCode = CommonMotions.cnvInt(ManData[(int)PersonDataOrder.PersonCode]); //社員コード
                 int AppNo = ClsConvertCode.ConvWorkingToAppNo(WorkingKind); //承認番号
-                int RowOrder = CommonMotions.cnvInt(ManData[(int)PersonDataOrder.PersonName]); //オーダー順
+                int RowOrder = CommonMotions.cnvInt(NoticeData[(int)ReadNoticeOrder.OrderNo]); //オーダー順
 
                 StringBuilder strSQL = new StringBuilder();
                 strSQL.Append(DB.CreatePrimarykeyString(PersonCode, AppNo, m_TargetDate, RowOrder, 1, ""));
