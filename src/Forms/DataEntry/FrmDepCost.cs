@@ -84,6 +84,8 @@ namespace ProcessManagement.Forms.DataEntry
 		private PersonInChargeMaster m_PersonInChargeMaster = new PersonInChargeMaster();
 		private ContextMenuStrip m_ExecMenuStrip = new ContextMenuStrip();
 		private int m_BeforeGridRow = -1;
+		private int m_DispDepartmentCode = 0;
+		private decimal m_DispConstrYear = 0;
 
 		// 右クリック時のメニュー表示名称
 		private string[] ContextM = new string[]
@@ -294,6 +296,7 @@ namespace ProcessManagement.Forms.DataEntry
 
 			// Loading the data must not count as an unsaved change.
 			m_bChengeAns = false;
+			m_DispConstrYear = numUDConstPro.Value;
 		}
 
 		private void btnDataEntry_Click(object sender, EventArgs e)
@@ -304,6 +307,9 @@ namespace ProcessManagement.Forms.DataEntry
 			}
 
 			CommonMotions.EntryEndMessage("部署別出納帳データ");
+
+			// 登録後の状態を再表示する
+			DataDisplay();
 
 			// The unsaved flag is cleared only after a successful save.
 			m_bChengeAns = false;
@@ -347,11 +353,23 @@ namespace ProcessManagement.Forms.DataEntry
 			// イベントを動作させない
 			SetControlEvent(false);
 
+			if (m_bChengeAns == true
+				&& MessageBox.Show("データに変更があります、登録せずに切り替えてよろしいでしょうか？", "切替確認",
+						MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+			{
+				numUDConstPro.Value = m_DispConstrYear;
+				SetControlEvent(true);
+				return;
+			}
+
 			// The department list is rebuilt for the new period before the grid reloads. Both
 			// handlers stay detached meanwhile, so resetting the combo does not start a second
 			// reload.
 			SetcmbDepartment();
 			DataDisplay();
+			m_bChengeAns = false;
+			m_DispConstrYear = numUDConstPro.Value;
+			m_DispDepartmentCode = CommonMotions.cnvInt(cmbDepartment.SelectedValue);
 
 			// 画面サイズ、各グリッドセルサイズの調整を行う
 			FrmConstructionLedgerList_SizeChanged(sender, e);
@@ -372,9 +390,19 @@ namespace ProcessManagement.Forms.DataEntry
 				// 工事期ナビゲートイベントを動作させない
 				SetControlEvent(false);
 
+				if (m_bChengeAns == true
+					&& MessageBox.Show("データに変更があります、登録せずに切り替えてよろしいでしょうか？", "切替確認",
+							MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+				{
+					cmbDepartment.SelectedValue = m_DispDepartmentCode;
+					return;
+				}
+
 				// Handlers are detached so that changes this reload makes to the period or
 				// department controls do not re-enter here.
 				DataDisplay();
+				m_bChengeAns = false;
+				m_DispDepartmentCode = CommonMotions.cnvInt(cmbDepartment.SelectedValue);
 
 				// 画面サイズ、各グリッドセルサイズの調整を行う
 				FrmConstructionLedgerList_SizeChanged(sender, e);
@@ -2476,8 +2504,9 @@ namespace ProcessManagement.Forms.DataEntry
 					return;
 				}
 
-				// Rows still in Display status are left alone. A Created row is only hidden, and
-				// any other status becomes Removed so that the save deletes it.
+				// Rows still in Display status are left alone. A Created row is hidden and set to
+				// Display so the save skips it, and any other status becomes Removed so that the
+				// save deletes it.
 				int nStatus = CommonMotions.cnvInt(dgvEX.CurrentRow.Cells[(int)DispColType2.RowStatus].Value);
 				// 表示データは削除できない
 				if (nStatus == (int)DataGridViewRowStatus.Display)
@@ -2487,6 +2516,8 @@ namespace ProcessManagement.Forms.DataEntry
 				// 新規作成データは削除を行なわない
 				if (nStatus == (int)DataGridViewRowStatus.Created)
 				{
+					dgvEX.CurrentRow.Cells[(int)DispColType2.RowStatus].Value =
+						(int)DataGridViewRowStatus.Display;
 				}
 				else
 				{
