@@ -1830,7 +1830,7 @@ namespace ProcessManagement.Forms.DataEntry
                 long[] RecValue = new long[System.Enum.GetNames(typeof(DBGetData)).Length];
                 for (int ino1 = (int)DBGetData.OrdersDecisionprice; ino1 <= (int)DBGetData.NetProfit; ino1++)
                 {
-                    RecValue[ino1] = CommonMotions.cnvInt(LocalObject[ino1]);
+                    RecValue[ino1] = CommonMotions.cnvLong(LocalObject[ino1]);
                 }
 
                 int DepCode = this.GetDepartmentCode();
@@ -2239,13 +2239,13 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                // Finish and ledger-check are hidden and the selectors disabled while loading, so
+                // Finish is hidden and ledger-check and the selectors disabled while loading, so
                 // no new load or window starts partway through.
                 ProgressBar.Visible = bDisp;
                 ProgressBar.Minimum = 0;
                 ProgressBar.Value = 0;
                 btnEnd.Visible = !bDisp;
-                btnLedgerStatus.Visible = !bDisp;
+                btnLedgerStatus.Enabled = !bDisp;
                 numUDConstPro.Enabled = !bDisp;
                 cmbDepartment.Enabled = !bDisp;
 
@@ -2437,8 +2437,8 @@ namespace ProcessManagement.Forms.DataEntry
             finally
             {
                 // This runs even after an early return or an exception. Past s_MaxInitLineCount
-                // rows, columns become sortable. Otherwise blank rows are added, counted from the
-                // first query's record count rather than from the rows shown.
+                // rows, columns become sortable. Otherwise blank rows are added until the grid
+                // holds that many rows.
                 if (CommonDefine.s_MaxInitLineCount < ThisGrid.RowCount)
                 {
                     foreach (var column in ThisGrid.Columns)
@@ -2449,7 +2449,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 else
                 {
-                    ThisGrid.RowCount += (CommonDefine.s_MaxInitLineCount - dataIndex);
+                    ThisGrid.RowCount += (CommonDefine.s_MaxInitLineCount - ThisGrid.RowCount);
                 }
 
                 LedgerDB.close();
