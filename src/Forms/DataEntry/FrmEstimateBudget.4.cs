@@ -286,15 +286,15 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     return 0;
                 }
-                        // The amount column for the temporary-works row is chosen from the radio
-                        // state left by the previous call, before the switch below changes it.
+                        // The amount column for the temporary-works row is chosen from the
+                        // bEstimate argument of this call.
                         int kingakuKbn = 0;
 
-                if (this.radioButton1.Checked)
+                if (bEstimate)
                 {
                     kingakuKbn = 8;
                 }
-                else if (this.radioButton2.Checked)
+                else
                 {
                     kingakuKbn = 9;
                 }
@@ -355,15 +355,15 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     return 0;
                 }
-                // As in CalcCommonFieldManage, the column is taken from the radio state before
-                // this call switches it.
+                // As in CalcCommonFieldManage, the column is taken from the bEstimate argument
+                // of this call.
                 int kingakuKbn = 0;
 
-                if (this.radioButton1.Checked)
+                if (bEstimate)
                 {
                     kingakuKbn = 8;
                 }
-                else if (this.radioButton2.Checked)
+                else
                 {
                     kingakuKbn = 9;
                 }
