@@ -465,7 +465,7 @@ namespace ProcessManagement.Forms.DataEntry
             //メインは必ずしも入力し無くて良いので対象から除外
             if (EqualTotalGridPage(grid))
             {
-                if (grid.Rows[e.RowIndex].Cells[11].ReadOnly)
+                if (e.RowIndex >= 0 && grid.Rows[e.RowIndex].Cells[11].ReadOnly)
                 {
                     return;
                 }
@@ -768,7 +768,7 @@ namespace ProcessManagement.Forms.DataEntry
                 return;
             }
             //下請け業者入力不可行
-            if (e.ColumnIndex == 11 && grid.Rows[e.RowIndex].Cells[11].ReadOnly)
+            if (e.ColumnIndex == 11 && e.RowIndex >= 0 && grid.Rows[e.RowIndex].Cells[11].ReadOnly)
             {
                 MessageBox.Show("下位に入力タブがあります、名称をクリックしてください。", "入力確認", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
