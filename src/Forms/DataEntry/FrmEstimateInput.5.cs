@@ -235,8 +235,8 @@ namespace ProcessManagement.Forms.DataEntry
                         // 品名コードを持つ対象行数を取り出す
                         RowToTabCount(myTabCnt, i, ref DeleteTabCnt);
 
-                        // Unlike TabRemoveFormLine, this also removes when the count is 0.
-                        if (DeleteTabCnt >= 0)
+                        // As in TabRemoveFormLine, nothing is removed when the count is 0.
+                        if (DeleteTabCnt > 0)
                         {
                             MiddleTabRemove(DeleteTabCnt);
                         }
