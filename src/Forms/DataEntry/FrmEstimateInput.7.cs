@@ -810,8 +810,8 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewEX _dgv = m_EntryPage[CurrentTabCnt].EntryDGV;
 
                 // The insertion row is worked on through a copy. CreateNewLine may move it to the
-                // first blank row, while CurrentRow keeps the caller's position, and it is that
-                // position the row data is written to.
+                // first blank row, while CurrentRow keeps the caller's position. The row data is
+                // written to the row that CreateNewLine settled on.
                 int _RowMax = CurrentRow;
 
                 // 行を追加する
@@ -822,11 +822,11 @@ namespace ProcessManagement.Forms.DataEntry
                 // 行データを更新する
                 if (PageCotegory == CommonDefine.TabCotegory.Total)
                 {
-                    SetRowData(CurrentTabCnt, CurrentRow, Data);
+                    SetRowData(CurrentTabCnt, _RowMax, Data);
                 }
                 else
                 {
-                    SetItemWorkRowData(CurrentTabCnt, CurrentRow, Data, string.Empty, true);
+                    SetItemWorkRowData(CurrentTabCnt, _RowMax, Data, string.Empty, true);
                 }
 
                 // The caller's row counter advances by one on every call, so several selected
