@@ -220,9 +220,13 @@ namespace ProcessManagement.Forms.DataEntry
                 CustomControls.DataGridViewEX dgv = m_EntryPage[TabCnt].EntryDGV;
                 frmUnit.DialogUsed = true;
                 frmUnit.ShowDialog();
+                // The dialog closes without a DialogResult; a unit was picked only when it holds a
+                // name, so a cancelled dialog leaves the cell as it is.
+                if ( frmUnit.UnitName.Length == 0 )
+                {
+                    return;
+                }
 
-                // The unit is written even when the dialog is cancelled, so the cell then takes
-                // whatever UnitName the dialog holds.
                 dgv.CurrentRow.Cells[9].Value = frmUnit.UnitName;
                 m_bChengeAns = true;
             }
@@ -549,9 +553,8 @@ namespace ProcessManagement.Forms.DataEntry
                         //明細行追加
                         CreateNewLine( dgvEntryData, ref iRow );
                         SetRowClearData( dgvEntryData, iRow );
-                        // SetRowData receives the list index item while the grid row is iRow; the
-                        // two match only when no row was skipped.
-                        SetRowData( 0, item, largeDet );
+                        // SetRowData receives the grid row iRow, not the list index item.
+                        SetRowData( 0, iRow, largeDet );
 
                         int iMyValue = largeEsteData[item].MyExpensesFlg;
                         int iInputLock = largeEsteData[item].InputFlg;
