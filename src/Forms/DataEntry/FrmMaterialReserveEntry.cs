@@ -1144,7 +1144,9 @@ namespace ProcessManagement.Forms.DataEntry
                         strWork.Append(IomaterialInfo.CreatePrimarykeyString(CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.MaterialItemCode].Value)));
                         recordSet.Clear();
                         IomaterialInfo.SelectAction(strWork.ToString(), ref recordSet, true);
-                        if (recordSet[0].RentCount < CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.MaterialCount].Value))
+                        if ((DataRowState)CurRow.Cells[(int)DispColumn.RowState].Value != DataRowState.Deleted
+                         && recordSet[0].RentCount < CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.MaterialCount].Value)
+                                                   - CommonMotions.cnvInt(CurRow.Cells[(int)DispColumn.MaterialCountBefore].Value))
                         {
                             blnResult = false;
                             CommonMotions.chgBackColor(CurRow.Cells[(int)DispColumn.MaterialCount], false, false);
@@ -1697,6 +1699,9 @@ namespace ProcessManagement.Forms.DataEntry
             // 表示列、列位置の制御
             InitDisplayStyle();
 
+            // 工事基本情報取得
+            GetBaseInfoData();
+
             // 画面データ取得
             InitDataLoad();
 
@@ -1954,8 +1959,8 @@ namespace ProcessManagement.Forms.DataEntry
             MaterialReleaseProc();
         }
         /// <summary>
-        /// Performs the same check, confirmation and save as btnDataEntry_Click, but does not
-        /// reload the grid or show the completion message.
+        /// Performs the same check, confirmation, save and grid reload as btnDataEntry_Click, but
+        /// does not show the completion message.
         /// </summary>
         private bool DataEntryProcess()
         {
@@ -1978,6 +1983,7 @@ namespace ProcessManagement.Forms.DataEntry
                 return false;
             }
 
+            DispGridData();
 
             m_bChengeAns = false;
             return true;
