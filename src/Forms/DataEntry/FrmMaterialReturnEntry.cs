@@ -363,7 +363,7 @@ namespace ProcessManagement.Forms.DataEntry
                     Regex rg = new Regex(@"^[0-9]+$");
                     Match ma = rg.Match(dr.Cells[(int)DispColumn.MaterialCount].Value.ToString());
                     Match ma2 = rg.Match(dr.Cells[(int)DispColumn.MaterialDumpCount].Value.ToString());
-                    if (!ma.Success && !ma2.Success)
+                    if (!ma.Success || !ma2.Success)
                     {
                         blCheck = false;
                         message = "返却数か破棄数には整数値を入力してください。";
@@ -374,11 +374,12 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         // The 80 passed here is the comment length limit given to chkStringLength.
                         // A failing comment cell is coloured through chgBackColor.
-                        blCheck = CommonMotions.chkStringLength(CommonMotions.cnvString(dr.Cells[(int)DispColumn.CommentText].Value), 80, false);
-                        if (!blCheck)
+                        bool blComment = CommonMotions.chkStringLength(CommonMotions.cnvString(dr.Cells[(int)DispColumn.CommentText].Value), 80, false);
+                        if (!blComment)
                         {
+                            blCheck = false;
                             message = "入力エラーがあります、確認してください。";
-                            CommonMotions.chgBackColor(dr.Cells[(int)DispColumn.CommentText], blCheck);
+                            CommonMotions.chgBackColor(dr.Cells[(int)DispColumn.CommentText], blComment);
                         }
                     }
 
@@ -1298,6 +1299,9 @@ namespace ProcessManagement.Forms.DataEntry
                 this.Close();
                 return;
             }
+
+            // 工事基本情報テーブル取得
+            GetBaseInfoData();
 
             InitDataLoad();
 
