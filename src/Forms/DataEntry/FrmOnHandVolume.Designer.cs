@@ -1069,9 +1069,9 @@ namespace ProcessManagement.Forms.DataEntry
                     m_UsedExcel.ExcelCellSet(string.Format("B{0}", nStartPo), Common.CommonMotions.cnvString(objPrint[i, (int)ColumnCountType1.T1Columns2]), "");           //発注者
                     m_UsedExcel.ExcelCellSet(string.Format("G{0}", nStartPo), Common.CommonMotions.cnvString(objPrint[i, (int)ColumnCountType1.T1Columns3]), "");           //工事名
                     m_UsedExcel.ExcelCellSet(string.Format("P{0}", nStartPo), Common.CommonMotions.cnvString(objPrint[i, (int)ColumnCountType1.T1Columns4]), "");           //工期
-                    m_UsedExcel.ExcelCellSet(string.Format("T{0}", nStartPo), Common.CommonMotions.cnvInt(objPrint[i, (int)ColumnCountType1.T1Columns5]).ToString("0,0"), "");             //受注金額
+                    m_UsedExcel.ExcelCellSet(string.Format("T{0}", nStartPo), Common.CommonMotions.cnvInt(objPrint[i, (int)ColumnCountType1.T1Columns5]).ToString("#,#"), "");             //受注金額
                     m_UsedExcel.ExcelCellSet(string.Format("V{0}", nStartPo), Common.CommonMotions.cnvString(objPrint[i, (int)ColumnCountType1.T1Columns6]), "");   //進捗率
-                    m_UsedExcel.ExcelCellSet(string.Format("X{0}", nStartPo), Common.CommonMotions.cnvInt(objPrint[i, (int)ColumnCountType1.T1Columns7]).ToString("0,0"), "");   //既収入金額
+                    m_UsedExcel.ExcelCellSet(string.Format("X{0}", nStartPo), Common.CommonMotions.cnvInt(objPrint[i, (int)ColumnCountType1.T1Columns7]).ToString("#,#"), "");   //既収入金額
                     m_UsedExcel.ExcelCellSet(string.Format("Z{0}", nStartPo), Common.CommonMotions.cnvInt(objPrint[i, (int)ColumnCountType1.T1Columns8]).ToString("#,#"), "");                //月別入金（１か月目）
                     m_UsedExcel.ExcelCellSet(string.Format("AB{0}", nStartPo), Common.CommonMotions.cnvInt(objPrint[i, (int)ColumnCountType1.T1Columns9]).ToString("#,#"), "");               //月別入金（２か月目）
                     m_UsedExcel.ExcelCellSet(string.Format("AD{0}", nStartPo), Common.CommonMotions.cnvInt(objPrint[i, (int)ColumnCountType1.T1Columns10]).ToString("#,#"), "");               //月別入金（３か月目）
