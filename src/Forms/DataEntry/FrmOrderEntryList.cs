@@ -348,6 +348,12 @@ namespace ProcessManagement.Forms.DataEntry
                     // The tick is toggled in code and committed with EndEdit before GridSelectData
                     // runs, because GridSelectData copies this row's new value to the other rows
                     // of the same procedure number.
+                    // The column itself is read-only, so excluded rows are told by their flag.
+                    if (CommonMotions.cnvInt(detailGrid.Rows[e.RowIndex].Cells[(int)GridColumn.PurchaseOrderFlg].Value)
+                        == (int)ConstructionLedgerDetail.PurOrderFlgDef.NotMakingData)
+                    {
+                        return;
+                    }
                     bool blnSelectExec = (bool)detailGrid.Rows[e.RowIndex].Cells[(int)GridColumn.SelectExec].Value;
                     detailGrid.Rows[e.RowIndex].Cells[(int)GridColumn.SelectExec].Value = !blnSelectExec;
                     detailGrid.EndEdit();
