@@ -290,6 +290,7 @@ namespace ProcessManagement.Forms.DataEntry
                 List<KeyValuePair<int, string>> ExpList = new List<KeyValuePair<int, string>>();
                 List<DepartmentExpenses> DepExpList = new List<DepartmentExpenses>();
                 GetExpensesList((int)numUDConstPro.Value, out ExpList, out DepExpList);
+                CreateExpensesColumn(ExpList);
 
                 // Slot 0 holds the order amount and slot k + 1 the amount for ExpList[k]; with
                 // three expense entries there are four slots. Only the first and third sections
@@ -1196,7 +1197,7 @@ namespace ProcessManagement.Forms.DataEntry
                             // assigned, not added. For example, flag 0 with an order sum of
                             // 5,000,000 and expenses of 120,000 and 80,000 for the first two
                             // ExpList entries gives DataArea = [5,000,000, 120,000, 80,000, ...].
-                            DataArea[0] = CommonMotions.cnvInt(record[2]);  // OrderPrice
+                            DataArea[0] = CommonMotions.cnvLong(record[2]);  // OrderPrice
 
                             int nPDf = 0;
                             // Expense codes with no entry in ExpList are left out of the subtotal.
@@ -2083,8 +2084,8 @@ namespace ProcessManagement.Forms.DataEntry
             // Maximising is limited to the current bounds.
             this.MaximizedBounds = new System.Drawing.Rectangle(this.Left, this.Top, this.Width, this.Height);
             // The period is set first because the department and person lists read it. Expense
-            // columns are built once here from this period's ExpList, while DispData builds
-            // ExpList again on every reload and indexes the columns by its positions.
+            // columns are built here from this period's ExpList, and DispData builds ExpList
+            // and the columns again on every reload and indexes the columns by its positions.
             SetInitnumUDConstPro();      // 工期初期設定
             SetcmbDepartment();         // 工事部署の初期設定
             SetcmbPersons();    // 工事担当者の初期設定
