@@ -375,6 +375,8 @@ namespace ProcessManagement.Forms.DataEntry
 
                 dgvAllDisplay.GridRowDownAction(0, 2);
 
+                // Moving a row counts as an edit, so the change flag is set.
+                m_bChengeAns = true;
             }
             catch (Exception ex)
             {
