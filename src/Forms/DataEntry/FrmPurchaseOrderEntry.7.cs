@@ -879,7 +879,12 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 DefaultRowChangeColor(m_BeforeGridRow);
             }
-            // CurrentRow is assumed non-null here; this handler has no try block.
+            // CurrentRow can be null while rows are cleared or refilled; this handler has no try block.
+            if (wkgrid.CurrentRow == null)
+            {
+                m_BeforeGridRow = -1;
+                return;
+            }
             m_BeforeGridRow = wkgrid.CurrentRow.Index;
             SelectRowChangeColor(m_BeforeGridRow);
         }
