@@ -430,7 +430,7 @@ namespace ProcessManagement.Forms.DataEntry
                             strSQL.AppendFormat("                          WHERE A4.PERSONCODE = {0}))", CommonMotions.LoginUserData.PersonCode);
 
                             //（組織内の工事・営業・工事進行のみ）の条件終
-                            strSQL.Append("))");
+                            strSQL.Append(")");
 
                             //（見積提出・受注決定以降の案件）の条件終
                             strSQL.Append(")");
