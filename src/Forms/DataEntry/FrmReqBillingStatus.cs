@@ -385,7 +385,13 @@ namespace ProcessManagement.Forms.DataEntry
                 DefaultRowChangeColor(m_BeforeGridRow);
             }
 
-            m_BeforeGridRow = dgv.CurrentRow.Index;
+            if (row == null)
+            {
+                m_BeforeGridRow = -1;
+                return;
+            }
+
+            m_BeforeGridRow = row.Index;
 
             SelectRowChangeColor(m_BeforeGridRow);
         }
