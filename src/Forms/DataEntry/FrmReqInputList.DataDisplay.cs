@@ -262,6 +262,10 @@ namespace ProcessManagement.Forms.DataEntry
                 // 横幅を可変させる
                 for ( int i = 0; i < dgv.ColumnCount; i++ )
                 {
+                    if ( !dgv.Columns[i].Visible )
+                    {
+                        continue;
+                    }
                     dgv.Columns[i].Width = m_CellSize[i] + iFooter;
                 }
             }
