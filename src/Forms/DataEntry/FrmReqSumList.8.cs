@@ -347,10 +347,9 @@ namespace ProcessManagement.Forms.DataEntry
                     return;
 
                 }
-                // The row after the current one is read without a bound check, so a current row in
-                // the last grid position throws here and the catch logs it.
-                DataGridViewRow rowNext = grid.Rows[currentRow.Index + 1];
-                if (rdbProject.Checked)
+                // The row after the current one is null when the current row is the last grid row.
+                DataGridViewRow rowNext = currentRow.Index + 1 < grid.Rows.Count ? grid.Rows[currentRow.Index + 1] : null;
+                if (rdbProject.Checked && rowNext != null)
                 {
                     // In the project view, when the removed row opens its group (it is the first
                     // row, or the row above has a non-zero column 5) and the next row is a detail
@@ -514,9 +513,9 @@ namespace ProcessManagement.Forms.DataEntry
                                     MessageBoxIcon.Error);
                     return;
                 }
-                // Same unguarded read of the next row as in RemoveCompany.
-                DataGridViewRow rowNext = grid.Rows[currentRow.Index + 1];
-                if (rdbCompany.Checked)
+                // Same read of the next row as in RemoveCompany.
+                DataGridViewRow rowNext = currentRow.Index + 1 < grid.Rows.Count ? grid.Rows[currentRow.Index + 1] : null;
+                if (rdbCompany.Checked && rowNext != null)
                 {
                     if (CommonMotions.cnvInt(rowNext.Cells[5].Value) == 0)
                     {
