@@ -1114,8 +1114,8 @@ namespace ProcessManagement.Forms.DataEntry
 				int checkCol = 0;
 				if (rdbCompany.Checked)
 				{
-					// The company view keys on column 10 here, where GridCellValidated uses 11.
-					checkCol = 10;
+					// The company view keys on column 11 here, as GridCellValidated does.
+					checkCol = 11;
 				}
 				else
 				{
