@@ -374,7 +374,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 現時点。新規作成した請求金額も含まれる
                 return dgv1.Rows.Cast<DataGridViewRow>()
                     .Where(x => spos < x.Index && x.Index < epos)
-                    .Sum(y => CommonMotions.cnvLong(y.Cells[7].Value));
+                    .Sum(y => CommonMotions.cnvLong(y.Cells[m_nMaxOrderNo + 8].Value));
             }
             catch (Exception e)
             {
