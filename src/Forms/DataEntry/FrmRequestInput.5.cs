@@ -111,7 +111,7 @@ namespace ProcessManagement.Forms.DataEntry
                         lPaidAmount = GetPaidAmount(m_nMaxOrderNo, nKey);
                         rqData.ContractAmount = lContractAmount;
                         rqData.PaidAmount = lPaidAmount;
-                        rqData.Note = dgv1[GetColGroup2(-1), nCntPerm].Value.ToString();
+                        rqData.Note = CommonMotions.cnvString(dgv1[GetColGroup2(-1), nCntPerm].Value);
                         // Only the first job group, the one starting right under the header rows,
                         // takes the unpaid amount from header row 5.
                         if (nCntPerm == s_GridHeadertitle.Count())
@@ -317,7 +317,8 @@ namespace ProcessManagement.Forms.DataEntry
                         return bRet;
                     }
 
-                    nRequestNo = 0;
+                    nRequestNo = ioRequestHead.NumberingRequestNo(rqHead.RequestMonth, false);
+                    insertHead = true;
                 }
 
                 // An existing header is updated in place, and its data and detail rows are wiped
@@ -393,6 +394,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                bRet = false;
                 return false;
             }
             finally
