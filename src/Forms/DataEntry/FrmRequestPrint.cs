@@ -181,9 +181,13 @@ namespace ProcessManagement.Forms.DataEntry
                 //入力データをメンバ変数に保存する
                 if (this.rdNoPrint.Checked)
                 {
-                    // The flag is only ever lowered here. When 印字する is chosen it keeps whatever
-                    // the caller set, or the default true.
+                    // The flag follows the chosen radio button: 印字しない lowers it and 印字する
+                    // raises it.
                     this.m_bDatePrintFlg = false;
+                }
+                else
+                {
+                    this.m_bDatePrintFlg = true;
                 }
                 
                 this.m_OrdersName = this.txtOrderersName.Text;
