@@ -307,9 +307,12 @@ namespace ProcessManagement.Forms.DataEntry
         private void btnPetition_Click(object sender, EventArgs e)
         {
             PetitionButtonProc();
-            // This is cleared before Close so that FormClosing skips BackProcess, because the
-            // workflow step has already been queued.
-            m_CloseingProcessOn = false;
+            // PetitionButtonProc clears this only once the workflow step has been queued, so
+            // FormClosing then skips BackProcess. Otherwise the form stays open.
+            if (m_CloseingProcessOn)
+            {
+                return;
+            }
             Close();
         }
 
@@ -656,6 +659,7 @@ namespace ProcessManagement.Forms.DataEntry
                         MessageBox.Show("データがありません。", "データ無", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     textBox1.Text = string.Empty;
+                    lblOrderNo.Text = "0";
                     // A new request is numbered one above CreateNextDataCount. If it returns 4,
                     // the label shows 5, and saving, deleting and petitioning then use 5 as the
                     // key.
@@ -1330,6 +1334,7 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         return;
                     }
+                    m_DataChangeFlg = false;
                 }
 
                 //工程管理へ渡すパラメータを作成
@@ -1351,6 +1356,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 ClsExcute.ProcControlPara[ProcessID].IntExecParameter.Add(OrderNo);
                 ClsExcute.ProcControlPara[ProcessID].IntExecParameter.Add(CommonMotions.cnvInt(lblDataCount.Text));
+                m_CloseingProcessOn = false;
 
                 return;
             }
@@ -1508,7 +1514,7 @@ namespace ProcessManagement.Forms.DataEntry
                 if (!ClsCommonApproval.ConstrAppLastOrder(
                     m_ConstructionCode,
                     13,
-                    m_OrderNo, CommonMotions.LoginUserData.PersonCode))
+                    CommonMotions.cnvInt(lblOrderNo.Text), CommonMotions.LoginUserData.PersonCode))
                 {
                     MessageBox.Show("最終承認資格者以外は不承認にできません。", "不承認不可", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
