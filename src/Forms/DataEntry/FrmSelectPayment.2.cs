@@ -431,7 +431,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
-                return Convert.ToDecimal(CommonMotions.AdaptationConsumptionTax());
+                return Convert.ToDecimal(CommonMotions.AdaptationConsumptionTax() / 100d);
             }
         }
         /// <summary>
@@ -574,7 +574,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 //セルの値を矩形内に表示
-                using (Font font = new Font("@ＭＳ 明朝", 11.25F, FontStyle.Bold))
+                using (Font font = new Font("ＭＳ 明朝", 11.25F, FontStyle.Bold))
                 {
                     Color foreColor;
                     foreColor = e.CellStyle.ForeColor;
