@@ -202,8 +202,8 @@ namespace ProcessManagement.Forms.DataEntry
 
                 sb.Append(" From");
                 sb.Append(" depositdatadetail As A");
-                sb.Append(" Group By A.ORDERERSDIVISION, A.ORDERERSCODE, A.REQUESTNO");
-                sb.Append(" Order By A.ORDERERSDIVISION, A.ORDERERSCODE, A.REQUESTNO");
+                sb.Append(" Group By A.ORDERERSDIVISION, A.ORDERERSCODE, A.TARGETDATE, A.REQUESTNO, A.ORDERNO");
+                sb.Append(" Order By A.ORDERERSDIVISION, A.ORDERERSCODE, A.TARGETDATE, A.REQUESTNO, A.ORDERNO");
 
                 #endregion
 
