@@ -599,7 +599,7 @@ namespace ProcessManagement.Forms.DataEntry.Request {
                     if (this.dgv1.Rows[e.RowIndex].Cells[e.ColumnIndex].ColumnIndex == (int)DispColumn.depositDate) {
                         // 処理年を取得
                         int year = DateTime.Now.Year;
-                        year = CommonMotions.cnvTruncate(year / 100);
+                        year = CommonMotions.cnvTruncate(year);
 
                         // 入金日のデータを取得
                         string buf = this.dgv1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
@@ -851,14 +851,13 @@ namespace ProcessManagement.Forms.DataEntry.Request {
         /// 入金行削除ボタンClickイベント
         /// </summary>
         private void btnDelete_Click( object sender, EventArgs e ) {
+            if (MessageBox.Show("選択しているデータを削除します。よろしいでしょうか。", "削除確認",
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes
+            ) {
+                return;
+            }
             IODepositData ioDeposit = new IODepositData();
             try {
-                if (MessageBox.Show("選択しているデータを削除します。よろしいでしょうか。", "削除確認",
-                    MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes
-                ) {
-                    return;
-                }
-
                 int rowIndex = this.dgv1.CurrentCell.RowIndex;
                 // The delete runs immediately, outside the Register transaction. The row is
                 // identified by its four key cells, and the seqNo cell must hold a boxed int.
@@ -875,7 +874,7 @@ namespace ProcessManagement.Forms.DataEntry.Request {
             } finally {
                 ioDeposit.close();
                 ioDeposit = null;
-                // The reload in the finally also runs when the user answers No. Either way,
+                // The reload in the finally runs whether or not the delete succeeded. Either way,
                 // unsaved grid edits are replaced by database contents.
                 InitDataLoad();
             }
@@ -1190,7 +1189,7 @@ namespace ProcessManagement.Forms.DataEntry.Request {
                     if (MessageBox.Show("データに変更があります、登録せずに終了してよろしいでしょうか？", "終了確認",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No
                     ) {
-                        this.DialogResult = DialogResult.Cancel;
+                        this.DialogResult = DialogResult.None;
                         return;
                     }
                 }
@@ -1215,8 +1214,8 @@ namespace ProcessManagement.Forms.DataEntry.Request {
 
                 int tmpSeqNo = 0;
                 // The new grid number is one past the previous row's grid number, while the list
-                // entry takes the previous list seqNo + 1. The previous row's date is copied as a
-                // default.
+                // entry keeps the previous list seqNo, so the list maximum does not grow. The
+                // previous row's date is copied as a default.
                 tmpSeqNo = CommonMotions.cnvInt(dgv1.Rows[lastRow].Cells[(int)DispColumn.seqNo].Value);
                 dgv1.Rows[rowNo].Cells[(int)DispColumn.seqNo].Value = tmpSeqNo + 1;
                 dgv1.Rows[rowNo].Cells[(int)DispColumn.depositPersonCode].Value = CommonMotions.LoginUserData.PersonCode;
@@ -1227,7 +1226,7 @@ namespace ProcessManagement.Forms.DataEntry.Request {
                 data.orderersCode = m_Dlist[lastRow].orderersCode;
                 data.targetDate = m_Dlist[lastRow].targetDate;
                 data.depositDate = m_Dlist[lastRow].depositDate;
-                data.seqNo = m_Dlist[lastRow].seqNo + 1;
+                data.seqNo = m_Dlist[lastRow].seqNo;
                 m_Dlist.Add(data);
 
 
@@ -1474,7 +1473,6 @@ namespace ProcessManagement.Forms.DataEntry.Request {
 
         private void dgv1_CellDoubleClick(object sender, DataGridViewCellEventArgs e ) {
             DataSelection();
-            this.DialogResult = DialogResult.OK;
         }
 
         private void button1_Click( object sender, EventArgs e ) {
