@@ -316,15 +316,17 @@ namespace ProcessManagement.Forms
                 int constructionCode = CommonMotions.cnvInt(arData[0]);
                 int orderNo = CommonMotions.cnvInt(arData[3]);
                 int orderDate = CommonMotions.cnvInt(arData[2]);
+                int orderMonth = CommonMotions.cnvInt(arData[1]);
 
-                // Person approvals are grouped by APPROVALCODE, PERSONCODE and ORDERDATE (fields
-                // 0, 3 and 2). These match the leading ORDER BY keys, so each application's
-                // approver rows arrive next to each other.
+                // Person approvals are grouped by APPROVALCODE, PERSONCODE, ORDERNO and ORDERDATE
+                // (fields 0, 3, 2 and 1). The ORDER BY sorts on all four before DISPLAYORDER, so
+                // each application's approver rows arrive next to each other.
                 foreach (object[] data in arList)
                 {
                     if (constructionCode == CommonMotions.cnvInt(data[0])
                       && orderNo == CommonMotions.cnvInt(data[3])
-                      && orderDate == CommonMotions.cnvInt(data[2]))
+                      && orderDate == CommonMotions.cnvInt(data[2])
+                      && orderMonth == CommonMotions.cnvInt(data[1]))
                     {
                         BufferList.Add(data);
                     }
@@ -335,6 +337,7 @@ namespace ProcessManagement.Forms
                         constructionCode = CommonMotions.cnvInt(data[0]);
                         orderNo = CommonMotions.cnvInt(data[3]);
                         orderDate = CommonMotions.cnvInt(data[2]);
+                        orderMonth = CommonMotions.cnvInt(data[1]);
 
                         BufferList.Clear();
                         BufferList.Add(data);
@@ -462,7 +465,7 @@ namespace ProcessManagement.Forms
                 sb.Append("           AND DATE(A.UPDATEDATE) >= DATE(DATE_SUB(NOW(), INTERVAL 14 DAY)))");
                 // DISPLAYORDER descending sets the left-to-right order of the approver columns
                 // within one application.
-                sb.Append(" ORDER BY A.APPROVALCODE DESC, A.PETITIONAPPROVALDATE DESC, A.PERSONCODE ASC, A.ORDERNO DESC, E.DISPLAYORDER DESC");
+                sb.Append(" ORDER BY A.APPROVALCODE DESC, A.PETITIONAPPROVALDATE DESC, A.PERSONCODE ASC, A.ORDERNO DESC, A.ORDERDATE DESC, E.DISPLAYORDER DESC");
 
                 if (!ioClass.ExecuteReader(sb.ToString(), ref arData, true))
                 {
