@@ -447,7 +447,7 @@ namespace ProcessManagement.Forms
                 sbSql.Append(" LEFT JOIN PERSONINCHARGEMASTER AS F ON F.PERSONCODE = A.CONSTRUCTIONINSTRUCTOR");
                 sbSql.Append(" LEFT JOIN (");
                 sbSql.Append(" SELECT SG.CONSTRUCTIONCODE, SG.SEQNO, SG.APPROVALSTATUS, MAX(SG.APPROVALCODE) APPROVALCODE");
-                sbSql.Append("      FROM PROCESSAPPROVAL SG GROUP BY SG.CONSTRUCTIONCODE) AS G");
+                sbSql.Append("      FROM PROCESSAPPROVAL SG GROUP BY SG.CONSTRUCTIONCODE, SG.SEQNO, SG.APPROVALSTATUS) AS G");
                 sbSql.Append(" ON A.ConstructionCode = G.CONSTRUCTIONCODE AND G.SEQNO = 1");
 
                 //選択期間あふれ除外対応 
