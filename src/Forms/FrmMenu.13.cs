@@ -75,9 +75,9 @@ namespace ProcessManagement.Forms
                 SQLString.AppendFormat(" AND A.JOINFLG != {0}", 2);      // 追加工事は含めない
 
                 // The second SELECT returns projects in the same period that have no approved
-                // first-sequence approval of code 3. UNION removes duplicate rows, so two projects
-                // with identical department, name and amounts are summed only once.
-                SQLString.Append(" UNION SELECT");
+                // first-sequence approval of code 3. UNION ALL keeps duplicate rows, so two projects
+                // with identical department, name and amounts are both summed.
+                SQLString.Append(" UNION ALL SELECT");
                 SQLString.Append(" A.ConstrDepCode");
                 SQLString.Append(", E.DetailString");
                 SQLString.Append(", C.DISPLAYORDER AS DISPLAYORDER");
