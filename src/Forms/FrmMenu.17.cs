@@ -256,7 +256,6 @@ namespace ProcessManagement.Forms
                         // iPersonCode is set only after a successful lookup. A failed person
                         // lookup is therefore tried again on the next record with the same code.
                         iPersonCode = iPersonInCharge;
-                        bNameLoad = true;
                         // When the department master lookup fails, the person is already recorded
                         // as loaded. The next block for the same person then skips the person
                         // lookup and shows no name.
@@ -268,6 +267,7 @@ namespace ProcessManagement.Forms
                             iDepartmentCode = lstPersonInCharge[0].DepartmentCode;
                             bDepartmentLoad = true;
                         }
+                        bNameLoad = true;
                     }
                     // Each project takes 7 rows: thin spacers of 3 px at top and bottom, three 15
                     // px bar rows at i+1, i+3 and i+5, and 6 px gaps between them.
@@ -424,7 +424,7 @@ namespace ProcessManagement.Forms
                 // This runs after the HScroll assignment above, so the saved column iX takes
                 // precedence over it whenever one was captured.
                 if (iX != -1) { dgv.FirstDisplayedScrollingColumnIndex = iX; }
-                if (iY != -1) { dgv.FirstDisplayedScrollingRowIndex = iY; }
+                if (iY != -1 && iY < dgv.RowCount) { dgv.FirstDisplayedScrollingRowIndex = iY; }
 
                 DisplayControlProgressBar(false);
                 this.Refresh();
