@@ -147,6 +147,7 @@ namespace ProcessManagement.Forms.Master
             {
                 return;
             }
+            m_bChengeAns = false;
             CommonMotions.EntryEndMessage("銀行営業日データ");
             // A save that fails returns false and keeps the form open; only a successful save
             // shows the message and closes.
@@ -226,12 +227,14 @@ namespace ProcessManagement.Forms.Master
             {
                 targetLbl.BackColor = Color.White;
                 targetLbl.ForeColor = Color.Black;
+                m_bChengeAns = true;
                 return;
             }
             if (targetLbl.BackColor == Color.White)
             {
                 targetLbl.BackColor = Color.Red;
                 targetLbl.ForeColor = Color.White;
+                m_bChengeAns = true;
             }
         }
         /// <summary>
