@@ -472,8 +472,11 @@ namespace ProcessManagement.Forms.Master
                 int lastDisplayRowIndex = dgvMaster.FirstDisplayedScrollingRowIndex;
 
                 // データ登録とメッセージの表示
-                if (this.BusinessTypeMasterDataEntry())
-                    CommonMotions.EntryEndMessage("法人格情報");
+                if (!this.BusinessTypeMasterDataEntry())
+                    {
+                    return;
+                    }
+                CommonMotions.EntryEndMessage("法人格情報");
 
                 // 一覧の表示
                 if (!this.DispGridData())
