@@ -178,6 +178,7 @@ namespace ProcessManagement.Forms.Master
             {
                 return;
             }
+            m_bChengeAns = false;
 
             // 更新終了メッセージ表示
             CommonMotions.EntryEndMessage("会社休日データ");
@@ -262,11 +263,13 @@ namespace ProcessManagement.Forms.Master
             {
                 objectTemp.BackColor = Color.White;
                 objectTemp.ForeColor = Color.Black;
+                m_bChengeAns = true;
             }
             else if (objectTemp.BackColor == Color.White)
             {
                 objectTemp.BackColor = Color.Red;
                 objectTemp.ForeColor = Color.White;
+                m_bChengeAns = true;
             }
 
             // カウントの再計算
@@ -485,7 +488,14 @@ namespace ProcessManagement.Forms.Master
                 // Invoke is synchronous, so the worker waits here until ThreadCompleted has
                 // returned, including any message box it shows. The workbook is closed only after
                 // that. Because this sits in finally, it runs on success, error and cancel alike.
-                this.Invoke(m_completeDlg);
+                try
+                {
+                    this.Invoke(m_completeDlg);
+                }
+                catch (Exception err)
+                {
+                    logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), err.Message);
+                }
 
                 if (m_UsedExcel != null)
                 {
@@ -1248,6 +1258,10 @@ namespace ProcessManagement.Forms.Master
                     if (MaxYear < nYear)
                     {
                         MaxYear = nYear;
+                    }
+                    if (MinYear > nYear)
+                    {
+                        MinYear = nYear;
                     }
                 }
                 else
