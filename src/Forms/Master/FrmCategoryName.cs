@@ -1082,7 +1082,8 @@ namespace ProcessManagement.Forms.Master
         {
             // Column index 2 is NameString. Once a row is appended, the current row is no longer
             // the last, so a single key press adds only one row.
-            if (dgvMaster.CurrentCell.RowIndex == dgvMaster.Rows.Count - 1
+            if (dgvMaster.CurrentCell != null
+                && dgvMaster.CurrentCell.RowIndex == dgvMaster.Rows.Count - 1
                 && dgvMaster.CurrentCell.ColumnIndex == 2)
             {
                 dgvMaster.Rows.Add();
