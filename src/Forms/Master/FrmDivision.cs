@@ -51,6 +51,8 @@ namespace ProcessManagement.Forms.Master
         bool m_DialogFlg;
         /// <summary>編集ロック</summary>
         bool m_EditLock;
+        /// <summary>登録結果</summary>
+        bool m_bEntryOk;
         /// <summary>ヘルプフォーム</summary>
         FrmHelp helpfrm = null;
         #endregion
@@ -530,6 +532,10 @@ namespace ProcessManagement.Forms.Master
 
                 //ここから登録処理
                 DivisionMasterDataEntry();
+                if (!m_bEntryOk)
+                {
+                    return;
+                }
                 CommonMotions.EntryEndMessage($"{this.lblTitle.Text}データ");
 
                 if (!DispGridData())
@@ -730,6 +736,7 @@ namespace ProcessManagement.Forms.Master
         private void DivisionMasterDataEntry()
         {
             IOMDivision dtbDivisionMaster = new IOMDivision();
+            m_bEntryOk = false;
 
             try
             {
@@ -816,6 +823,7 @@ namespace ProcessManagement.Forms.Master
                 // Commit runs only after every named row has been written. Each failure branch
                 // above rolls back and returns before this point.
                 dtbDivisionMaster.commit();
+                m_bEntryOk = true;
             }
             catch (Exception ex)
             {
