@@ -360,7 +360,7 @@ namespace ProcessManagement.Forms.Master
 
                 //データ取得
                 string perdepartSQL = mperdepartdata.CreatePrimarykeyString(personCode, 0);
-                if (!mperdepartdata.SelectAction(wrkSQL, ref mperdepartrec, true))
+                if (!mperdepartdata.SelectAction(perdepartSQL, ref mperdepartrec, true))
                 {
                     return false;
                 }
