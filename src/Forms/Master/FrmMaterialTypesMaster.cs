@@ -54,6 +54,8 @@ namespace ProcessManagement.Forms.Master
         private IOMaterialTypes m_IoMt = null;
         // 編集ロック
         private Boolean m_EditLock = false;
+        // 登録処理失敗フラグ
+        private Boolean m_bEntryError = false;
         // 操作ガイドヘルプフォーム
         private DataEntry.FrmHelp helpfrm = null;
         #endregion
@@ -525,6 +527,10 @@ namespace ProcessManagement.Forms.Master
                 int iDispNo = dgvMaster.FirstDisplayedScrollingRowIndex;
                 // 保存処理
                 this.MateriakTypesMasterDataEntry();
+                if (m_bEntryError)
+                {
+                    return;
+                }
                 
                 // グリッドの再表示
                 if (!DispGridData())
@@ -840,6 +846,7 @@ namespace ProcessManagement.Forms.Master
         {
             try
             {
+                m_bEntryError = true;
                 int index = 0;
                 // 削除フラグ"1"以外の表示している行の連番振りなおし
                 foreach (DataGridViewRow _Row in dgvMaster.Rows)
@@ -925,6 +932,7 @@ namespace ProcessManagement.Forms.Master
                 // The commit is reached only when every row succeeded. An exception skips it and
                 // leaves the work uncommitted until the rollback on close.
                 m_IoMt.commit();
+                m_bEntryError = false;
             }
             catch (System.Exception ex)
             {
