@@ -702,6 +702,7 @@ namespace ProcessManagement.Forms.Master
             try
             {
                 dgv.Rows.Clear();
+                m_DelDataList.Clear();
 
                 // The selected category's code. New rows take their code from here at save time.
                 int tmpDCode = CommonMotions.cnvInt(comboBox1.SelectedValue);
@@ -992,7 +993,8 @@ namespace ProcessManagement.Forms.Master
                 if (col.ColumnIndex != (int)DispColumn.NameString)
                     return;
                 // A key pressed in the name cell of the last row appends one more row for input.
-                dgvMaster.Rows.Add(1);
+                int newIdx = dgvMaster.Rows.Add(1);
+                dgvMaster.Rows[newIdx].Cells[(int)DispColumn.NewFlg].Value = DataRowState.Unchanged;
                 LineReNumbering();
             }
             catch (Exception ex)
