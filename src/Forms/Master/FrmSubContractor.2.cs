@@ -231,12 +231,12 @@ namespace ProcessManagement.Forms.Master
                 }
 
                 StringBuilder Condition = new StringBuilder();
-                // Old mail and delivery rows are removed only when at least one row has an
-                // address. If every row is blank, nothing is deleted or inserted and the stored
-                // rows remain.
-                if (mailList.Count > 0)
+                // Old mail and delivery rows are always removed where the mail grid is in use. If
+                // every row is blank, nothing is inserted afterwards and the company has no stored
+                // rows. Other products have no mail grid, so their stored rows remain.
+                if (ProductDefine.ProductType == (int)ProductDefine.ProductTypeDef.Originals)
                 {
-                    Condition.Append(MailDB.CreatePrimarykeyString(mailList[0].CompanyCode, 0));
+                    Condition.Append(MailDB.CreatePrimarykeyString(m_CompanyCode, 0));
 
                     // The same key condition is used to delete from both tables, and the results
                     // of both deletes are not checked.
