@@ -41,6 +41,9 @@ namespace ProcessManagement.Forms.Master
                 // is made.
                 if (m_CompanyCode == 0)
                 {
+                    ControlLock(true);
+                    m_bChengeAns = false;
+                    SetChangeEvent(true);
                     return;
                 }
 
