@@ -493,6 +493,10 @@ namespace ProcessManagement.Forms.Master
 				{
 					CommonMotions.EntryEndMessage("協力会社工種データ");
 				}
+				else
+				{
+					return;
+				}
 
 				// 再描画
 				if (DispGridData() == false)
@@ -555,11 +559,12 @@ namespace ProcessManagement.Forms.Master
 				return;
 			}
 
-			if (CommonMotions.chkCellBlank(dgvMaster.CurrentRow.Cells[(int)DispColumn.NameString]))
+			if (CommonMotions.chkCellBlank(dgvMaster.CurrentRow.Cells[(int)DispColumn.NameString].Value))
 			{
 				return;
 			}
 
+			bool bChangeAns = m_bChengeAns;
 			bool chkflg = false;
 			// チェックボックスのチェック
 			if (CommonMotions.chkCellBlank(dgvMaster.CurrentRow.Cells[(int)DispColumn.Check].Value) == false)
@@ -575,9 +580,9 @@ namespace ProcessManagement.Forms.Master
 				dgvMaster.CurrentRow.Cells[(int)DispColumn.Check].Value = true;
 			}
 			// Toggling the check cell raises CellValueChanged, which sets the change flag.
-			// Clearing it here keeps a check-box toggle from triggering the unsaved-data prompt on
-			// close.
-			m_bChengeAns = false;
+			// Restoring its earlier value here keeps a check-box toggle from triggering the
+			// unsaved-data prompt on close.
+			m_bChengeAns = bChangeAns;
 		}
 
 		/// <summary>
