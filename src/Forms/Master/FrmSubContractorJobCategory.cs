@@ -483,6 +483,7 @@ namespace ProcessManagement.Forms.Master
                 {
                     CommonMotions.EntryEndMessage("協力会社職種データ");
                 }
+                else { return; }
 
                 if (!DispGridData()) { return; }
 
@@ -535,7 +536,8 @@ namespace ProcessManagement.Forms.Master
         /// <param name="e"></param>
         private void dgvMaster_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (CommonMotions.chkCellBlank(dgvMaster.CurrentRow.Cells[(int)DispColumn.NameString])) { return; }
+            if (CommonMotions.chkCellBlank(dgvMaster.CurrentRow.Cells[(int)DispColumn.NameString].Value)) { return; }
+            bool bChangeAns = m_bChengeAns;
 
             // In multi-select mode a double-click only toggles the row. In single-select mode it
             // picks the row and closes at once.
@@ -562,8 +564,8 @@ namespace ProcessManagement.Forms.Master
                 this.Close();
             }
             // Toggling the check cell goes through CellValueChanged and sets the flag. Selection
-            // is not a data edit, so the flag is cleared.
-            m_bChengeAns = false;
+            // is not a data edit, so the flag gets back its earlier value.
+            m_bChengeAns = bChangeAns;
         }
 
         /// <summary>
