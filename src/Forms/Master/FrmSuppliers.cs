@@ -971,7 +971,8 @@ namespace ProcessManagement.Forms.Master
             {
                 // エラーログ記録
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
-
+                io.rollback();
+                return false;
             }
             finally
             {
