@@ -223,6 +223,18 @@ namespace ProcessManagement.Forms.SubForms
         }
 
         /// <summary>
+        /// 行動予定欄の変更イベント.
+        /// </summary>
+        /// <param name="sender">sender</param>
+        /// <param name="e">e</param>
+        private void ActionText_TextChanged(object sender, EventArgs e)
+        {
+            //初期表示中はパス
+            if (m_bInitFlg == true) { return; }
+            m_bChengeAns = true;
+        }
+
+        /// <summary>
         /// 年度の変更イベント.
         /// </summary>
         /// <param name="sender">sender</param>
@@ -402,6 +414,7 @@ namespace ProcessManagement.Forms.SubForms
                         m_ActionText[iCol + (iRow * 7)].TextAlign = HorizontalAlignment.Left;
                         m_ActionText[iCol + (iRow * 7)].Size = new System.Drawing.Size(94, 48);
                         m_ActionText[iCol + (iRow * 7)].Visible = false;
+                        m_ActionText[iCol + (iRow * 7)].TextChanged += new EventHandler(ActionText_TextChanged);
 
                         //テーブルに行動予定欄を追加
                         CalenderTableLayout.Controls.Add(
