@@ -214,7 +214,7 @@ namespace ProcessManagement.Forms.SubForms
 
 				sb.Append(" Where");
 				sb.AppendFormat(" A.ConstructionCode = {0}", ConstructionCode);
-				sb.Append(" Order By C.SeqNo");
+				sb.Append(" Order By B.SeqNo");
 
 				ArrayList retList = new ArrayList();
 				if ( !wrIoSqlData.ExecuteReader( sb.ToString(), ref retList, true ) )
