@@ -112,7 +112,7 @@ namespace ProcessManagement.Forms.SubForms
         /// </summary>
         public string ComponentName
         {
-            // Set only by a header click in single-select mode.
+            // Set only by clicking an item row in single-select mode.
             get { return m_ComponentName; }
         }
         /// <summary>
@@ -231,10 +231,11 @@ namespace ProcessManagement.Forms.SubForms
                     // 未登録の場合は出力リストに追加
                     if (blEntry == false)
                     {
-                        // Grid rows were added in m_ciList order, so iCnt is the index of this
-                        // row's item. Codes already in the input list are never returned again,
-                        // even when the user ticks them.
-                        m_ComponentArray_Output.Add(m_ciList[iCnt]);
+                        // The row's item is found in m_ciList by its code, as rows can be moved.
+                        // Codes already in the input list are never returned again, even when the
+                        // user ticks them.
+                        int iCode = CommonMotions.cnvInt(dRow.Cells[(int)DispGridColumn.StructureCode].Value);
+                        m_ComponentArray_Output.Add(m_ciList.Find(c => c.ComponentCode == iCode));
                     }
                 }
                 iCnt++;
@@ -260,16 +261,16 @@ namespace ProcessManagement.Forms.SubForms
             }
 
             // 構成キー、名称をクリックら選択出力
-            if ((e.ColumnIndex != (int)DispGridColumn.sCheck) && (e.RowIndex == -1))
+            if ((e.ColumnIndex >= 0) && (e.ColumnIndex != (int)DispGridColumn.sCheck) && (e.RowIndex >= 0))
             {
                 // 複数選択を認めない場合、選択構成キーのコード内容を出力し
                 // 画面終了する
-                if (m_MultiSelect == false)
+                if (m_MultiSelect == false && BlanckRowCheck(dgvMaster.Rows[e.RowIndex]))
                 {
                     // 現在行の構成コードを保持
-                    m_ComponentCode = CommonMotions.cnvInt(dgvMaster.CurrentRow.Cells[(int)DispGridColumn.StructureCode].Value);
+                    m_ComponentCode = CommonMotions.cnvInt(dgvMaster.Rows[e.RowIndex].Cells[(int)DispGridColumn.StructureCode].Value);
                     // 現在行の構成名称を保持
-                    m_ComponentName = CommonMotions.cnvString(dgvMaster.CurrentRow.Cells[(int)DispGridColumn.NameString].Value);
+                    m_ComponentName = CommonMotions.cnvString(dgvMaster.Rows[e.RowIndex].Cells[(int)DispGridColumn.NameString].Value);
                     // 終了ボタン区分にOKを設定
                     m_EndButton =DialogResult.OK;
                     // 画面終了
