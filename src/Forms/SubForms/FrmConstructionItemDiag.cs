@@ -203,7 +203,7 @@ namespace ProcessManagement.Forms.SubForms
 
             m_ItemCollection.Clear();
 
-            // Row i is taken to match m_ciList[i], the order rows were added in ItemListDisplay.
+            // Each row is matched to its m_ciList item by the hidden key, as rows can be moved.
             // Blank padding rows come after the data rows and are skipped.
             for (int i = 0; i < dgvMaster.Rows.Count; i++)
             {
@@ -214,7 +214,8 @@ namespace ProcessManagement.Forms.SubForms
                 // returned.
                 if (row.Cells[(int)DispGridColumn.sCheck].ReadOnly) continue;
                 // 中項目リスト追加
-                m_ItemCollection.Add(m_ciList[i]);
+                int key = CommonMotions.cnvInt(row.Cells[(int)DispGridColumn.ItemKey].Value);
+                m_ItemCollection.Add(m_ciList.Find(c => CommonMotions.cnvInt(c.ItemCode) == key));
             }
             
             m_EndButton = DialogResult.OK;
