@@ -63,8 +63,8 @@ namespace ProcessManagement.Forms.SubForms
         private DialogResult m_EndButton;
 
         /// <summary>
-        /// Holds the sub-items in the order they were added to the grid. btnSelect_Click reads it
-        /// by grid row index.
+        /// Holds the sub-items in the order they were added to the grid. btnSelect_Click looks
+        /// entries up by the spec key shown in each grid row.
         /// </summary>
         private List<ConstructionSpecMaster> m_csList;
         private List<double> m_csPriceList;
@@ -152,9 +152,8 @@ namespace ProcessManagement.Forms.SubForms
             this.m_SpecCollection.Clear();
             this.m_UnitPriceArray.Clear();
 
-            // lc counts every grid row, padding rows included, so it stays equal to the row index
-            // used for m_csList. Padding rows are added after all data rows, and BlanckRowCheck
-            // skips them before m_csList is indexed.
+            // lc counts every grid row, padding rows included. Entries of m_csList are found by
+            // the row's spec key, and BlanckRowCheck skips padding rows before the lookup.
             int lc = 0;
             foreach (DataGridViewRow row in this.dgvMaster.Rows)
             {
@@ -164,7 +163,7 @@ namespace ProcessManagement.Forms.SubForms
                     // only write bools to it, so the cast to bool holds for them.
                     if ((bool)row.Cells[(int)DispGridColumn.sCheck].Value == true)
                     {
-                        this.m_SpecCollection.Add(this.m_csList[lc]);
+                        this.m_SpecCollection.Add(this.m_csList.Find(x => CommonMotions.cnvString(x.SpecCode) == CommonMotions.cnvString(row.Cells[(int)DispGridColumn.SpecKey].Value)));
                     }
                 }
 
