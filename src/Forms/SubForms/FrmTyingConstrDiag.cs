@@ -150,6 +150,10 @@ namespace ProcessManagement.Forms.SubForms
         private void btnSelect_Click(object sender, EventArgs e)
         {
             DataGridViewRow cells = dgvMaster.CurrentRow;
+            if (!BlanckRowCheck(cells))
+            {
+                return;
+            }
             m_ConstructionCode = CommonMotions.cnvInt(cells.Cells[(int)GridColumn.ConstructionCode].Value); 
 
             m_EndButton = DialogResult.OK;
