@@ -507,6 +507,7 @@ namespace ProcessManagement.Forms.SubForms
 
                 // 画面の受注金額保持
                 m_OrdersDecisionPrice = CommonMotions.cnvInt(textBox001.Text);
+                m_OrdersDecisionPriceInTax = CommonMotions.cnvInt(textBox002.Text);
 
                 return true;
             }
