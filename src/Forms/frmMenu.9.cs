@@ -270,7 +270,7 @@ namespace ProcessManagement.Forms
                 int _RecordNumber = CommonMotions.cnvInt(_CurrentRow.Cells[0].Value);
                 int _BranchNumber = CommonMotions.cnvInt(_CurrentRow.Cells[1].Value);
                 //担当者
-                int _KeyPersonCode = CommonMotions.cnvInt(_CurrentRow.Cells[6].Value);
+                int _KeyPersonCode = CommonMotions.cnvInt(_CurrentRow.Cells[7].Value);
 
                 //アクセス権限チェック
                 if (!ClsMessageBoradAccess.MessageReadPermission
@@ -755,7 +755,16 @@ namespace ProcessManagement.Forms
                 // written out here.
                 if (strTerger.Length > 0)
                 {
-                    SetMessageBoardGrid(pWorkRow, exeflg, strTerger.ToString());
+                    bool blLastDisp = !(exeflg == (int)CommonDefine.DispType.News
+                        && pWorkRow.LinkType == (int)CommonDefine.LinkType.Construction
+                        && CommonMotions.LoginUserSecurity.SecRange == CommonDefine.SecurityRangeList[sel_idx].Key
+                        && pWorkRow.BackColor.Equals(backColor)
+                        && !LstTerger.Contains(CommonMotions.LoginUserData.PersonCode)
+                        && pWorkRow.FromCode != CommonMotions.LoginUserData.PersonCode);
+                    if (blLastDisp)
+                    {
+                        SetMessageBoardGrid(pWorkRow, exeflg, strTerger.ToString());
+                    }
                 }
                 _TmpProgressBar.Value = _TmpProgressBar.Maximum;
                 _TmpProgressBar.Update();
