@@ -135,6 +135,28 @@ namespace ProcessManagement.Tests
         }
     
         [Fact]
+        public void PersonWithoutConstructionsMovesToAnotherDepartment()
+        {
+            TestDatabase.Execute("DELETE FROM DepartmentMaster WHERE DepartmentCode = 2");
+            Assert.True(new IOMDepartment().InsertAction(new System.Collections.Generic.List<DepartmentMaster> { new DepartmentMaster { DepartmentCode = 2, DisplayOrder = 2, DepartmentString = "営業部", StartDate = new DateTime(2000, 1, 1), CompDate = new DateTime(9999, 12, 31) } }));
+            try
+            {
+                FrmPersonInCharge frm = Open();
+                int code = Add(frm, "山田", "一郎", "ヤマダ", "イチロウ");
+                Select(frm, code);
+                Part7Ui.Get<ComboBox>(frm, "cmbDepartment").SelectedValue = 2;
+                Type(frm, "txtInput13", DateTime.Today.ToString("yyyy/MM/dd"));
+                Part7Ui.Click(frm, "BtnDepartMentAdd_Click");
+                Assert.DoesNotContain("登録エラー", Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click")));
+                Assert.Equal(2, CommonMotions.cnvInt(Row("SELECT DepartmentCode FROM PersonInChargeMaster WHERE PersonCode = {0}", code)[0]));
+            }
+            finally
+            {
+                TestDatabase.Execute("DELETE FROM DepartmentMaster WHERE DepartmentCode = 2");
+            }
+        }
+
+        [Fact]
         public void EntryNeedsADepartmentAndDeletionARetirementDate()
         {
             FrmPersonInCharge frm = Open();
