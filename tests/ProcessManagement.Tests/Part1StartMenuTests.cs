@@ -315,6 +315,26 @@ namespace ProcessManagement.Tests
             Assert.Equal((int)AttendanceDailyData.WorkKindFlgDef.PaidHolidays, saved[1].WorkKindFlg);
         }
 
+        /// <summary>The day after the business year closes, the start's daily job writes the closing periods of the year that begins.</summary>
+        [Fact]
+        public void StartJob_WritesTheClosingPeriodsOfTheNewYear()
+        {
+            int first = CommonMotions.cnvInt(DateTime.Today.ToString("yyyyMM"));
+            TestDatabase.Execute("UPDATE SystemMaster SET BusinessCompDate = CURDATE() - INTERVAL 1 DAY WHERE SystemCode = 1");
+            try
+            {
+                Call(new ClsSystemOnceExecute(), "CreateClosingDateofMonth");
+                ClosingDateOfMonth period = new ClosingDateOfMonth();
+                Assert.True(new IOClosingDateOfMonth().SelectAction(new IOClosingDateOfMonth().CreatePrimarykeyString(first, 0), ref period));
+                Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 25), period.StartDate.Date);
+            }
+            finally
+            {
+                TestDatabase.Execute("UPDATE SystemMaster SET BusinessCompDate = MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL 1 YEAR - INTERVAL 1 DAY WHERE SystemCode = 1");
+                TestDatabase.Execute(string.Format("DELETE FROM ClosingDateOfMonth WHERE TargetDate >= {0} AND TargetDate < {1}", first, first + 100));
+            }
+        }
+
         [Fact]
         public void RequestPrint_NumbersTheInvoiceAndMarksTheRequests()
         {
