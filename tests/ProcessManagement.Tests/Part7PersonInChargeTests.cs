@@ -135,6 +135,20 @@ namespace ProcessManagement.Tests
         }
     
         [Fact]
+        public void ARaiseFromNextMonthLeavesTheCurrentSalaryInTheMaster()
+        {
+            FrmPersonInCharge frm = Open();
+            int code = Add(frm, "山田", "一郎", "ヤマダ", "イチロウ");
+            Select(frm, code);
+            Type(frm, "txtInput10", DateTime.Today.AddMonths(1).ToString("yyyy/MM/01"));
+            Type(frm, "txtInput6", "400000", "txtInputSalary_Validated");
+            Part7Ui.Click(frm, "btnSalaryAdd_Click");
+            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click"));
+            Assert.Equal(2L, Convert.ToInt64(Row("SELECT COUNT(*) FROM PersonSalaryMaster WHERE PersonCode = {0}", code)[0]));
+            Assert.Equal(300000, CommonMotions.cnvInt(Row("SELECT MonthlySalary FROM PersonInChargeMaster WHERE PersonCode = {0}", code)[0]));
+        }
+
+        [Fact]
         public void PersonWithoutConstructionsMovesToAnotherDepartment()
         {
             TestDatabase.Execute("DELETE FROM DepartmentMaster WHERE DepartmentCode = 2");
