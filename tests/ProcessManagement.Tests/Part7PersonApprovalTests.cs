@@ -93,6 +93,16 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void ApprovedLeaveEndingEarlierInItsDayThanItStartedHasARecordOnItsLastDay()
+        {
+            Notice(Leave, 2, 1);
+            TestDatabase.Execute(string.Format("UPDATE AttendanceNotice SET FromDate = '{0:yyyy-MM-dd} 13:00', ToDate = '{1:yyyy-MM-dd} 12:00' WHERE PersonCode = {2}", Day, Day.AddDays(2), Applicant));
+            ApplyAndApprove(Leave);
+
+            Assert.Equal(1L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0} AND DATE(AttendanceDate) = '{1:yyyy-MM-dd}'", Applicant, Day.AddDays(2)))));
+        }
+
+        [Fact]
         public void ApprovedOvertimeIsRecordedAsOvertime()
         {
             Notice(Overtime, 0);
