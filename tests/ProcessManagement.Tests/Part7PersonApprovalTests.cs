@@ -137,6 +137,18 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void RejectingALeaveLargerThanBothBalancesGivesBackExactlyWhatItTook()
+        {
+            TestDatabase.Execute(string.Format("UPDATE PersonInChargeMaster SET PaidVacationDays = 1, PaidVacationDaysPrev = 0 WHERE PersonCode = {0}", Applicant));
+            Notice(Leave, 2, 1);
+            ApplyAndApprove(Leave);
+            Part7Ui.Answer(() => Part7Ui.Click(Open(2, Leave), "btnNotApproval_Click"));
+
+            object[] man = (object[])Part7Ui.Query(string.Format("SELECT PaidVacationDays, PaidVacationDaysPrev FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))[0];
+            Assert.Equal(new[] { 1m, 0m }, new[] { Convert.ToDecimal(man[0]), Convert.ToDecimal(man[1]) });
+        }
+
+        [Fact]
         public void TargetDataOfAPaymentApplicationOpensThePaymentListAndOfAnAttendanceBookTheAttendanceList()
         {
             foreach (int code in new[] { 11, 12, Attendance })
