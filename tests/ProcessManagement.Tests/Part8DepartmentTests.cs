@@ -54,6 +54,8 @@ namespace ProcessManagement.Tests
             P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
             Assert.Equal("コピー用紙", P8.Scalar("SELECT PaymentContent" + key));
 
+            // the save shows the stored lines again
+            row = dgv.Rows[0];
             // a changed line removed with 行削除 is deleted on save
             row.Cells[11].Value = "取消";
             dgv.CurrentCell = row.Cells[5];
