@@ -66,6 +66,42 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void SavedLineIsStoredOnceAndANewLineDeletedBeforeSavingIsNotStored()
+        {
+            TestDatabase.Initialize();
+            TestDatabase.Execute("DELETE FROM CostDataOfDepartment WHERE DepartmentCode = 1");
+            TestDatabase.Execute("INSERT IGNORE INTO PersonInChargeMaster (PersonCode, PersonName, DepartmentCode, LedgerFlg) VALUES (801, '試験社員', 1, 1)");
+            FrmDepCost f = P8.Open(new FrmDepCost());
+            int period = (int)P8.Get<NumericUpDown>(f, "numUDConstPro").Value;
+            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            P8.Pump();
+            DataGridViewEX dgv = P8.Get<DataGridViewEX>(f, "dgvMaster");
+            string day = CommonMotions.GetOpeningEndDate(period, true).AddDays(3).ToString("yyyy/MM/dd");
+            Action<int, string> enter = (i, shop) =>
+            {
+                DataGridViewRow row = dgv.Rows[i];
+                dgv.CurrentCell = row.Cells[5];
+                row.Cells[1].Value = day;
+                row.Cells[3].Value = shop;
+                row.Cells[4].Value = "事務用品";
+                row.Cells[9].Value = "1,000";
+                row.Cells[10].Value = "1,100";
+                P8.Call(f, "dgvMaster_CellContentClick", dgv, new DataGridViewCellEventArgs(5, i));
+            };
+            enter(0, "試験文具店");
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+
+            // a second line is entered and removed with 行削除, then the screen is saved again
+            enter(1, "取消文具店");
+            P8.Click(f, "btnLineDel_Click");
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+
+            string key = " FROM CostDataOfDepartment WHERE DepartmentCode = 1 AND ConstrYear = " + period;
+            Assert.Equal("試験文具店", P8.Scalar("SELECT GROUP_CONCAT(SuppliersName)" + key));
+            P8.Close(f);
+        }
+
+        [Fact]
         public void ExpensesListShowsTheDepartmentsOrderAmountOfItsLedgerPerson()
         {
             TestDatabase.Initialize();
