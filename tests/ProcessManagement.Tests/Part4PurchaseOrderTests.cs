@@ -262,6 +262,31 @@ namespace ProcessManagement.Tests
             list.Close();
         }
 
+        /// <summary>A click on 選択 ticks an ordered company's line, but not a line set out of ordering.</summary>
+        [Fact]
+        public void OrderListTicksALineOnClickButNotOneOutOfOrdering()
+        {
+            P4.Login();
+            P4.Construction(Code, "発注テスト工事");
+            P4.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
+            TestDatabase.Execute("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES (403, 403, 'P4対象外会社')");
+            P4.FixDates("SubContractorMaster", "CompanyCode = 403");
+            TestDatabase.Execute(string.Format("UPDATE ConstructionLedgerDetail SET CompanyCode = 403, CompanyName = 'P4対象外会社', PurchaseOrderFlg = 9 WHERE ConstructionCode = {0} AND LineCount = 2", Code));
+            FrmOrderEntryList list = new FrmOrderEntryList { ConstructionCode = Code, OrderFrm = new FrmPurchaseOrderEntry() };
+            P4.Process(9, Code);
+            list.Show();
+            DataGridViewEX grid = P4.Get<DataGridViewEX>(list, "dgvAllDisplay");
+            P4.Wait(() => grid.Rows.Count > 0);
+
+            foreach (int company in new[] { 401, 403 })
+            {
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells[10].Value ?? 0) == company);
+                P4.Call(list, "dgvAllDisplay_CellClick", grid, new DataGridViewCellEventArgs(8, row.Index));
+                Assert.Equal(company == 401, row.Cells[8].Value);
+            }
+            list.Close();
+        }
+
         [Fact]
         public void StatusNumbersEachConstructionListsItsApprovedOrdersAndOpensTheChosenOne()
         {
