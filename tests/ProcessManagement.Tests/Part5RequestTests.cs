@@ -134,6 +134,26 @@ namespace ProcessManagement.Tests
             return CommonMotions.cnvInt(Part5Data.Row(string.Format("SELECT RequestNo FROM RequestHead WHERE ReqConstructionCode = {0}", Part5Data.Code))[0]);
         }
 
+        [Fact]
+        public void SavedRequestMovedToAnotherMonthIsNumberedInThatMonthWithItsLines()
+        {
+            FrmRequestInput frm = Part5Data.OpenRequestInput();
+            Part5Data.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "500000");
+            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            frm.Close();
+
+            frm = Part5Data.OpenRequestInput();
+            DateTime next = DateTime.Today.AddMonths(1);
+            Part5Data.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, BillingDateRow, next.ToString("yyyy/MM/dd"));
+            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            int month = CommonMotions.cnvInt(next.ToString("yyyyMM"));
+            object[] head = Part5Data.Row(string.Format("SELECT RequestNo, RequestMonth FROM RequestHead WHERE ReqConstructionCode = {0}", Part5Data.Code));
+            Assert.Equal(month, CommonMotions.cnvInt(head[0]) / 1000);
+            Assert.Equal(month, CommonMotions.cnvInt(head[1]));
+            Assert.Equal(500000L, Convert.ToInt64(Part5Data.Row(string.Format("SELECT RequestAmount0 FROM RequestData WHERE RequestNo = {0}", head[0]))[0]));
+            frm.Close();
+        }
+
         private static List<string> CancelRequest(FrmRequestInput frm)
         {
             return Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDelRequest_Click"), fill: f =>
