@@ -83,6 +83,14 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void ApprovalStatusListsTheConstructionForAUserLimitedToTheDepartment()
+        {
+            CommonMotions.LoginUserSecurity.SecRange = CommonDefine.SecurityRangeList[2].Key;
+            FrmReqApprovalStatus frm = Open(ClsExcute.ProcessExecuteNo.RequestStatus, new FrmReqApprovalStatus());
+            Assert.Equal(Part5Data.Code, CommonMotions.cnvInt(Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0].Cells[8].Value));
+        }
+
+        [Fact]
         public void BillingStatusListsThePrintedRequestsOfItsBillingKindOnly()
         {
             Assert.True(new IOInvoiceData().InsertAction(new InvoiceData { InvoiceNo = 99502, OrderersDivision = 9, OrderersCode = 5, RequestMonth = m_RequestNo / 1000, SeqNo = 1, RequestDate = DateTime.Today, RequestName = "発注者商事", TotalAmount = 330000, TaxAmount = 30000 }));
