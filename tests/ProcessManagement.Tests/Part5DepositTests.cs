@@ -93,6 +93,24 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void DepositDateTypedAsMonthAndDayIsSavedInThisYear()
+        {
+            FrmSelectPayment frm = OpenPaymentConfirmation();
+            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster");
+            grid.CurrentCell = grid[20, RequestRow];
+            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDeposit_Click"), fill: f =>
+            {
+                if (!(f is FrmEntryDeposit)) return false;
+                DataGridView dep = Part7Ui.Get<DataGridViewEX>(f, "dgv1");
+                Part5Data.Type(dep, 5, 0, DateTime.Today.ToString("MMdd"));
+                Part5Data.Type(dep, 6, 0, "330000");
+                f.BeginInvoke((Action)(() => Part7Ui.Click(f, "btnAccept_Click")));
+                return true;
+            });
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Part7Ui.Scalar("SELECT DepositDate FROM DepositData WHERE OrderersDivision = 9 AND OrderersCode = 5")));
+        }
+
+        [Fact]
         public void ChosenDepositClearsTheRequestAndIsPostedToTheLedger()
         {
             Assert.True(new IODepositData().InsertAction(new DepositData { OrderersDivision = 9, OrderersCode = 5, TargetDate = m_Month, SeqNo = 1, BusinessPeriod = 1, DepositDate = DateTime.Today, DepositAmount = 330000, DepositAmountCash = 330000, RemainingClearing = 330000, DepositPersonCode = 1 }));
