@@ -129,6 +129,25 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void LentCountIsLoweredWhileTheWholeStockIsOut()
+        {
+            Materials();
+            FrmMaterialReserveEntry frm = OpenReserve();
+            SelectItem(frm, 4902);
+            DataGridViewEX grid = P4.Get<DataGridViewEX>(frm, "dgvMaster");
+            grid.Rows[0].Cells[9].Value = "5";
+            grid.Rows[0].Cells[12].Value = DateTime.Today.AddDays(7).ToString("yyyy/MM/dd");
+            P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+
+            Part5Data.Type(grid, 9, 0, "3");
+            List<string> boxes = P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+            Assert.DoesNotContain(boxes, b => b.Contains("割当可能数を超えて"));
+            Assert.Equal(3, Convert.ToInt32(P4.Scalar(string.Format("SELECT RentCount FROM ConstructionMaterialInfo WHERE ConstructionCode = {0}", Code))));
+            Assert.Equal(2, Convert.ToInt32(P4.Scalar("SELECT RentCount FROM MaterialInfo WHERE MaterialItemCode = 4902")));
+            P4.Drive(() => frm.Close());
+        }
+
+        [Fact]
         public void MaterialsListShowsTheConstructionAndOpensLending()
         {
             Materials();
