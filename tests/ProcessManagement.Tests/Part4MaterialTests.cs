@@ -129,6 +129,27 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void NegativeReturnCountIsRefused()
+        {
+            Materials();
+            FrmMaterialReserveEntry frm = OpenReserve();
+            SelectItem(frm, 4902);
+            DataGridViewRow row = P4.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0];
+            row.Cells[9].Value = "5";
+            row.Cells[12].Value = DateTime.Today.AddDays(7).ToString("yyyy/MM/dd");
+            P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+            P4.Drive(() => frm.Close());
+            P4.Process(27, Code);
+            FrmMaterialReturnEntry ret = new FrmMaterialReturnEntry { ConstructionCode = Code };
+            ret.Show();
+            P4.Get<DataGridViewEX>(ret, "dgvMaster").Rows[0].Cells[12].Value = "-1";
+            List<string> boxes = P4.Drive(() => P4.Get<Button>(ret, "btnDataEntry").PerformClick());
+            Assert.Contains(boxes, b => b.Contains("整数値を入力してください"));
+            Assert.Equal(0, Convert.ToInt32(P4.Scalar(string.Format("SELECT RepayCount FROM ConstructionMaterialInfo WHERE ConstructionCode = {0}", Code))));
+            P4.Drive(() => ret.Close());
+        }
+
+        [Fact]
         public void LentCountIsLoweredWhileTheWholeStockIsOut()
         {
             Materials();
