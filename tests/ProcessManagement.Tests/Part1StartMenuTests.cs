@@ -446,5 +446,37 @@ namespace ProcessManagement.Tests
                 TestDatabase.Execute("DELETE FROM DepartmentMaster WHERE DepartmentCode = 2");
             }
         }
+
+        /// <summary>Two months' applications of one person, kind and number, made the same day, are two rows of the 個人承認 tab, each with its own approvers.</summary>
+        [Fact]
+        public void MenuPersonApprovals_ListTwoMonthsOfOneKindAndNumberAsTwoApplications()
+        {
+            TestDatabase.Initialize();
+            Part7Ui.Person(2, "承認　太郎");
+            Part7Ui.Route(20, 2, 1);
+            TestDatabase.Execute("DELETE FROM PersonApproval WHERE PersonCode = 1 AND ApprovalCode = 20");
+            foreach (int month in new[] { 202404, 202405 })
+                TestDatabase.Execute("INSERT INTO PersonApproval (PersonCode, ApprovalCode, OrderDate, OrderNo, SeqNo, PersonCodeApproval, PetitionApprovalDate, ApprovalStatus, EntryDate, UpdateDate)"
+                    + " VALUES (1, 20, " + month + ", 1, 1, 1, CURDATE(), 0, NOW(), NOW())");
+            try
+            {
+                using (FrmMenu menu = new FrmMenu("/NOCHECK"))
+                {
+                    Field(menu, "m_CheckProc", new ClsSystemOnceExecute());
+                    Call(menu, "SetInitObject");
+                    Call(menu, "DispPersonApp");
+                    DataGridView dgv = (DataGridView)Field(menu, "dgvPersonApp");
+                    Assert.Equal(new[] { "202405:2", "202404:2" }, dgv.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[2].Value) == "20")
+                        .Select(r => r.Cells[3].Value + ":" + r.Cells.Cast<DataGridViewCell>().Skip(13).Count(c => Convert.ToString(c.Value).Length > 0)).ToArray());
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute("DELETE FROM PersonApproval WHERE PersonCode = 1 AND ApprovalCode = 20");
+                TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode = 20 AND DepartmentCode = 1");
+                foreach (string t in new[] { "PersonInChargeMaster", "ChgChargeDep", "PersonDepartmentMaster" })
+                    TestDatabase.Execute("DELETE FROM " + t + " WHERE PersonCode = 2");
+            }
+        }
     }
 }
