@@ -63,5 +63,26 @@ namespace ProcessManagement.Tests
             P8.Drive(() => P8.Click(f, "btnDataDelete_Click"));
             Assert.Equal(0, P8.Count("FROM HolidayCalenderMaster WHERE Holiday = '" + holiday.ToString("yyyy-MM-dd") + "'"));
         }
+
+        /// <summary>A day toggled and not saved is asked about when the screen closes; once saved, the screen closes without that question.</summary>
+        [Fact]
+        public void HolidayCalendarAsksBeforeClosingOnAnUnsavedDayOnly()
+        {
+            TestDatabase.Initialize();
+            FrmCalendar f = P8.Open(new FrmCalendar());
+            int yearMonth;
+            Label day = FirstWorkingDay(f, out yearMonth);
+            DateTime holiday = new DateTime(yearMonth / 100, yearMonth % 100, int.Parse(day.Text));
+            P8.Call(f, "lblDayData_DoubleClick", day, EventArgs.Empty);
+            System.Collections.Generic.List<string> closing = P8.Drive(() => f.Close(), DialogResult.No);
+            Assert.Single(closing);
+            Assert.False(f.IsDisposed);
+
+            System.Collections.Generic.List<string> saving = P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, P8.Count("FROM HolidayCalenderMaster WHERE Holiday = '" + holiday.ToString("yyyy-MM-dd") + "'"));
+            Assert.Equal(2, saving.Count);
+            f.Dispose();
+            TestDatabase.Execute("DELETE FROM HolidayCalenderMaster WHERE Holiday = '" + holiday.ToString("yyyy-MM-dd") + "'");
+        }
     }
 }
