@@ -478,5 +478,23 @@ namespace ProcessManagement.Tests
                     TestDatabase.Execute("DELETE FROM " + t + " WHERE PersonCode = 2");
             }
         }
+
+        /// <summary>Two received constructions of one department with the same price both count in the 工事案件 order total.</summary>
+        [Fact]
+        public void MenuOrderTotal_CountsTwoConstructionsWithTheSameDepartmentAndPrice()
+        {
+            SeedConstructions();
+            using (FrmMenu menu = new FrmMenu("/NOCHECK"))
+            {
+                Field(menu, "m_CheckProc", new ClsSystemOnceExecute());
+                Call(menu, "SetInitObject");
+                Label total = (Label)Field(menu, "lblTotal03");
+                Func<long> shown = () => { Call(menu, "ConstructionTotalCalc"); return CommonMotions.cnvLong(total.Text.Trim('\\', '-')); };
+                long before = shown();
+                TestDatabase.Execute(string.Format("UPDATE ConstructionBaseInfo SET ConstructionStatusFlg = 4, ConstrDepCode = 1, OrdersDecisionPrice = 1200000, {0} = {1} WHERE ConstructionCode IN ({2}, {3})",
+                    CommonMotions.BasePeriodYear() ? "ConstructionPeriod" : "ConstructionYear", ((NumericUpDown)Field(menu, "numUDConstPro")).Value, s_Code, s_Code + 1));
+                Assert.Equal(before + 2400000, shown());
+            }
+        }
     }
 }
