@@ -187,6 +187,22 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void QualificationTypedIntoTheRowAppendedFromTheLastRowIsSaved()
+        {
+            TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode = 98");
+            TestDatabase.Execute("INSERT INTO QualificationMaster (DCode, QCode, Qualification, DisplayOrder) VALUES (98, 0, '試験分類末', 98)");
+            FrmQualification f = P8.Open(new FrmQualification());
+            P8.Get<ComboBox>(f, "comboBox1").SelectedValue = 98;
+            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[3];
+            P8.Call(f, "GridLastLine");
+            dgv.Rows[dgv.Rows.Count - 1].Cells[3].Value = "試験末尾行";
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, P8.Count("FROM QualificationMaster WHERE DCode = 98 AND QCode > 0 AND Qualification = '試験末尾行'"));
+            P8.Close(f);
+        }
+
+        [Fact]
         public void OrderDivisionsAreAddedRenamedAndDeleted()
         {
             P8.GridMaster(() => P8.Open(new FrmDivision { DivisionCode = (int)ProcessManagement.DataModel.DivisionMaster.DivisionMasterCodeDef.OrderDivision }),
