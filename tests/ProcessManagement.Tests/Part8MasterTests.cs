@@ -203,6 +203,25 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void QualificationDeletionDiscardedBySwitchingTheDivisionIsNotSavedLater()
+        {
+            TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode IN (96, 97)");
+            TestDatabase.Execute("INSERT INTO QualificationMaster (DCode, QCode, Qualification, DisplayOrder) VALUES (96, 0, '試験分類甲', 96), (96, 1, '試験資格甲', 1), (97, 0, '試験分類乙', 97)");
+            FrmQualification f = P8.Open(new FrmQualification());
+            ComboBox combo = P8.Get<ComboBox>(f, "comboBox1");
+            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            combo.SelectedValue = 96;
+            dgv.CurrentCell = dgv.Rows[0].Cells[3];
+            P8.Drive(() => P8.Click(f, "btnLineDelete_Click"));
+            combo.SelectedValue = 97;
+            dgv.Rows[0].Cells[3].Value = "試験資格乙";
+            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, P8.Count("FROM QualificationMaster WHERE DCode = 97 AND QCode > 0 AND DeleteFlg = 0"));
+            Assert.Equal(1, P8.Count("FROM QualificationMaster WHERE DCode = 96 AND QCode = 1 AND DeleteFlg = 0"));
+            P8.Close(f);
+        }
+
+        [Fact]
         public void OrderDivisionsAreAddedRenamedAndDeleted()
         {
             P8.GridMaster(() => P8.Open(new FrmDivision { DivisionCode = (int)ProcessManagement.DataModel.DivisionMaster.DivisionMasterCodeDef.OrderDivision }),
