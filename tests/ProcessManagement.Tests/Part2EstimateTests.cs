@@ -380,6 +380,30 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void PickersReturnTheTickedItemAfterItsRowIsMovedDown()
+        {
+            Part2Ui.SeedConstruction(2024020106);
+            Action<Form, int> moveFirstDownAndPick = (d, code) =>
+            {
+                DataGridView g = Part2Ui.Find<DataGridView>(d, "dgvMaster");
+                g.CurrentCell = g.Rows[0].Cells[2];
+                Part2Ui.Find<Button>(d, "btnDispDown").PerformClick();
+                Part2Ui.Pick(d, code);
+            };
+            using (Part2Ui ui = new Part2Ui())
+            {
+                ui.On("FrmConstructionItemDiag", d => moveFirstDownAndPick(d, 2101));
+                ui.On("FrmComponentDiag", d => moveFirstDownAndPick(d, 2010));
+                var items = new ProcessManagement.Forms.SubForms.FrmConstructionItemDiag { ComponentCode = 2010, ItemCodeArray = new List<int>() };
+                items.ShowDialog();
+                Assert.Equal(new[] { 2101 }, items.ConstructionItem.Select(x => x.ItemCode).ToArray());
+                var components = new ProcessManagement.Forms.SubForms.FrmComponentDiag { ConstrTypeCode = 2001, ComponentInput = new List<int>() };
+                components.ShowDialog();
+                Assert.Equal(new[] { 2010 }, components.ComponentOutPut.Select(x => x.ComponentCode).ToArray());
+            }
+        }
+
+        [Fact]
         public void OrderValueChangeUpdatesTheOrderPriceAndKeepsTheHistory()
         {
             const int code = 2024020107;
