@@ -100,6 +100,38 @@ namespace ProcessManagement.Tests
             P8.Close(f);
         }
 
+        [Fact]
+        public void MailAddressRemovedFromTheMailGridIsDeletedOnSave()
+        {
+            TestDatabase.Initialize();
+            foreach (string table in new[] { "SubContractorMaster", "SubContractorMail", "SubContrMailDelivery" })
+                TestDatabase.Execute("DELETE FROM " + table + " WHERE CompanyCode = 902");
+            TestDatabase.Execute("INSERT INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName, ZipCode, Address1, PhoneNumber) VALUES (902, 902, '試験建設便', '100-0001', '東京都千代田区', '03-1234-5678')");
+            TestDatabase.Execute("INSERT INTO SubContractorMail (CompanyCode, SeqNo, MailAddress) VALUES (902, 1, 'info@example.jp')");
+            TestDatabase.Execute("INSERT INTO SubContrMailDelivery (CompanyCode, SeqNo, MailDelivery) VALUES (902, 1, 1)");
+            int productType = ProcessManagement.Common.ProductDefine.ProductType;
+            ProcessManagement.Common.ProductDefine.ProductType = 0;
+            try
+            {
+                FrmSubContractor f = P8.Open(new FrmSubContractor());
+                DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
+                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == "902").Cells[3];
+                P8.Call(f, "DataSelectRow");
+                DataGridView mail = P8.Get<DataGridView>(f, "dgvMail");
+                Assert.Equal("info@example.jp", mail.Rows[0].Cells[2].Value);
+                mail.CurrentCell = mail.Rows[0].Cells[2];
+                P8.Drive(() => P8.Click(f, "btnMailDel_Click"));
+                P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+                Assert.Equal(0, P8.Count("FROM SubContractorMail WHERE CompanyCode = 902"));
+                Assert.Equal(0, P8.Count("FROM SubContrMailDelivery WHERE CompanyCode = 902"));
+                P8.Close(f);
+            }
+            finally
+            {
+                ProcessManagement.Common.ProductDefine.ProductType = productType;
+            }
+        }
+
         /// <summary>Types the zip code into the address search, searches and accepts.</summary>
         private static void SearchAddress(Form d)
         {
