@@ -315,6 +315,26 @@ namespace ProcessManagement.Tests
             Assert.Equal((int)AttendanceDailyData.WorkKindFlgDef.PaidHolidays, saved[1].WorkKindFlg);
         }
 
+        /// <summary>The day after the business year closes, the start's daily job writes the closing periods of the year that begins.</summary>
+        [Fact]
+        public void StartJob_WritesTheClosingPeriodsOfTheNewYear()
+        {
+            int first = CommonMotions.cnvInt(DateTime.Today.ToString("yyyyMM"));
+            TestDatabase.Execute("UPDATE SystemMaster SET BusinessCompDate = CURDATE() - INTERVAL 1 DAY WHERE SystemCode = 1");
+            try
+            {
+                Call(new ClsSystemOnceExecute(), "CreateClosingDateofMonth");
+                ClosingDateOfMonth period = new ClosingDateOfMonth();
+                Assert.True(new IOClosingDateOfMonth().SelectAction(new IOClosingDateOfMonth().CreatePrimarykeyString(first, 0), ref period));
+                Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 25), period.StartDate.Date);
+            }
+            finally
+            {
+                TestDatabase.Execute("UPDATE SystemMaster SET BusinessCompDate = MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL 1 YEAR - INTERVAL 1 DAY WHERE SystemCode = 1");
+                TestDatabase.Execute(string.Format("DELETE FROM ClosingDateOfMonth WHERE TargetDate >= {0} AND TargetDate < {1}", first, first + 100));
+            }
+        }
+
         [Fact]
         public void RequestPrint_NumbersTheInvoiceAndMarksTheRequests()
         {
@@ -424,6 +444,56 @@ namespace ProcessManagement.Tests
             finally
             {
                 TestDatabase.Execute("DELETE FROM DepartmentMaster WHERE DepartmentCode = 2");
+            }
+        }
+
+        /// <summary>Two months' applications of one person, kind and number, made the same day, are two rows of the 個人承認 tab, each with its own approvers.</summary>
+        [Fact]
+        public void MenuPersonApprovals_ListTwoMonthsOfOneKindAndNumberAsTwoApplications()
+        {
+            TestDatabase.Initialize();
+            Part7Ui.Person(2, "承認　太郎");
+            Part7Ui.Route(20, 2, 1);
+            TestDatabase.Execute("DELETE FROM PersonApproval WHERE PersonCode = 1 AND ApprovalCode = 20");
+            foreach (int month in new[] { 202404, 202405 })
+                TestDatabase.Execute("INSERT INTO PersonApproval (PersonCode, ApprovalCode, OrderDate, OrderNo, SeqNo, PersonCodeApproval, PetitionApprovalDate, ApprovalStatus, EntryDate, UpdateDate)"
+                    + " VALUES (1, 20, " + month + ", 1, 1, 1, CURDATE(), 0, NOW(), NOW())");
+            try
+            {
+                using (FrmMenu menu = new FrmMenu("/NOCHECK"))
+                {
+                    Field(menu, "m_CheckProc", new ClsSystemOnceExecute());
+                    Call(menu, "SetInitObject");
+                    Call(menu, "DispPersonApp");
+                    DataGridView dgv = (DataGridView)Field(menu, "dgvPersonApp");
+                    Assert.Equal(new[] { "202405:2", "202404:2" }, dgv.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[2].Value) == "20")
+                        .Select(r => r.Cells[3].Value + ":" + r.Cells.Cast<DataGridViewCell>().Skip(13).Count(c => Convert.ToString(c.Value).Length > 0)).ToArray());
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute("DELETE FROM PersonApproval WHERE PersonCode = 1 AND ApprovalCode = 20");
+                TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode = 20 AND DepartmentCode = 1");
+                foreach (string t in new[] { "PersonInChargeMaster", "ChgChargeDep", "PersonDepartmentMaster" })
+                    TestDatabase.Execute("DELETE FROM " + t + " WHERE PersonCode = 2");
+            }
+        }
+
+        /// <summary>Two received constructions of one department with the same price both count in the 工事案件 order total.</summary>
+        [Fact]
+        public void MenuOrderTotal_CountsTwoConstructionsWithTheSameDepartmentAndPrice()
+        {
+            SeedConstructions();
+            using (FrmMenu menu = new FrmMenu("/NOCHECK"))
+            {
+                Field(menu, "m_CheckProc", new ClsSystemOnceExecute());
+                Call(menu, "SetInitObject");
+                Label total = (Label)Field(menu, "lblTotal03");
+                Func<long> shown = () => { Call(menu, "ConstructionTotalCalc"); return CommonMotions.cnvLong(total.Text.Trim('\\', '-')); };
+                long before = shown();
+                TestDatabase.Execute(string.Format("UPDATE ConstructionBaseInfo SET ConstructionStatusFlg = 4, ConstrDepCode = 1, OrdersDecisionPrice = 1200000, {0} = {1} WHERE ConstructionCode IN ({2}, {3})",
+                    CommonMotions.BasePeriodYear() ? "ConstructionPeriod" : "ConstructionYear", ((NumericUpDown)Field(menu, "numUDConstPro")).Value, s_Code, s_Code + 1));
+                Assert.Equal(before + 2400000, shown());
             }
         }
     }

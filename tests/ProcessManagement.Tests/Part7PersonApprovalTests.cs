@@ -93,6 +93,16 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void ApprovedLeaveEndingEarlierInItsDayThanItStartedHasARecordOnItsLastDay()
+        {
+            Notice(Leave, 2, 1);
+            TestDatabase.Execute(string.Format("UPDATE AttendanceNotice SET FromDate = '{0:yyyy-MM-dd} 13:00', ToDate = '{1:yyyy-MM-dd} 12:00' WHERE PersonCode = {2}", Day, Day.AddDays(2), Applicant));
+            ApplyAndApprove(Leave);
+
+            Assert.Equal(1L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0} AND DATE(AttendanceDate) = '{1:yyyy-MM-dd}'", Applicant, Day.AddDays(2)))));
+        }
+
+        [Fact]
         public void ApprovedOvertimeIsRecordedAsOvertime()
         {
             Notice(Overtime, 0);
@@ -124,6 +134,18 @@ namespace ProcessManagement.Tests
             Assert.Equal(0L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))));
             Assert.Equal(10m, Convert.ToDecimal(Part7Ui.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
             Assert.Equal(0, CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
+        }
+
+        [Fact]
+        public void RejectingALeaveLargerThanBothBalancesGivesBackExactlyWhatItTook()
+        {
+            TestDatabase.Execute(string.Format("UPDATE PersonInChargeMaster SET PaidVacationDays = 1, PaidVacationDaysPrev = 0 WHERE PersonCode = {0}", Applicant));
+            Notice(Leave, 2, 1);
+            ApplyAndApprove(Leave);
+            Part7Ui.Answer(() => Part7Ui.Click(Open(2, Leave), "btnNotApproval_Click"));
+
+            object[] man = (object[])Part7Ui.Query(string.Format("SELECT PaidVacationDays, PaidVacationDaysPrev FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))[0];
+            Assert.Equal(new[] { 1m, 0m }, new[] { Convert.ToDecimal(man[0]), Convert.ToDecimal(man[1]) });
         }
 
         [Fact]
