@@ -2,7 +2,7 @@ namespace ProcessManagement.Forms.DataEntry
 {
     partial class FrmPurchaseOrderEntry
     {
-        // コントロールの宣言、components と Dispose は FrmPurchaseOrderEntry.cs / FrmPurchaseOrderEntry.8.cs にある
+        // コントロールの宣言、components と Dispose は FrmPurchaseOrderEntry.cs / FrmPurchaseOrderEntry.Approval.cs にある
 
         #region Windows フォーム デザイナで生成されたコード
 
