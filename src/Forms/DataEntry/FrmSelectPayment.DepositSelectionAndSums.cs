@@ -770,7 +770,7 @@ namespace ProcessManagement.Forms.DataEntry
 
 			try
 			{
-				//#7471 応急処置。消費税はキャッシュフローの請求額で表示しないと計算が合わない。
+				// 応急処置。消費税はキャッシュフローの請求額で表示しないと計算が合わない。
 				int TK = 2;
 
 				System.Collections.Generic.IEnumerable<object[]> items =

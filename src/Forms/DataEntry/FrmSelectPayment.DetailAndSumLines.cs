@@ -41,7 +41,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 //工事名
-                //#1181  指定請求書データは工事名が空で表示されています。
+                // 指定請求書データは工事名が空で表示されています。
                 ordererRow.Cells[(int)DispColumn.ConstructionName].Value = request.ConstructionName;
 
                 //請求月度                
@@ -52,7 +52,7 @@ namespace ProcessManagement.Forms.DataEntry
                 //税額
                 SetPrice(ordererRow.Cells, (int)DispColumn.TaxPrice, request.TaxPrice);
 
-                //#1183  輪番請求書データの請求今回金額に変更予定金額が含まれて表示されています。
+                // 輪番請求書データの請求今回金額に変更予定金額が含まれて表示されています。
                 long lBillVal = request.BillPrice + request.TaxPrice;
                 // When the invoice's month is not the selected target month, the previous month's
                 // value is taken off so that only this period's amount shows. For example, a bill

@@ -438,7 +438,7 @@ namespace ProcessManagement.Forms.Master
                     rowdat.Cells[5].Value = InitialSettingComplete(list);
                     rowdat.Cells[6].Value = RegisteredUpdateAvailable(list);
                     // The tooltip holds the bare company name, without the status name.
-                    rowdat.Cells[3].ToolTipText = list.CompanyName;// 20100512 #120 add
+                    rowdat.Cells[3].ToolTipText = list.CompanyName;
                 }
                 // Counts only the real records, taken before the blank padding rows are added.
                 m_initDataCount = work.Count;
