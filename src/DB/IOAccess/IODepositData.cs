@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using System.Text;
-using DalnotroDB = ProcessManagement.DB.Core;
-using MySqlServer = ProcessManagement.DB.MySql;
+using ProcessManagement.DB.Core;
+using ProcessManagement.DB.MySql;
 using MySqlClient = MySql.Data.MySqlClient;
 using ProcessManagement.Common;
 
@@ -14,7 +14,7 @@ namespace ProcessManagement.DB.IOAccess
     /// <summary>
     /// 入金データ：DepositData
     /// </summary>
-    public class IODepositData : MySqlServer.MySqlProcess
+    public class IODepositData : MySqlProcess
     {
         /// <summary>
         /// カラム名の列挙定義
@@ -64,7 +64,7 @@ namespace ProcessManagement.DB.IOAccess
         /// コンストラクタ
         /// </summary>
         public IODepositData() :
-                base(DalnotroDB.DBCommon.Instance.DBConnectString)
+                base(DBCommon.Instance.DBConnectString)
         {
             
         }
