@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
 using log4net;
-using MyCal = ProcessManagement.Common.CommonMotions;
-using MyDM = ProcessManagement.DataModel;
-using MyDBCore = ProcessManagement.DB.Core;
+using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.Core;
 using MySql.Data.MySqlClient;
 
 namespace ProcessManagement.DB.IOAccess
@@ -31,7 +31,7 @@ namespace ProcessManagement.DB.IOAccess
         /// コンストラクター
         /// </summary>
         public IOMPersonSalary()
-            : base(MyDBCore.DBCommon.Instance.DBConnectString)
+            : base(DBCommon.Instance.DBConnectString)
         {
         }
 
@@ -62,7 +62,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">テーブルの情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool SelectAction(string AddSQLString, ref List<MyDM.PersonSalaryMaster> data,
+        public bool SelectAction(string AddSQLString, ref List<PersonSalaryMaster> data,
                                     bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
@@ -80,7 +80,7 @@ namespace ProcessManagement.DB.IOAccess
 
                 foreach (object[] objwrk in arrwkBuf)
                 {
-                    MyDM.PersonSalaryMaster wrk = new MyDM.PersonSalaryMaster();
+                    PersonSalaryMaster wrk = new PersonSalaryMaster();
 
                     Reader2Struct(objwrk, ref wrk);
 
@@ -91,7 +91,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -103,7 +103,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">テーブルの情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool SelectAction(string AddSQLString, ref MyDM.PersonSalaryMaster data,
+        public bool SelectAction(string AddSQLString, ref PersonSalaryMaster data,
                                     bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
@@ -130,7 +130,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -141,7 +141,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">挿入するデータ情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool InsertAction(MyDM.PersonSalaryMaster data,
+        public bool InsertAction(PersonSalaryMaster data,
                                     bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
@@ -177,7 +177,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -187,7 +187,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">挿入するデータ情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool InsertAction(List<MyDM.PersonSalaryMaster> data, bool bConnect = true)
+        public bool InsertAction(List<PersonSalaryMaster> data, bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
             bool bFlg;
@@ -232,7 +232,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -244,7 +244,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">テーブルの情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool UpdateAction(string AddSQLString, MyDM.PersonSalaryMaster data, bool bConnect = true)
+        public bool UpdateAction(string AddSQLString, PersonSalaryMaster data, bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
 
@@ -269,7 +269,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -298,7 +298,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -308,26 +308,26 @@ namespace ProcessManagement.DB.IOAccess
         /// </summary>
         /// <param name="objwrk">入力文字列</param>
         /// <param name="wrk">構造体</param>
-        public void Reader2Struct(object[] objwrk, ref MyDM.PersonSalaryMaster wrk)
+        public void Reader2Struct(object[] objwrk, ref PersonSalaryMaster wrk)
         {
             try
             {
                 wrk.PersonCode = int.Parse(objwrk[0].ToString());
                 wrk.StartDate = DateTime.Parse(objwrk[1].ToString());
-                wrk.MonthlySalary = MyCal.cnvDouble(objwrk[2]);
-                wrk.YearSalary = MyCal.cnvDouble(objwrk[3]);
+                wrk.MonthlySalary = CommonMotions.cnvDouble(objwrk[2]);
+                wrk.YearSalary = CommonMotions.cnvDouble(objwrk[3]);
                 wrk.EntryDate = DateTime.Parse(objwrk[4].ToString());
                 wrk.UpdateDate = DateTime.Parse(objwrk[5].ToString());
             }
             catch (MySqlException e)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}",
-                    MyCal.GetMethodName(2), e.Message);
+                    CommonMotions.GetMethodName(2), e.Message);
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    MyCal.GetMethodName(2), e.Message);
+                    CommonMotions.GetMethodName(2), e.Message);
             }
         }
 
@@ -335,7 +335,7 @@ namespace ProcessManagement.DB.IOAccess
         /// 単価構造体をクリアする
         /// </summary>
         /// <param name="wrk">単価構造体</param>
-        public void ClearStruct(ref MyDM.PersonSalaryMaster wrk)
+        public void ClearStruct(ref PersonSalaryMaster wrk)
         {
             wrk.PersonCode = 0;
             wrk.StartDate = DateTime.MinValue;
@@ -367,7 +367,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strRet.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strRet.ToString());
             }
 
             return strRet.ToString();

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
 using log4net;
-using MyCal = ProcessManagement.Common.CommonMotions;
-using MyDM = ProcessManagement.DataModel;
-using MyDBCore = ProcessManagement.DB.Core;
+using ProcessManagement.Common;
+using ProcessManagement.DataModel;
+using ProcessManagement.DB.Core;
 using MySql.Data.MySqlClient;
 
 namespace ProcessManagement.DB.IOAccess
@@ -37,7 +37,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <summary>
         /// コンストラクター
         /// </summary>
-        public IOMSecurity() : base(MyDBCore.DBCommon.Instance.DBConnectString)
+        public IOMSecurity() : base(DBCommon.Instance.DBConnectString)
         {
         }
 
@@ -81,7 +81,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">テーブルの情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool SelectAction(string AddSQLString, ref List<MyDM.SecurityMaster> data, bool bConnect = true)
+        public bool SelectAction(string AddSQLString, ref List<SecurityMaster> data, bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
             ArrayList arrwkBuf = new ArrayList();
@@ -98,7 +98,7 @@ namespace ProcessManagement.DB.IOAccess
 
                 foreach (object[] objwrk in arrwkBuf)
                 {
-                    MyDM.SecurityMaster wrk = new MyDM.SecurityMaster();
+                    SecurityMaster wrk = new SecurityMaster();
 
                     Reader2Struct(objwrk, ref wrk);
 
@@ -109,7 +109,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("保護区分エラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -121,7 +121,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">テーブルの情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool SelectAction(string AddSQLString, ref MyDM.SecurityMaster data, bool bConnect = true)
+        public bool SelectAction(string AddSQLString, ref SecurityMaster data, bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
             ArrayList arrwkBuf = new ArrayList();
@@ -148,7 +148,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("保護区分エラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -159,7 +159,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="work">挿入するデータ情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool InsertAction(MyDM.SecurityMaster work, bool bConnect = true)
+        public bool InsertAction(SecurityMaster work, bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
 
@@ -197,7 +197,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("保護区分エラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -207,7 +207,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">挿入するデータ情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool InsertAction(List<MyDM.SecurityMaster> data, bool bConnect = true)
+        public bool InsertAction(List<SecurityMaster> data, bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
             bool bFlg;
@@ -254,7 +254,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("保護区分エラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -266,7 +266,7 @@ namespace ProcessManagement.DB.IOAccess
         /// <param name="data">テーブルの情報</param>
         /// <param name="bConnect">True:クローズしない、False:クローズする</param>
         /// <returns>True:正常終了、False:異常終了</returns>
-        public bool UpdateAction(string AddSQLString, MyDM.SecurityMaster data, bool bConnect = true)
+        public bool UpdateAction(string AddSQLString, SecurityMaster data, bool bConnect = true)
         {
             StringBuilder strSQL = new StringBuilder();
 
@@ -293,7 +293,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("保護区分エラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -322,7 +322,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("保護区分エラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -384,7 +384,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
                 return false;
             }
         }
@@ -395,7 +395,7 @@ namespace ProcessManagement.DB.IOAccess
         /// </summary>
         /// <param name="objwrk">入力文字列</param>
         /// <param name="wrk">構造体</param>
-        public void Reader2Struct(object[] objwrk, ref MyDM.SecurityMaster wrk)
+        public void Reader2Struct(object[] objwrk, ref SecurityMaster wrk)
         {
             try
             {
@@ -412,12 +412,12 @@ namespace ProcessManagement.DB.IOAccess
             catch (MySqlException e)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}",
-                    MyCal.GetMethodName(2), e.Message);
+                    CommonMotions.GetMethodName(2), e.Message);
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("保護区分エラー：{0}：{1}",
-                    MyCal.GetMethodName(2), e.Message);
+                    CommonMotions.GetMethodName(2), e.Message);
             }
         }
 
@@ -437,7 +437,7 @@ namespace ProcessManagement.DB.IOAccess
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strRet.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strRet.ToString());
             }
 
             return strRet.ToString();
@@ -466,14 +466,14 @@ namespace ProcessManagement.DB.IOAccess
 
                 object[] objwrk = (object[])arrwkBuf[0];
 
-                iRet = (MyCal.cnvInt(objwrk[0])) + 1;
+                iRet = (CommonMotions.cnvInt(objwrk[0])) + 1;
 
                 return iRet;
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
 
                 return -1;
             }
@@ -502,14 +502,14 @@ namespace ProcessManagement.DB.IOAccess
 
                 object[] objwrk = (object[])arrwkBuf[0];
 
-                iRet = (MyCal.cnvInt(objwrk[0])) + 1;
+                iRet = (CommonMotions.cnvInt(objwrk[0])) + 1;
 
                 return iRet;
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}：{2}",
-                    MyCal.GetMethodName(2), e.Message, strSQL.ToString());
+                    CommonMotions.GetMethodName(2), e.Message, strSQL.ToString());
 
                 return -1;
             }
