@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using ProcessManagement.DataModel;
 using ProcessManagement.Common;
-using SqlEscape = MySql.Data.MySqlClient.MySqlHelper;
+using MySql.Data.MySqlClient;
 
 namespace ProcessManagement.DB.IOAccess
 {
@@ -140,7 +140,7 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.AppendFormat(", {0}", work.MiddleCode.ToString());
                 sbSQL.AppendFormat(", {0}", work.SeqNo.ToString());
                 // The search word is escaped and quoted, and null is stored as empty text.
-                sbSQL.AppendFormat(", '{0}'", SqlEscape.EscapeString(work.SearchWord ?? string.Empty));
+                sbSQL.AppendFormat(", '{0}'", MySqlHelper.EscapeString(work.SearchWord ?? string.Empty));
                 // The DateTime is written with its default ToString, so this relies on a culture
                 // that gives year/month/day with slashes.
                 sbSQL.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", work.EntryDate);
@@ -206,7 +206,7 @@ namespace ProcessManagement.DB.IOAccess
                     sbSQL.AppendFormat("  {0}", work.LargeCode.ToString());
                     sbSQL.AppendFormat(", {0}", work.MiddleCode.ToString());
                     sbSQL.AppendFormat(", {0}", work.SeqNo.ToString());
-                    sbSQL.AppendFormat(", '{0}'", SqlEscape.EscapeString(work.SearchWord ?? string.Empty));
+                    sbSQL.AppendFormat(", '{0}'", MySqlHelper.EscapeString(work.SearchWord ?? string.Empty));
                     sbSQL.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", work.EntryDate);
                     sbSQL.AppendFormat(", STR_TO_DATE('{0}','%Y/%m/%d %H:%i:%s')", work.UpdateDate);
                     sbSQL.Append(")");
@@ -248,7 +248,7 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.AppendFormat(" LargeCode = {0}", data.LargeCode.ToString());
                 sbSQL.AppendFormat(",MiddleCode = {0}", data.MiddleCode.ToString());
                 sbSQL.AppendFormat(",SeqNo = {0}", data.SeqNo.ToString());
-                sbSQL.AppendFormat(",SearchWord = '{0}'", SqlEscape.EscapeString(data.SearchWord ?? string.Empty));
+                sbSQL.AppendFormat(",SearchWord = '{0}'", MySqlHelper.EscapeString(data.SearchWord ?? string.Empty));
                 // UpdateDate always takes the database time; EntryDate is not touched.
                 sbSQL.Append(", UpdateDate = NOW()");
                 // An empty condition updates every row in the table.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using ProcessManagement.DataModel;
 using ProcessManagement.Common;
-using SqlEscape = MySql.Data.MySqlClient.MySqlHelper;
+using MySql.Data.MySqlClient;
 
 namespace ProcessManagement.DB.IOAccess
 {
@@ -163,8 +163,8 @@ namespace ProcessManagement.DB.IOAccess
                     sbSQL.AppendFormat("  {0}", work.LargeCode.ToString());
                     sbSQL.AppendFormat(", {0}", work.MiddleCode.ToString());
                     sbSQL.AppendFormat(", {0}", work.DisplayOrder.ToString());
-                    sbSQL.AppendFormat(", '{0}'", SqlEscape.EscapeString(work.MiddleName ?? string.Empty));
-                    sbSQL.AppendFormat(", '{0}'", SqlEscape.EscapeString(work.CommentText ?? string.Empty));
+                    sbSQL.AppendFormat(", '{0}'", MySqlHelper.EscapeString(work.MiddleName ?? string.Empty));
+                    sbSQL.AppendFormat(", '{0}'", MySqlHelper.EscapeString(work.CommentText ?? string.Empty));
                     sbSQL.AppendFormat(", {0}", work.DeleteFlg.ToString());
                     // The DateTime is put into the text through its default ToString, so
                     // STR_TO_DATE only reads it if the current culture formats dates in
@@ -210,8 +210,8 @@ namespace ProcessManagement.DB.IOAccess
                 sbSQL.AppendFormat(" LargeCode = {0}", data.LargeCode.ToString());
                 sbSQL.AppendFormat(",MiddleCode = {0}", data.MiddleCode.ToString());
                 sbSQL.AppendFormat(",DisplayOrder = {0}", data.DisplayOrder.ToString());
-                sbSQL.AppendFormat(",MiddleName = '{0}'", SqlEscape.EscapeString(data.MiddleName ?? string.Empty));
-                sbSQL.AppendFormat(",CommentText = '{0}'", SqlEscape.EscapeString(data.CommentText ?? string.Empty));
+                sbSQL.AppendFormat(",MiddleName = '{0}'", MySqlHelper.EscapeString(data.MiddleName ?? string.Empty));
+                sbSQL.AppendFormat(",CommentText = '{0}'", MySqlHelper.EscapeString(data.CommentText ?? string.Empty));
                 sbSQL.AppendFormat(",DeleteFlg = {0}", data.DeleteFlg.ToString());
                 // UpdateDate is always set to the database time, whatever the data holds;
                 // EntryDate is left unchanged.
