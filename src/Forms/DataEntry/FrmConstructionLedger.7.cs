@@ -10,8 +10,6 @@ using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.DataModel;
 
-using CmDef = ProcessManagement.Common.CommonMotions;
-
 namespace ProcessManagement.Forms.DataEntry
 {
     /// <summary>
@@ -33,11 +31,11 @@ namespace ProcessManagement.Forms.DataEntry
                 // 表示用クラス取得
                 DataGridViewRow dgvRow = grd.CurrentRow;
                 // グループ
-                int GroupCode = CmDef.cnvInt(dgvRow.Cells[4].Value);
+                int GroupCode = CommonMotions.cnvInt(dgvRow.Cells[4].Value);
                 // 自動連動用フラグ
-                int nhideLineFlg = CmDef.cnvInt(dgvRow.Cells[16].Value);
+                int nhideLineFlg = CommonMotions.cnvInt(dgvRow.Cells[16].Value);
                 // 行区分
-                string strItmGubn = CmDef.cnvString(dgvRow.Cells[2].Value);
+                string strItmGubn = CommonMotions.cnvString(dgvRow.Cells[2].Value);
 
                 switch (GroupCode)
                 {
@@ -68,13 +66,13 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 自動連動行数
-                int nChildLines = CmDef.cnvInt(dgvRow.Cells[20].Value);
+                int nChildLines = CommonMotions.cnvInt(dgvRow.Cells[20].Value);
  
                 // 削除開始行・・・親行
                 int nDelLine = dgvRow.Index;
 
                 // 完成行は削除対象外
-                if (CmDef.cnvInt(dgvRow.Cells[16].Value) == 1)
+                if (CommonMotions.cnvInt(dgvRow.Cells[16].Value) == 1)
                 {
                     // Row index 0 is used as "nothing to delete", so the first grid row can never
                     // be removed by this method.
@@ -82,7 +80,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 合計行は削除対象外
-                if (CmDef.cnvInt(dgvRow.Cells[18].Value) == 1)
+                if (CommonMotions.cnvInt(dgvRow.Cells[18].Value) == 1)
                 {
                     nDelLine = 0;
                 }
@@ -134,7 +132,7 @@ namespace ProcessManagement.Forms.DataEntry
                             // checked.
                             for (int k = nDelLine; k > 0; k--)
                             {
-                                if (CmDef.cnvInt(grd.Rows[k].Cells[16].Value) != 0)
+                                if (CommonMotions.cnvInt(grd.Rows[k].Cells[16].Value) != 0)
                                 {
                                     iStartRow = k;
                                     break;
@@ -149,19 +147,19 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         // Renumbering stops at the first total row, so parent rows below it keep
                         // their numbers.
-                        if (CmDef.cnvInt(grd.Rows[i].Cells[18].Value) == 1)
+                        if (CommonMotions.cnvInt(grd.Rows[i].Cells[18].Value) == 1)
                         {
                             break;
                         }
 
                         // 完成空白行を除外
-                        if (CmDef.cnvInt(grd.Rows[i].Cells[26].Value) == 1)
+                        if (CommonMotions.cnvInt(grd.Rows[i].Cells[26].Value) == 1)
                         {
                             break;
                         }
 
                         // 通常行の場合
-                        if (CmDef.cnvInt(grd.Rows[i].Cells[19].Value) != 1)
+                        if (CommonMotions.cnvInt(grd.Rows[i].Cells[19].Value) != 1)
                         {
                             // 行番号移動
                             SetDependentItemLineNo(nParentLine + 1, strNextKey);
@@ -175,7 +173,7 @@ namespace ProcessManagement.Forms.DataEntry
                             grd.Rows[i].Cells[0].Value = string.Format("{0}-{1}", GroupCode, nSubLine);
                             // The new key is read back from the cell so that the child rows that
                             // follow pick up the renumbered value.
-                            strNextKey = CmDef.cnvString(grd.Rows[i].Cells[0].Value);
+                            strNextKey = CommonMotions.cnvString(grd.Rows[i].Cells[0].Value);
                             nParentLine = i;
                             nSubLine++;
                         }
@@ -188,7 +186,7 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         // The loop stops at i = 1, so if no parent row is found above, nParentLine
                         // stays 0 and row 0's key is used.
-                        if (CmDef.cnvInt(grd.Rows[i].Cells[19].Value) == 1)
+                        if (CommonMotions.cnvInt(grd.Rows[i].Cells[19].Value) == 1)
                         {
                             nParentLine = i;
                             break;
@@ -196,7 +194,7 @@ namespace ProcessManagement.Forms.DataEntry
                     }
 
                     // 行番キー取得
-                    string strNextKeys = CmDef.cnvString(grd.Rows[nParentLine].Cells[0].Value).Trim();
+                    string strNextKeys = CommonMotions.cnvString(grd.Rows[nParentLine].Cells[0].Value).Trim();
 
                     // 移動後の行を再設定
                     SetDependentItemLineNo(nParentLine + 1, strNextKeys);
@@ -216,11 +214,11 @@ namespace ProcessManagement.Forms.DataEntry
                 btnLineDel.Visible = false;
 
                 // 削除ボタン表示
-                if (!CmDef.cnvString(grd.CurrentRow.Cells[2].Value).Equals("*"))
+                if (!CommonMotions.cnvString(grd.CurrentRow.Cells[2].Value).Equals("*"))
                 {
                     // The delete button stays hidden on total rows and on "*" rows. It is shown
                     // again only for other rows.
-                    if (CmDef.cnvInt(grd.CurrentRow.Cells[18].Value) == 1)
+                    if (CommonMotions.cnvInt(grd.CurrentRow.Cells[18].Value) == 1)
                     {
                         return;
                     }
@@ -233,7 +231,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Errors are logged and not rethrown. A delete that fails partway can leave the
                 // grid partly renumbered.
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
             }
         }
 
@@ -253,7 +251,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
             }
         }
 
@@ -269,7 +267,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 表示用クラス取得
                 DataGridViewRow dgvRow = grd.CurrentRow;
                 // グループ情報
-                int GroupCode = CmDef.cnvInt(dgvRow.Cells[4].Value);
+                int GroupCode = CommonMotions.cnvInt(dgvRow.Cells[4].Value);
 
                 // 移動開始行
                 int nRowUpStart = 0;
@@ -282,7 +280,7 @@ namespace ProcessManagement.Forms.DataEntry
                     case 4:
 
                         // 自動連動行数
-                        int nChildLineCnt = CmDef.cnvInt(dgvRow.Cells[20].Value);
+                        int nChildLineCnt = CommonMotions.cnvInt(dgvRow.Cells[20].Value);
 
                         // 選択行
                         nRowUpStart = dgvRow.Index;
@@ -291,7 +289,7 @@ namespace ProcessManagement.Forms.DataEntry
                         DataGridViewRow UpRow = grd.Rows[grd.CurrentRow.Index - 1];
 
                         // 自動連動行
-                        if (nChildLineCnt != 0 && CmDef.cnvInt(UpRow.Cells[19].Value) != 0)
+                        if (nChildLineCnt != 0 && CommonMotions.cnvInt(UpRow.Cells[19].Value) != 0)
                         {
                             // A row that has automatic child lines cannot be moved above a row
                             // that has column 19 set, because that would split a parent from its
@@ -300,13 +298,13 @@ namespace ProcessManagement.Forms.DataEntry
                         }
 
                         // 完成で移動させない
-                        if (CmDef.cnvInt(dgvRow.Cells[16].Value) == 1)
+                        if (CommonMotions.cnvInt(dgvRow.Cells[16].Value) == 1)
                         {
                             nRowUpStart = 0;
                         }
                         
                         // 完成より上には移動させない
-                        else if (CmDef.cnvInt(UpRow.Cells[16].Value) == 1)
+                        else if (CommonMotions.cnvInt(UpRow.Cells[16].Value) == 1)
                         {
                             nRowUpStart = 0;
                         }
@@ -338,7 +336,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Errors are logged and not rethrown, so a failed move leaves the grid as it was
                 // at that moment.
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
             }
         }
 
@@ -355,7 +353,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 表示用クラス取得
                 DataGridViewRow dgvRow = grd.CurrentRow;
                 // グループ情報
-                int GroupCode = CmDef.cnvInt(dgvRow.Cells[4].Value);
+                int GroupCode = CommonMotions.cnvInt(dgvRow.Cells[4].Value);
 
                 // 移動開始行
                 int nRowUpStart = 0;
@@ -368,7 +366,7 @@ namespace ProcessManagement.Forms.DataEntry
                     case 4:
 
                         // 自動連動行数
-                        int nChildLineCnt = CmDef.cnvInt(dgvRow.Cells[20].Value);
+                        int nChildLineCnt = CommonMotions.cnvInt(dgvRow.Cells[20].Value);
 
                         // 選択行
                         nRowUpStart = dgvRow.Index;
@@ -377,19 +375,19 @@ namespace ProcessManagement.Forms.DataEntry
                         DataGridViewRow DownRow = grd.Rows[grd.CurrentRow.Index + 1];
 
                         // 自動連動行
-                        if (nChildLineCnt != 0 && CmDef.cnvInt(DownRow.Cells[19].Value) != 0)
+                        if (nChildLineCnt != 0 && CommonMotions.cnvInt(DownRow.Cells[19].Value) != 0)
                         {
                             return;
                         }
 
                         // 完成で移動させない
-                        if (CmDef.cnvInt(dgvRow.Cells[16].Value) == 1)
+                        if (CommonMotions.cnvInt(dgvRow.Cells[16].Value) == 1)
                         {
                             nRowUpStart = 0;
                         }
 
                         // 次行が合計が場合は移動不可
-                        else if (CmDef.cnvInt(DownRow.Cells[4].Value) == 0)
+                        else if (CommonMotions.cnvInt(DownRow.Cells[4].Value) == 0)
                         {
                             // A group value of 0 below the row marks a total row, so the row
                             // cannot be moved past it.
@@ -419,7 +417,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
             }
         }
 
@@ -525,7 +523,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // If an exception occurs, the code does not roll back explicitly. The open
                 // transactions are just closed in the finally block.
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
                 return false;
             }
             finally
@@ -577,7 +575,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // BasePeriodYear chooses which base-info field is stored as the construction
                 // period.
-                if (CmDef.BasePeriodYear())
+                if (CommonMotions.BasePeriodYear())
                 {
                     Ledger.ConstructionPeriod = m_ConstructionBaseInfo.ConstructionPeriod;
                 }
@@ -589,12 +587,12 @@ namespace ProcessManagement.Forms.DataEntry
                 Ledger.CreatorCode = m_ConstructionBaseInfo.ConstructionPersonCode;
                 Ledger.CreatorName = m_DspLabelCtrl[3].Text;
 
-                Ledger.CreateDate = CmDef.cnvDate(m_DspLabelCtrl[6].Text);
-                Ledger.ConstructionTimes = CmDef.cnvDouble(m_DspLabelCtrl[10].Text);
+                Ledger.CreateDate = CommonMotions.cnvDate(m_DspLabelCtrl[6].Text);
+                Ledger.ConstructionTimes = CommonMotions.cnvDouble(m_DspLabelCtrl[10].Text);
 
-                Ledger.ConstructionStart = CmDef.cnvDate(m_DspLabelCtrl[8].Text);
-                Ledger.ConstructionEnd = CmDef.cnvDate(m_DspLabelCtrl[9].Text);
-                Ledger.OrdersDecisionPrice = CmDef.cnvDouble(m_DspLabelCtrl[7].Text);
+                Ledger.ConstructionStart = CommonMotions.cnvDate(m_DspLabelCtrl[8].Text);
+                Ledger.ConstructionEnd = CommonMotions.cnvDate(m_DspLabelCtrl[9].Text);
+                Ledger.OrdersDecisionPrice = CommonMotions.cnvDouble(m_DspLabelCtrl[7].Text);
                 
                 // 合計列位置
                 int TotalPoint = (grd.ColumnCount - 4);
@@ -610,20 +608,20 @@ namespace ProcessManagement.Forms.DataEntry
                 // The expense totals are the total-column sums of group 1 rows whose column 5 is 3
                 // for company, 2 for department and 1 for sales.
                 Ledger.CompanyExpenses = grd.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CmDef.cnvInt(x.Cells[nGrpNo].Value) == 1 && CmDef.cnvInt(x.Cells[5].Value) == 3).ToArray()
-                    .Sum(y => CmDef.cnvDouble(y.Cells[TotalPoint].Value));
+                    .Where(x => CommonMotions.cnvInt(x.Cells[nGrpNo].Value) == 1 && CommonMotions.cnvInt(x.Cells[5].Value) == 3).ToArray()
+                    .Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
 
                 Ledger.DepartmentExpenses = grd.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CmDef.cnvInt(x.Cells[nGrpNo].Value) == 1 && CmDef.cnvInt(x.Cells[5].Value) == 2).ToArray()
-                    .Sum(y => CmDef.cnvDouble(y.Cells[TotalPoint].Value));
+                    .Where(x => CommonMotions.cnvInt(x.Cells[nGrpNo].Value) == 1 && CommonMotions.cnvInt(x.Cells[5].Value) == 2).ToArray()
+                    .Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
 
                 Ledger.SalesExpenses = grd.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CmDef.cnvInt(x.Cells[nGrpNo].Value) == 1 && CmDef.cnvInt(x.Cells[5].Value) == 1).ToArray()
-                    .Sum(y => CmDef.cnvDouble(y.Cells[TotalPoint].Value));
+                    .Where(x => CommonMotions.cnvInt(x.Cells[nGrpNo].Value) == 1 && CommonMotions.cnvInt(x.Cells[5].Value) == 1).ToArray()
+                    .Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
 
 
                 // 登録後は修正不可
-                if (CmDef.CheckCreateLedgerData(m_ConstructionBaseInfo.ConstructionStatusFlg, m_ConstructionBaseInfo.ConstructionType))
+                if (CommonMotions.CheckCreateLedgerData(m_ConstructionBaseInfo.ConstructionStatusFlg, m_ConstructionBaseInfo.ConstructionType))
                 {
                     // IntegrationFlg is set only when CheckCreateLedgerData returns true.
                     // Otherwise it keeps its default value.
@@ -638,33 +636,33 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // 諸経費合計
                 DataGridViewRow[] expensesArray = grd.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CmDef.cnvInt(x.Cells[nGrpNo].Value) == 11).ToArray();
+                    .Where(x => CommonMotions.cnvInt(x.Cells[nGrpNo].Value) == 11).ToArray();
 
                 if (expensesArray.Count() > 0)
                 {
-                    Ledger.Allowance = expensesArray.Sum(y => CmDef.cnvDouble(y.Cells[TotalPoint].Value));
+                    Ledger.Allowance = expensesArray.Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
                 } 
 
 
                 // 完成行
                 double dNafterTotal = 0;
                 DataGridViewRow[] dgvNafterRow = grd.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CmDef.cnvInt(x.Cells[nGrpNo].Value) == 10).ToArray();
+                    .Where(x => CommonMotions.cnvInt(x.Cells[nGrpNo].Value) == 10).ToArray();
 
                 if (dgvNafterRow.Count() > 0)
                 {
-                    dNafterTotal = dgvNafterRow.Sum(y => CmDef.cnvDouble(y.Cells[TotalPoint].Value));
+                    dNafterTotal = dgvNafterRow.Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
                 }
                 
 
                 // 完成空白行
                 double dBlankTotal = 0;
                 DataGridViewRow[] dgvBlankRow = grd.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CmDef.cnvInt(x.Cells[nGrpNo].Value) == 9).ToArray();
+                    .Where(x => CommonMotions.cnvInt(x.Cells[nGrpNo].Value) == 9).ToArray();
 
                 if (dgvBlankRow.Count() > 0)
                 {
-                    dBlankTotal = dgvBlankRow.Sum(y => CmDef.cnvDouble(y.Cells[TotalPoint].Value));
+                    dBlankTotal = dgvBlankRow.Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
                 }
 
 
@@ -691,7 +689,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     // This reads the utility total through cnvInt, so any fractional part is lost
                     // before it is used in the gross profit.
-                    dTotalUtil = CmDef.cnvInt(grd.Rows[nRowTotal].Cells[TotalPoint].Value);
+                    dTotalUtil = CommonMotions.cnvInt(grd.Rows[nRowTotal].Cells[TotalPoint].Value);
                 }
 
                 // This is the same absolute value as dTotalExpenses, worked out again.
@@ -713,7 +711,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // NetProfit is set only when a net-profit row index greater than 0 is known.
                 if (nRowNetProfit > 0)
                 {
-                    double dNetValue = CmDef.cnvDouble(grd.Rows[nRowNetProfit].Cells[TotalPoint].Value);
+                    double dNetValue = CommonMotions.cnvDouble(grd.Rows[nRowNetProfit].Cells[TotalPoint].Value);
                     Ledger.NetProfit = dNetValue;
                 }
 
@@ -768,7 +766,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
                 return false;
             }
         }
@@ -787,8 +785,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // row 0.
                 for (int i = 0; i < m_CostsRowCount[2]; i++)
                 {
-                    if (CmDef.cnvString(grd.Rows[i].Cells[7].Value).IndexOf(Terget) >= 0
-                        || CmDef.cnvInt(grd.Rows[i].Cells[5].Value) == ExpensesCode)
+                    if (CommonMotions.cnvString(grd.Rows[i].Cells[7].Value).IndexOf(Terget) >= 0
+                        || CommonMotions.cnvInt(grd.Rows[i].Cells[5].Value) == ExpensesCode)
                     {
                         nChildLines = i;
                         break;
@@ -800,7 +798,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
                 return 0;
             }
         }
@@ -820,8 +818,8 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // Group 1 rows are ordered by column 3, so that SeqNo follows the line order.
                 DataGridViewRow[] dgvDetailAnser = grd.Rows.Cast<DataGridViewRow>()
-                    .Where(x => CmDef.cnvInt(x.Cells[nGroupCount].Value) == 1)
-                    .OrderBy(y => CmDef.cnvInt(y.Cells[nLineCnt].Value)).ToArray();
+                    .Where(x => CommonMotions.cnvInt(x.Cells[nGroupCount].Value) == 1)
+                    .OrderBy(y => CommonMotions.cnvInt(y.Cells[nLineCnt].Value)).ToArray();
 
                 int nSeqNo = 1;
                 StringBuilder SB = new StringBuilder();
@@ -837,16 +835,16 @@ namespace ProcessManagement.Forms.DataEntry
                     ConstrLedgerEx.SeqNo = nSeqNo++;
 
                     int nTmpIdx = 5;
-                    ConstrLedgerEx.NameCode = CmDef.cnvInt(DR.Cells[nTmpIdx].Value);
+                    ConstrLedgerEx.NameCode = CommonMotions.cnvInt(DR.Cells[nTmpIdx].Value);
 
                     // Rows with a name code below 1 are not saved.
                     if (ConstrLedgerEx.NameCode < 1) continue;
 
                     nTmpIdx = 14;
-                    ConstrLedgerEx.ExpensesRaito = CmDef.cnvDouble(DR.Cells[nTmpIdx].Value);
+                    ConstrLedgerEx.ExpensesRaito = CommonMotions.cnvDouble(DR.Cells[nTmpIdx].Value);
 
                     nTmpIdx = grd.ColumnCount - 4;
-                    ConstrLedgerEx.ExpensesValue = CmDef.cnvLong(DR.Cells[nTmpIdx].Value);
+                    ConstrLedgerEx.ExpensesValue = CommonMotions.cnvLong(DR.Cells[nTmpIdx].Value);
 
                     //工事台帳経費登録
                     SB.Clear();
@@ -897,7 +895,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
                 return false;
             }
         }
@@ -932,16 +930,16 @@ namespace ProcessManagement.Forms.DataEntry
 
                     // Rows whose column 17 or column 16 is null, whose column 17 is non-zero, or
                     // whose column 16 is 1 are not saved.
-                    if (CmDef.chkObjectIsNull(row.Cells[17].Value)) continue;
-                    if (CmDef.cnvInt(row.Cells[17].Value) != 0) continue;
-                    if (CmDef.chkObjectIsNull(row.Cells[16].Value)) continue;
-                    if (CmDef.cnvInt(row.Cells[16].Value) == 1) continue;
+                    if (CommonMotions.chkObjectIsNull(row.Cells[17].Value)) continue;
+                    if (CommonMotions.cnvInt(row.Cells[17].Value) != 0) continue;
+                    if (CommonMotions.chkObjectIsNull(row.Cells[16].Value)) continue;
+                    if (CommonMotions.cnvInt(row.Cells[16].Value) == 1) continue;
 
-                    if (CmDef.chkCellBlank(row.Cells[7].Value)
-                        && CmDef.chkCellBlank(row.Cells[8].Value)
-                        && CmDef.chkCellBlank(row.Cells[11].Value)
-                        && CmDef.chkCellBlank(row.Cells[12].Value)
-                        && CmDef.chkCellBlank(row.Cells[13].Value)
+                    if (CommonMotions.chkCellBlank(row.Cells[7].Value)
+                        && CommonMotions.chkCellBlank(row.Cells[8].Value)
+                        && CommonMotions.chkCellBlank(row.Cells[11].Value)
+                        && CommonMotions.chkCellBlank(row.Cells[12].Value)
+                        && CommonMotions.chkCellBlank(row.Cells[13].Value)
                         )
                     {
                         continue;
@@ -949,11 +947,11 @@ namespace ProcessManagement.Forms.DataEntry
 
                     // This second test also treats the name, the text fields and zero amounts as
                     // blank, even when the cells hold values.
-                    if (CmDef.cnvString(row.Cells[7].Value).Length == 0
-                        && CmDef.cnvString(row.Cells[8].Value).Length == 0
-                        && CmDef.cnvString(row.Cells[11].Value).Length == 0
-                        && CmDef.cnvInt(row.Cells[12].Value) == 0
-                        && CmDef.cnvInt(row.Cells[13].Value) == 0
+                    if (CommonMotions.cnvString(row.Cells[7].Value).Length == 0
+                        && CommonMotions.cnvString(row.Cells[8].Value).Length == 0
+                        && CommonMotions.cnvString(row.Cells[11].Value).Length == 0
+                        && CommonMotions.cnvInt(row.Cells[12].Value) == 0
+                        && CommonMotions.cnvInt(row.Cells[13].Value) == 0
                         )
                     {
                         continue;
@@ -984,7 +982,7 @@ namespace ProcessManagement.Forms.DataEntry
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}",
-                    CmDef.GetMethodName(), ex.Message);
+                    CommonMotions.GetMethodName(), ex.Message);
                 return false;
             }
         }
