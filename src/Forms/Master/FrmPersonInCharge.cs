@@ -13,7 +13,6 @@ using ProcessManagement.DataModel;
 using ProcessManagement.DB.IOAccess;
 using ProcessManagement.Forms.CustomControls;
 using ProcessManagement.Forms.ControlsAction;
-using ComboBox = ProcessManagement.Forms.CustomControls.ComboBoxEX;
 
 #endregion
 
@@ -206,10 +205,10 @@ namespace ProcessManagement.Forms.Master
                   m_dispControl[(int)DispCtrl.SecurityManegement].Text = Master.SecurityManagement.ToString();
 
                   // 掲示欄
-                  ((ComboBox)m_dispControl[(int)DispCtrl.LedgerFlg]).SelectedValue = Master.LedgerFlg;
+                  ((ComboBoxEX)m_dispControl[(int)DispCtrl.LedgerFlg]).SelectedValue = Master.LedgerFlg;
                   
                   // 部門
-                  ((ComboBox)m_dispControl[(int)DispCtrl.Department]).SelectedValue = Master.DepartmentCode;
+                  ((ComboBoxEX)m_dispControl[(int)DispCtrl.Department]).SelectedValue = Master.DepartmentCode;
                   this.m_DBDepartment = Master.DepartmentCode;
 
                   // 表示文字列
@@ -219,7 +218,7 @@ namespace ProcessManagement.Forms.Master
                   m_dispControl[(int)DispCtrl.SealPrintName].Text = Master.SealPrintName;
 
                   // 社員権限
-                  ((ComboBox)m_dispControl[(int)DispCtrl.SecManage]).SelectedValue = Master.SecCode;
+                  ((ComboBoxEX)m_dispControl[(int)DispCtrl.SecManage]).SelectedValue = Master.SecCode;
 
                   // 取得した値から、序列が入っている場所を割り出す
                   int e = Enum.GetNames(typeof(IOMPersonInCharge.ColumnCnt)).Length;
@@ -258,7 +257,7 @@ namespace ProcessManagement.Forms.Master
                   }
                   
                   // 血液型
-                  ((ComboBox)m_dispControl[(int)DispCtrl.BloodType]).SelectedValue = Master.BloodType;     
+                  ((ComboBoxEX)m_dispControl[(int)DispCtrl.BloodType]).SelectedValue = Master.BloodType;     
 
                   // 生年月日
                   if( Master.Birthday.Date != DateTime.MinValue.Date )
