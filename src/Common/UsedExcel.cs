@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ProcessManagement.DataModel;
 using log4net;
 using Microsoft.VisualBasic;
-using BindingFlags = System.Reflection.BindingFlags;
 
 namespace ProcessManagement.Common
 {
