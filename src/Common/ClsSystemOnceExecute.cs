@@ -1451,7 +1451,7 @@ namespace ProcessManagement.Common
         // システム基本情報を更新する
         private bool UpDateSystemMaster()
         {
-            IOBelnoFen ioSysDB = new IOBelnoFen();
+            IOMSystem ioSysDB = new IOMSystem();
             IOMBizPeriodHistory ioMBPHiskDB = new IOMBizPeriodHistory();
             try
             {
@@ -1915,7 +1915,7 @@ namespace ProcessManagement.Common
         // 月次締め日作成
         private bool CreateClosingDateofMonth()
         {
-            IOBelnoFen ioSysDB = new IOBelnoFen();
+            IOMSystem ioSysDB = new IOMSystem();
             IOClosingDateOfMonth ioCDOMDB = new IOClosingDateOfMonth();
             try
             {
@@ -2174,7 +2174,7 @@ namespace ProcessManagement.Common
 
         private bool SetConsumptionTax()
         {
-            IOBelnoFen ioSysDB = new IOBelnoFen();
+            IOMSystem ioSysDB = new IOMSystem();
             IOMConsumptionTax ioConTaxDB = new IOMConsumptionTax();
 
             try
@@ -2209,7 +2209,7 @@ namespace ProcessManagement.Common
                 if (ioSysDB.SelectAction(sbSQL.ToString(), ref SMrec, true))
                 {
 
-                    if (!ioSysDB.UpdateFeild(CommonDefine.def_SystemMasterCode, (int)IOBelnoFen.SystemColumn.ConsumptionTax, ConTaxRecs[0].TaxRate, true))
+                    if (!ioSysDB.UpdateFeild(CommonDefine.def_SystemMasterCode, (int)IOMSystem.SystemColumn.ConsumptionTax, ConTaxRecs[0].TaxRate, true))
                     {
                         return false;
                     }

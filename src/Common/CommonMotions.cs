@@ -1763,7 +1763,7 @@ namespace ProcessManagement.Common
         /// </summary>
         public static bool SetSystemMaster()
         {
-            IOBelnoFen  systemMasterIO = new IOBelnoFen();
+            IOMSystem  systemMasterIO = new IOMSystem();
 
             try
             {

@@ -17,7 +17,7 @@ namespace ProcessManagement.DB.IOAccess
     /// <summary>
     /// システムマスター　データ操作
     /// </summary>
-    public class IOBelnoFen : MySqlProcess
+    public class IOMSystem : MySqlProcess
     {
         /// <summary>
         /// テーブル列挙(管理テーブル)
@@ -79,7 +79,7 @@ namespace ProcessManagement.DB.IOAccess
         /// The connection string always comes from the shared DBCommon instance. No instance of
         /// this class targets any other database.
         /// </summary>
-        public IOBelnoFen() : base(DBCommon.Instance.DBConnectString)
+        public IOMSystem() : base(DBCommon.Instance.DBConnectString)
         {
         }
 
