@@ -2528,10 +2528,10 @@ namespace ProcessManagement.Common
                 {
                     return retString;
                 }
-                int Findz = Mijiretu.IndexOf(Delimiter);
-                if (Findz > 0)
+                int index = Mijiretu.IndexOf(Delimiter);
+                if (index > 0)
                 {
-                    retString = Mijiretu.Substring(0, Findz);
+                    retString = Mijiretu.Substring(0, index);
                 }
                 return retString;
             }

@@ -1381,7 +1381,7 @@ namespace ProcessManagement.Common
             object PasteShapesObj = null;
             object PaseteShape = null;
 
-            object TextFramskeObjk = null;
+            object TextFrameObj = null;
             object TextBoseObj = null;
             object Chars = null;
             object Font = null;
@@ -1510,7 +1510,7 @@ namespace ProcessManagement.Common
                                                  );
 
                 //文字枠を操作するインスタンスを取得
-                TextFramskeObjk = PaseteShape.GetType().InvokeMember(
+                TextFrameObj = PaseteShape.GetType().InvokeMember(
                                                    "TextFrame2"
                                                  , BindingFlags.GetProperty
                                                  , null
@@ -1519,11 +1519,11 @@ namespace ProcessManagement.Common
                                                  );
 
                 //文字枠を操作するインスタンスを取得
-                TextBoseObj = TextFramskeObjk.GetType().InvokeMember(
+                TextBoseObj = TextFrameObj.GetType().InvokeMember(
                                                    "TextRange"
                                                  , BindingFlags.GetProperty
                                                  , null
-                                                 , TextFramskeObjk
+                                                 , TextFrameObj
                                                  , null
                                                  );
 
@@ -1583,7 +1583,7 @@ namespace ProcessManagement.Common
                 CommonMotions.ReleaseCom(ref PasteShapesObj);
                 CommonMotions.ReleaseCom(ref PaseteShape);
 
-                CommonMotions.ReleaseCom(ref TextFramskeObjk);
+                CommonMotions.ReleaseCom(ref TextFrameObj);
                 CommonMotions.ReleaseCom(ref TextBoseObj);
                 CommonMotions.ReleaseCom(ref Chars);
                 CommonMotions.ReleaseCom(ref Font);

@@ -460,7 +460,7 @@ namespace ProcessManagement.Forms.DataEntry
             // of the Add calls must not change.
             try
             {
-                DataGridViewEX dgvArefo = dgvMaster;
+                DataGridViewEX dgvWork = dgvMaster;
 
                 // 場所が変わるので再取得
                 int tmpProcessPoint = ClsExcute.GetNowProcessPoint();
@@ -482,21 +482,21 @@ namespace ProcessManagement.Forms.DataEntry
                     CommonMotions.cnvInt(cmbConstructionPerson.SelectedValue));
 
                 // 現在の表示行
-                ClsExcute.ProcControlPara[tmpProcessPoint].IntSaveParameter.Add(dgvArefo.FirstDisplayedScrollingRowIndex);
+                ClsExcute.ProcControlPara[tmpProcessPoint].IntSaveParameter.Add(dgvWork.FirstDisplayedScrollingRowIndex);
                 // CurrentRow is the double-clicked row; the handler has already returned on an
                 // empty grid.
-                ClsExcute.ProcControlPara[tmpProcessPoint].IntSaveParameter.Add(dgvArefo.CurrentRow.Index);
+                ClsExcute.ProcControlPara[tmpProcessPoint].IntSaveParameter.Add(dgvWork.CurrentRow.Index);
 
 
                 // ソートしていた場合、上書き
-                if (dgvArefo.SortedColumn != null)
+                if (dgvWork.SortedColumn != null)
                 {
                     // ソートしていた場合、行数を追加
                     ClsExcute.ProcControlPara[tmpProcessPoint].IntSaveParameter.Add(
-                        dgvArefo.SortedColumn.Index);
+                        dgvWork.SortedColumn.Index);
                     // オーダーも追加
                     ClsExcute.ProcControlPara[tmpProcessPoint].IntSaveParameter.Add(
-                        (int)dgvArefo.SortOrder);
+                        (int)dgvWork.SortOrder);
                 }
 
                 // 次へ　進む

@@ -969,7 +969,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // When no row matches, the default component code and zero amounts are still
                 // written as a row.
                 int sComponentCode = m_CommonCosts.MaterialDisposalPublic;
-                double Blake = 0.0;
+                double EstimatePrice = 0.0;
                 double Amount = 0.0;
 
                 // 商品条件から値を取得する
@@ -988,7 +988,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // Only the first matching row is used.
                     object[] ConstructionRec = (object[])alOutSource[0];
                     sComponentCode = CommonMotions.cnvInt(ConstructionRec[0]);
-                    Blake = CommonMotions.cnvInt(ConstructionRec[3]);
+                    EstimatePrice = CommonMotions.cnvInt(ConstructionRec[3]);
                     Amount = CommonMotions.cnvInt(ConstructionRec[4]);
                 }
 
@@ -1000,7 +1000,7 @@ namespace ProcessManagement.Forms.DataEntry
                 inRec[(int)GridColumn.GroupCode] = 10;
                 inRec[(int)GridColumn.ComponentCode] = sComponentCode;
                 inRec[(int)GridColumn.Composition] = s_GroupTitle[10];
-                inRec[(int)GridColumn.EstimateAmount] = Blake.ToString("#,0");
+                inRec[(int)GridColumn.EstimateAmount] = EstimatePrice.ToString("#,0");
                 inRec[(int)GridColumn.NegoPrice] = Amount.ToString("#,0");
                 inRec[(int)GridColumn.OrderDesirePrice] = Amount.ToString("#,0");
                 inRec[(int)GridColumn.ExecutePrice] = Amount.ToString("#,0");
@@ -1035,7 +1035,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 int sComponentCode = m_CommonCosts.MaterialDisposalPublic;
-                double Blake = 0.0;
+                double EstimatePrice = 0.0;
 
                 // 見積データから値を取得する
                 StringBuilder sb = new StringBuilder("SELECT COMPONENTCODE, ITEMNAME, SPECNAME, PRICEVALUE, FIXEDITEMCODE");
@@ -1055,7 +1055,7 @@ namespace ProcessManagement.Forms.DataEntry
                     sComponentCode = CommonMotions.cnvInt(ConstructionRec[0]);
                     // The estimate has no negotiated figure, so PRICEVALUE fills all four amount
                     // columns.
-                    Blake = CommonMotions.cnvDouble(ConstructionRec[3]);
+                    EstimatePrice = CommonMotions.cnvDouble(ConstructionRec[3]);
                 }
 
                 object[] inRec = new object[Enum.GetNames(typeof(GridColumn)).Length];
@@ -1065,11 +1065,11 @@ namespace ProcessManagement.Forms.DataEntry
                 inRec[(int)GridColumn.ComponentCode] = sComponentCode;
                 inRec[(int)GridColumn.ItemCode] = "";
                 inRec[(int)GridColumn.Composition] = s_GroupTitle[10];
-                inRec[(int)GridColumn.EstimateAmount] = Blake.ToString("#,0");
-                inRec[(int)GridColumn.NegoPrice] = Blake.ToString("#,0");
-                inRec[(int)GridColumn.OrderDesirePrice] = Blake.ToString("#,0");
-                inRec[(int)GridColumn.ExecutePrice] = Blake.ToString("#,0");
-                inRec[(int)GridColumn.ExecutePriceRate] = CalculattionPercent(Blake).ToString("0.00");
+                inRec[(int)GridColumn.EstimateAmount] = EstimatePrice.ToString("#,0");
+                inRec[(int)GridColumn.NegoPrice] = EstimatePrice.ToString("#,0");
+                inRec[(int)GridColumn.OrderDesirePrice] = EstimatePrice.ToString("#,0");
+                inRec[(int)GridColumn.ExecutePrice] = EstimatePrice.ToString("#,0");
+                inRec[(int)GridColumn.ExecutePriceRate] = CalculattionPercent(EstimatePrice).ToString("0.00");
 
                 CreateDataRow(inRec, false);
                 m_CostsRowCount[3] = dgvAllDisplay.RowCount - 1;

@@ -2638,16 +2638,16 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     // These indexes follow the SELECT list above: 0 is PURCHASEORDERFLG and 7 is
                     // the approval status.
-                    int iFanFare = CommonMotions.cnvInt(objwrk[0]);
+                    int iPurchaseOrderFlg = CommonMotions.cnvInt(objwrk[0]);
                     int iApprovalStatus = CommonMotions.cnvInt(objwrk[7]);
 
-                    if (iFanFare == 0)
+                    if (iPurchaseOrderFlg == 0)
                     {
                         // 未着手
                         bPrint = false;
                         break;
                     }
-                    else if (iFanFare == 1)
+                    else if (iPurchaseOrderFlg == 1)
                     {
                         if (iApprovalStatus != (int)CommonDefine.ApprovalStatus.Approved)
                         {

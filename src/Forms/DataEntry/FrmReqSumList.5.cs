@@ -633,7 +633,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // Collects every fetched record that shares columns 3, 7, 41, 59 and 9 with the
                 // current one; these are the approval history entries for a single detail line,
                 // and they become one grid row.
-                List<object[]> MPower = ((IEnumerable)RowData)
+                List<object[]> LineRecords = ((IEnumerable)RowData)
                                         .Cast<object[]>()
                                         .Where(x => ((BreakKey1 == CommonMotions.cnvInt(x[3]))
                                                     && (BreakKey2 == CommonMotions.cnvInt(x[7])
@@ -642,22 +642,22 @@ namespace ProcessManagement.Forms.DataEntry
                                                     && (BreakKey4 == CommonMotions.cnvLong(x[9])))))))
                                          .ToList();
 
-                SetLineApprovalList(MPower, nSetRowCnt);
+                SetLineApprovalList(LineRecords, nSetRowCnt);
 
-                if (MPower.Count > 1)
+                if (LineRecords.Count > 1)
                 {
                     // Skips the caller's loop index past the rest of this group. It assumes the
                     // group's records come back adjacent in the query order, because the loop then
                     // advances by one more. For example, with a group of 3 at index 5, ReadCnt
                     // becomes 7 and the outer loop resumes at 8.
-                    ReadCnt += (MPower.Count - 1);
+                    ReadCnt += (LineRecords.Count - 1);
                 }
 
                 // Records the widest approval history seen so far, so the caller knows how many
                 // approval blocks the busiest row uses.
-                if (AppMaxCount < MPower.Count)
+                if (AppMaxCount < LineRecords.Count)
                 {
-                    AppMaxCount = MPower.Count;
+                    AppMaxCount = LineRecords.Count;
                 }
 
                 return true;

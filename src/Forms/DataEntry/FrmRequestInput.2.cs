@@ -300,7 +300,7 @@ namespace ProcessManagement.Forms.DataEntry
                 ProcessManagement.Forms.CustomControls.DataGridViewEX stDgv = this.dgv1;
 
                 // 最終行取得
-                int foofirst = stDgv.RowCount;
+                int lastRow = stDgv.RowCount;
 
                 // フッター行数
                 int RowCount = s_Fottitle.Count();
@@ -313,7 +313,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 for (int i = 0; i < RowCount; i++)
                 {
-                    DataGridViewRow row = stDgv.Rows[foofirst + i];
+                    DataGridViewRow row = stDgv.Rows[lastRow + i];
 
                     // 色指定
                     row.DefaultCellStyle.BackColor = Color.LightGray;

@@ -290,8 +290,8 @@ namespace ProcessManagement.Forms.Master
                 cmbRecord.Add(new KeyValuePair<int, string>(0, ""));
                 foreach (PersonInChargeMaster record in mainrecord)
                 {
-                    KeyValuePair<int, string> muturbLine = new KeyValuePair<int, string>(record.PersonCode, record.PersonName);
-                    cmbRecord.Add(muturbLine);
+                    KeyValuePair<int, string> Item = new KeyValuePair<int, string>(record.PersonCode, record.PersonName);
+                    cmbRecord.Add(Item);
                 }
 
                 ProcessManagement.Forms.ControlsAction.ComboBoxAction.InitDataSetCombBox(cmbUserList,cmbRecord, true);

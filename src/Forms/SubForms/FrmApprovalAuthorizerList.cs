@@ -111,8 +111,8 @@ namespace ProcessManagement.Forms.SubForms
 
 			MaximizedBounds = new Rectangle( Left, Top, Width, Height );		//20170331 最大化による表示ぶれ防止
 
-			Point laplot = new Point( m_LocationPoint.X - Width, m_LocationPoint.Y );
-			Location = laplot;
+			Point po = new Point( m_LocationPoint.X - Width, m_LocationPoint.Y );
+			Location = po;
 
 			//承認一覧を表示する
 			DataDispApproval();

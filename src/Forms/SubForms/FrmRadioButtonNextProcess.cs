@@ -144,8 +144,8 @@ namespace ProcessManagement.Forms.SubForms
 				int ypos = 20;
 				foreach ( RadioButton frButton in m_RadioButtonList )
 				{
-					Point laplot = new Point( xpos, ypos );
-					frButton.Location = laplot;
+					Point po = new Point( xpos, ypos );
+					frButton.Location = po;
 					ypos += 35;
 				}
 			}
