@@ -151,7 +151,7 @@ namespace ProcessManagement.Forms.DataEntry
         }
         #endregion
 
-        #region [イベントメソッド Form_SisedaChanged] 
+        #region [イベントメソッド Form_SizeChanged] 
         /// <summary>
         /// フォームサイズ変更イベント
         /// </summary>
