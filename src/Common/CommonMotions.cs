@@ -635,7 +635,7 @@ namespace ProcessManagement.Common
             int a1 = (int)Math.Pow(10, pos + 1);
             int retData = (int)(value / a1);
             retData *= a1;
-            int hoge = (int)((int)(value % a1) / (int)Math.Pow(10, pos));
+            int hoge = (int)(value % a1) / (int)Math.Pow(10, pos);
             if (4 < hoge)
                 retData += a1;
             return retData;
@@ -663,7 +663,7 @@ namespace ProcessManagement.Common
             int a1 = (int)Math.Pow(10, pos + 1);
             int retData = (int)(value / a1);
             retData *= a1;
-            int hoge = (int)((int)(value % a1) / (int)Math.Pow(10, pos));
+            int hoge = (int)(value % a1) / (int)Math.Pow(10, pos);
             if (0 < hoge)
                 retData += a1;
             return retData;

@@ -463,7 +463,7 @@ namespace ProcessManagement.Common
                 }
                 if (WordClassType != null)
                 {
-                    object obj = (object)WordClassType;
+                    object obj = WordClassType;
                     CommonMotions.ReleaseCom(ref obj);
                 }
             }

@@ -1800,7 +1800,7 @@ namespace ProcessManagement.Forms.DataEntry
                     // undo before any delete runs.
                     if (!BaseDB.UpdateFeild(DateCodeList[i],
                                             (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
-                                            (object)CommonDefine.flgFalse, false))
+                                            CommonDefine.flgFalse, false))
                     {
                         return;
                     }
@@ -1910,7 +1910,7 @@ namespace ProcessManagement.Forms.DataEntry
                             //結合済み処理
                             if (!BaseDB.UpdateFeild(forCode,
                                                     (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
-                                                    (object)2, false))
+                                                    2, false))
                             {
                                 return false;
                             }
@@ -1948,7 +1948,7 @@ namespace ProcessManagement.Forms.DataEntry
                                     {
                                         if (!BaseDB.UpdateFeild(item.FluctuationCode,
                                                                 (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
-                                                                (object)2, false))
+                                                                2, false))
                                         {
                                             return false;
                                         }
@@ -1981,27 +1981,27 @@ namespace ProcessManagement.Forms.DataEntry
                 //紐付け区分を初期化
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
                                         (int)IOConstructionBaseInfo.TableColumn.TyingFlg,
-                                        (object)0, false))
+                                        0, false))
                 {
                     return false;
                 }
                 //結合済みに変更
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
                                         (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
-                                        (object)1, false))
+                                        1, false))
                 {
                     return false;
                 }
                 //工期決定
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
                                         (int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodStart,
-                                        (object)SDate, false))
+                                        SDate, false))
                 {
                     return false;
                 }
                 if (!BaseDB.UpdateFeild(m_ConstructionCode,
                                         (int)IOConstructionBaseInfo.TableColumn.ConstructionPeriodEnd,
-                                        (object)CDate, false))
+                                        CDate, false))
                 {
                     return false;
                 }
@@ -2185,7 +2185,7 @@ namespace ProcessManagement.Forms.DataEntry
                             //結合済み処理
                             if (!BaseDB.UpdateFeild(forCode,
                                                     (int)IOConstructionBaseInfo.TableColumn.JoinFlg,
-                                                    (object)2, false))
+                                                    2, false))
                             {
                                 return false;
                             }

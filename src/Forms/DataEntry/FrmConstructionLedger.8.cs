@@ -579,7 +579,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // The label text is parsed as an int, so amounts beyond int range cannot be passed
                 // through.
                 int num = CommonMotions.cnvInt(this.m_DspLabelCtrl[7].Text);
-                diag.OrdersDecisionPrice = CommonMotions.cnvInt((object) num);
+                diag.OrdersDecisionPrice = CommonMotions.cnvInt(num);
                 diag.ShowDialog();
                 if (diag.EndButton == DialogResult.OK)
                 {

@@ -314,7 +314,7 @@ namespace ProcessManagement.Forms.DataEntry
                             }
                         }
 
-                        DepositOrderer parentsRec = FindDepositOrderer((int)e.RowIndex);
+                        DepositOrderer parentsRec = FindDepositOrderer(e.RowIndex);
                         if (parentsRec == null)
                         {
                             return;
@@ -322,13 +322,13 @@ namespace ProcessManagement.Forms.DataEntry
 
                         // The grid row index is used directly as the index into m_depositOrderers,
                         // so the list and the grid rows must stay in the same order.
-                        DepositDetail topRec = m_depositOrderers[(int)e.RowIndex].DepositDetails[0];
+                        DepositDetail topRec = m_depositOrderers[e.RowIndex].DepositDetails[0];
                         if (topRec == null)
                         {
                             return;
                         }
 
-                        if (!CheckStaffApproval((int)e.RowIndex, topRec))
+                        if (!CheckStaffApproval(e.RowIndex, topRec))
                         {
                             return;
                         }
@@ -350,7 +350,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                                 SetConfirmationEnd(parentsRec, true);
 
-                                this.UpdateDepositOrdererRows(parentsRec, (int)e.RowIndex, true);
+                                this.UpdateDepositOrdererRows(parentsRec, e.RowIndex, true);
 
                                 break;
                             case 1:
@@ -365,7 +365,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                                 SetConfirmationEnd(parentsRec, false);
 
-                                this.UpdateDepositOrdererRows(parentsRec, (int)e.RowIndex, true);
+                                this.UpdateDepositOrdererRows(parentsRec, e.RowIndex, true);
 
                                 break;
                         }

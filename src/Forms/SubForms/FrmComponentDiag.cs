@@ -457,10 +457,10 @@ namespace ProcessManagement.Forms.SubForms
                 {
                     // 大項目テーブルのデータをダイアログのグリッドに表示
                     dgvMaster.Rows.Add(
-                        (object)iLineNo++,
-                        (object)sb.ComponentCode,
-                        (object)sb.ComponentName,
-                        (object)false);
+                        iLineNo++,
+                        sb.ComponentCode,
+                        sb.ComponentName,
+                        false);
                     // 大項目コードの有無チェック
                     if (ChkComponentCodeExist(sb.ComponentCode))
                     {
