@@ -1836,8 +1836,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // The code is issued for GetPeriodYear, the current period, not the period picked
                 // on screen. 0 is returned on exception.
                 int PeriodYear = CommonMotions.GetPeriodYear();
-                int Code = dbBase.CreateNewCounstructionCode(PeriodYear);
-                return Code;
+                return dbBase.CreateNewCounstructionCode(PeriodYear);
             }
             catch (Exception ex)
             {

@@ -1001,8 +1001,7 @@ namespace ProcessManagement.Forms.DataEntry
 
         private int GetCurrentTabCount()
         {
-            var nCount = TabCollections.SelectedIndex;
-            return nCount;
+            return TabCollections.SelectedIndex;
         }
 
         #endregion
