@@ -635,7 +635,7 @@ namespace ProcessManagement.Common
             int a1 = (int)Math.Pow(10, pos + 1);
             int retData = (int)(value / a1);
             retData *= a1;
-            int hoge = (int)((int)(value % a1) / (int)Math.Pow(10, pos));
+            int hoge = (int)(value % a1) / (int)Math.Pow(10, pos);
             if (4 < hoge)
                 retData += a1;
             return retData;
@@ -663,7 +663,7 @@ namespace ProcessManagement.Common
             int a1 = (int)Math.Pow(10, pos + 1);
             int retData = (int)(value / a1);
             retData *= a1;
-            int hoge = (int)((int)(value % a1) / (int)Math.Pow(10, pos));
+            int hoge = (int)(value % a1) / (int)Math.Pow(10, pos);
             if (0 < hoge)
                 retData += a1;
             return retData;
@@ -1763,7 +1763,7 @@ namespace ProcessManagement.Common
         /// </summary>
         public static bool SetSystemMaster()
         {
-            IOBelnoFen  systemMasterIO = new IOBelnoFen();
+            IOMSystem  systemMasterIO = new IOMSystem();
 
             try
             {
@@ -2528,10 +2528,10 @@ namespace ProcessManagement.Common
                 {
                     return retString;
                 }
-                int Findz = Mijiretu.IndexOf(Delimiter);
-                if (Findz > 0)
+                int index = Mijiretu.IndexOf(Delimiter);
+                if (index > 0)
                 {
-                    retString = Mijiretu.Substring(0, Findz);
+                    retString = Mijiretu.Substring(0, index);
                 }
                 return retString;
             }
