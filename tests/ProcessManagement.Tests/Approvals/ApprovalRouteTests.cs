@@ -14,12 +14,12 @@ namespace ProcessManagement.Tests
     /// The approval route master (FrmApprovalRoute), the route list (FrmApprovalDisp) and its copy
     /// dialog (FrmAppRouteCopy).
     /// </summary>
-    public class Part7RouteTests : IDisposable
+    public class ApprovalRouteTests : IDisposable
     {
         private const int Budget = 3;       // 工事予算書承認
         private const int Order = 4;        // 注文書承認
 
-        public Part7RouteTests()
+        public ApprovalRouteTests()
         {
             TestDatabase.Initialize();
             Part7Ui.Person(2, "承認　太郎");

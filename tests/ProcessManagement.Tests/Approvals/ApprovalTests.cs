@@ -126,12 +126,12 @@ namespace ProcessManagement.Tests
         }
     }
 
-    public class Part7ApprovalTests : IDisposable
+    public class ApprovalTests : IDisposable
     {
         private const int Code = 990701;
         private const int Estimate = 1;     // 積算見積書承認
 
-        public Part7ApprovalTests()
+        public ApprovalTests()
         {
             TestDatabase.Initialize();
             Part7Ui.Person(2, "承認　太郎");
@@ -288,22 +288,22 @@ namespace ProcessManagement.Tests
         [Fact]
         public void ApprovedBudgetOfAnOrdinaryConstructionMakesItsLedger()
         {
-            Part3Tests.Seed();
-            Part3Tests.SaveBudget(Part3Tests.Constr1);
-            Assert.True(new IOConstructionBaseInfoDetail().InsertAction(new ConstructionBaseInfoDetail { ConstructionCode = Part3Tests.Constr1, DetailNo = 1, DetailString = "発注者商事" }));
-            Part3Tests.ApproveBudget(Part3Tests.Constr1);
+            ConstructionBudgetLedgerTests.Seed();
+            ConstructionBudgetLedgerTests.SaveBudget(ConstructionBudgetLedgerTests.Constr1);
+            Assert.True(new IOConstructionBaseInfoDetail().InsertAction(new ConstructionBaseInfoDetail { ConstructionCode = ConstructionBudgetLedgerTests.Constr1, DetailNo = 1, DetailString = "発注者商事" }));
+            ConstructionBudgetLedgerTests.ApproveBudget(ConstructionBudgetLedgerTests.Constr1);
 
             // The ledger is made from the budget: the sales expense line of 200,000 is on it.
-            Assert.NotNull(Part7Ui.Scalar(string.Format("SELECT ConstructionCode FROM ConstructionLedger WHERE ConstructionCode = {0}", Part3Tests.Constr1)));
-            Assert.Equal(200000.0, Convert.ToDouble(Part7Ui.Scalar(string.Format("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND GroupCount = 1 AND ComponentCode = 1", Part3Tests.Constr1))));
+            Assert.NotNull(Part7Ui.Scalar(string.Format("SELECT ConstructionCode FROM ConstructionLedger WHERE ConstructionCode = {0}", ConstructionBudgetLedgerTests.Constr1)));
+            Assert.Equal(200000.0, Convert.ToDouble(Part7Ui.Scalar(string.Format("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND GroupCount = 1 AND ComponentCode = 1", ConstructionBudgetLedgerTests.Constr1))));
         }
 
         [Fact]
         public void ApprovedBudgetOfAJoinedConstructionReachesTheCombinedLedger()
         {
-            Part3Tests.Seed();
-            Part3Tests.SeedForJoin();
-            Part3Tests.SaveBudget(Part3Tests.Constr1);
+            ConstructionBudgetLedgerTests.Seed();
+            ConstructionBudgetLedgerTests.SeedForJoin();
+            ConstructionBudgetLedgerTests.SaveBudget(ConstructionBudgetLedgerTests.Constr1);
             TestDatabase.Execute("UPDATE ConstructionBudgetDetail SET ExecutionAmount = 300000 WHERE ConstructionCode = 1000000101 AND GroupCount = 5");
             TestDatabase.Execute("INSERT INTO ConstructionBudgetDetail (ConstructionCode, GroupCount, LineCount, FirstString, ExecutionAmount, EntryDate, UpdateDate) VALUES (1000000101, 2, 5, '基礎工事', 500000, NOW(), NOW())");
             int productType = ProductDefine.ProductType;
@@ -312,8 +312,8 @@ namespace ProcessManagement.Tests
             try
             {
                 Part7Ui.Login(1);
-                Part3Tests.Join();
-                Part3Tests.ApproveBudget(Part3Tests.Constr1);
+                ConstructionBudgetLedgerTests.Join();
+                ConstructionBudgetLedgerTests.ApproveBudget(ConstructionBudgetLedgerTests.Constr1);
             }
             finally
             {

@@ -13,7 +13,7 @@ namespace ProcessManagement.Tests
     /// Personal applications: the applicant applies on FrmApprovalPerson, the approver decides on
     /// it, and the approval carries the notice over to the attendance records.
     /// </summary>
-    public class Part7PersonApprovalTests : IDisposable
+    public class PersonApprovalTests : IDisposable
     {
         private const int Applicant = 3;
         private const int Leave = 19;           // 有給休暇届承認
@@ -24,7 +24,7 @@ namespace ProcessManagement.Tests
         /// <summary>A payment month applied for that the payment list would not open on by itself</summary>
         private static readonly int AppliedMonth = CommonMotions.cnvInt(Day.AddMonths(-3).ToString("yyyyMM"));
 
-        public Part7PersonApprovalTests()
+        public PersonApprovalTests()
         {
             TestDatabase.Initialize();
             Part7Ui.Person(2, "承認　太郎");

@@ -14,11 +14,11 @@ namespace ProcessManagement.Tests
     /// The person-in-charge master (FrmPersonInCharge) with its qualification picker
     /// (FrmQualificationDiag).
     /// </summary>
-    public class Part7PersonInChargeTests : IDisposable
+    public class PersonInChargeTests : IDisposable
     {
         private const string Month = "2019/04";     // the entry month of the persons added here
 
-        public Part7PersonInChargeTests()
+        public PersonInChargeTests()
         {
             TestDatabase.Initialize();
             foreach (string t in new[] { "PersonInChargeMaster", "PersonSalaryMaster", "ChgChargeDep", "PersonDepartmentMaster", "PersonQualification" })

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part5DepositTests : IDisposable
+    public class DepositTests : IDisposable
     {
         // Payment confirmation grid: row 1 is the request of orderer 9-5, column 30/31 its
         // cleared amount and tax.
@@ -23,7 +23,7 @@ namespace ProcessManagement.Tests
         /// A printed request of 330,000 (invoice 99501) for orderer 9-5, and the construction's
         /// ledger with its deposit line (group 16).
         /// </summary>
-        public Part5DepositTests()
+        public DepositTests()
         {
             Part5Data.Construction();
             m_RequestNo = m_Month * 1000 + 1;

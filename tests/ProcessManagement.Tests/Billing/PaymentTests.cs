@@ -13,12 +13,12 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part5PaymentTests : IDisposable
+    public class PaymentTests : IDisposable
     {
         private readonly int m_Month;
         private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "pm-p5-" + Guid.NewGuid().ToString("N"));
 
-        public Part5PaymentTests()
+        public PaymentTests()
         {
             Part5Data.Construction();
             m_Month = Part5Data.Billing();

@@ -12,16 +12,16 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part5StatusTests : IDisposable
+    public class RequestStatusTests : IDisposable
     {
         private readonly int m_RequestNo;
 
         /// <summary>An approved first instalment of 300,000 (330,000 with tax) of the split-billed construction.</summary>
-        public Part5StatusTests()
+        public RequestStatusTests()
         {
             Part5Data.Construction();
             TestDatabase.Execute("DELETE FROM InvoiceData WHERE OrderersDivision = 9 AND OrderersCode = 5");
-            m_RequestNo = Part5RequestTests.ApprovedRequest();
+            m_RequestNo = RequestTests.ApprovedRequest();
         }
 
         public void Dispose()

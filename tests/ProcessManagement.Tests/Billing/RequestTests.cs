@@ -85,13 +85,13 @@ namespace ProcessManagement.Tests
         }
     }
 
-    public class Part5RequestTests
+    public class RequestTests
     {
         // Request grid: rows 0-6 are the header (6 the billing date), 7 and 8 the construction's
         // amount and tax rows; column 9 is the first instalment.
         private const int FirstRound = 9, BillingDateRow = 6, AmountRow = 7, TaxRow = 8;
 
-        public Part5RequestTests()
+        public RequestTests()
         {
             Part5Data.Construction();
         }

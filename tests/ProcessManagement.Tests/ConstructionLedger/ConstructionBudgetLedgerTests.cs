@@ -17,7 +17,7 @@ namespace ProcessManagement.Tests
     /// Part 3: construction budget, ledger and list. The screens run under Xvfb and save to the
     /// test database; message boxes are answered from a timer.
     /// </summary>
-    public class Part3Tests
+    public class ConstructionBudgetLedgerTests
     {
         internal const int Constr1 = 1000000101;
         internal const int Constr2 = 1000000102;

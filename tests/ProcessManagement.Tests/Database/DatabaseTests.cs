@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class FoundationTests
+    public class DatabaseTests
     {
         [Fact]
         public void IOClassInsertsRowsAndSelectsThemBack()

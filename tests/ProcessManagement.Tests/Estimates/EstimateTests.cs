@@ -161,7 +161,7 @@ namespace ProcessManagement.Tests
         }
     }
 
-    public class Part2EstimateTests
+    public class EstimateTests
     {
         [Fact]
         public void EstimateInputBuildsTwoItemRowsTotalsThemSavesAndReopens()

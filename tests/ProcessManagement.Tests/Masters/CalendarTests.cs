@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part8CalendarTests
+    public class CalendarTests
     {
         /// <summary>The first white (working) day label of the first month, and its yyyyMM.</summary>
         private static Label FirstWorkingDay(Form f, out int yearMonth)

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part8DepartmentTests
+    public class DepartmentCostTests
     {
         [Fact]
         public void DepartmentCostLineIsEnteredChangedAndDeleted()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part8RuleTests
+    public class MasterRuleTests
     {
         [Fact]
         public void CallsThatConnectThemselvesJoinAnOpenTransaction()

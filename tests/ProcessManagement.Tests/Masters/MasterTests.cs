@@ -146,7 +146,7 @@ namespace ProcessManagement.Tests
         }
     }
 
-    public class Part8MasterTests
+    public class MasterTests
     {
         [Fact]
         public void UnitMasterAddsRenamesAndDeletesUnits()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part8MessageBoardTests
+    public class MessageBoardTests
     {
         private const int Record = 98001;
 

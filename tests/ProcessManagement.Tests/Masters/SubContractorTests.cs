@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part8SubContractorTests
+    public class SubContractorTests
     {
         /// <summary>Ticks the named row of a picker's list and presses its 登録 (select) button.</summary>
         private static Action<Form> Pick(string name)

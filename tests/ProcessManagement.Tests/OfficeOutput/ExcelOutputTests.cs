@@ -18,7 +18,7 @@ namespace ProcessManagement.Tests
     /// Each Excel output is started from its screen's own print path; the Excel stand-in writes
     /// the printed book as PrintPreview.xlsx beside the program, which is read back here.
     /// </summary>
-    public class Part9ExcelOutputTests
+    public class ExcelOutputTests
     {
         /// <summary>Runs the print (answering its boxes with Yes), waits for the print thread and opens the printed book.</summary>
         private static XLWorkbook Print(Form f, Action start, Action<Form> onForm = null)

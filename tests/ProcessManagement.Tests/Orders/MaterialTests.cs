@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part4MaterialTests
+    public class MaterialTests
     {
         private const int Code = 2099000402;
 

@@ -136,7 +136,7 @@ namespace ProcessManagement.Tests
         }
     }
 
-    public class Part4PurchaseOrderTests
+    public class PurchaseOrderTests
     {
         private const int Code = 2099000401;
 

@@ -110,7 +110,7 @@ namespace ProcessManagement.Tests
         }
     }
 
-    public class Part6DailyReportTests
+    public class DailyReportTests
     {
         private const int Code = 990601;
 

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ProcessManagement.Tests
 {
-    public class Part6ScreensTests
+    public class SiteManagementTests
     {
         private const int Code = 990602;
 

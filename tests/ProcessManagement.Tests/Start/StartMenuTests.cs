@@ -17,7 +17,7 @@ namespace ProcessManagement.Tests
     /// <summary>
     /// Part 1: log in, the menu's construction lists and search, the process dispatch, copy and log cleaning.
     /// </summary>
-    public class Part1StartMenuTests
+    public class StartMenuTests
     {
         private const int s_Code = 2026900101;
 
