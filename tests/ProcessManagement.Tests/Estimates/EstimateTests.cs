@@ -16,14 +16,14 @@ namespace ProcessManagement.Tests
     /// Drives the part 2 screens as a user would: modal dialogs (message boxes and pickers) are
     /// answered from a timer while the test clicks the screen's own buttons.
     /// </summary>
-    internal sealed class Part2Ui : IDisposable
+    internal sealed class EstimateUi : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
         private readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer { Interval = 100 };
         private readonly Dictionary<string, Action<Form>> m_Dialogs = new Dictionary<string, Action<Form>>();
         private readonly HashSet<Form> m_Answered = new HashSet<Form>();
 
-        public Part2Ui()
+        public EstimateUi()
         {
             TestDatabase.Initialize();
             m_Timer.Tick += (s, e) =>
@@ -167,56 +167,56 @@ namespace ProcessManagement.Tests
         public void EstimateInputBuildsTwoItemRowsTotalsThemSavesAndReopens()
         {
             const int code = 2024020101;
-            Part2Ui.SeedConstruction(code);
-            using (Part2Ui ui = new Part2Ui())
+            EstimateUi.SeedConstruction(code);
+            using (EstimateUi ui = new EstimateUi())
             {
-                ui.On("FrmComponentDiag", d => Part2Ui.Pick(d, 2010));
-                ui.On("FrmConstructionItemDiag", d => Part2Ui.Pick(d, 2101));
-                ui.On("FrmConstructionSpecDiag", d => Part2Ui.Pick(d, 1, 2));
+                ui.On("FrmComponentDiag", d => EstimateUi.Pick(d, 2010));
+                ui.On("FrmConstructionItemDiag", d => EstimateUi.Pick(d, 2101));
+                ui.On("FrmConstructionSpecDiag", d => EstimateUi.Pick(d, 1, 2));
                 FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
                 frm.Show();
-                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 2));
+                TabControl tabs = EstimateUi.Find<TabControl>(frm, "TabCollections");
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 2));
                 Assert.Contains("新規見積りを作成します。", ui.Messages);
 
                 // component page: add the item page, then two spec rows on it
                 tabs.SelectedIndex = 1;
-                Part2Ui.Find<Button>(frm, "btnLineAdd").PerformClick();
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                EstimateUi.Find<Button>(frm, "btnLineAdd").PerformClick();
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 3));
                 tabs.SelectedIndex = 2;
-                Part2Ui.Find<Button>(frm, "btnLineAdd").PerformClick();
-                DataGridView items = Part2Ui.PageGrid(frm, 2);
-                Assert.True(Part2Ui.Pump(() => Part2Ui.Cell(items, 1, 6) == "養生"));
-                Part2Ui.Type(items, 0, 8, "10");
-                Part2Ui.Type(items, 1, 8, "20");
+                EstimateUi.Find<Button>(frm, "btnLineAdd").PerformClick();
+                DataGridView items = EstimateUi.PageGrid(frm, 2);
+                Assert.True(EstimateUi.Pump(() => EstimateUi.Cell(items, 1, 6) == "養生"));
+                EstimateUi.Type(items, 0, 8, "10");
+                EstimateUi.Type(items, 1, 8, "20");
                 items.CurrentCell = items.Rows[3].Cells[6];     // click an empty row
-                Part2Ui.Pump(() => false, 200);
-                Assert.Equal("15,000", Part2Ui.Cell(items, 0, 11));
-                Assert.Equal("6,000", Part2Ui.Cell(items, 1, 11));
+                EstimateUi.Pump(() => false, 200);
+                Assert.Equal("15,000", EstimateUi.Cell(items, 0, 11));
+                Assert.Equal("6,000", EstimateUi.Cell(items, 1, 11));
 
                 tabs.SelectedIndex = 0;
-                Part2Ui.Pump(() => false, 300);
-                DataGridView summary = Part2Ui.PageGrid(frm, 0);
-                Assert.Equal("21,000", Part2Ui.Cell(summary, 0, 11));
+                EstimateUi.Pump(() => false, 300);
+                DataGridView summary = EstimateUi.PageGrid(frm, 0);
+                Assert.Equal("21,000", EstimateUi.Cell(summary, 0, 11));
 
-                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+                EstimateUi.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => !frm.Visible));
             }
-            Assert.Equal(21000.0, Convert.ToDouble(Part2Ui.Row("SELECT PriceValue FROM estimatedata WHERE ConstructionCode = " + code + " AND FixedItemCode = 'A'")[0]));
-            object[] row = Part2Ui.Row("SELECT UnitCount, UnitPrice, LineTotal FROM estimatedatadetail WHERE ConstructionCode = " + code + " AND PageCount = 2 AND LineCount = 2");
+            Assert.Equal(21000.0, Convert.ToDouble(EstimateUi.Row("SELECT PriceValue FROM estimatedata WHERE ConstructionCode = " + code + " AND FixedItemCode = 'A'")[0]));
+            object[] row = EstimateUi.Row("SELECT UnitCount, UnitPrice, LineTotal FROM estimatedatadetail WHERE ConstructionCode = " + code + " AND PageCount = 2 AND LineCount = 2");
             Assert.Equal(new[] { 20.0, 300.0, 6000.0 }, row.Select(Convert.ToDouble).ToArray());
 
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
                 frm.Show();
-                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                TabControl tabs = EstimateUi.Find<TabControl>(frm, "TabCollections");
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 3));
                 Assert.DoesNotContain("新規見積りを作成します。", ui.Messages);
-                Assert.Equal("21,000", Part2Ui.Cell(Part2Ui.PageGrid(frm, 0), 0, 11));
-                DataGridView items = Part2Ui.PageGrid(frm, 2);
-                Assert.Equal("足場", Part2Ui.Cell(items, 0, 6));
-                Assert.Equal("15,000", Part2Ui.Cell(items, 0, 11));
+                Assert.Equal("21,000", EstimateUi.Cell(EstimateUi.PageGrid(frm, 0), 0, 11));
+                DataGridView items = EstimateUi.PageGrid(frm, 2);
+                Assert.Equal("足場", EstimateUi.Cell(items, 0, 6));
+                Assert.Equal("15,000", EstimateUi.Cell(items, 0, 11));
             }
         }
 
@@ -224,38 +224,38 @@ namespace ProcessManagement.Tests
         public void EstimatePrintListsTheLinesWithTheGrandTotal()
         {
             const int code = 2024020110, other = 2024020111;
-            Part2Ui.SeedConstruction(other);
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 0);
+            EstimateUi.SeedConstruction(other);
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 0);
             // both are on the list of 積算見積書印刷: this period, 積算見積書承認 approved
             int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
-            Part2Ui.Sql("UPDATE constructionbaseinfo SET ConstructionPeriod = " + period + ", ConstructionYear = " + period + " WHERE ConstructionCode IN (" + code + ", " + other + ")",
+            EstimateUi.Sql("UPDATE constructionbaseinfo SET ConstructionPeriod = " + period + ", ConstructionYear = " + period + " WHERE ConstructionCode IN (" + code + ", " + other + ")",
                         "DELETE FROM processapproval WHERE ConstructionCode IN (" + code + ", " + other + ")",
                         "INSERT INTO processapproval (ConstructionCode, ApprovalCode, OrderNo, SeqNo, ApprovalStatus) VALUES (" + code + ", 1, 1, 1, 2), (" + other + ", 1, 1, 1, 2)");
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimatePrint frm = new FrmEstimatePrint { ConstructionCode = code };
                 frm.Show();
-                Assert.Equal(6, Part2Ui.Find<DataGridView>(frm, "dgvEstimate").Rows.Count);
-                Assert.Equal("23,100", Part2Ui.Find<Label>(frm, "lblTotal").Text);
+                Assert.Equal(6, EstimateUi.Find<DataGridView>(frm, "dgvEstimate").Rows.Count);
+                Assert.Equal("23,100", EstimateUi.Find<Label>(frm, "lblTotal").Text);
 
                 // printing records the submission date, which the print list shows as 印刷済
-                ui.On("FrmPrintConfirmation", d => Part2Ui.Find<Button>(d, "btnPrint").PerformClick());
-                Part2Ui.Find<Button>(frm, "btnPrint").PerformClick();
+                ui.On("FrmPrintConfirmation", d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick());
+                EstimateUi.Find<Button>(frm, "btnPrint").PerformClick();
             }
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(Part2Ui.Row("SELECT EstimatesSubmittedDate FROM constructionbaseinfo WHERE ConstructionCode = " + code)[0]));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(EstimateUi.Row("SELECT EstimatesSubmittedDate FROM constructionbaseinfo WHERE ConstructionCode = " + code)[0]));
 
             // the list opened as the menu opens it: 印刷済 in the 印刷 column of the printed one only
             ProcessManagement.Common.ClsExcute.ProcControlPara.Clear();
             ProcessManagement.Common.ClsExcute.ProcControlPara[ProcessManagement.Common.ClsExcute.NextProcess((int)ProcessManagement.Common.ClsExcute.ProcessExecuteNo.ConstructionList)]
                 .IntExecParameter.Add((int)ProcessManagement.Common.ClsExcute.ProcessExecuteNo.EstimatePrint);
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmConstructionList list = new FrmConstructionList { ExecuteFlg = (int)ProcessManagement.Common.ClsExcute.ProcessExecuteNo.EstimatePrint };
                 list.Show();
-                DataGridView grid = Part2Ui.Find<DataGridView>(list, "dgvMaster");
+                DataGridView grid = EstimateUi.Find<DataGridView>(list, "dgvMaster");
                 Func<int, DataGridViewRow> row = c => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[9].Value) == ProcessManagement.Common.CommonMotions.cnvStringCodeFromInt(c, "-", 8));
-                Assert.True(Part2Ui.Pump(() => row(code) != null && row(other) != null));
+                Assert.True(EstimateUi.Pump(() => row(code) != null && row(other) != null));
                 Assert.Equal("印刷済", row(code).Cells[7].Value);
                 Assert.Equal("", row(other).Cells[7].Value);
             }
@@ -266,59 +266,59 @@ namespace ProcessManagement.Tests
         public void EstimateInputRowWithAmountButNoUnitGivesInputErrorAndSavesNothing()
         {
             const int code = 2024020102;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 0);
-            using (Part2Ui ui = new Part2Ui())
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 0);
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
                 frm.Show();
-                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                TabControl tabs = EstimateUi.Find<TabControl>(frm, "TabCollections");
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 3));
                 tabs.SelectedIndex = 2;
-                Part2Ui.Type(Part2Ui.PageGrid(frm, 2), 0, 9, "");
+                EstimateUi.Type(EstimateUi.PageGrid(frm, 2), 0, 9, "");
                 tabs.SelectedIndex = 0;                                 // 登録 is on the first page
-                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => ui.Messages.Contains("入力エラーがあります、確認してください。")));
+                EstimateUi.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => ui.Messages.Contains("入力エラーがあります、確認してください。")));
                 Assert.True(frm.Visible);
             }
-            Assert.Equal("m2", Part2Ui.Row("SELECT UnitName FROM estimatedatadetail WHERE ConstructionCode = " + code + " AND PageCount = 2 AND LineCount = 1")[0]);
+            Assert.Equal("m2", EstimateUi.Row("SELECT UnitName FROM estimatedatadetail WHERE ConstructionCode = " + code + " AND PageCount = 2 AND LineCount = 1")[0]);
         }
 
         [Fact]
         public void EstimateBudgetIsBuiltFromTheEstimateAndKeepsTheNegotiatedPrice()
         {
             const int code = 2024020103;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 2005);
-            using (Part2Ui ui = new Part2Ui())
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 2005);
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
                 frm.Show();
-                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
-                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
-                Assert.Equal(" 山田建設", Part2Ui.Cell(grid, 1, 6));
-                Assert.Equal("仮設工事", Part2Ui.Cell(grid, 1, 7));
-                Assert.Equal("21,000", Part2Ui.Cell(grid, 1, 8));
+                DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
+                Assert.Equal(" 山田建設", EstimateUi.Cell(grid, 1, 6));
+                Assert.Equal("仮設工事", EstimateUi.Cell(grid, 1, 7));
+                Assert.Equal("21,000", EstimateUi.Cell(grid, 1, 8));
                 grid.CurrentCell = grid[8, 1];                          // the estimate's amount takes no typing
                 Assert.False(grid.BeginEdit(true));
-                Part2Ui.Find<TextBox>(frm, "textBox1").Text = "3";
-                Part2Ui.Type(grid, 1, 9, "18000");
-                Assert.Equal("18,000", Part2Ui.Cell(grid, 2, 9));       // the outsourcing total follows
-                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+                EstimateUi.Find<TextBox>(frm, "textBox1").Text = "3";
+                EstimateUi.Type(grid, 1, 9, "18000");
+                Assert.Equal("18,000", EstimateUi.Cell(grid, 2, 9));       // the outsourcing total follows
+                EstimateUi.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => !frm.Visible));
                 Assert.Contains("積算予算データを登録します、よろしいでしょうか？", ui.Messages);
             }
-            object[] row = Part2Ui.Row("SELECT CompanyCode, EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
+            object[] row = EstimateUi.Row("SELECT CompanyCode, EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
             Assert.Equal(new[] { 2005.0, 21000.0, 18000.0 }, row.Select(Convert.ToDouble).ToArray());
-            Assert.Equal(3.0, Convert.ToDouble(Part2Ui.Row("SELECT ConstructionTime FROM estimatebudget WHERE ConstructionCode = " + code)[0]));
+            Assert.Equal(3.0, Convert.ToDouble(EstimateUi.Row("SELECT ConstructionTime FROM estimatebudget WHERE ConstructionCode = " + code)[0]));
 
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
                 frm.Show();
-                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
-                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
-                Assert.Equal("18,000", Part2Ui.Cell(grid, 1, 9));
+                DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
+                Assert.Equal("18,000", EstimateUi.Cell(grid, 1, 9));
             }
         }
 
@@ -326,35 +326,35 @@ namespace ProcessManagement.Tests
         public void EstimateBudgetWithoutConstructionPeriodIsRefused()
         {
             const int code = 2024020104;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 2005);
-            using (Part2Ui ui = new Part2Ui())
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 2005);
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
                 frm.Show();
-                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
-                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
-                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => ui.Messages.Contains("入力エラーがあります、確認してください。")));
+                DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
+                EstimateUi.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => ui.Messages.Contains("入力エラーがあります、確認してください。")));
                 Assert.True(frm.Visible);
             }
-            Assert.Null(Part2Ui.Row("SELECT * FROM estimatebudget WHERE ConstructionCode = " + code));
+            Assert.Null(EstimateUi.Row("SELECT * FROM estimatebudget WHERE ConstructionCode = " + code));
         }
 
         [Fact]
         public void PriceOfBudgetListsAnOrderedConstructionWithoutBudget()
         {
             const int code = 2024020105;
-            Part2Ui.SeedConstruction(code);
+            EstimateUi.SeedConstruction(code);
             int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
-            Part2Ui.Sql("UPDATE constructionbaseinfo SET ConstructionPeriod = " + period + ", ConstructionYear = " + period
+            EstimateUi.Sql("UPDATE constructionbaseinfo SET ConstructionPeriod = " + period + ", ConstructionYear = " + period
                         + ", ConstructionStatusFlg = 4, OrdersDecisionPrice = 1234000 WHERE ConstructionCode = " + code);
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmPriceOfBudget frm = new FrmPriceOfBudget();
                 frm.Show();
-                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvMain");
-                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 0));
+                DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvMain");
+                Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 0));
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[4].Value) == code.ToString());
                 Assert.Equal("試験工事", row.Cells[5].Value);
                 Assert.Contains("1,234,000", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
@@ -364,10 +364,10 @@ namespace ProcessManagement.Tests
         [Fact]
         public void ItemPickerReturnsOnlyItemsNotYetOnThePage()
         {
-            Part2Ui.SeedConstruction(2024020106);
-            using (Part2Ui ui = new Part2Ui())
+            EstimateUi.SeedConstruction(2024020106);
+            using (EstimateUi ui = new EstimateUi())
             {
-                ui.On("FrmConstructionItemDiag", d => Part2Ui.Pick(d, 2101, 2102));
+                ui.On("FrmConstructionItemDiag", d => EstimateUi.Pick(d, 2101, 2102));
                 var picker = new ProcessManagement.Forms.SubForms.FrmConstructionItemDiag
                 {
                     ComponentCode = 2010,
@@ -382,15 +382,15 @@ namespace ProcessManagement.Tests
         [Fact]
         public void PickersReturnTheTickedItemAfterItsRowIsMovedDown()
         {
-            Part2Ui.SeedConstruction(2024020106);
+            EstimateUi.SeedConstruction(2024020106);
             Action<Form, int> moveFirstDownAndPick = (d, code) =>
             {
-                DataGridView g = Part2Ui.Find<DataGridView>(d, "dgvMaster");
+                DataGridView g = EstimateUi.Find<DataGridView>(d, "dgvMaster");
                 g.CurrentCell = g.Rows[0].Cells[2];
-                Part2Ui.Find<Button>(d, "btnDispDown").PerformClick();
-                Part2Ui.Pick(d, code);
+                EstimateUi.Find<Button>(d, "btnDispDown").PerformClick();
+                EstimateUi.Pick(d, code);
             };
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 ui.On("FrmConstructionItemDiag", d => moveFirstDownAndPick(d, 2101));
                 ui.On("FrmComponentDiag", d => moveFirstDownAndPick(d, 2010));
@@ -407,26 +407,26 @@ namespace ProcessManagement.Tests
         public void OrderValueChangeUpdatesTheOrderPriceAndKeepsTheHistory()
         {
             const int code = 2024020107;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.Sql("UPDATE constructionbaseinfo SET OrdersDecisionPrice = 1000000 WHERE ConstructionCode = " + code,
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.Sql("UPDATE constructionbaseinfo SET OrdersDecisionPrice = 1000000 WHERE ConstructionCode = " + code,
                         "DELETE FROM orderspricedata WHERE ConstructionCode = " + code);
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 var diag = new ProcessManagement.Forms.SubForms.FrmValueOfOrderDiag { ConstructionCode = code, EditFalg = true, OrdersDecisionPrice = 1000000 };
                 diag.Show();
-                Part2Ui.Pump(() => Part2Ui.Find<Label>(diag, "lbl001").Text == "1,000,000");
-                Part2Ui.Find<TextBox>(diag, "textBox001").Text = "1200000";
-                Part2Ui.Find<TextBox>(diag, "textBox002").Text = "1320000";
-                Part2Ui.Find<Button>(diag, "btnEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => ui.Messages.Contains("変更理由にエラーがあります。")));
-                Part2Ui.Find<TextBox>(diag, "textBox003").Text = "追加工事";
-                Part2Ui.Find<Button>(diag, "btnEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => !diag.Visible));
+                EstimateUi.Pump(() => EstimateUi.Find<Label>(diag, "lbl001").Text == "1,000,000");
+                EstimateUi.Find<TextBox>(diag, "textBox001").Text = "1200000";
+                EstimateUi.Find<TextBox>(diag, "textBox002").Text = "1320000";
+                EstimateUi.Find<Button>(diag, "btnEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => ui.Messages.Contains("変更理由にエラーがあります。")));
+                EstimateUi.Find<TextBox>(diag, "textBox003").Text = "追加工事";
+                EstimateUi.Find<Button>(diag, "btnEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => !diag.Visible));
                 Assert.Equal(DialogResult.OK, diag.EndButton);
                 Assert.Equal(1200000, diag.OrdersDecisionPrice);
             }
-            Assert.Equal(1200000.0, Convert.ToDouble(Part2Ui.Row("SELECT OrdersDecisionPrice FROM constructionbaseinfo WHERE ConstructionCode = " + code)[0]));
-            object[] hist = Part2Ui.Row("SELECT ChangeNo, BeforeValue, AfterValue, ChangeComment FROM orderspricedata WHERE ConstructionCode = " + code);
+            Assert.Equal(1200000.0, Convert.ToDouble(EstimateUi.Row("SELECT OrdersDecisionPrice FROM constructionbaseinfo WHERE ConstructionCode = " + code)[0]));
+            object[] hist = EstimateUi.Row("SELECT ChangeNo, BeforeValue, AfterValue, ChangeComment FROM orderspricedata WHERE ConstructionCode = " + code);
             Assert.Equal(new object[] { "1", "1000000", "1200000", "追加工事" }, hist.Select(Convert.ToString).ToArray());
         }
 
@@ -434,21 +434,21 @@ namespace ProcessManagement.Tests
         public void AmountAllocationShowsTheAmountPerSubcontractor()
         {
             const int code = 2024020108;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 2005);
-            using (Part2Ui ui = new Part2Ui())
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 2005);
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
                 frm.Show();
-                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
-                Part2Ui.Find<Button>(frm, "btnAmountList").PerformClick();
+                TabControl tabs = EstimateUi.Find<TabControl>(frm, "TabCollections");
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 3));
+                EstimateUi.Find<Button>(frm, "btnAmountList").PerformClick();
                 Form list = null;
-                Assert.True(Part2Ui.Pump(() => (list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FrmAmountAllocation")) != null));
-                DataGridView grid = Part2Ui.Find<DataGridView>(list, "dgvAmount");
+                Assert.True(EstimateUi.Pump(() => (list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FrmAmountAllocation")) != null));
+                DataGridView grid = EstimateUi.Find<DataGridView>(list, "dgvAmount");
                 DataGridViewRow company = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "山田建設");
                 Assert.Equal("21,000", company.Cells[1].Value);
-                Assert.Equal("21,000", Part2Ui.Find<Label>(list, "lblTotal").Text);
+                Assert.Equal("21,000", EstimateUi.Find<Label>(list, "lblTotal").Text);
             }
         }
 
@@ -456,11 +456,11 @@ namespace ProcessManagement.Tests
         public void CostCalculationFromThePublicWorksBudgetWritesItsRatesAndAmounts()
         {
             const int code = 2024020109;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 2005);
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 2005);
             // public works (type 2091, new construction): the estimate holds the seeded bidding
             // components 3 (共通仮設費) and 4 (現場管理費 1,500,000)
-            Part2Ui.Sql("UPDATE estimatedatadetail SET LineTotal = LineTotal * 1000 WHERE ConstructionCode = " + code,
+            EstimateUi.Sql("UPDATE estimatedatadetail SET LineTotal = LineTotal * 1000 WHERE ConstructionCode = " + code,
                         "INSERT INTO estimatedata (ConstructionCode, LineCount, ComponentCode, FixedItemCode, ItemName, PriceValue) VALUES (" + code + ", 7, 4, '0', '現場管理費', 1500000)",
                         "INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ComponentCode, ItemName) VALUES (" + code + ", 3, 1, 1, 3, '共通仮設費')",
                         "UPDATE constructionbaseinfo SET ConstructionType = 2091, ConstrDepCode = 1, ConstructionPersonCode = 1 WHERE ConstructionCode = " + code,
@@ -472,52 +472,52 @@ namespace ProcessManagement.Tests
             string total;
             try
             {
-                using (Part2Ui ui = new Part2Ui())
+                using (EstimateUi ui = new EstimateUi())
                 {
                     FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
                     frm.Show();
-                    DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
-                    Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
-                    Part2Ui.Find<TextBox>(frm, "textBox1").Text = "3";
-                    Part2Ui.Find<Button>(frm, "btnCommonTemporary").PerformClick();
+                    DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                    Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
+                    EstimateUi.Find<TextBox>(frm, "textBox1").Text = "3";
+                    EstimateUi.Find<Button>(frm, "btnCommonTemporary").PerformClick();
                     Form calc = null;
-                    Assert.True(Part2Ui.Pump(() => (calc = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FrmCostCalculation")) != null));
-                    DataGridView rates = Part2Ui.Find<DataGridView>(calc, "dgvCalc");
-                    Assert.True(Part2Ui.Pump(() => rates.Rows.Count == 3));
-                    Assert.Equal("21,000,000", Part2Ui.Cell(rates, 0, 1));
-                    string rate = Part2Ui.Cell(rates, 0, 5), amount = Part2Ui.Cell(rates, 0, 6);
+                    Assert.True(EstimateUi.Pump(() => (calc = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FrmCostCalculation")) != null));
+                    DataGridView rates = EstimateUi.Find<DataGridView>(calc, "dgvCalc");
+                    Assert.True(EstimateUi.Pump(() => rates.Rows.Count == 3));
+                    Assert.Equal("21,000,000", EstimateUi.Cell(rates, 0, 1));
+                    string rate = EstimateUi.Cell(rates, 0, 5), amount = EstimateUi.Cell(rates, 0, 6);
                     Assert.NotEqual("0", amount);
-                    Part2Ui.Find<Button>(calc, "btnDataEntry").PerformClick();
-                    Assert.True(Part2Ui.Pump(() => calc.IsDisposed));
+                    EstimateUi.Find<Button>(calc, "btnDataEntry").PerformClick();
+                    Assert.True(EstimateUi.Pump(() => calc.IsDisposed));
                     Assert.Equal(amount, line(grid, "　共通仮設算定率費　").Cells[8].Value);
                     // the piled-up site management cost is typed in both amounts
                     int pileUp = line(grid, " 積み上げ現場管理費").Index;
-                    Part2Ui.Type(grid, pileUp, 8, "250000");
-                    Part2Ui.Type(grid, pileUp, 9, "200000");
+                    EstimateUi.Type(grid, pileUp, 8, "250000");
+                    EstimateUi.Type(grid, pileUp, 9, "200000");
                     total = Convert.ToString(line(grid, "　工　　事　　費　　計").Cells[8].Value);
-                    Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
-                    Assert.True(Part2Ui.Pump(() => !frm.Visible));
-                    Assert.Equal(double.Parse(rate), Convert.ToDouble(Part2Ui.Row("SELECT RetValue2 FROM estimatebudget WHERE ConstructionCode = " + code)[0]));
+                    EstimateUi.Find<Button>(frm, "btnDataEntry").PerformClick();
+                    Assert.True(EstimateUi.Pump(() => !frm.Visible));
+                    Assert.Equal(double.Parse(rate), Convert.ToDouble(EstimateUi.Row("SELECT RetValue2 FROM estimatebudget WHERE ConstructionCode = " + code)[0]));
                 }
                 // reopened: the typed amounts are shown again and counted in the total
-                using (Part2Ui ui = new Part2Ui())
+                using (EstimateUi ui = new EstimateUi())
                 {
                     FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
                     frm.Show();
-                    DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
-                    Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                    DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                    Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
                     DataGridViewRow pileUp = line(grid, " 積み上げ現場管理費");
                     Assert.Equal(new[] { "250,000", "200,000" }, new[] { pileUp.Cells[8].Value, pileUp.Cells[9].Value });
                     Assert.Equal(total, line(grid, "　工　　事　　費　　計").Cells[8].Value);
                 }
                 // 工事予算書作成 counts the pile-up in its 現場管理費 line (見積)
-                using (Part2Ui ui = new Part2Ui())
+                using (EstimateUi ui = new EstimateUi())
                 {
                     FrmConstructionBudget frm = new FrmConstructionBudget { ConstructionCode = code };
                     frm.Show();
-                    DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
+                    DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
                     DataGridViewRow field = null;
-                    Assert.True(Part2Ui.Pump(() => (field = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[5].Value) == "現　場　管　理　費")) != null));
+                    Assert.True(EstimateUi.Pump(() => (field = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[5].Value) == "現　場　管　理　費")) != null));
                     Assert.Equal("1,750,000", field.Cells[10].Value);      // 1,500,000 + 250,000
                 }
             }
@@ -531,26 +531,26 @@ namespace ProcessManagement.Tests
         public void SavingTheEstimateAgainRefreshesAnExistingBudgetAndKeepsItsNegotiatedPrice()
         {
             const int code = 2024020110;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 2005);
-            Part2Ui.Sql("INSERT INTO estimatebudget (ConstructionCode, ConstructionTime, DataCreateDate) VALUES (" + code + ", 3, NOW())",
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 2005);
+            EstimateUi.Sql("INSERT INTO estimatebudget (ConstructionCode, ConstructionTime, DataCreateDate) VALUES (" + code + ", 3, NOW())",
                         "INSERT INTO estimatebudgetdetail (ConstructionCode, GroupCount, LineCount, ComponentCode, ItemCode, CompanyCode, FirstString, SecondString, EstimatePrice, NegotiationPrice, Notes)"
                         + " VALUES (" + code + ", 1, 2, 2010, 0, 2005, '山田建設', '仮設工事', 21000, 18000, '')");
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
                 frm.Show();
-                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                TabControl tabs = EstimateUi.Find<TabControl>(frm, "TabCollections");
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 3));
                 tabs.SelectedIndex = 2;
-                DataGridView items = Part2Ui.PageGrid(frm, 2);
-                Part2Ui.Type(items, 0, 8, "20");                        // 20 x 1,500 = 30,000
+                DataGridView items = EstimateUi.PageGrid(frm, 2);
+                EstimateUi.Type(items, 0, 8, "20");                        // 20 x 1,500 = 30,000
                 tabs.SelectedIndex = 0;
-                Part2Ui.Pump(() => false, 300);
-                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+                EstimateUi.Pump(() => false, 300);
+                EstimateUi.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => !frm.Visible));
             }
-            object[] row = Part2Ui.Row("SELECT EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
+            object[] row = EstimateUi.Row("SELECT EstimatePrice, NegotiationPrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1");
             Assert.Equal(new[] { 36000.0, 18000.0 }, row.Select(Convert.ToDouble).ToArray());
         }
 
@@ -558,7 +558,7 @@ namespace ProcessManagement.Tests
         public void NewEstimateOpensOnTheSeededComponentAndItemMasters()
         {
             const int code = 2024020120;
-            Part2Ui.Sql("DELETE FROM constructionbaseinfo WHERE ConstructionCode = " + code,
+            EstimateUi.Sql("DELETE FROM constructionbaseinfo WHERE ConstructionCode = " + code,
                 "DELETE FROM constructionbaseinfodetail WHERE ConstructionCode = " + code,
                 "DELETE FROM componenttotypemaster WHERE TypeCode = 2001",
                 "INSERT INTO constructionbaseinfo (ConstructionCode, ConstructionType, ConstructionPeriod, ConstructionYear, ConstructionStatusFlg) VALUES (" + code + ", 1, 99, 99, 1)",
@@ -566,21 +566,21 @@ namespace ProcessManagement.Tests
             List<string> offered = new List<string>();
             Action<Form, int> pick = (d, c) =>
             {
-                offered.AddRange(Part2Ui.Find<DataGridView>(d, "dgvMaster").Rows.Cast<DataGridViewRow>()
+                offered.AddRange(EstimateUi.Find<DataGridView>(d, "dgvMaster").Rows.Cast<DataGridViewRow>()
                     .Where(r => Convert.ToString(r.Cells[1].Value) != "").Select(r => d.GetType().Name + ":" + r.Cells[1].Value));
-                Part2Ui.Pick(d, c);
+                EstimateUi.Pick(d, c);
             };
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 ui.On("FrmComponentDiag", d => pick(d, 1));
                 ui.On("FrmConstructionItemDiag", d => pick(d, 2));
                 FrmEstimateInput frm = new FrmEstimateInput { ConstructionCode = code };
                 frm.Show();
-                TabControl tabs = Part2Ui.Find<TabControl>(frm, "TabCollections");
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 2));
+                TabControl tabs = EstimateUi.Find<TabControl>(frm, "TabCollections");
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 2));
                 tabs.SelectedIndex = 1;
-                Part2Ui.Find<Button>(frm, "btnLineAdd").PerformClick();
-                Assert.True(Part2Ui.Pump(() => tabs.TabPages.Count == 3));
+                EstimateUi.Find<Button>(frm, "btnLineAdd").PerformClick();
+                Assert.True(EstimateUi.Pump(() => tabs.TabPages.Count == 3));
                 Assert.Equal("内装工事", tabs.TabPages[2].Text.Trim());
             }
             Assert.Contains("FrmComponentDiag:1", offered);
@@ -592,24 +592,24 @@ namespace ProcessManagement.Tests
         public void EstimateBudgetListsEachSubcontractorOfTheItemRowsAndSavesThem()
         {
             const int code = 2024020111;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 0);
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 0);
             // the item page gives 足場 to 山田建設 and 養生 to 内装サービス; the component sum row has no company
-            Part2Ui.Sql("DELETE FROM subcontractormaster WHERE CompanyCode = 2006",
+            EstimateUi.Sql("DELETE FROM subcontractormaster WHERE CompanyCode = 2006",
                         "INSERT INTO subcontractormaster (CompanyCode, DisplayOrder, CompanyName, DeleteFlg) VALUES (2006, 2, '内装サービス', 0)",
                         "UPDATE estimatedatadetail SET CompanyCode = 2004 + LineCount WHERE ConstructionCode = " + code + " AND PageCount = 2");
-            using (Part2Ui ui = new Part2Ui())
+            using (EstimateUi ui = new EstimateUi())
             {
                 FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
                 frm.Show();
-                DataGridView grid = Part2Ui.Find<DataGridView>(frm, "dgvAllDisplay");
-                Assert.True(Part2Ui.Pump(() => grid.Rows.Count > 2));
+                DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
                 string[] lines = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[6].Value).Trim() + ":" + Convert.ToString(r.Cells[8].Value)).ToArray();
                 Assert.Contains("山田建設:15,000", lines);
                 Assert.Contains("内装サービス:6,000", lines);
-                Part2Ui.Find<TextBox>(frm, "textBox1").Text = "3";
-                Part2Ui.Find<Button>(frm, "btnDataEntry").PerformClick();
-                Assert.True(Part2Ui.Pump(() => !frm.Visible));
+                EstimateUi.Find<TextBox>(frm, "textBox1").Text = "3";
+                EstimateUi.Find<Button>(frm, "btnDataEntry").PerformClick();
+                Assert.True(EstimateUi.Pump(() => !frm.Visible));
             }
             ArrayList rows = new ArrayList();
             Assert.True(new IOAllFreeSQL().ExecuteReader("SELECT CompanyCode, EstimatePrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1 ORDER BY CompanyCode", ref rows));

@@ -30,8 +30,8 @@ namespace ProcessManagement.Tests
                 start();
                 // the screens print on their own thread; the category list prints at once
                 FieldInfo worker = f.GetType().GetField("workerThread", BindingFlags.Instance | BindingFlags.NonPublic);
-                Assert.True(Part2Ui.Pump(() => { Thread t = worker == null ? null : (Thread)worker.GetValue(f); return t == null || !t.IsAlive; }, 30000));
-                Part2Ui.Pump(() => false, 300);
+                Assert.True(EstimateUi.Pump(() => { Thread t = worker == null ? null : (Thread)worker.GetValue(f); return t == null || !t.IsAlive; }, 30000));
+                EstimateUi.Pump(() => false, 300);
             }, DialogResult.Yes, onForm);
             Assert.True(File.Exists(file), "nothing was printed");
             return new XLWorkbook(file);
@@ -87,8 +87,8 @@ namespace ProcessManagement.Tests
         public void EstimateRequestPrintsEachPageWithItsDetailLines()
         {
             const int code = 2024090101;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 0);
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 0);
             using (XLWorkbook book = PrintEstimate(code))
             {
                 IXLWorksheet ws = book.Worksheet("仮設工事");
@@ -105,8 +105,8 @@ namespace ProcessManagement.Tests
         {
             FrmEstimateInput f = new FrmEstimateInput { ConstructionCode = code };
             f.Show();
-            Assert.True(Part2Ui.Pump(() => Part2Ui.Find<TabControl>(f, "TabCollections").TabPages.Count == 3));
-            XLWorkbook book = Print(f, () => P8.Click(f, "btnRequestPrint_Click"), d => Part2Ui.Find<Button>(d, "btnPrint").PerformClick());
+            Assert.True(EstimateUi.Pump(() => EstimateUi.Find<TabControl>(f, "TabCollections").TabPages.Count == 3));
+            XLWorkbook book = Print(f, () => P8.Click(f, "btnRequestPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick());
             P8.Close(f);
             RemoveConstruction(code);
             return book;
@@ -123,10 +123,10 @@ namespace ProcessManagement.Tests
         public void EstimatePageLongerThanOneBlockContinuesInACopiedBlock()
         {
             const int code = 2024090102;
-            Part2Ui.SeedConstruction(code);
-            Part2Ui.SeedEstimate(code, 0);
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 0);
             // 27 lines on the item page: 22 fill the first block, the rest go to a copy of the template rows
-            Part2Ui.Sql("INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ItemName, UnitCount, UnitName) WITH RECURSIVE n (i) AS"
+            EstimateUi.Sql("INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ItemName, UnitCount, UnitName) WITH RECURSIVE n (i) AS"
                 + " (SELECT 3 UNION ALL SELECT i + 1 FROM n WHERE i < 27) SELECT " + code + ", 2, i, 3, CONCAT('品目', i), i, 'm' FROM n");
             using (XLWorkbook book = PrintEstimate(code))
             {
@@ -187,7 +187,7 @@ namespace ProcessManagement.Tests
             foreach (DataGridViewRow row in P8.Get<DataGridView>(f, "dgvOrder").Rows) row.Cells[0].Value = true;
 
             // both orders ticked and printed: one sheet each, with its company, amount and line
-            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click"), d => Part2Ui.Find<Button>(d, "btnPrint").PerformClick()))
+            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick()))
             {
                 Assert.Equal(new[] { "甲建設　御中|注文金額：300,000|足場", "乙工業　御中|注文金額：150,000|塗装" },
                              book.Worksheets.Select(ws => string.Join("|", ws.Cell("A3").GetString(), ws.Cell("A6").GetString(), ws.Cell("A10").GetString())));
@@ -219,7 +219,7 @@ namespace ProcessManagement.Tests
             P8.Get<ComboBox>(f, "comboBox1").SelectedValue = day.Year * 100 + day.Month;
 
             // the print conditions are answered with 印刷 for everyone
-            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click"), d => Part2Ui.Find<Button>(d, "btnPrint").PerformClick()))
+            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick()))
             {
                 IXLWorksheet ws = book.Worksheet("出勤日報 日報花子");
                 Assert.Equal("日報花子", ws.Cell("S5").GetString());
