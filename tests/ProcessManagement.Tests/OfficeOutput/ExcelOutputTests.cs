@@ -142,8 +142,8 @@ namespace ProcessManagement.Tests
         public void ConstructionOnHandPrintsTheOrdererPriceAndThisMonthsDeposit()
         {
             const int code = 2024090201;
-            P4.Login();
-            P4.Construction(code, "手持試験工事");
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(code, "手持試験工事");
             TestDatabase.Execute("DELETE FROM OrderersMaster WHERE OrderersCode = 901");
             TestDatabase.Execute("INSERT INTO OrderersMaster (OrderCotegory, OrderersCode, OrderersName1, EntryDate, UpdateDate) VALUES (1, 901, '試験発注者', NOW(), NOW())");
             TestDatabase.Execute("UPDATE ConstructionBaseInfo SET OrderersDivision = 1, OrderersCode = 901, OrdersDecisionPrice = 2000000 WHERE ConstructionCode = " + code);
@@ -151,8 +151,8 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute("DELETE FROM ConstructionLedgerExcute WHERE ConstructionCode = " + code);
             TestDatabase.Execute("INSERT INTO ConstructionLedgerExcute (ConstructionCode, GroupCount, LineCount, ColumnCount, PaymentAmount, TargetMonth, EntryDate, UpdateDate)"
                 + " VALUES (" + code + ", 16, 1, 1, 500000, DATE_FORMAT(CURDATE(), '%Y-%m-01'), NOW(), NOW())");
-            P4.FixDates("ConstructionLedger", "ConstructionCode = " + code);
-            P4.Process(55);
+            PurchaseOrderUi.FixDates("ConstructionLedger", "ConstructionCode = " + code);
+            PurchaseOrderUi.Process(55);
             FrmOnHandVolume f = P8.Open(new FrmOnHandVolume());
 
             using (XLWorkbook book = Print(f, () => P8.Click(f, "btnExecProc1_Click")))
@@ -174,14 +174,14 @@ namespace ProcessManagement.Tests
         public void PurchaseOrderPrintWritesEachTickedOrderOnItsOwnSheetAndNoOther()
         {
             const int code = 2024090301;
-            P4.Login();
-            P4.Construction(code, "注文書試験工事");
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(code, "注文書試験工事");
             TestDatabase.Execute("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES (931, 931, '甲建設'), (932, 932, '乙工業')");
             TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrder (ConstructionCode, SeqNo, CompanyCode, OrderPrice) VALUES ({0}, 1, 931, 300000), ({0}, 2, 932, 150000)", code));
             TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrderDetail (ConstructionCode, SeqNo, GroupCount, LineCount, FirstString) VALUES ({0}, 1, 1, 1, '足場'), ({0}, 2, 1, 1, '塗装')", code));
-            P4.FixDates("SubContractorMaster", "CompanyCode IN (931, 932)");
-            foreach (string t in new[] { "PurchaseOrder", "PurchaseOrderDetail" }) P4.FixDates(t, "ConstructionCode = " + code);
-            P4.Process((int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint, code);
+            PurchaseOrderUi.FixDates("SubContractorMaster", "CompanyCode IN (931, 932)");
+            foreach (string t in new[] { "PurchaseOrder", "PurchaseOrderDetail" }) PurchaseOrderUi.FixDates(t, "ConstructionCode = " + code);
+            PurchaseOrderUi.Process((int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint, code);
             MethodInfo create = typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic);
             Form f = P8.Open((Form)create.Invoke(null, new object[] { ClsExcute.ProcControlPara.Last() }));
             foreach (DataGridViewRow row in P8.Get<DataGridView>(f, "dgvOrder").Rows) row.Cells[0].Value = true;

@@ -16,7 +16,7 @@ namespace ProcessManagement.Tests
     /// <summary>
     /// Part 4 helpers: seed rows, private members of the screens, and driving the dialogs they open.
     /// </summary>
-    internal static class P4
+    internal static class PurchaseOrderUi
     {
         public static T Get<T>(object o, string name)
         {
@@ -144,10 +144,10 @@ namespace ProcessManagement.Tests
         private static void PickAllOrders(Form f)
         {
             if (!(f is FrmOrderEntryList)) return;
-            P4.Wait(() => P4.Get<DataGridViewEX>(f, "dgvAllDisplay").Rows.Cast<DataGridViewRow>().Any(r => r.Cells[10].Value != null));
-            foreach (DataGridViewRow r in P4.Get<DataGridViewEX>(f, "dgvAllDisplay").Rows)
+            PurchaseOrderUi.Wait(() => PurchaseOrderUi.Get<DataGridViewEX>(f, "dgvAllDisplay").Rows.Cast<DataGridViewRow>().Any(r => r.Cells[10].Value != null));
+            foreach (DataGridViewRow r in PurchaseOrderUi.Get<DataGridViewEX>(f, "dgvAllDisplay").Rows)
                 if (Convert.ToInt32(r.Cells[10].Value ?? 0) > 0) r.Cells[8].Value = true;
-            P4.Get<Button>(f, "btnDataEntry").PerformClick();
+            PurchaseOrderUi.Get<Button>(f, "btnDataEntry").PerformClick();
         }
 
         private static FrmPurchaseOrderEntry Open()
@@ -156,10 +156,10 @@ namespace ProcessManagement.Tests
             // (unshown) one keeps these tests to the order screens.
             ClsExcute.SubFormHandleList[(int)ClsExcute.ProcIndex.ConstructionBudget].SubFormHandle = new FrmConstructionBudget();
             FrmPurchaseOrderEntry frm = new FrmPurchaseOrderEntry { ConstructionCode = Code };
-            P4.Drive(() =>
+            PurchaseOrderUi.Drive(() =>
             {
                 frm.Show();
-                P4.Wait(() => P4.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList").Count > 0);
+                PurchaseOrderUi.Wait(() => PurchaseOrderUi.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList").Count > 0);
             }, PickAllOrders);
             return frm;
         }
@@ -167,42 +167,42 @@ namespace ProcessManagement.Tests
         [Fact]
         public void OrderForTwoLedgerLinesIsSavedAndReopened()
         {
-            P4.Login();
-            P4.Construction(Code, "発注テスト工事");
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "発注テスト工事");
             // the 工事担当者's salary line as the budget's approval writes it from 担当者登録's monthly
             // salary, under a person code equal to the company's code: not the company's to order
             TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedgerDetail (ConstructionCode, GroupCount, LineCount, FirstString, CompanyType, CompanyCode, ExecutionAmount, SalaryOnRegist, SourceCode) VALUES ({0}, 11, 210, '担当者給与【管理者氏】', 2, 401, 1365000, 300000, {0})", Code));
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
 
             FrmPurchaseOrderEntry frm = Open();
-            PurchaseOrderInputPage page = P4.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList").Single();
+            PurchaseOrderInputPage page = PurchaseOrderUi.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList").Single();
             Assert.Equal("P4協力会社", page.EntryTab.Text);
             Assert.Equal("工事1", page.Group1DataGridView.Rows[0].Cells[4].Value);
             Assert.Equal("工事2", page.Group1DataGridView.Rows[1].Cells[4].Value);
-            List<string> boxes = P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+            List<string> boxes = PurchaseOrderUi.Drive(() => PurchaseOrderUi.Get<Button>(frm, "btnDataEntry").PerformClick());
             Assert.True(frm.IsDisposed || !frm.Visible, string.Join("/", boxes));
 
-            object[] order = P4.Query(string.Format("SELECT CompanyCode, OrderPrice FROM PurchaseOrder WHERE ConstructionCode = {0}", Code)).Cast<object[]>().Single();
+            object[] order = PurchaseOrderUi.Query(string.Format("SELECT CompanyCode, OrderPrice FROM PurchaseOrder WHERE ConstructionCode = {0}", Code)).Cast<object[]>().Single();
             Assert.Equal(new[] { 401, 150000 }, order.Select(o => Convert.ToInt32(o)).ToArray());
-            ArrayList lines = P4.Query(string.Format("SELECT FirstString, GroupCount, SourceDetailCnt FROM PurchaseOrderDetail WHERE ConstructionCode = {0} AND GroupCount IN (0, 9) ORDER BY LineCount", Code));
+            ArrayList lines = PurchaseOrderUi.Query(string.Format("SELECT FirstString, GroupCount, SourceDetailCnt FROM PurchaseOrderDetail WHERE ConstructionCode = {0} AND GroupCount IN (0, 9) ORDER BY LineCount", Code));
             Assert.Equal(new[] { "工事1", "工事2", "法定福利費" }, lines.Cast<object[]>().Select(r => (string)r[0]).ToArray());
             Assert.Equal(9, Convert.ToInt32(((object[])lines[2])[1]));
-            Assert.Equal(2L, Convert.ToInt64(P4.Scalar(string.Format("SELECT COUNT(*) FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND PurchaseOrderFlg = 1", Code))));
+            Assert.Equal(2L, Convert.ToInt64(PurchaseOrderUi.Scalar(string.Format("SELECT COUNT(*) FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND PurchaseOrderFlg = 1", Code))));
 
             FrmPurchaseOrderEntry again = Open();
-            PurchaseOrderInputPage saved = P4.Get<List<PurchaseOrderInputPage>>(again, "m_TabPageList").Single();
+            PurchaseOrderInputPage saved = PurchaseOrderUi.Get<List<PurchaseOrderInputPage>>(again, "m_TabPageList").Single();
             Assert.Equal("P4協力会社", saved.EntryTab.Text);
             Assert.Equal("工事2", saved.Group1DataGridView.Rows[1].Cells[4].Value);
             Assert.Equal("法定福利費", saved.Group1DataGridView.Rows[2].Cells[4].Value);
-            P4.Drive(() => again.Close());
+            PurchaseOrderUi.Drive(() => again.Close());
         }
 
         [Fact]
         public void BudgetWindowBesideTheDispatchedOrderEntryTakesInputAndClosesWithIt()
         {
-            P4.Login();
-            P4.Construction(Code, "予算参照テスト工事");
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "予算参照テスト工事");
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000);
             TestDatabase.Execute("INSERT IGNORE INTO DivisionMaster (DivisionCode, NameCode, DisplayOrder, NameString) VALUES (3, 1, 1, '営業経費'), (3, 2, 2, '部署経費'), (3, 3, 3, '会社経費')");
             TestDatabase.Execute("DELETE FROM DepartmentExpensesMaster WHERE DepartmentCode = 1 AND ExpensesPeriod = 1");
             TestDatabase.Execute("INSERT INTO DepartmentExpensesMaster (DepartmentCode, ExpensesPeriod, NameCode, NameString, DisplayOrder, ExpensesRaito) VALUES (1, 1, 1, '営業経費', 1, 2), (1, 1, 2, '部署経費', 2, 3), (1, 1, 3, '会社経費', 3, 5)");
@@ -211,14 +211,14 @@ namespace ProcessManagement.Tests
             MethodInfo enabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
             FrmConstructionBudget budget = null;
             bool takesInput = false;
-            P4.Process(9, Code);
-            P4.Drive(ClsExcute.ProcesscExecute, f =>
+            PurchaseOrderUi.Process(9, Code);
+            PurchaseOrderUi.Drive(ClsExcute.ProcesscExecute, f =>
             {
                 PickAllOrders(f);
                 if (!(f is FrmConstructionBudget)) return;
                 budget = (FrmConstructionBudget)f;
                 takesInput = (bool)enabled.Invoke(null, new object[] { f.Handle });
-                P4.Get<Button>(Application.OpenForms.OfType<FrmPurchaseOrderEntry>().Single(), "btnEnd").PerformClick();
+                PurchaseOrderUi.Get<Button>(Application.OpenForms.OfType<FrmPurchaseOrderEntry>().Single(), "btnEnd").PerformClick();
             });
             Assert.True(takesInput);
             Assert.True(budget.IsDisposed);
@@ -227,37 +227,37 @@ namespace ProcessManagement.Tests
         [Fact]
         public void OrderAboveTheLedgerDecidedPriceIsRefused()
         {
-            P4.Login();
-            P4.Construction(Code, "発注テスト工事");
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "発注テスト工事");
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
             TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedger (ConstructionCode, ConstructionPeriod, OrdersDecisionPrice) VALUES ({0}, 1, 100000)", Code));
-            P4.FixDates("ConstructionLedger", "ConstructionCode = " + Code);
+            PurchaseOrderUi.FixDates("ConstructionLedger", "ConstructionCode = " + Code);
             FrmPurchaseOrderEntry frm = Open();
-            List<string> boxes = P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+            List<string> boxes = PurchaseOrderUi.Drive(() => PurchaseOrderUi.Get<Button>(frm, "btnDataEntry").PerformClick());
             Assert.Contains(boxes, b => b.Contains("入力エラーがあります"));
-            Assert.Equal(0L, Convert.ToInt64(P4.Scalar(string.Format("SELECT COUNT(*) FROM PurchaseOrder WHERE ConstructionCode = {0}", Code))));
-            P4.Drive(() => frm.Close());
+            Assert.Equal(0L, Convert.ToInt64(PurchaseOrderUi.Scalar(string.Format("SELECT COUNT(*) FROM PurchaseOrder WHERE ConstructionCode = {0}", Code))));
+            PurchaseOrderUi.Drive(() => frm.Close());
         }
 
         [Fact]
         public void OrderListSetsACompanyOutOfOrderingAndRefusesAnEmptySelection()
         {
-            P4.Login();
-            P4.Construction(Code, "発注テスト工事");
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "発注テスト工事");
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000);
             FrmOrderEntryList list = new FrmOrderEntryList { ConstructionCode = Code, OrderFrm = new FrmPurchaseOrderEntry() };
-            P4.Process(9, Code);
+            PurchaseOrderUi.Process(9, Code);
             list.Show();
-            DataGridViewEX grid = P4.Get<DataGridViewEX>(list, "dgvAllDisplay");
-            P4.Wait(() => grid.Rows.Count > 0);
+            DataGridViewEX grid = PurchaseOrderUi.Get<DataGridViewEX>(list, "dgvAllDisplay");
+            PurchaseOrderUi.Wait(() => grid.Rows.Count > 0);
 
-            List<string> boxes = P4.Drive(() => P4.Get<Button>(list, "btnDataEntry").PerformClick());
+            List<string> boxes = PurchaseOrderUi.Drive(() => PurchaseOrderUi.Get<Button>(list, "btnDataEntry").PerformClick());
             Assert.Contains(boxes, b => b.Contains("データが選択されていません"));
             Assert.True(list.Visible);
 
             grid.Rows[0].Cells[7].Value = true;
-            P4.Get<Button>(list, "btnTargetOut").PerformClick();
-            Assert.Equal(9, Convert.ToInt32(P4.Scalar(string.Format("SELECT PurchaseOrderFlg FROM ConstructionLedgerDetail WHERE ConstructionCode = {0}", Code))));
+            PurchaseOrderUi.Get<Button>(list, "btnTargetOut").PerformClick();
+            Assert.Equal(9, Convert.ToInt32(PurchaseOrderUi.Scalar(string.Format("SELECT PurchaseOrderFlg FROM ConstructionLedgerDetail WHERE ConstructionCode = {0}", Code))));
             Assert.Equal("作成対象外", grid.Rows[0].Cells[6].Value);
             list.Close();
         }
@@ -266,22 +266,22 @@ namespace ProcessManagement.Tests
         [Fact]
         public void OrderListTicksALineOnClickButNotOneOutOfOrdering()
         {
-            P4.Login();
-            P4.Construction(Code, "発注テスト工事");
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "発注テスト工事");
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000, 50000);
             TestDatabase.Execute("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES (403, 403, 'P4対象外会社')");
-            P4.FixDates("SubContractorMaster", "CompanyCode = 403");
+            PurchaseOrderUi.FixDates("SubContractorMaster", "CompanyCode = 403");
             TestDatabase.Execute(string.Format("UPDATE ConstructionLedgerDetail SET CompanyCode = 403, CompanyName = 'P4対象外会社', PurchaseOrderFlg = 9 WHERE ConstructionCode = {0} AND LineCount = 2", Code));
             FrmOrderEntryList list = new FrmOrderEntryList { ConstructionCode = Code, OrderFrm = new FrmPurchaseOrderEntry() };
-            P4.Process(9, Code);
+            PurchaseOrderUi.Process(9, Code);
             list.Show();
-            DataGridViewEX grid = P4.Get<DataGridViewEX>(list, "dgvAllDisplay");
-            P4.Wait(() => grid.Rows.Count > 0);
+            DataGridViewEX grid = PurchaseOrderUi.Get<DataGridViewEX>(list, "dgvAllDisplay");
+            PurchaseOrderUi.Wait(() => grid.Rows.Count > 0);
 
             foreach (int company in new[] { 401, 403 })
             {
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells[10].Value ?? 0) == company);
-                P4.Call(list, "dgvAllDisplay_CellClick", grid, new DataGridViewCellEventArgs(8, row.Index));
+                PurchaseOrderUi.Call(list, "dgvAllDisplay_CellClick", grid, new DataGridViewCellEventArgs(8, row.Index));
                 Assert.Equal(company == 401, row.Cells[8].Value);
             }
             list.Close();
@@ -290,21 +290,21 @@ namespace ProcessManagement.Tests
         [Fact]
         public void StatusNumbersEachConstructionListsItsApprovedOrdersAndOpensTheChosenOne()
         {
-            P4.Login();
+            PurchaseOrderUi.Login();
             TestDatabase.Execute("INSERT IGNORE INTO SubContractorMaster (CompanyCode, DisplayOrder, CompanyName) VALUES (402, 402, 'P4発給先')");
-            P4.FixDates("SubContractorMaster", "CompanyCode = 402");
+            PurchaseOrderUi.FixDates("SubContractorMaster", "CompanyCode = 402");
             foreach (int code in new[] { Code, Code + 5 })
             {
-                P4.Construction(code, code == Code ? "発給テスト工事" : "発給テスト第二工事");
+                PurchaseOrderUi.Construction(code, code == Code ? "発給テスト工事" : "発給テスト第二工事");
                 TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrder (ConstructionCode, SeqNo, CompanyCode, PrintoutDate) VALUES ({0}, 1, 402, CURDATE())", code));
                 TestDatabase.Execute(string.Format("INSERT INTO PurchaseOrderDate (ConstructionCode, SeqNo, CompanyCode, SendDate) VALUES ({0}, 1, 402, CURDATE())", code));
                 TestDatabase.Execute(string.Format("INSERT INTO ProcessApproval (ConstructionCode, ApprovalCode, OrderNo, SeqNo, PersonCode, ApprovalStatus) VALUES ({0}, 4, 1, 1, 1, 2)", code));
                 TestDatabase.Execute(string.Format("INSERT INTO ProcessApprovalDetail (ConstructionCode, ApprovalCode, OrderNo, SerialNo, LinkCode) VALUES ({0}, 4, 1, 1, 1)", code));
             }
-            P4.Process(19, 9);
+            PurchaseOrderUi.Process(19, 9);
             FrmPurchaseOrderStatus frm = new FrmPurchaseOrderStatus { ExecuteFlg = 9 };
             frm.Show();
-            DataGridViewEX grid = P4.Get<DataGridViewEX>(frm, "dgvMaster");
+            DataGridViewEX grid = PurchaseOrderUi.Get<DataGridViewEX>(frm, "dgvMaster");
             // the first construction listed is numbered 1 and named with its person, the next 2
             Assert.Equal(new object[] { 1, "管理者", "1-1" }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[2].Value, grid.Rows[1].Cells[0].Value });
             Assert.Equal(new object[] { 2, "管理者", "2-1" }, new[] { grid.Rows[3].Cells[0].Value, grid.Rows[3].Cells[2].Value, grid.Rows[4].Cells[0].Value });
@@ -313,7 +313,7 @@ namespace ProcessManagement.Tests
             Assert.Equal(DateTime.Today.ToShortDateString(), row.Cells[7].Value);
 
             grid.CurrentCell = row.Cells[3];
-            P4.Call(frm, "dgvMaster_CellDoubleClick", grid, new DataGridViewCellEventArgs(3, row.Index));
+            PurchaseOrderUi.Call(frm, "dgvMaster_CellDoubleClick", grid, new DataGridViewCellEventArgs(3, row.Index));
             ProcessParameter next = ClsExcute.ProcControlPara.Last();
             Assert.Equal(9, next.ProcNo);
             Assert.Equal(new List<int> { Code, 1 }, next.IntExecParameter);
@@ -322,59 +322,59 @@ namespace ProcessManagement.Tests
         [Fact]
         public void ConversionRunLeavesTheStoredOrdersAsTheyAre()
         {
-            P4.Login();
-            P4.Construction(Code, "変換テスト工事");
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "変換テスト工事");
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000);
             FrmPOConvert frm = new FrmPOConvert();
             frm.Show();
-            P4.Get<Button>(frm, "btnDataEntry").PerformClick();
-            Assert.Equal(1, Convert.ToInt32(P4.Scalar(string.Format("SELECT LineCount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0}", Code))));
-            P4.Get<Button>(frm, "btnEnd").PerformClick();
+            PurchaseOrderUi.Get<Button>(frm, "btnDataEntry").PerformClick();
+            Assert.Equal(1, Convert.ToInt32(PurchaseOrderUi.Scalar(string.Format("SELECT LineCount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0}", Code))));
+            PurchaseOrderUi.Get<Button>(frm, "btnEnd").PerformClick();
             Assert.True(frm.IsDisposed);
         }
 
         [Fact]
         public void InputImageFollowsTheSheetTypeAndTheFocusedField()
         {
-            P4.Login();
-            P4.Construction(Code, "画像テスト工事");
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "画像テスト工事");
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000);
             string dir = System.IO.Path.Combine(TestDatabase.BinDirectory, "InputImage");
             System.IO.Directory.CreateDirectory(dir);
             new System.Drawing.Bitmap(30, 10).Save(System.IO.Path.Combine(dir, "0_0.png"));
             new System.Drawing.Bitmap(40, 10).Save(System.IO.Path.Combine(dir, "0_1.png"));
 
             FrmPurchaseOrderEntry frm = Open();
-            P4.Get<Button>(frm, "btnInputImage").PerformClick();
-            FrmImage image = P4.Get<FrmImage>(frm, "m_frmInputImage");
-            P4.Wait(() => image.Visible);
-            Assert.Equal(30, P4.Get<PictureBox>(image, "picImage").Image.Width);
-            PurchaseOrderInputPage page = P4.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList")[0];
-            P4.Call(frm, "txtBoxS001_Enter", page.PageTextBox, EventArgs.Empty);
-            Assert.Equal(40, P4.Get<PictureBox>(image, "picImage").Image.Width);
+            PurchaseOrderUi.Get<Button>(frm, "btnInputImage").PerformClick();
+            FrmImage image = PurchaseOrderUi.Get<FrmImage>(frm, "m_frmInputImage");
+            PurchaseOrderUi.Wait(() => image.Visible);
+            Assert.Equal(30, PurchaseOrderUi.Get<PictureBox>(image, "picImage").Image.Width);
+            PurchaseOrderInputPage page = PurchaseOrderUi.Get<List<PurchaseOrderInputPage>>(frm, "m_TabPageList")[0];
+            PurchaseOrderUi.Call(frm, "txtBoxS001_Enter", page.PageTextBox, EventArgs.Empty);
+            Assert.Equal(40, PurchaseOrderUi.Get<PictureBox>(image, "picImage").Image.Width);
 
-            P4.Get<RadioButton>(frm, "radioButton2").Checked = true;
+            PurchaseOrderUi.Get<RadioButton>(frm, "radioButton2").Checked = true;
             Assert.Equal(1, image.SheetType);
-            Assert.True(P4.Get<Label>(image, "lblMessage").Visible);
-            P4.Drive(() => frm.Close());
+            Assert.True(PurchaseOrderUi.Get<Label>(image, "lblMessage").Visible);
+            PurchaseOrderUi.Drive(() => frm.Close());
             Assert.True(image.IsDisposed);
         }
 
         [Fact]
         public void OnHandListReadsTheConstructionsUnderWay()
         {
-            P4.Login();
-            P4.Construction(Code, "手持テスト工事");
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "手持テスト工事");
             TestDatabase.Execute("INSERT IGNORE INTO OrderersMaster (OrderCotegory, OrderersCode, OrderersName1) VALUES (1, 401, 'P4発注者')");
-            P4.FixDates("OrderersMaster", "OrderersCode = 401");
+            PurchaseOrderUi.FixDates("OrderersMaster", "OrderersCode = 401");
             TestDatabase.Execute(string.Format("UPDATE ConstructionBaseInfo SET OrderersDivision = 1, OrderersCode = 401, OrdersDecisionPrice = 2000000 WHERE ConstructionCode = {0}", Code));
             TestDatabase.Execute(string.Format("DELETE FROM ConstructionLedger WHERE ConstructionCode = {0}", Code));
             TestDatabase.Execute(string.Format("INSERT INTO ConstructionLedger (ConstructionCode, ConstructionPeriod) VALUES ({0}, 1)", Code));
-            P4.FixDates("ConstructionLedger", "ConstructionCode = " + Code);
-            P4.Process(55);
+            PurchaseOrderUi.FixDates("ConstructionLedger", "ConstructionCode = " + Code);
+            PurchaseOrderUi.Process(55);
             FrmOnHandVolume frm = new FrmOnHandVolume();
             frm.Show();
-            Assert.Equal(DateTime.Today.Year, (int)P4.Get<NumericUpDown>(frm, "numUDYear").Value);
+            Assert.Equal(DateTime.Today.Year, (int)PurchaseOrderUi.Get<NumericUpDown>(frm, "numUDYear").Value);
 
             object[] args = { new ArrayList() };
             Assert.True((bool)typeof(FrmOnHandVolume).GetMethod("FetchData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, args));
@@ -387,25 +387,25 @@ namespace ProcessManagement.Tests
         [Fact]
         public void ReopenedOrderIsRequestedUnderItsOrderNumber()
         {
-            P4.Login();
-            P4.Construction(Code, "申請テスト工事");
-            P4.LedgerLines(Code, 401, "P4協力会社", 100000);
+            PurchaseOrderUi.Login();
+            PurchaseOrderUi.Construction(Code, "申請テスト工事");
+            PurchaseOrderUi.LedgerLines(Code, 401, "P4協力会社", 100000);
             FrmPurchaseOrderEntry frm = Open();
-            P4.Drive(() => P4.Get<Button>(frm, "btnDataEntry").PerformClick());
+            PurchaseOrderUi.Drive(() => PurchaseOrderUi.Get<Button>(frm, "btnDataEntry").PerformClick());
 
             // 申請 on the reopened order queues the approval screen, which files the request.
             FrmPurchaseOrderEntry again = Open();
             ClsExcute.ClearProcess();
-            Assert.True((bool)P4.Call(again, "PettionProcess"));
-            P4.Drive(() => again.Close());
+            Assert.True((bool)PurchaseOrderUi.Call(again, "PettionProcess"));
+            PurchaseOrderUi.Drive(() => again.Close());
             MethodInfo create = typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic);
             FrmApprovalScreen app = (FrmApprovalScreen)create.Invoke(null, new object[] { ClsExcute.ProcControlPara.Last() });
             app.Show();
-            P4.Get<TextBox>(app, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
-            P4.Drive(() => P4.Call(app, "btnPetition_Click", null, EventArgs.Empty));
-            P4.Drive(() => app.Close());
+            PurchaseOrderUi.Get<TextBox>(app, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
+            PurchaseOrderUi.Drive(() => PurchaseOrderUi.Call(app, "btnPetition_Click", null, EventArgs.Empty));
+            PurchaseOrderUi.Drive(() => app.Close());
 
-            object[] filed = P4.Query(string.Format("SELECT OrderNo FROM ProcessApprovalDetail WHERE ConstructionCode = {0} AND ApprovalCode = 4 AND LinkCode = 1", Code)).Cast<object[]>().Single();
+            object[] filed = PurchaseOrderUi.Query(string.Format("SELECT OrderNo FROM ProcessApprovalDetail WHERE ConstructionCode = {0} AND ApprovalCode = 4 AND LinkCode = 1", Code)).Cast<object[]>().Single();
             Assert.Equal(1, Convert.ToInt32(filed[0]));
         }
     }
