@@ -17,11 +17,11 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute("DELETE FROM CostDataOfDepartment WHERE DepartmentCode = 1");
             // the department list shows departments with ledger people or constructions in the period
             TestDatabase.Execute("INSERT IGNORE INTO PersonInChargeMaster (PersonCode, PersonName, DepartmentCode, LedgerFlg) VALUES (801, '試験社員', 1, 1)");
-            FrmDepCost f = P8.Open(new FrmDepCost());
-            int period = (int)P8.Get<NumericUpDown>(f, "numUDConstPro").Value;
-            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
-            P8.Pump();
-            DataGridViewEX dgv = P8.Get<DataGridViewEX>(f, "dgvMaster");
+            FrmDepCost f = MasterUi.Open(new FrmDepCost());
+            int period = (int)MasterUi.Get<NumericUpDown>(f, "numUDConstPro").Value;
+            MasterUi.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            MasterUi.Pump();
+            DataGridViewEX dgv = MasterUi.Get<DataGridViewEX>(f, "dgvMaster");
             DataGridViewRow row = dgv.Rows[0];
             DateTime day = CommonMotions.GetOpeningEndDate(period, true).AddDays(3);
             // the current cell stays on the button column, so no text cell is left in edit mode
@@ -30,39 +30,39 @@ namespace ProcessManagement.Tests
             row.Cells[3].Value = "試験文具店";
             row.Cells[4].Value = "事務用品";
             row.Cells[11].Value = "文具";
-            P8.Call(f, "dgvMaster_CellContentClick", dgv, new DataGridViewCellEventArgs(5, 0));
+            MasterUi.Call(f, "dgvMaster_CellContentClick", dgv, new DataGridViewCellEventArgs(5, 0));
             // the amount is typed; leaving the cell works out the amount with tax
             dgv.CurrentCell = row.Cells[9];
             dgv.BeginEdit(true);
             dgv.EditingControl.Text = "1000";
             dgv.CurrentCell = row.Cells[5];
             Assert.Equal("1,100", row.Cells[10].Value);
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
 
             string key = " FROM CostDataOfDepartment WHERE DepartmentCode = 1 AND ConstrYear = " + period;
-            Assert.Equal("試験文具店|事務用品|-1|1000|1100", P8.Scalar("SELECT CONCAT_WS('|', SuppliersName, PaymentContent, SendReceiveFlg, EntryPrice, EntryTax)" + key));
-            Assert.Equal(day.Date, Convert.ToDateTime(P8.Scalar("SELECT CostDate" + key)).Date);
+            Assert.Equal("試験文具店|事務用品|-1|1000|1100", MasterUi.Scalar("SELECT CONCAT_WS('|', SuppliersName, PaymentContent, SendReceiveFlg, EntryPrice, EntryTax)" + key));
+            Assert.Equal(day.Date, Convert.ToDateTime(MasterUi.Scalar("SELECT CostDate" + key)).Date);
 
             // reloaded, changed and saved
-            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 0;
-            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            MasterUi.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 0;
+            MasterUi.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
             row = dgv.Rows[0];
             dgv.CurrentCell = row.Cells[5];
             Assert.Equal("試験文具店", row.Cells[3].Value);
             Assert.Equal("1,100", row.Cells[10].Value);
             row.Cells[4].Value = "コピー用紙";
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            Assert.Equal("コピー用紙", P8.Scalar("SELECT PaymentContent" + key));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal("コピー用紙", MasterUi.Scalar("SELECT PaymentContent" + key));
 
             // the save shows the stored lines again
             row = dgv.Rows[0];
             // a changed line removed with 行削除 is deleted on save
             row.Cells[11].Value = "取消";
             dgv.CurrentCell = row.Cells[5];
-            P8.Click(f, "btnLineDel_Click");
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            Assert.Equal(0, P8.Count(key));
-            P8.Close(f);
+            MasterUi.Click(f, "btnLineDel_Click");
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(0, MasterUi.Count(key));
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -71,11 +71,11 @@ namespace ProcessManagement.Tests
             TestDatabase.Initialize();
             TestDatabase.Execute("DELETE FROM CostDataOfDepartment WHERE DepartmentCode = 1");
             TestDatabase.Execute("INSERT IGNORE INTO PersonInChargeMaster (PersonCode, PersonName, DepartmentCode, LedgerFlg) VALUES (801, '試験社員', 1, 1)");
-            FrmDepCost f = P8.Open(new FrmDepCost());
-            int period = (int)P8.Get<NumericUpDown>(f, "numUDConstPro").Value;
-            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
-            P8.Pump();
-            DataGridViewEX dgv = P8.Get<DataGridViewEX>(f, "dgvMaster");
+            FrmDepCost f = MasterUi.Open(new FrmDepCost());
+            int period = (int)MasterUi.Get<NumericUpDown>(f, "numUDConstPro").Value;
+            MasterUi.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            MasterUi.Pump();
+            DataGridViewEX dgv = MasterUi.Get<DataGridViewEX>(f, "dgvMaster");
             string day = CommonMotions.GetOpeningEndDate(period, true).AddDays(3).ToString("yyyy/MM/dd");
             Action<int, string> enter = (i, shop) =>
             {
@@ -86,19 +86,19 @@ namespace ProcessManagement.Tests
                 row.Cells[4].Value = "事務用品";
                 row.Cells[9].Value = "1,000";
                 row.Cells[10].Value = "1,100";
-                P8.Call(f, "dgvMaster_CellContentClick", dgv, new DataGridViewCellEventArgs(5, i));
+                MasterUi.Call(f, "dgvMaster_CellContentClick", dgv, new DataGridViewCellEventArgs(5, i));
             };
             enter(0, "試験文具店");
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
 
             // a second line is entered and removed with 行削除, then the screen is saved again
             enter(1, "取消文具店");
-            P8.Click(f, "btnLineDel_Click");
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            MasterUi.Click(f, "btnLineDel_Click");
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
 
             string key = " FROM CostDataOfDepartment WHERE DepartmentCode = 1 AND ConstrYear = " + period;
-            Assert.Equal("試験文具店", P8.Scalar("SELECT GROUP_CONCAT(SuppliersName)" + key));
-            P8.Close(f);
+            Assert.Equal("試験文具店", MasterUi.Scalar("SELECT GROUP_CONCAT(SuppliersName)" + key));
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -118,14 +118,14 @@ namespace ProcessManagement.Tests
 
             ClsExcute.ClearProcess();
             ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.DepartmentLedgerList);
-            FrmDepExpenssList f = P8.Open(new FrmDepExpenssList());
-            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            FrmDepExpenssList f = MasterUi.Open(new FrmDepExpenssList());
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
             // the list is read once the screen has been shown (half a second later)
-            for (int i = 0; i < 100 && !dgv.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[2].Value) == "工事部"); i++) P8.Pump();
+            for (int i = 0; i < 100 && !dgv.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[2].Value) == "工事部"); i++) MasterUi.Pump();
             DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == "工事部");
             Assert.Equal("1,234,567", row.Cells[3].Value);
             ClsExcute.ClearProcess();
-            P8.Close(f);
+            MasterUi.Close(f);
         }
     }
 }

@@ -28,28 +28,28 @@ namespace ProcessManagement.Tests
             Assert.True(io.InsertAction(new List<UnitMaster> { new UnitMaster { UnitKey = 9082, UnitName = "確定" } }));
             io.commit();
             io.close();
-            Assert.Equal(0, P8.Count("FROM UnitMaster WHERE UnitKey = 9081"));
-            Assert.Equal(1, P8.Count("FROM UnitMaster WHERE UnitKey = 9082"));
+            Assert.Equal(0, MasterUi.Count("FROM UnitMaster WHERE UnitKey = 9081"));
+            Assert.Equal(1, MasterUi.Count("FROM UnitMaster WHERE UnitKey = 9082"));
         }
 
         [Fact]
         public void SubContractorWithBadZipCodeOrNoInputIsNotSaved()
         {
             TestDatabase.Initialize();
-            FrmSubContractor f = P8.Open(new FrmSubContractor());
-            int before = P8.Count("FROM SubContractorMaster");
-            P8.Click(f, "btnDataLineEntry_Click");
-            List<string> empty = P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            P8.Get<TextBox>(f, "txtInput02").Text = "試験建設誤";
-            P8.Get<TextBox>(f, "txtInput08").Text = "1000001";
-            P8.Get<TextBox>(f, "txtInput09").Text = "東京都";
-            P8.Get<TextBox>(f, "txtInput13").Text = "03-1234-5678";
-            List<string> bad = P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            FrmSubContractor f = MasterUi.Open(new FrmSubContractor());
+            int before = MasterUi.Count("FROM SubContractorMaster");
+            MasterUi.Click(f, "btnDataLineEntry_Click");
+            List<string> empty = MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            MasterUi.Get<TextBox>(f, "txtInput02").Text = "試験建設誤";
+            MasterUi.Get<TextBox>(f, "txtInput08").Text = "1000001";
+            MasterUi.Get<TextBox>(f, "txtInput09").Text = "東京都";
+            MasterUi.Get<TextBox>(f, "txtInput13").Text = "03-1234-5678";
+            List<string> bad = MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
             Assert.Single(empty);
             Assert.Single(bad);
-            Assert.Equal(before, P8.Count("FROM SubContractorMaster"));
-            Assert.NotEqual(System.Drawing.Color.White, P8.Get<TextBox>(f, "txtInput08").BackColor);
-            P8.Close(f);
+            Assert.Equal(before, MasterUi.Count("FROM SubContractorMaster"));
+            Assert.NotEqual(System.Drawing.Color.White, MasterUi.Get<TextBox>(f, "txtInput08").BackColor);
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -61,14 +61,14 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute("INSERT IGNORE INTO SubContractorItemMaster (ItemCode, DisplayOrder, ItemName) VALUES (902, 902, '塗装工事')");
             TestDatabase.Execute("INSERT INTO SubContractorMaster (CompanyCode, CompanyName, CEOName) VALUES (98101, '塗装店', ''), (98102, '電気店', '')");
             TestDatabase.Execute("INSERT INTO SubContractorJobItem (CompanyCode, ItemCode, DisplayOrder) VALUES (98101, 902, 1)");
-            FrmSubContractor f = P8.Open(new FrmSubContractor());
-            Func<List<string>> listed = () => P8.Get<DataGridView>(f, "dgvMaster").Rows.Cast<DataGridViewRow>()
+            FrmSubContractor f = MasterUi.Open(new FrmSubContractor());
+            Func<List<string>> listed = () => MasterUi.Get<DataGridView>(f, "dgvMaster").Rows.Cast<DataGridViewRow>()
                                                 .Select(r => Convert.ToString(r.Cells[1].Value)).ToList();
             Assert.Contains("98102", listed());
-            P8.Get<ComboBox>(f, "cmbItemType").SelectedValue = 902;
+            MasterUi.Get<ComboBox>(f, "cmbItemType").SelectedValue = 902;
             Assert.Contains("98101", listed());
             Assert.DoesNotContain("98102", listed());
-            P8.Close(f);
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -77,10 +77,10 @@ namespace ProcessManagement.Tests
             TestDatabase.Initialize();
             FrmAddressSearch d = new FrmAddressSearch { ZipCodeArea = "999-9999", AddressArea1 = "元の住所" };
             d.Show();
-            List<string> boxes = P8.Drive(() => P8.Click(d, "btnSearch_Click"), DialogResult.OK);
+            List<string> boxes = MasterUi.Drive(() => MasterUi.Click(d, "btnSearch_Click"), DialogResult.OK);
             Assert.Single(boxes);
             Assert.Equal("元の住所", d.AddressArea1);
-            P8.Click(d, "btnCancel_Click");
+            MasterUi.Click(d, "btnCancel_Click");
             Assert.True(d.CancelButtonClick);
             d.Dispose();
         }
@@ -91,10 +91,10 @@ namespace ProcessManagement.Tests
             TestDatabase.Initialize();
             TestDatabase.Execute("DELETE FROM CostDataOfDepartment WHERE DepartmentCode = 1");
             TestDatabase.Execute("INSERT IGNORE INTO PersonInChargeMaster (PersonCode, PersonName, DepartmentCode, LedgerFlg) VALUES (801, '試験社員', 1, 1)");
-            FrmDepCost f = P8.Open(new FrmDepCost());
-            int period = (int)P8.Get<NumericUpDown>(f, "numUDConstPro").Value;
-            P8.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
-            DataGridViewEX dgv = P8.Get<DataGridViewEX>(f, "dgvMaster");
+            FrmDepCost f = MasterUi.Open(new FrmDepCost());
+            int period = (int)MasterUi.Get<NumericUpDown>(f, "numUDConstPro").Value;
+            MasterUi.Get<ComboBox>(f, "cmbDepartment").SelectedValue = 1;
+            DataGridViewEX dgv = MasterUi.Get<DataGridViewEX>(f, "dgvMaster");
             DataGridViewRow row = dgv.Rows[0];
             dgv.CurrentCell = row.Cells[5];
             row.Cells[1].Value = CommonMotions.GetOpeningEndDate(period, false).AddDays(1).ToString("yyyy/MM/dd");
@@ -103,10 +103,10 @@ namespace ProcessManagement.Tests
             row.Cells[7].Value = -1;
             row.Cells[9].Value = "1,000";
             row.Cells[10].Value = "1,100";
-            List<string> boxes = P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            List<string> boxes = MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
             Assert.Single(boxes);
-            Assert.Equal(0, P8.Count("FROM CostDataOfDepartment WHERE DepartmentCode = 1"));
-            P8.Close(f);
+            Assert.Equal(0, MasterUi.Count("FROM CostDataOfDepartment WHERE DepartmentCode = 1"));
+            MasterUi.Close(f);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace ProcessManagement.Tests
     /// <summary>
     /// Part 8 helpers: private members of the screens, answering their message boxes, reading MariaDB.
     /// </summary>
-    internal static class P8
+    internal static class MasterUi
     {
         public static T Get<T>(object o, string name)
         {
@@ -151,13 +151,13 @@ namespace ProcessManagement.Tests
         [Fact]
         public void UnitMasterAddsRenamesAndDeletesUnits()
         {
-            P8.GridMaster(() => P8.Open(new FrmUnitMaster()), 2, "FROM UnitMaster WHERE 1 = 1", "UnitName");
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmUnitMaster()), 2, "FROM UnitMaster WHERE 1 = 1", "UnitName");
         }
 
         [Fact]
         public void QualificationDivisionsAreAddedRenamedAndFlaggedDeleted()
         {
-            P8.GridMaster(() => P8.Open(new FrmQualificationDivi()), 2, "FROM QualificationMaster WHERE QCode = 0 AND DeleteFlg = 0", "Qualification", true);
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmQualificationDivi()), 2, "FROM QualificationMaster WHERE QCode = 0 AND DeleteFlg = 0", "Qualification", true);
         }
 
         [Fact]
@@ -165,12 +165,12 @@ namespace ProcessManagement.Tests
         {
             string from = "FROM QualificationMaster WHERE QCode = 0 AND DeleteFlg = 0 AND Qualification = '試験空行'";
             TestDatabase.Execute("DELETE " + from);
-            FrmQualificationDivi f = P8.Open(new FrmQualificationDivi());
-            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            FrmQualificationDivi f = MasterUi.Open(new FrmQualificationDivi());
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
             dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == "").Cells[2].Value = "試験空行";
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            Assert.Equal(1, P8.Count(from));
-            P8.Close(f);
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, MasterUi.Count(from));
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -178,10 +178,10 @@ namespace ProcessManagement.Tests
         {
             TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode = 99");
             TestDatabase.Execute("INSERT INTO QualificationMaster (DCode, QCode, Qualification, DisplayOrder) VALUES (99, 0, '試験分類', 99)");
-            P8.GridMaster(() =>
+            MasterUi.GridMaster(() =>
             {
-                FrmQualification f = P8.Open(new FrmQualification());
-                P8.Get<ComboBox>(f, "comboBox1").SelectedValue = 99;
+                FrmQualification f = MasterUi.Open(new FrmQualification());
+                MasterUi.Get<ComboBox>(f, "comboBox1").SelectedValue = 99;
                 return f;
             }, 3, "FROM QualificationMaster WHERE DCode = 99 AND QCode > 0 AND DeleteFlg = 0", "Qualification", true);
         }
@@ -191,15 +191,15 @@ namespace ProcessManagement.Tests
         {
             TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode = 98");
             TestDatabase.Execute("INSERT INTO QualificationMaster (DCode, QCode, Qualification, DisplayOrder) VALUES (98, 0, '試験分類末', 98)");
-            FrmQualification f = P8.Open(new FrmQualification());
-            P8.Get<ComboBox>(f, "comboBox1").SelectedValue = 98;
-            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            FrmQualification f = MasterUi.Open(new FrmQualification());
+            MasterUi.Get<ComboBox>(f, "comboBox1").SelectedValue = 98;
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
             dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[3];
-            P8.Call(f, "GridLastLine");
+            MasterUi.Call(f, "GridLastLine");
             dgv.Rows[dgv.Rows.Count - 1].Cells[3].Value = "試験末尾行";
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            Assert.Equal(1, P8.Count("FROM QualificationMaster WHERE DCode = 98 AND QCode > 0 AND Qualification = '試験末尾行'"));
-            P8.Close(f);
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, MasterUi.Count("FROM QualificationMaster WHERE DCode = 98 AND QCode > 0 AND Qualification = '試験末尾行'"));
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -207,24 +207,24 @@ namespace ProcessManagement.Tests
         {
             TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode IN (96, 97)");
             TestDatabase.Execute("INSERT INTO QualificationMaster (DCode, QCode, Qualification, DisplayOrder) VALUES (96, 0, '試験分類甲', 96), (96, 1, '試験資格甲', 1), (97, 0, '試験分類乙', 97)");
-            FrmQualification f = P8.Open(new FrmQualification());
-            ComboBox combo = P8.Get<ComboBox>(f, "comboBox1");
-            DataGridView dgv = P8.Get<DataGridView>(f, "dgvMaster");
+            FrmQualification f = MasterUi.Open(new FrmQualification());
+            ComboBox combo = MasterUi.Get<ComboBox>(f, "comboBox1");
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
             combo.SelectedValue = 96;
             dgv.CurrentCell = dgv.Rows[0].Cells[3];
-            P8.Drive(() => P8.Click(f, "btnLineDelete_Click"));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnLineDelete_Click"));
             combo.SelectedValue = 97;
             dgv.Rows[0].Cells[3].Value = "試験資格乙";
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            Assert.Equal(1, P8.Count("FROM QualificationMaster WHERE DCode = 97 AND QCode > 0 AND DeleteFlg = 0"));
-            Assert.Equal(1, P8.Count("FROM QualificationMaster WHERE DCode = 96 AND QCode = 1 AND DeleteFlg = 0"));
-            P8.Close(f);
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, MasterUi.Count("FROM QualificationMaster WHERE DCode = 97 AND QCode > 0 AND DeleteFlg = 0"));
+            Assert.Equal(1, MasterUi.Count("FROM QualificationMaster WHERE DCode = 96 AND QCode = 1 AND DeleteFlg = 0"));
+            MasterUi.Close(f);
         }
 
         [Fact]
         public void OrderDivisionsAreAddedRenamedAndDeleted()
         {
-            P8.GridMaster(() => P8.Open(new FrmDivision { DivisionCode = (int)ProcessManagement.DataModel.DivisionMaster.DivisionMasterCodeDef.OrderDivision }),
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmDivision { DivisionCode = (int)ProcessManagement.DataModel.DivisionMaster.DivisionMasterCodeDef.OrderDivision }),
                           2, "FROM DivisionMaster WHERE DivisionCode = " + (int)ProcessManagement.DataModel.DivisionMaster.DivisionMasterCodeDef.OrderDivision + " AND DeleteFlg = 0", "NameString", true);
         }
 
@@ -233,10 +233,10 @@ namespace ProcessManagement.Tests
         {
             TestDatabase.Execute("DELETE FROM DivisionMaster WHERE NameCode = 99");
             TestDatabase.Execute("INSERT INTO DivisionMaster (DivisionCode, NameCode, DisplayOrder, NameString) VALUES (9, 99, 99, '区分99')");
-            P8.GridMaster(() =>
+            MasterUi.GridMaster(() =>
             {
-                FrmCategoryName f = P8.Open(new FrmCategoryName());
-                P8.Get<ComboBox>(f, "cmbDisplayType").SelectedValue = 99;
+                FrmCategoryName f = MasterUi.Open(new FrmCategoryName());
+                MasterUi.Get<ComboBox>(f, "cmbDisplayType").SelectedValue = 99;
                 return f;
             }, 2, "FROM CategoryNameMaster WHERE NameCode = 99 AND DeleteFlg = 0", "CategoryName", true);
         }
@@ -244,25 +244,25 @@ namespace ProcessManagement.Tests
         [Fact]
         public void MaterialTypesAreAddedRenamedAndDeleted()
         {
-            P8.GridMaster(() => P8.Open(new FrmMaterialTypesMaster()), 4, "FROM MaterialKindMaster WHERE DeleteFlg = 0", "MaterialKindName", true);
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmMaterialTypesMaster()), 4, "FROM MaterialKindMaster WHERE DeleteFlg = 0", "MaterialKindName", true);
         }
 
         [Fact]
         public void BusinessTypesAreAddedRenamedAndDeleted()
         {
-            P8.GridMaster(() => P8.Open(new FrmBusinessTypeMaster()), 2, "FROM BusinessTypeMaster WHERE 1 = 1", "BusinessTypeName");
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmBusinessTypeMaster()), 2, "FROM BusinessTypeMaster WHERE 1 = 1", "BusinessTypeName");
         }
 
         [Fact]
         public void SubContractorItemsAreAddedRenamedAndDeleted()
         {
-            P8.GridMaster(() => P8.Open(new FrmSubContractorItem()), 2, "FROM SubContractorItemMaster WHERE DeleteFlg = 0", "ItemName");
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmSubContractorItem()), 2, "FROM SubContractorItemMaster WHERE DeleteFlg = 0", "ItemName");
         }
 
         [Fact]
         public void JobCategoriesAreAddedRenamedAndDeleted()
         {
-            P8.GridMaster(() => P8.Open(new FrmSubContractorJobCategory()), 2, "FROM SubContractorJobCategory WHERE DeleteFlg = 0", "JobCategoryName");
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmSubContractorJobCategory()), 2, "FROM SubContractorJobCategory WHERE DeleteFlg = 0", "JobCategoryName");
         }
 
         [Fact]
@@ -272,8 +272,8 @@ namespace ProcessManagement.Tests
             int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
             TestDatabase.Execute(string.Format("DELETE FROM SalesGraphData WHERE ConstructionPeriod IN ({0}, {1})", period - 1, period));
             TestDatabase.Execute(string.Format("INSERT INTO SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName) VALUES (1, {0}, CURDATE(), 1, '前期売上'), (2, {0}, CURDATE(), 2, '前期経費'), (1, {1}, CURDATE(), 1, '当期売上')", period - 1, period));
-            P8.GridMaster(() => P8.Open(new FrmSalesGraphData()), 3, "FROM SalesGraphData WHERE ConstructionPeriod = " + period, "DataName");
-            Assert.Equal(2, P8.Count("FROM SalesGraphData WHERE ConstructionPeriod = " + (period - 1)));
+            MasterUi.GridMaster(() => MasterUi.Open(new FrmSalesGraphData()), 3, "FROM SalesGraphData WHERE ConstructionPeriod = " + period, "DataName");
+            Assert.Equal(2, MasterUi.Count("FROM SalesGraphData WHERE ConstructionPeriod = " + (period - 1)));
         }
     }
 }

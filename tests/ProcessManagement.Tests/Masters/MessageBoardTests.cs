@@ -24,7 +24,7 @@ namespace ProcessManagement.Tests
         private static FrmMessageBoardReader Reader()
         {
             // as the dispatcher does: record number, branch number, writer
-            return P8.Open(new FrmMessageBoardReader { RecordNumber = Record, BranchNumber = 0, WritingCode = 2 });
+            return MasterUi.Open(new FrmMessageBoardReader { RecordNumber = Record, BranchNumber = 0, WritingCode = 2 });
         }
 
         [Fact]
@@ -33,16 +33,16 @@ namespace ProcessManagement.Tests
             TestDatabase.Initialize();
             Message(0, "試験のお知らせ", "明日は休みです");
             FrmMessageBoardReader f = Reader();
-            Assert.Equal("試験のお知らせ", P8.Get<Label>(f, "lblTitle").Text);
-            Assert.Equal("明日は休みです", P8.Get<TextBox>(f, "txtMessage").Text);
-            Assert.Equal("管理者", P8.Get<ListBox>(f, "lstRecipient").Items[0]);
-            P8.Close(f);
+            Assert.Equal("試験のお知らせ", MasterUi.Get<Label>(f, "lblTitle").Text);
+            Assert.Equal("明日は休みです", MasterUi.Get<TextBox>(f, "txtMessage").Text);
+            Assert.Equal("管理者", MasterUi.Get<ListBox>(f, "lstRecipient").Items[0]);
+            MasterUi.Close(f);
             string read = "FROM MessageBrowsingHistory WHERE RecordNumber = " + Record + " AND BrowsingCode = 1";
-            Assert.Equal(1, P8.Count(read));
+            Assert.Equal(1, MasterUi.Count(read));
 
             // a second reading is not recorded again
-            P8.Close(Reader());
-            Assert.Equal(1, P8.Count(read));
+            MasterUi.Close(Reader());
+            Assert.Equal(1, MasterUi.Count(read));
         }
 
         [Fact]
@@ -56,32 +56,32 @@ namespace ProcessManagement.Tests
             Message(1, "工期超過", "完了期日を過ぎています", code.ToString());
             CommonMotions.LoginUserSecurity = new SecurityMaster { SecRank = CommonDefine.SecurityRankList[0].Key };
             FrmMessageBoardReader f = Reader();
-            Assert.True(P8.Get<Button>(f, "btnPA").Visible);
+            Assert.True(MasterUi.Get<Button>(f, "btnPA").Visible);
 
             string shown = null;
-            P8.Drive(() => P8.Click(f, "btnPA_Click"), DialogResult.OK, d =>
+            MasterUi.Drive(() => MasterUi.Click(f, "btnPA_Click"), DialogResult.OK, d =>
             {
-                DataGridView g = P8.Get<DataGridView>(d, "dgvList");
+                DataGridView g = MasterUi.Get<DataGridView>(d, "dgvList");
                 shown = Convert.ToString(g.Rows[0].Cells[1].Value) + "|" + Convert.ToString(g.Rows[0].Cells[3].Value);
                 g.Rows[0].Cells[0].Value = true;
-                P8.Click(d, "btnDataEntry_Click");
+                MasterUi.Click(d, "btnDataEntry_Click");
             });
             Assert.Equal(code + "|" + CommonDefine.ProjectsStatus[4], shown);
-            Assert.Equal(1, P8.Count("FROM PeriodAvoidance WHERE ConstructionCode = " + code + " AND ConstructionStatusFlg = 4"));
+            Assert.Equal(1, MasterUi.Count("FROM PeriodAvoidance WHERE ConstructionCode = " + code + " AND ConstructionStatusFlg = 4"));
 
             // the lifted check shows ticked next time; unticking it restores the check
             object ticked = null;
-            P8.Drive(() => P8.Click(f, "btnPA_Click"), DialogResult.OK, d =>
+            MasterUi.Drive(() => MasterUi.Click(f, "btnPA_Click"), DialogResult.OK, d =>
             {
-                DataGridView g = P8.Get<DataGridView>(d, "dgvList");
+                DataGridView g = MasterUi.Get<DataGridView>(d, "dgvList");
                 ticked = g.Rows[0].Cells[0].Value;
                 g.Rows[0].Cells[0].Value = false;
-                P8.Click(d, "btnDataEntry_Click");
+                MasterUi.Click(d, "btnDataEntry_Click");
             });
             Assert.Equal(true, ticked);
-            Assert.Equal(0, P8.Count("FROM PeriodAvoidance WHERE ConstructionCode = " + code));
+            Assert.Equal(0, MasterUi.Count("FROM PeriodAvoidance WHERE ConstructionCode = " + code));
             CommonMotions.LoginUserSecurity = new SecurityMaster();
-            P8.Close(f);
+            MasterUi.Close(f);
         }
     }
 }

@@ -14,25 +14,25 @@ namespace ProcessManagement.Tests
         {
             return d =>
             {
-                DataGridView g = P8.Get<DataGridView>(d, "dgvMaster");
+                DataGridView g = MasterUi.Get<DataGridView>(d, "dgvMaster");
                 DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells[2].Value) == name);
                 g.CurrentCell = r.Cells[2];
                 r.Cells[3].Value = true;
-                P8.Click(d, "btnDataEntry_Click");
+                MasterUi.Click(d, "btnDataEntry_Click");
             };
         }
 
         private static void Text(Form f, string box, string text)
         {
-            P8.Get<TextBox>(f, box).Text = text;
+            MasterUi.Get<TextBox>(f, box).Text = text;
         }
 
         /// <summary>Focuses a field of the right panel, checks that it is scrolled into the panel's view, and types into it.</summary>
         private static void Reach(Form f, string box, string text)
         {
-            TextBox t = P8.Get<TextBox>(f, box);
+            TextBox t = MasterUi.Get<TextBox>(f, box);
             t.Focus();
-            Assert.True(P8.Get<TableLayoutPanel>(f, "tableLayoutPanel1").ClientRectangle.Contains(t.Bounds), box + " " + t.Bounds);
+            Assert.True(MasterUi.Get<TableLayoutPanel>(f, "tableLayoutPanel1").ClientRectangle.Contains(t.Bounds), box + " " + t.Bounds);
             t.Text = text;
         }
 
@@ -48,56 +48,56 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute("INSERT INTO SubContractorJobCategory (JobCategoryCode, DisplayOrder, JobCategoryName) VALUES (901, 901, '鳶工')");
             TestDatabase.Execute("INSERT INTO BusinessTypeMaster (BusinessTypeCode, DisplayOrder, BusinessTypeName) VALUES (901, 901, '株式会社')");
 
-            FrmSubContractor f = P8.Open(new FrmSubContractor());
-            P8.Click(f, "btnDataLineEntry_Click");
-            int code = int.Parse(P8.Get<Label>(f, "lblCompanyCode").Text);
-            P8.Get<RadioButton>(f, "rdbPoint2").Checked = true;
-            P8.Get<ComboBox>(f, "cmbCorporateStatus").Text = "株式会社";
+            FrmSubContractor f = MasterUi.Open(new FrmSubContractor());
+            MasterUi.Click(f, "btnDataLineEntry_Click");
+            int code = int.Parse(MasterUi.Get<Label>(f, "lblCompanyCode").Text);
+            MasterUi.Get<RadioButton>(f, "rdbPoint2").Checked = true;
+            MasterUi.Get<ComboBox>(f, "cmbCorporateStatus").Text = "株式会社";
             Text(f, "txtInput02", "試験建設");
             Text(f, "txtInput08", "100-0001");
             Text(f, "txtInput09", "東京都千代田区");
             Text(f, "txtInput13", "03-1234-5678");
             // 業者区分, 備考 and the bank fields lie below the panel's edge
-            P8.Get<RadioButton>(f, "rdbPayment02").Checked = true;
+            MasterUi.Get<RadioButton>(f, "rdbPayment02").Checked = true;
             Reach(f, "txtInput21", "足場専門");
             Reach(f, "txtInput44", "三菱UFJ銀行");
             Reach(f, "txtInput49", "440");
             // 口座種別: each radio stands clear of the next, so its circle shows (Mono's AutoSize radio is 104 px wide at least)
-            RadioButton[] kinds = Enumerable.Range(1, 4).Select(i => P8.Get<RadioButton>(f, "rdbAccountKind" + i)).ToArray();
+            RadioButton[] kinds = Enumerable.Range(1, 4).Select(i => MasterUi.Get<RadioButton>(f, "rdbAccountKind" + i)).ToArray();
             for (int i = 1; i < 4; i++) Assert.True(kinds[i - 1].Right <= kinds[i].Left, kinds[i - 1].Bounds + " " + kinds[i].Bounds);
             kinds[3].Checked = true;
-            P8.Drive(() => P8.Click(f, "btnItemAdd_Click"), DialogResult.Yes, Pick("足場工事"));
-            P8.Drive(() => P8.Click(f, "btnJobLinkAdd_Click"), DialogResult.Yes, Pick("鳶工"));
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnItemAdd_Click"), DialogResult.Yes, Pick("足場工事"));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnJobLinkAdd_Click"), DialogResult.Yes, Pick("鳶工"));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
 
             string key = " FROM SubContractorMaster WHERE CompanyCode = " + code;
-            Assert.Equal("株式会社 試験建設", P8.Scalar("SELECT CONCAT(CorporateStatusName, ' ', CompanyName)" + key + " AND CorporateStatusPoint = 1 AND DeleteFlg = 0"));
-            Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT ItemCode FROM SubContractorJobItem WHERE CompanyCode = " + code)));
-            Assert.Equal(901, Convert.ToInt32(P8.Scalar("SELECT JobCategoryCode FROM SubContractorJobLink WHERE CompanyCode = " + code)));
-            Assert.Equal("1|足場専門|三菱UFJ銀行|440|3", P8.Scalar("SELECT CONCAT_WS('|', labourKind, Note, BankName, TransferFees, BankAccountKind)" + key));
+            Assert.Equal("株式会社 試験建設", MasterUi.Scalar("SELECT CONCAT(CorporateStatusName, ' ', CompanyName)" + key + " AND CorporateStatusPoint = 1 AND DeleteFlg = 0"));
+            Assert.Equal(901, Convert.ToInt32(MasterUi.Scalar("SELECT ItemCode FROM SubContractorJobItem WHERE CompanyCode = " + code)));
+            Assert.Equal(901, Convert.ToInt32(MasterUi.Scalar("SELECT JobCategoryCode FROM SubContractorJobLink WHERE CompanyCode = " + code)));
+            Assert.Equal("1|足場専門|三菱UFJ銀行|440|3", MasterUi.Scalar("SELECT CONCAT_WS('|', labourKind, Note, BankName, TransferFees, BankAccountKind)" + key));
 
             // change: pick it in the list, rename, save
-            DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
+            DataGridView list = MasterUi.Get<DataGridView>(f, "dgvMaster");
             Action select = () =>
             {
                 list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == code.ToString()).Cells[3];
-                P8.Call(f, "DataSelectRow");
+                MasterUi.Call(f, "DataSelectRow");
             };
             select();
-            Assert.Equal("足場工事", P8.Get<DataGridView>(f, "dgvJobItem").Rows[0].Cells[1].Value);
-            Assert.True(P8.Get<RadioButton>(f, "rdbPayment02").Checked && kinds[3].Checked);
-            Assert.Equal("足場専門|三菱UFJ銀行|440", string.Join("|", new[] { "txtInput21", "txtInput44", "txtInput49" }.Select(b => P8.Get<TextBox>(f, b).Text)));
+            Assert.Equal("足場工事", MasterUi.Get<DataGridView>(f, "dgvJobItem").Rows[0].Cells[1].Value);
+            Assert.True(MasterUi.Get<RadioButton>(f, "rdbPayment02").Checked && kinds[3].Checked);
+            Assert.Equal("足場専門|三菱UFJ銀行|440", string.Join("|", new[] { "txtInput21", "txtInput44", "txtInput49" }.Select(b => MasterUi.Get<TextBox>(f, b).Text)));
             Text(f, "txtInput02", "試験建設改");
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            Assert.Equal("試験建設改", P8.Scalar("SELECT CompanyName" + key));
-            Assert.Equal(1, P8.Count("FROM SubContractorJobItem WHERE CompanyCode = " + code));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal("試験建設改", MasterUi.Scalar("SELECT CompanyName" + key));
+            Assert.Equal(1, MasterUi.Count("FROM SubContractorJobItem WHERE CompanyCode = " + code));
 
             // delete: the company is flagged and leaves the list
             select();
-            P8.Drive(() => P8.Click(f, "btnDataDelete_Click"));
-            Assert.Equal(1, Convert.ToInt32(P8.Scalar("SELECT DeleteFlg" + key)));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataDelete_Click"));
+            Assert.Equal(1, Convert.ToInt32(MasterUi.Scalar("SELECT DeleteFlg" + key)));
             Assert.DoesNotContain(list.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[1].Value) == code.ToString());
-            P8.Close(f);
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -113,18 +113,18 @@ namespace ProcessManagement.Tests
             ProcessManagement.Common.ProductDefine.ProductType = 0;
             try
             {
-                FrmSubContractor f = P8.Open(new FrmSubContractor());
-                DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
+                FrmSubContractor f = MasterUi.Open(new FrmSubContractor());
+                DataGridView list = MasterUi.Get<DataGridView>(f, "dgvMaster");
                 list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == "902").Cells[3];
-                P8.Call(f, "DataSelectRow");
-                DataGridView mail = P8.Get<DataGridView>(f, "dgvMail");
+                MasterUi.Call(f, "DataSelectRow");
+                DataGridView mail = MasterUi.Get<DataGridView>(f, "dgvMail");
                 Assert.Equal("info@example.jp", mail.Rows[0].Cells[2].Value);
                 mail.CurrentCell = mail.Rows[0].Cells[2];
-                P8.Drive(() => P8.Click(f, "btnMailDel_Click"));
-                P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-                Assert.Equal(0, P8.Count("FROM SubContractorMail WHERE CompanyCode = 902"));
-                Assert.Equal(0, P8.Count("FROM SubContrMailDelivery WHERE CompanyCode = 902"));
-                P8.Close(f);
+                MasterUi.Drive(() => MasterUi.Click(f, "btnMailDel_Click"));
+                MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+                Assert.Equal(0, MasterUi.Count("FROM SubContractorMail WHERE CompanyCode = 902"));
+                Assert.Equal(0, MasterUi.Count("FROM SubContrMailDelivery WHERE CompanyCode = 902"));
+                MasterUi.Close(f);
             }
             finally
             {
@@ -135,10 +135,10 @@ namespace ProcessManagement.Tests
         /// <summary>Types the zip code into the address search, searches and accepts.</summary>
         private static void SearchAddress(Form d)
         {
-            P8.Get<TextBox>(d, "txtZipCode").Text = "160-0023";
-            P8.Click(d, "btnSearch_Click");
-            P8.Get<TextBox>(d, "txtAddress3").Text = "2-8-1";
-            P8.Click(d, "btnOK_Click");
+            MasterUi.Get<TextBox>(d, "txtZipCode").Text = "160-0023";
+            MasterUi.Click(d, "btnSearch_Click");
+            MasterUi.Get<TextBox>(d, "txtAddress3").Text = "2-8-1";
+            MasterUi.Click(d, "btnOK_Click");
         }
 
         [Fact]
@@ -146,32 +146,32 @@ namespace ProcessManagement.Tests
         {
             TestDatabase.Initialize();
             TestDatabase.Execute("DELETE FROM SuppliersMaster WHERE SuppliersName1 LIKE '試験商事%'");
-            FrmSuppliers f = P8.Open(new FrmSuppliers());
-            P8.Click(f, "btnDataLineEntry_Click");
-            int code = int.Parse(P8.Get<Label>(f, "lblSuppliersCode").Text);
+            FrmSuppliers f = MasterUi.Open(new FrmSuppliers());
+            MasterUi.Click(f, "btnDataLineEntry_Click");
+            int code = int.Parse(MasterUi.Get<Label>(f, "lblSuppliersCode").Text);
             Text(f, "txtInput01", "試験商事");
-            P8.Drive(() => P8.Click(f, "btnSerchZip_Click"), DialogResult.Yes, SearchAddress);
+            MasterUi.Drive(() => MasterUi.Click(f, "btnSerchZip_Click"), DialogResult.Yes, SearchAddress);
             Text(f, "txtInput06", "03-5321-1111");
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
             string key = " FROM SuppliersMaster WHERE SuppliersCode = " + code;
             Assert.Equal("試験商事|160-0023|東京都新宿区|西新宿|2-8-1",
-                         P8.Scalar("SELECT CONCAT_WS('|', SuppliersName1, ZipCode, Address1, Address2, Address3)" + key + " AND DeleteFlg = 0"));
+                         MasterUi.Scalar("SELECT CONCAT_WS('|', SuppliersName1, ZipCode, Address1, Address2, Address3)" + key + " AND DeleteFlg = 0"));
 
-            DataGridView list = P8.Get<DataGridView>(f, "dgvMaster");
+            DataGridView list = MasterUi.Get<DataGridView>(f, "dgvMaster");
             Action select = () =>
             {
                 list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == code.ToString()).Cells[2];
-                P8.Call(f, "DataSelectRow");
+                MasterUi.Call(f, "DataSelectRow");
             };
             select();
             Text(f, "txtInput01", "試験商事改");
-            P8.Drive(() => P8.Click(f, "btnDataEntry_Click"));
-            Assert.Equal("試験商事改", P8.Scalar("SELECT SuppliersName1" + key));
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal("試験商事改", MasterUi.Scalar("SELECT SuppliersName1" + key));
 
             select();
-            P8.Drive(() => P8.Click(f, "btnDataDelete_Click"));
-            Assert.Equal(1, Convert.ToInt32(P8.Scalar("SELECT DeleteFlg" + key)));
-            P8.Close(f);
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataDelete_Click"));
+            Assert.Equal(1, Convert.ToInt32(MasterUi.Scalar("SELECT DeleteFlg" + key)));
+            MasterUi.Close(f);
         }
     }
 }

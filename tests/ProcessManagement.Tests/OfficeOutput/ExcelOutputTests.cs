@@ -25,7 +25,7 @@ namespace ProcessManagement.Tests
         {
             string file = Path.Combine(TestDatabase.BinDirectory, "PrintPreview.xlsx");
             File.Delete(file);
-            P8.Drive(() =>
+            MasterUi.Drive(() =>
             {
                 start();
                 // the screens print on their own thread; the category list prints at once
@@ -40,23 +40,23 @@ namespace ProcessManagement.Tests
         [Fact]
         public void HolidayCalendarPrintsTheSavedHolidayInRed()
         {
-            FrmCalendar f = P8.Open(new FrmCalendar());
-            CalenderDate page = P8.Get<CalenderDate>(f, "m_CalendPage");
+            FrmCalendar f = MasterUi.Open(new FrmCalendar());
+            CalenderDate page = MasterUi.Get<CalenderDate>(f, "m_CalendPage");
             DateTime first = DateTime.Parse(page.lblMonthTitle[0].Text.Replace("年", "/").Replace("月", "/") + "01");
             DateTime holiday = first.AddDays(9);
             string month = string.Format(" FROM HolidayCalenderMaster WHERE Holiday BETWEEN '{0:yyyy-MM-dd}' AND '{1:yyyy-MM-dd}'", first, first.AddMonths(1).AddDays(-1));
             TestDatabase.Execute("DELETE" + month);
             TestDatabase.Execute("INSERT INTO HolidayCalenderMaster (Holiday) VALUES ('" + holiday.ToString("yyyy-MM-dd") + "')");
-            P8.Call(f, "DisplayCalender");
+            MasterUi.Call(f, "DisplayCalender");
 
-            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click")))
+            using (XLWorkbook book = Print(f, () => MasterUi.Click(f, "btnPrint_Click")))
             {
                 IXLWorksheet ws = book.Worksheet("営業カレンダー");
                 Assert.Equal(page.lblMonthTitle[0].Text, ws.Cell("A4").GetString());
                 // in the month of the saved holiday only that day is red
                 IXLCell day = ws.Range("A6:G11").CellsUsed().Single(c => c.Style.Fill.BackgroundColor == XLColor.Red);
                 Assert.Equal(holiday.Day.ToString(), day.GetString());
-                Assert.Equal(P8.Get<Label>(f, "lblHolidyas").Text, ws.Cell("D37").GetString());
+                Assert.Equal(MasterUi.Get<Label>(f, "lblHolidyas").Text, ws.Cell("D37").GetString());
             }
             f.Dispose();
             TestDatabase.Execute("DELETE" + month);
@@ -70,17 +70,17 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute("DELETE FROM CategoryNameMaster WHERE NameCode = 98");
             TestDatabase.Execute("INSERT INTO CategoryNameMaster (NameCode, CategoryCode, DisplayOrder, CategoryName, DeleteFlg) VALUES"
                 + " (98, 1, 2, '外壁', 0), (98, 2, 1, '屋根', 0), (98, 3, 3, '削除済', 1)");
-            FrmCategoryName f = P8.Open(new FrmCategoryName());
-            P8.Get<ComboBox>(f, "cmbDisplayType").SelectedValue = 98;
+            FrmCategoryName f = MasterUi.Open(new FrmCategoryName());
+            MasterUi.Get<ComboBox>(f, "cmbDisplayType").SelectedValue = 98;
 
-            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click")))
+            using (XLWorkbook book = Print(f, () => MasterUi.Click(f, "btnPrint_Click")))
             {
                 IXLWorksheet ws = book.Worksheet("カテゴリ名称");
                 Assert.Equal("区分98", ws.Cell("B2").GetString());
                 Assert.Equal(new[] { "1|2|屋根", "2|1|外壁", "||" },
                              new[] { 4, 5, 6 }.Select(r => string.Join("|", ws.Cell(r, 1).GetString(), ws.Cell(r, 2).GetString(), ws.Cell(r, 3).GetString())));
             }
-            P8.Close(f);
+            MasterUi.Close(f);
         }
 
         [Fact]
@@ -106,8 +106,8 @@ namespace ProcessManagement.Tests
             FrmEstimateInput f = new FrmEstimateInput { ConstructionCode = code };
             f.Show();
             Assert.True(EstimateUi.Pump(() => EstimateUi.Find<TabControl>(f, "TabCollections").TabPages.Count == 3));
-            XLWorkbook book = Print(f, () => P8.Click(f, "btnRequestPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick());
-            P8.Close(f);
+            XLWorkbook book = Print(f, () => MasterUi.Click(f, "btnRequestPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick());
+            MasterUi.Close(f);
             RemoveConstruction(code);
             return book;
         }
@@ -153,9 +153,9 @@ namespace ProcessManagement.Tests
                 + " VALUES (" + code + ", 16, 1, 1, 500000, DATE_FORMAT(CURDATE(), '%Y-%m-01'), NOW(), NOW())");
             PurchaseOrderUi.FixDates("ConstructionLedger", "ConstructionCode = " + code);
             PurchaseOrderUi.Process(55);
-            FrmOnHandVolume f = P8.Open(new FrmOnHandVolume());
+            FrmOnHandVolume f = MasterUi.Open(new FrmOnHandVolume());
 
-            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnExecProc1_Click")))
+            using (XLWorkbook book = Print(f, () => MasterUi.Click(f, "btnExecProc1_Click")))
             {
                 IXLWorksheet ws = book.Worksheet("手持工事残高（前金用）");
                 Assert.Equal(DateTime.Today.AddMonths(-1).Month.ToString(), ws.Cell("Z5").GetString());
@@ -165,7 +165,7 @@ namespace ProcessManagement.Tests
                 // price, deposits so far, and this month's deposit in the second month column
                 Assert.Equal("2,000,000|500,000|500,000", string.Join("|", row.Cell("T").GetString(), row.Cell("X").GetString(), row.Cell("AB").GetString()));
             }
-            P8.Close(f);
+            MasterUi.Close(f);
             RemoveConstruction(code);
             TestDatabase.Execute("DELETE FROM OrderersMaster WHERE OrderersCode = 901");
         }
@@ -183,16 +183,16 @@ namespace ProcessManagement.Tests
             foreach (string t in new[] { "PurchaseOrder", "PurchaseOrderDetail" }) PurchaseOrderUi.FixDates(t, "ConstructionCode = " + code);
             PurchaseOrderUi.Process((int)ClsExcute.ProcessExecuteNo.PurchaseOrderPrint, code);
             MethodInfo create = typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic);
-            Form f = P8.Open((Form)create.Invoke(null, new object[] { ClsExcute.ProcControlPara.Last() }));
-            foreach (DataGridViewRow row in P8.Get<DataGridView>(f, "dgvOrder").Rows) row.Cells[0].Value = true;
+            Form f = MasterUi.Open((Form)create.Invoke(null, new object[] { ClsExcute.ProcControlPara.Last() }));
+            foreach (DataGridViewRow row in MasterUi.Get<DataGridView>(f, "dgvOrder").Rows) row.Cells[0].Value = true;
 
             // both orders ticked and printed: one sheet each, with its company, amount and line
-            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick()))
+            using (XLWorkbook book = Print(f, () => MasterUi.Click(f, "btnPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick()))
             {
                 Assert.Equal(new[] { "甲建設　御中|注文金額：300,000|足場", "乙工業　御中|注文金額：150,000|塗装" },
                              book.Worksheets.Select(ws => string.Join("|", ws.Cell("A3").GetString(), ws.Cell("A6").GetString(), ws.Cell("A10").GetString())));
             }
-            P8.Close(f);
+            MasterUi.Close(f);
             ClsExcute.ClearProcess();
             RemoveConstruction(code);
             foreach (string t in new[] { "PurchaseOrder", "PurchaseOrderDetail" }) TestDatabase.Execute("DELETE FROM " + t + " WHERE ConstructionCode = " + code);
@@ -215,18 +215,18 @@ namespace ProcessManagement.Tests
                 + " VALUES (9901, '{0:yyyy-MM-dd}', 1, '足場組立', '{0:yyyy-MM-dd} 08:00', '{0:yyyy-MM-dd} 17:00', 8, 1, NOW(), NOW())", day));
             ClsExcute.ClearProcess();
             ClsExcute.NextProcess(ClsExcute.ProcessExecuteNo.AttendanceList);
-            FrmDRWorkList f = P8.Open(new FrmDRWorkList());
-            P8.Get<ComboBox>(f, "comboBox1").SelectedValue = day.Year * 100 + day.Month;
+            FrmDRWorkList f = MasterUi.Open(new FrmDRWorkList());
+            MasterUi.Get<ComboBox>(f, "comboBox1").SelectedValue = day.Year * 100 + day.Month;
 
             // the print conditions are answered with 印刷 for everyone
-            using (XLWorkbook book = Print(f, () => P8.Click(f, "btnPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick()))
+            using (XLWorkbook book = Print(f, () => MasterUi.Click(f, "btnPrint_Click"), d => EstimateUi.Find<Button>(d, "btnPrint").PerformClick()))
             {
                 IXLWorksheet ws = book.Worksheet("出勤日報 日報花子");
                 Assert.Equal("日報花子", ws.Cell("S5").GetString());
                 Assert.Equal("2日|足場組立", ws.Cell("A9").GetString() + "|" + ws.Cell("D9").GetString());
                 Assert.True(book.Worksheets.Contains("出勤交通費 日報花子"));
             }
-            P8.Close(f);
+            MasterUi.Close(f);
             ClsExcute.ClearProcess();
             personDB.DeleteAction(personDB.CreatePrimarykeyString(9901));
         }
