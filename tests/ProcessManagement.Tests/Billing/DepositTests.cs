@@ -25,16 +25,16 @@ namespace ProcessManagement.Tests
         /// </summary>
         public DepositTests()
         {
-            Part5Data.Construction();
+            BillingTestData.Construction();
             m_RequestNo = m_Month * 1000 + 1;
             TestDatabase.Execute("DELETE FROM InvoiceData WHERE InvoiceNo = 99501");
             TestDatabase.Execute("DELETE FROM OrderersMaster WHERE OrderCotegory = 9 AND OrderersCode = 5");
             Assert.True(new IOMOrderers().InsertAction(new OrderersMaster { OrderCotegory = 9, OrderersCode = 5, OrderersName1 = "発注者商事", OrderersName2 = "本社" }));
             Assert.True(new IOInvoiceData().InsertAction(new InvoiceData { InvoiceNo = 99501, OrderersDivision = 9, OrderersCode = 5, RequestMonth = m_Month, SeqNo = 1, RequestDate = DateTime.Today, TotalAmount = 330000, TaxAmount = 30000 }));
-            Assert.True(new IORequestHead().InsertAction(new RequestHead { RequestNo = m_RequestNo, ReqConstructionCode = Part5Data.Code, OrderNo = 1, RequestMonth = m_Month, OrderersDivision = 9, OrderersCode = 5, OrderersName = "発注者商事", ReqConstructionName = "請求試験工事", RequestTotalAmount = 330000, RequestAmount = 300000, TaxAmount = 30000, UnpaidAmount = 330000, InvoiceNo = 99501, BillingDate = DateTime.Today }));
+            Assert.True(new IORequestHead().InsertAction(new RequestHead { RequestNo = m_RequestNo, ReqConstructionCode = BillingTestData.Code, OrderNo = 1, RequestMonth = m_Month, OrderersDivision = 9, OrderersCode = 5, OrderersName = "発注者商事", ReqConstructionName = "請求試験工事", RequestTotalAmount = 330000, RequestAmount = 300000, TaxAmount = 30000, UnpaidAmount = 330000, InvoiceNo = 99501, BillingDate = DateTime.Today }));
             DateTime first = DateTime.Today.AddDays(1 - DateTime.Today.Day);
-            Assert.True(new IOConstructionLedger().InsertAction(new ConstructionLedger { ConstructionCode = Part5Data.Code, CreateDate = first, ConstructionStart = first, ConstructionEnd = first.AddMonths(2) }));
-            Assert.True(new IOConstructionLedgerDetail().InsertAction(new ConstructionLedgerDetail { ConstructionCode = Part5Data.Code, GroupCount = 16, LineCount = 1, FirstString = "入金" }));
+            Assert.True(new IOConstructionLedger().InsertAction(new ConstructionLedger { ConstructionCode = BillingTestData.Code, CreateDate = first, ConstructionStart = first, ConstructionEnd = first.AddMonths(2) }));
+            Assert.True(new IOConstructionLedgerDetail().InsertAction(new ConstructionLedgerDetail { ConstructionCode = BillingTestData.Code, GroupCount = 16, LineCount = 1, FirstString = "入金" }));
         }
 
         public void Dispose()
@@ -48,7 +48,7 @@ namespace ProcessManagement.Tests
         /// </summary>
         private static FrmSelectPayment OpenPaymentConfirmation()
         {
-            FrmRequestInput req = Part5Data.OpenRequestInput();
+            FrmRequestInput req = BillingTestData.OpenRequestInput();
             Part7Ui.Answer(() => { Part7Ui.Click(req, "ProcessExecute_PaymentConfirmation"); Application.DoEvents(); }, fill: f =>
             {
                 if (!(f is FrmReqPrtSelContruction)) return false;
@@ -71,12 +71,12 @@ namespace ProcessManagement.Tests
             {
                 if (!(f is FrmEntryDeposit)) return false;
                 DataGridView dep = Part7Ui.Get<DataGridViewEX>(f, "dgv1");
-                Part5Data.Type(dep, 5, 0, DateTime.Today.ToString("yyyy/MM/dd"));
-                Part5Data.Type(dep, 6, 0, "330000");
+                BillingTestData.Type(dep, 5, 0, DateTime.Today.ToString("yyyy/MM/dd"));
+                BillingTestData.Type(dep, 6, 0, "330000");
                 f.BeginInvoke((Action)(() => Part7Ui.Click(f, "btnAccept_Click")));
                 return true;
             });
-            object[] deposit = Part5Data.Row("SELECT SeqNo, DepositAmountCash, DepositAmount, RemainingClearing, DepositPersonCode FROM DepositData WHERE OrderersDivision = 9 AND OrderersCode = 5");
+            object[] deposit = BillingTestData.Row("SELECT SeqNo, DepositAmountCash, DepositAmount, RemainingClearing, DepositPersonCode FROM DepositData WHERE OrderersDivision = 9 AND OrderersCode = 5");
             Assert.Equal(new long[] { 1, 330000, 330000, 330000, 1 }, deposit.Select(Convert.ToInt64).ToArray());
             Assert.Equal("330,000", grid[8, RequestRow].Value);
 
@@ -102,8 +102,8 @@ namespace ProcessManagement.Tests
             {
                 if (!(f is FrmEntryDeposit)) return false;
                 DataGridView dep = Part7Ui.Get<DataGridViewEX>(f, "dgv1");
-                Part5Data.Type(dep, 5, 0, DateTime.Today.ToString("MMdd"));
-                Part5Data.Type(dep, 6, 0, "330000");
+                BillingTestData.Type(dep, 5, 0, DateTime.Today.ToString("MMdd"));
+                BillingTestData.Type(dep, 6, 0, "330000");
                 f.BeginInvoke((Action)(() => Part7Ui.Click(f, "btnAccept_Click")));
                 return true;
             });
@@ -124,15 +124,15 @@ namespace ProcessManagement.Tests
                 return true;
             });
             Assert.Equal(m_RequestNo, CommonMotions.cnvInt(grid[24, RequestRow].Value));
-            Part5Data.Type(grid, 30, RequestRow, "300000");
-            Part5Data.Type(grid, 31, RequestRow, "30000");
+            BillingTestData.Type(grid, 30, RequestRow, "300000");
+            BillingTestData.Type(grid, 31, RequestRow, "30000");
             Assert.Equal("0", grid[38, RequestRow].Value);
 
             Assert.Equal(new[] { "登録確認", "登録完了メッセージ" }, Part7Ui.Answer(() => Part7Ui.Click(frm, "Registration_Click")));
-            object[] detail = Part5Data.Row(string.Format("SELECT DepositMonth, SeqNo, DepositAmount, TaxAmount FROM DepositDataDetail WHERE RequestNo = {0}", m_RequestNo));
+            object[] detail = BillingTestData.Row(string.Format("SELECT DepositMonth, SeqNo, DepositAmount, TaxAmount FROM DepositDataDetail WHERE RequestNo = {0}", m_RequestNo));
             Assert.Equal(new long[] { m_Month, 1, 300000, 30000 }, detail.Select(Convert.ToInt64).ToArray());
             Assert.Equal(0L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT UnpaidAmount FROM RequestHead WHERE RequestNo = {0}", m_RequestNo))));
-            Assert.Equal(300000L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT PaymentAmount FROM ConstructionLedgerExcute WHERE ConstructionCode = {0} AND GroupCount = 16", Part5Data.Code))));
+            Assert.Equal(300000L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT PaymentAmount FROM ConstructionLedgerExcute WHERE ConstructionCode = {0} AND GroupCount = 16", BillingTestData.Code))));
         }
 
         [Fact]

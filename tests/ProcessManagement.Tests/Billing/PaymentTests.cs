@@ -20,8 +20,8 @@ namespace ProcessManagement.Tests
 
         public PaymentTests()
         {
-            Part5Data.Construction();
-            m_Month = Part5Data.Billing();
+            BillingTestData.Construction();
+            m_Month = BillingTestData.Billing();
         }
 
         public void Dispose()
@@ -105,7 +105,7 @@ namespace ProcessManagement.Tests
             foreach (string t in new[] { "BillingDataDetail", "PaymentDataDetail", "InputBillingStatus" })
                 TestDatabase.Execute(string.Format("DELETE FROM {0} WHERE CompanyCode = 9951", t));
             Assert.True(new IOInputBillingStatus().InsertAction(new InputBillingStatus { CompanyCode = 9951, TargetDate = m_Month, SeqNo = 1, Status = 1 }));
-            Assert.True(new IOInputBillingDataDetail().InsertAction(new InputBillingDataDetail { CompanyCode = 9951, TargetDate = m_Month, SeqNo = 1, LineCount = 1, LabourKind = 1, ConstructionCode = Part5Data.Code, FieldName = "請求試験工事", BillPrice = 150000, HighwPrice = 2000, Note = "Web入力" }));
+            Assert.True(new IOInputBillingDataDetail().InsertAction(new InputBillingDataDetail { CompanyCode = 9951, TargetDate = m_Month, SeqNo = 1, LineCount = 1, LabourKind = 1, ConstructionCode = BillingTestData.Code, FieldName = "請求試験工事", BillPrice = 150000, HighwPrice = 2000, Note = "Web入力" }));
 
             // The month's first opening finds nothing to carry over and says so before taking the input in.
             FrmReqSumList frm = null;

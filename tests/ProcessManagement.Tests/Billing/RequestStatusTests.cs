@@ -19,7 +19,7 @@ namespace ProcessManagement.Tests
         /// <summary>An approved first instalment of 300,000 (330,000 with tax) of the split-billed construction.</summary>
         public RequestStatusTests()
         {
-            Part5Data.Construction();
+            BillingTestData.Construction();
             TestDatabase.Execute("DELETE FROM InvoiceData WHERE OrderersDivision = 9 AND OrderersCode = 5");
             m_RequestNo = RequestTests.ApprovedRequest();
         }
@@ -46,7 +46,7 @@ namespace ProcessManagement.Tests
         [Fact]
         public void RequestIsPrintedWithItsAddressAndCommentAndNumbered()
         {
-            FrmRequestPrintSel frm = Open(ClsExcute.ProcessExecuteNo.RequestPrint, new FrmRequestPrintSel { ConstructionCode = Part5Data.Code, OrderNo = 1 });
+            FrmRequestPrintSel frm = Open(ClsExcute.ProcessExecuteNo.RequestPrint, new FrmRequestPrintSel { ConstructionCode = BillingTestData.Code, OrderNo = 1 });
             DataGridView grid = Part7Ui.Get<DataGridView>(frm, "dgvRequest");
             grid[0, 0].Value = true;
             string address = null;
@@ -67,7 +67,7 @@ namespace ProcessManagement.Tests
                 Assert.Equal("毎度ありがとうございます", ws.Cell("A14").GetString());
             }
             Assert.Equal("発注者商事", address);
-            object[] invoice = Part5Data.Row("SELECT InvoiceNo, RequestName, TotalAmount, TaxAmount, Comment1 FROM InvoiceData WHERE OrderersDivision = 9 AND OrderersCode = 5");
+            object[] invoice = BillingTestData.Row("SELECT InvoiceNo, RequestName, TotalAmount, TaxAmount, Comment1 FROM InvoiceData WHERE OrderersDivision = 9 AND OrderersCode = 5");
             Assert.Equal(new object[] { "発注者商事", 330000L, 30000L, "毎度ありがとうございます" }, invoice.Skip(1).Select(x => x is string ? x : (object)Convert.ToInt64(x)).ToArray());
             Assert.Equal(invoice[0], Part7Ui.Scalar(string.Format("SELECT InvoiceNo FROM RequestHead WHERE RequestNo = {0}", m_RequestNo)));
             Assert.Equal(Convert.ToString(invoice[0]), grid[5, 0].Value);
@@ -79,7 +79,7 @@ namespace ProcessManagement.Tests
             FrmReqApprovalStatus frm = Open(ClsExcute.ProcessExecuteNo.RequestStatus, new FrmReqApprovalStatus());
             DataGridViewRow row = Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0];
             Assert.Equal(new object[] { "請求試験工事", "出 来 高", "1,000,000", "300,000", "700,000" }, Cells(row).Skip(2).Take(5).ToArray());
-            Assert.Equal(Part5Data.Code, CommonMotions.cnvInt(row.Cells[8].Value));
+            Assert.Equal(BillingTestData.Code, CommonMotions.cnvInt(row.Cells[8].Value));
         }
 
         [Fact]
@@ -87,7 +87,7 @@ namespace ProcessManagement.Tests
         {
             CommonMotions.LoginUserSecurity.SecRange = CommonDefine.SecurityRangeList[2].Key;
             FrmReqApprovalStatus frm = Open(ClsExcute.ProcessExecuteNo.RequestStatus, new FrmReqApprovalStatus());
-            Assert.Equal(Part5Data.Code, CommonMotions.cnvInt(Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0].Cells[8].Value));
+            Assert.Equal(BillingTestData.Code, CommonMotions.cnvInt(Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0].Cells[8].Value));
         }
 
         [Fact]
@@ -98,7 +98,7 @@ namespace ProcessManagement.Tests
 
             FrmReqBillingStatus split = Open(ClsExcute.ProcessExecuteNo.BillingStatus, new FrmReqBillingStatus { BillingSplitFlg = 1 });
             DataGridViewRow row = Part7Ui.Get<DataGridViewEX>(split, "dgvMaster").Rows[0];
-            Assert.Equal(new object[] { "工事部", "管理者", "発注者商事", "請求試験工事", "300,000", Part5Data.Code }, Cells(row).Skip(3).Take(6).ToArray());
+            Assert.Equal(new object[] { "工事部", "管理者", "発注者商事", "請求試験工事", "300,000", BillingTestData.Code }, Cells(row).Skip(3).Take(6).ToArray());
             Assert.Equal(99502, row.Cells[12].Value);
             split.Close();
 

@@ -14,7 +14,7 @@ namespace ProcessManagement.Tests
     /// <summary>
     /// Part 5 data: a construction that can be billed, written through the program's own IO classes.
     /// </summary>
-    internal static class Part5Data
+    internal static class BillingTestData
     {
         public const int Code = 990501;
 
@@ -93,64 +93,64 @@ namespace ProcessManagement.Tests
 
         public RequestTests()
         {
-            Part5Data.Construction();
+            BillingTestData.Construction();
         }
 
         [Fact]
         public void RequestInputBillsTheConstructionWithItsTaxRow()
         {
-            FrmRequestInput frm = Part5Data.OpenRequestInput();
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
             DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgv1");
             Assert.Equal("請求試験工事", grid[4, AmountRow].Value);
             Assert.Equal("1,000,000", grid[5, AmountRow].Value);
 
-            Part5Data.Type(grid, FirstRound, AmountRow, "500000");
+            BillingTestData.Type(grid, FirstRound, AmountRow, "500000");
             Assert.Equal("50,000", grid[FirstRound, TaxRow].Value);
             Assert.Equal("550,000", grid[FirstRound, 2].Value);
 
             Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
-            object[] head = Part5Data.Row(string.Format("SELECT OrderNo, RequestTotalAmount, RequestAmount, TaxAmount, OrderersName FROM RequestHead WHERE ReqConstructionCode = {0}", Part5Data.Code));
+            object[] head = BillingTestData.Row(string.Format("SELECT OrderNo, RequestTotalAmount, RequestAmount, TaxAmount, OrderersName FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(new object[] { 1, 550000L, 500000L, 50000L, "発注者商事" }, head.Select(x => x is int || x is string ? x : (object)Convert.ToInt64(x)).ToArray());
-            object[] detail = Part5Data.Row(string.Format("SELECT RequestAmount, TaxAmount FROM RequestDataDetail WHERE MainConstructionCode = {0}", Part5Data.Code));
+            object[] detail = BillingTestData.Row(string.Format("SELECT RequestAmount, TaxAmount FROM RequestDataDetail WHERE MainConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(500000L, Convert.ToInt64(detail[0]));
             Assert.Equal(50000L, Convert.ToInt64(detail[1]));
         }
         [Fact]
         public void RequestWithoutAnAmountIsRefusedAndNothingIsSaved()
         {
-            FrmRequestInput frm = Part5Data.OpenRequestInput();
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
             List<string> texts = Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
             Assert.Equal(new[] { "入力エラー" }, texts);
-            Assert.Null(Part5Data.Row(string.Format("SELECT RequestNo FROM RequestHead WHERE ReqConstructionCode = {0}", Part5Data.Code)));
+            Assert.Null(BillingTestData.Row(string.Format("SELECT RequestNo FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code)));
         }
 
         /// <summary>Saves a first instalment of 300,000 and marks it approved, as the approver would.</summary>
         internal static int ApprovedRequest()
         {
-            FrmRequestInput frm = Part5Data.OpenRequestInput();
-            Part5Data.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "300000");
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
+            BillingTestData.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "300000");
             Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
-            Assert.True(new IOProcessApproval().InsertAction(new ProcessApproval { ConstructionCode = Part5Data.Code, ApprovalCode = 5, OrderNo = 1, SeqNo = 1, PersonCode = 1, ApprovalStatus = 2 }));
-            return CommonMotions.cnvInt(Part5Data.Row(string.Format("SELECT RequestNo FROM RequestHead WHERE ReqConstructionCode = {0}", Part5Data.Code))[0]);
+            Assert.True(new IOProcessApproval().InsertAction(new ProcessApproval { ConstructionCode = BillingTestData.Code, ApprovalCode = 5, OrderNo = 1, SeqNo = 1, PersonCode = 1, ApprovalStatus = 2 }));
+            return CommonMotions.cnvInt(BillingTestData.Row(string.Format("SELECT RequestNo FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code))[0]);
         }
 
         [Fact]
         public void SavedRequestMovedToAnotherMonthIsNumberedInThatMonthWithItsLines()
         {
-            FrmRequestInput frm = Part5Data.OpenRequestInput();
-            Part5Data.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "500000");
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
+            BillingTestData.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "500000");
             Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
             frm.Close();
 
-            frm = Part5Data.OpenRequestInput();
+            frm = BillingTestData.OpenRequestInput();
             DateTime next = DateTime.Today.AddMonths(1);
-            Part5Data.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, BillingDateRow, next.ToString("yyyy/MM/dd"));
+            BillingTestData.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, BillingDateRow, next.ToString("yyyy/MM/dd"));
             Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
             int month = CommonMotions.cnvInt(next.ToString("yyyyMM"));
-            object[] head = Part5Data.Row(string.Format("SELECT RequestNo, RequestMonth FROM RequestHead WHERE ReqConstructionCode = {0}", Part5Data.Code));
+            object[] head = BillingTestData.Row(string.Format("SELECT RequestNo, RequestMonth FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(month, CommonMotions.cnvInt(head[0]) / 1000);
             Assert.Equal(month, CommonMotions.cnvInt(head[1]));
-            Assert.Equal(500000L, Convert.ToInt64(Part5Data.Row(string.Format("SELECT RequestAmount0 FROM RequestData WHERE RequestNo = {0}", head[0]))[0]));
+            Assert.Equal(500000L, Convert.ToInt64(BillingTestData.Row(string.Format("SELECT RequestAmount0 FROM RequestData WHERE RequestNo = {0}", head[0]))[0]));
             frm.Close();
         }
 
@@ -169,11 +169,11 @@ namespace ProcessManagement.Tests
         public void ApprovedRequestIsCancelledWithAReasonAndListed()
         {
             int requestNo = ApprovedRequest();
-            FrmRequestInput frm = Part5Data.OpenRequestInput();
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
             Assert.True(Part7Ui.Get<Button>(frm, "btnDelRequest").Enabled);
             CancelRequest(frm);
 
-            object[] removed = Part5Data.Row(string.Format("SELECT RequestNo, RemoveComment, RequestTotalAmount FROM RemoveRequest WHERE ReqConstructionCode = {0}", Part5Data.Code));
+            object[] removed = BillingTestData.Row(string.Format("SELECT RequestNo, RemoveComment, RequestTotalAmount FROM RemoveRequest WHERE ReqConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(requestNo, CommonMotions.cnvInt(removed[0]));
             Assert.Equal("金額誤り", removed[1]);
             Assert.Equal(330000L, Convert.ToInt64(removed[2]));
@@ -193,15 +193,15 @@ namespace ProcessManagement.Tests
             int requestNo = ApprovedRequest();
             int month = requestNo / 1000;
             Assert.True(new IODepositDataDetail().InsertAction(new DepositDataDetail { OrderersDivision = 9, OrderersCode = 5, TargetDate = month, RequestNo = requestNo, OrderNo = 1, DepositMonth = month, SeqNo = 1, DepositAmount = 300000 }));
-            FrmRequestInput frm = Part5Data.OpenRequestInput();
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
             Assert.Equal(new[] { "取消エラー" }, CancelRequest(frm));
-            Assert.Null(Part5Data.Row(string.Format("SELECT RemoveNo FROM RemoveRequest WHERE ReqConstructionCode = {0}", Part5Data.Code)));
+            Assert.Null(BillingTestData.Row(string.Format("SELECT RemoveNo FROM RemoveRequest WHERE ReqConstructionCode = {0}", BillingTestData.Code)));
         }
         [Fact]
         public void RequestInputListShowsEachConstructionBeforeItsFirstRequestAndOpensTheChosenOne()
         {
             // a second ordered construction (not a branch of the first), also without a request
-            const int second = Part5Data.Code + 300;
+            const int second = BillingTestData.Code + 300;
             TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = {0}", second));
             TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = {0}", second));
             Assert.True(new IOConstructionBaseInfo().InsertAction(new ConstructionBaseInfo { ConstructionCode = second, OrdersDecisionPrice = 2000000, OrdersDecisionPriceInTax = 2200000, OrderersDivision = 9, OrderersCode = 5, ConstructionPersonCode = 1, ConstrDepCode = 1, SalesPersonCode = 1, SalesDepCode = 1, ConstructionStatusFlg = 9, ConstructionPeriod = CommonMotions.GetPeriodYear(), ConstructionYear = CommonMotions.GetPeriodYear() }));
@@ -221,19 +221,19 @@ namespace ProcessManagement.Tests
 
             ProcessParameter next = ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()];
             Assert.Equal((int)ClsExcute.ProcessExecuteNo.RequestInput, next.ProcNo);
-            Assert.Equal(Part5Data.Code, next.IntExecParameter[0]);
+            Assert.Equal(BillingTestData.Code, next.IntExecParameter[0]);
             Assert.False(frm.Visible);
         }
 
         [Fact]
         public void NoteAndNameTypedOnTheRequestLineAreSavedWithTheAmounts()
         {
-            FrmRequestInput frm = Part5Data.OpenRequestInput();
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
             DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgv1");
             int noteCol = grid.ColumnCount - 1;
-            Part5Data.Type(grid, FirstRound, AmountRow, "500000");
-            Part5Data.Type(grid, noteCol, AmountRow, "前払い分");
-            Part5Data.Type(grid, 4, AmountRow, "本社ビル改修工事");
+            BillingTestData.Type(grid, FirstRound, AmountRow, "500000");
+            BillingTestData.Type(grid, noteCol, AmountRow, "前払い分");
+            BillingTestData.Type(grid, 4, AmountRow, "本社ビル改修工事");
             Assert.Equal("50,000", grid[FirstRound, TaxRow].Value);
             // only the request line's name and note are opened: the tax line's name and the billing
             // date row's note take no typing
@@ -244,10 +244,10 @@ namespace ProcessManagement.Tests
             }
 
             Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
-            object[] saved = Part5Data.Row(string.Format("SELECT Note, RequestAmount0, TaxAmount, ConstructionName FROM RequestData WHERE MainConstructionCode = {0}", Part5Data.Code));
+            object[] saved = BillingTestData.Row(string.Format("SELECT Note, RequestAmount0, TaxAmount, ConstructionName FROM RequestData WHERE MainConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(new object[] { "前払い分", 500000L, 50000L, "本社ビル改修工事" }, new[] { saved[0], Convert.ToInt64(saved[1]), Convert.ToInt64(saved[2]), saved[3] });
             frm.Close();
-            grid = Part7Ui.Get<DataGridViewEX>(Part5Data.OpenRequestInput(), "dgv1");
+            grid = Part7Ui.Get<DataGridViewEX>(BillingTestData.OpenRequestInput(), "dgv1");
             Assert.Equal("前払い分", grid[noteCol, AmountRow].Value);
         }
     }

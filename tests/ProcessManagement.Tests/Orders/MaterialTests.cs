@@ -160,7 +160,7 @@ namespace ProcessManagement.Tests
             grid.Rows[0].Cells[12].Value = DateTime.Today.AddDays(7).ToString("yyyy/MM/dd");
             PurchaseOrderUi.Drive(() => PurchaseOrderUi.Get<Button>(frm, "btnDataEntry").PerformClick());
 
-            Part5Data.Type(grid, 9, 0, "3");
+            BillingTestData.Type(grid, 9, 0, "3");
             List<string> boxes = PurchaseOrderUi.Drive(() => PurchaseOrderUi.Get<Button>(frm, "btnDataEntry").PerformClick());
             Assert.DoesNotContain(boxes, b => b.Contains("割当可能数を超えて"));
             Assert.Equal(3, Convert.ToInt32(PurchaseOrderUi.Scalar(string.Format("SELECT RentCount FROM ConstructionMaterialInfo WHERE ConstructionCode = {0}", Code))));
