@@ -16,7 +16,7 @@ namespace ProcessManagement.Tests
     /// <summary>
     /// Part 6 helpers: private members of the screens, and answering the message boxes they show.
     /// </summary>
-    internal static class Part6Ui
+    internal static class DailyReportUi
     {
         public static T Get<T>(object o, string name)
         {
@@ -116,14 +116,14 @@ namespace ProcessManagement.Tests
 
         private static void Seed()
         {
-            Part6Ui.Construction(Code, "日報試験工事");
+            DailyReportUi.Construction(Code, "日報試験工事");
             foreach (string t in new[] { "DailyDataConstruction", "DailyDataDetail", "DailyDataVehicles", "DailyDataMaterials", "DailyDataSubcontractors", "DailyDataField" })
             {
                 TestDatabase.Execute(string.Format("DELETE FROM {0} WHERE ConstructionCode = {1}", t, Code));
             }
             TestDatabase.Execute("DELETE FROM SubContractorJobCategory WHERE JobCategoryCode IN (9901, 9902)");
             TestDatabase.Execute("INSERT INTO SubContractorJobCategory (JobCategoryCode, DisplayOrder, JobCategoryName, EntryDate, UpdateDate) VALUES (9901, 1, '鳶工', NOW(), NOW()), (9902, 2, '電工', NOW(), NOW())");
-            Part6Ui.Companies(99001, "足場建設", 99002, "電設工業");
+            DailyReportUi.Companies(99001, "足場建設", 99002, "電設工業");
         }
 
         private static FrmDRConstruction Open(DateTime? reportDate = null)
@@ -139,16 +139,16 @@ namespace ProcessManagement.Tests
 
         private static void FillReport(FrmDRConstruction frm)
         {
-            Part6Ui.Get<TextBox>(frm, "textBox").Text = "晴れ";
-            DataGridViewEX workers = Part6Ui.Get<DataGridViewEX>(frm, "dgvAllDisplay");
+            DailyReportUi.Get<TextBox>(frm, "textBox").Text = "晴れ";
+            DataGridViewEX workers = DailyReportUi.Get<DataGridViewEX>(frm, "dgvAllDisplay");
             object[][] rows = { new object[] { 9901, "鳶工", 99001, "足場建設", "3.0", "3.0", "足場組立", "足場解体", "2.0" },
                                 new object[] { 9902, "電工", 99002, "電設工業", "2.0", "2.0", "配線", "照明取付", "1.0" } };
             for (int r = 0; r < rows.Length; r++)
                 for (int c = 0; c < rows[r].Length; c++) workers.Rows[r].Cells[c + 1].Value = rows[r][c];
-            DataGridViewEX vehicles = Part6Ui.Get<DataGridViewEX>(frm, "dataGridViewEX1");
+            DataGridViewEX vehicles = DailyReportUi.Get<DataGridViewEX>(frm, "dataGridViewEX1");
             vehicles.Rows[0].Cells[1].Value = "ユニック車"; vehicles.Rows[0].Cells[3].Value = "自社"; vehicles.Rows[0].Cells[4].Value = "山田";
             vehicles.Rows[0].Cells[5].Value = "8:00"; vehicles.Rows[0].Cells[7].Value = "17:00";
-            DataGridViewEX patrol = Part6Ui.Get<DataGridViewEX>(frm, "dataGridViewEX4");
+            DataGridViewEX patrol = DailyReportUi.Get<DataGridViewEX>(frm, "dataGridViewEX4");
             foreach (int r in new[] { 0, 3, 6, 9 })
             {
                 patrol.Rows[r].Cells[2].Value = "10:00";
@@ -163,23 +163,23 @@ namespace ProcessManagement.Tests
             Seed();
             FrmDRConstruction frm = Open();
             FillReport(frm);
-            Assert.True((bool)Part6Ui.Call(frm, "DataEntryProcess", false));
+            Assert.True((bool)DailyReportUi.Call(frm, "DataEntryProcess", false));
             frm.Close();
 
-            ArrayList detail = Part6Ui.Query(string.Format("SELECT SeqNo, JobCategoryCode, CompanyCode, TodayHeadCount, TodayWork, NextdayWork FROM DailyDataDetail WHERE ConstructionCode = {0} AND PersonCode = 1 ORDER BY SeqNo", Code));
+            ArrayList detail = DailyReportUi.Query(string.Format("SELECT SeqNo, JobCategoryCode, CompanyCode, TodayHeadCount, TodayWork, NextdayWork FROM DailyDataDetail WHERE ConstructionCode = {0} AND PersonCode = 1 ORDER BY SeqNo", Code));
             Assert.Equal(2, detail.Count);
             Assert.Equal("9902", ((object[])detail[1])[1].ToString());
             Assert.Equal("配線", ((object[])detail[1])[4]);
-            Assert.Single(Part6Ui.Query(string.Format("SELECT Model FROM DailyDataVehicles WHERE ConstructionCode = {0}", Code)));
+            Assert.Single(DailyReportUi.Query(string.Format("SELECT Model FROM DailyDataVehicles WHERE ConstructionCode = {0}", Code)));
 
             FrmDRConstruction again = Open();
-            DataGridViewEX workers = Part6Ui.Get<DataGridViewEX>(again, "dgvAllDisplay");
+            DataGridViewEX workers = DailyReportUi.Get<DataGridViewEX>(again, "dgvAllDisplay");
             Assert.Equal("鳶工", workers.Rows[0].Cells[2].Value);
             Assert.Equal("電設工業", workers.Rows[1].Cells[4].Value);
             Assert.Equal("照明取付", workers.Rows[1].Cells[8].Value);
-            Assert.Equal("5.0", Part6Ui.Get<Label>(again, "lblGrid1Total1").Text);
-            Assert.Equal("晴れ", Part6Ui.Get<TextBox>(again, "textBox").Text);
-            Assert.Equal("ユニック車", Part6Ui.Get<DataGridViewEX>(again, "dataGridViewEX1").Rows[0].Cells[1].Value);
+            Assert.Equal("5.0", DailyReportUi.Get<Label>(again, "lblGrid1Total1").Text);
+            Assert.Equal("晴れ", DailyReportUi.Get<TextBox>(again, "textBox").Text);
+            Assert.Equal("ユニック車", DailyReportUi.Get<DataGridViewEX>(again, "dataGridViewEX1").Rows[0].Cells[1].Value);
             again.Close();
         }
         [Fact]
@@ -188,17 +188,17 @@ namespace ProcessManagement.Tests
             Seed();
             FrmDRConstruction frm = Open();
             FillReport(frm);
-            Part6Ui.Get<DataGridViewEX>(frm, "dataGridViewEX4").Rows[6].SetValues("", "", "", "");
+            DailyReportUi.Get<DataGridViewEX>(frm, "dataGridViewEX4").Rows[6].SetValues("", "", "", "");
             bool saved = true;
-            Assert.Contains(Part6Ui.AnswerBoxes(() => saved = (bool)Part6Ui.Call(frm, "DataEntryProcess", false)), t => t.Contains("現場巡回は必須入力です"));
+            Assert.Contains(DailyReportUi.AnswerBoxes(() => saved = (bool)DailyReportUi.Call(frm, "DataEntryProcess", false)), t => t.Contains("現場巡回は必須入力です"));
             Assert.False(saved);
 
-            Part6Ui.Get<DataGridViewEX>(frm, "dataGridViewEX4").Rows[6].Cells[3].Value = "異常なし";
-            Part6Ui.Get<DataGridViewEX>(frm, "dgvAllDisplay").Rows[0].Cells[5].Value = "1000";
-            Assert.Contains(Part6Ui.AnswerBoxes(() => saved = (bool)Part6Ui.Call(frm, "DataEntryProcess", false)), t => t.Contains("入力エラーがあります"));
+            DailyReportUi.Get<DataGridViewEX>(frm, "dataGridViewEX4").Rows[6].Cells[3].Value = "異常なし";
+            DailyReportUi.Get<DataGridViewEX>(frm, "dgvAllDisplay").Rows[0].Cells[5].Value = "1000";
+            Assert.Contains(DailyReportUi.AnswerBoxes(() => saved = (bool)DailyReportUi.Call(frm, "DataEntryProcess", false)), t => t.Contains("入力エラーがあります"));
             Assert.False(saved);
-            Assert.Empty(Part6Ui.Query(string.Format("SELECT * FROM DailyDataConstruction WHERE ConstructionCode = {0}", Code)));
-            Part6Ui.AnswerBoxes(frm.Close, DialogResult.Yes);
+            Assert.Empty(DailyReportUi.Query(string.Format("SELECT * FROM DailyDataConstruction WHERE ConstructionCode = {0}", Code)));
+            DailyReportUi.AnswerBoxes(frm.Close, DialogResult.Yes);
         }
 
         [Fact]
@@ -210,14 +210,14 @@ namespace ProcessManagement.Tests
 
             FrmDRConstruction frm = Open(day);
             FillReport(frm);
-            Assert.True((bool)Part6Ui.Call(frm, "DataEntryProcess", false));
+            Assert.True((bool)DailyReportUi.Call(frm, "DataEntryProcess", false));
             frm.Close();
             // 翌日の累計は保存した日の累計＋翌日の人数
-            Assert.Equal(7.0, Convert.ToDouble(((object[])Part6Ui.Query(string.Format("SELECT TotalHeadCount FROM DailyDataDetail WHERE ConstructionCode = {0} AND DailyDataDate = '{1:yyyy-MM-dd}'", Code, day.AddDays(1)))[0])[0]));
+            Assert.Equal(7.0, Convert.ToDouble(((object[])DailyReportUi.Query(string.Format("SELECT TotalHeadCount FROM DailyDataDetail WHERE ConstructionCode = {0} AND DailyDataDate = '{1:yyyy-MM-dd}'", Code, day.AddDays(1)))[0])[0]));
 
             TestDatabase.Execute(string.Format("DELETE FROM DailyDataDetail WHERE ConstructionCode = {0} AND DailyDataDate > '{1:yyyy-MM-dd}'", Code, day));
             FrmDRConstruction today = Open();
-            DataGridViewRow row = Part6Ui.Get<DataGridViewEX>(today, "dgvAllDisplay").Rows[1];
+            DataGridViewRow row = DailyReportUi.Get<DataGridViewEX>(today, "dgvAllDisplay").Rows[1];
             Assert.Equal(new object[] { "電工", "1.0", "3.0", "照明取付" }, new[] { row.Cells[2].Value, row.Cells[5].Value, row.Cells[6].Value, row.Cells[7].Value });
             today.Close();
         }
@@ -227,15 +227,15 @@ namespace ProcessManagement.Tests
             Seed();
             TestDatabase.Execute(string.Format("INSERT INTO DailyDataDetail (PersonCode, DailyDataDate, ConstructionCode, SeqNo, JobCategoryCode, CompanyCode, TodayHeadCount, TotalHeadCount) VALUES (1, '{1:yyyy-MM-dd}', {0}, 1, 9901, 99001, 4, 4)", Code, DateTime.Today.AddDays(-5)));
             FrmDRConstruction frm = Open();
-            DataGridViewEX workers = Part6Ui.Get<DataGridViewEX>(frm, "dgvAllDisplay");
+            DataGridViewEX workers = DailyReportUi.Get<DataGridViewEX>(frm, "dgvAllDisplay");
             workers.Rows[0].SetValues(1, 9901, "鳶工", 99001, "足場建設", "2", "", "", "", "");
             frm.ActiveControl = workers;
             workers.CurrentCell = workers.Rows[0].Cells[5];
-            Part6Ui.Call(frm, "dgvAllDisplay_CellValidated", workers, new DataGridViewCellEventArgs(5, 0));
+            DailyReportUi.Call(frm, "dgvAllDisplay_CellValidated", workers, new DataGridViewCellEventArgs(5, 0));
             Assert.Equal("2.0", workers.Rows[0].Cells[5].Value);
             Assert.Equal("6.0", workers.Rows[0].Cells[6].Value);
-            Assert.Equal("6.0", Part6Ui.Get<Label>(frm, "lblGrid1Total2").Text);
-            Part6Ui.AnswerBoxes(frm.Close, DialogResult.Yes);
+            Assert.Equal("6.0", DailyReportUi.Get<Label>(frm, "lblGrid1Total2").Text);
+            DailyReportUi.AnswerBoxes(frm.Close, DialogResult.Yes);
         }
     }
 }
