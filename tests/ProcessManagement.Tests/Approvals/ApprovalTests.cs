@@ -17,7 +17,7 @@ namespace ProcessManagement.Tests
     /// Part 7 helpers: logging in as a person, private members of the screens, and answering the
     /// dialogs they open.
     /// </summary>
-    internal static class Part7Ui
+    internal static class ApprovalUi
     {
         public static T Get<T>(object o, string name)
         {
@@ -134,8 +134,8 @@ namespace ProcessManagement.Tests
         public ApprovalTests()
         {
             TestDatabase.Initialize();
-            Part7Ui.Person(2, "承認　太郎");
-            Part7Ui.Route(Estimate, 2);
+            ApprovalUi.Person(2, "承認　太郎");
+            ApprovalUi.Route(Estimate, 2);
             foreach (string t in new[] { "ProcessApproval", "ProcessApprovalComment", "ConstructionBaseInfo", "ConstructionBaseInfoDetail", "EstimateBudget" })
                 TestDatabase.Execute(string.Format("DELETE FROM {0} WHERE ConstructionCode = {1}", t, Code));
             Assert.True(new IOConstructionBaseInfo().InsertAction(new ConstructionBaseInfo { ConstructionCode = Code, SalesDepCode = 1, SalesPersonCode = 1, ConstrDepCode = 1, ConstructionPersonCode = 1, ConstructionStatusFlg = 1, ConstructionPeriod = CommonMotions.GetPeriodYear(), ConstructionYear = CommonMotions.GetPeriodYear() }));
@@ -148,13 +148,13 @@ namespace ProcessManagement.Tests
         /// <summary>The routes made here are taken away again, so other tests see no route.</summary>
         public void Dispose()
         {
-            Part7Ui.CloseAll();
+            ApprovalUi.CloseAll();
             TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode IN (1, 3) AND DepartmentCode = 1");
         }
 
         private static FrmApprovalScreen Open(int person)
         {
-            Part7Ui.Login(person);
+            ApprovalUi.Login(person);
             FrmApprovalScreen frm = new FrmApprovalScreen { ConstructionCode = Code, ApprovalCode = Estimate };
             frm.Show();
             Application.DoEvents();
@@ -163,14 +163,14 @@ namespace ProcessManagement.Tests
 
         private static int Status(int seqNo)
         {
-            return CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalStatus FROM ProcessApproval WHERE ConstructionCode = {0} AND ApprovalCode = {1} AND SeqNo = {2}", Code, Estimate, seqNo)) ?? -1);
+            return CommonMotions.cnvInt(ApprovalUi.Scalar(string.Format("SELECT ApprovalStatus FROM ProcessApproval WHERE ConstructionCode = {0} AND ApprovalCode = {1} AND SeqNo = {2}", Code, Estimate, seqNo)) ?? -1);
         }
 
         private static void Petition()
         {
             FrmApprovalScreen frm = Open(1);
-            Part7Ui.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnPetition_Click"));
+            ApprovalUi.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnPetition_Click"));
             Assert.Equal(0, Status(1));
         }
 
@@ -179,18 +179,18 @@ namespace ProcessManagement.Tests
         {
             Petition();
             FrmApprovalScreen frm = Open(2);
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntryComment_Click"), fill: f =>
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntryComment_Click"), fill: f =>
             {
                 if (!(f is FrmInputComment)) return false;
-                Part7Ui.Get<TextBox>(f, "txtComment").Text = "内容を確認しました";
-                Part7Ui.Click(f, "btnOK_Click");
+                ApprovalUi.Get<TextBox>(f, "txtComment").Text = "内容を確認しました";
+                ApprovalUi.Click(f, "btnOK_Click");
                 return true;
             });
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnApproval_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnApproval_Click"));
 
             Assert.Equal(2, Status(2));
             Assert.Equal(2, Status(1));
-            Assert.Contains("承認　太郎－内容を確認しました", (string)Part7Ui.Scalar(string.Format("SELECT ApproValComment FROM ProcessApprovalComment WHERE ConstructionCode = {0}", Code)));
+            Assert.Contains("承認　太郎－内容を確認しました", (string)ApprovalUi.Scalar(string.Format("SELECT ApproValComment FROM ProcessApprovalComment WHERE ConstructionCode = {0}", Code)));
         }
 
         [Fact]
@@ -198,28 +198,28 @@ namespace ProcessManagement.Tests
         {
             Petition();
             FrmApprovalScreen frm = Open(2);
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnNotApproval_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnNotApproval_Click"));
             Assert.Equal(3, Status(1));
 
             frm = Open(1);
             DateTime date = DateTime.Today.AddDays(3);
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnRePetition_Click"), fill: f =>
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnRePetition_Click"), fill: f =>
             {
                 if (!(f is FrmInputDate)) return false;
-                Part7Ui.Get<DateTimePicker>(f, "dtpDate").Value = date;
-                Part7Ui.Click(f, "btnOK_Click");
+                ApprovalUi.Get<DateTimePicker>(f, "dtpDate").Value = date;
+                ApprovalUi.Click(f, "btnOK_Click");
                 return true;
             });
             Assert.Equal(0, Status(1));
             Assert.Equal(-1, Status(2));
-            Assert.Equal(date, CommonMotions.cnvDate(Part7Ui.Scalar(string.Format("SELECT PetitionApprovalDate FROM ProcessApproval WHERE ConstructionCode = {0} AND SeqNo = 1", Code))));
+            Assert.Equal(date, CommonMotions.cnvDate(ApprovalUi.Scalar(string.Format("SELECT PetitionApprovalDate FROM ProcessApproval WHERE ConstructionCode = {0} AND SeqNo = 1", Code))));
         }
     
         [Fact]
         public void ApprovalListShowsTheRequestAndOpensTheApprovalScreen()
         {
             Petition();
-            Part7Ui.Login(2);
+            ApprovalUi.Login(2);
             ClsExcute.ClearProcess();
             int now = ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.ApprovalList);
             // The list loads from an async Shown handler, which resumes on the UI context as under Application.Run.
@@ -229,15 +229,15 @@ namespace ProcessManagement.Tests
             for (DateTime end = DateTime.Now.AddSeconds(3); DateTime.Now < end; ) Application.DoEvents();
 
             // The list opens on the approver's own constructions; the approver picks the applicant.
-            Part7Ui.Get<ComboBox>(frm, "cmbConstructionPerson").SelectedValue = 1;
-            Part7Ui.Click(frm, "btnDataUpDate_Click");
-            DataGridView grid = Part7Ui.Get<DataGridView>(frm, "dgvMaster");
+            ApprovalUi.Get<ComboBox>(frm, "cmbConstructionPerson").SelectedValue = 1;
+            ApprovalUi.Click(frm, "btnDataUpDate_Click");
+            DataGridView grid = ApprovalUi.Get<DataGridView>(frm, "dgvMaster");
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => CommonMotions.cnvInt(r.Cells[0].Value) == Code);
             Assert.Equal("承認試験工事", row.Cells[4].Value);
             Assert.Equal(CommonDefine.ApprovalStatusString[0], row.Cells[5].Value);
 
             grid.CurrentCell = row.Cells[4];
-            Part7Ui.Click(frm, "btnDataSelect_Click");
+            ApprovalUi.Click(frm, "btnDataSelect_Click");
             ProcessParameter next = ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()];
             Assert.Equal((int)ClsExcute.ProcessExecuteNo.ApprovalScreen, next.ProcNo);
             Assert.Equal(new[] { Code, Estimate, 1 }, next.IntExecParameter.ToArray());
@@ -252,12 +252,12 @@ namespace ProcessManagement.Tests
             FrmApprovalAuthorizerList frm = new FrmApprovalAuthorizerList { ConstructionCode = Code, ApprovalCode = Estimate };
             frm.Show();
             Application.DoEvents();
-            DataGridView grid = Part7Ui.Get<DataGridView>(frm, "dgvDispApproval");
+            DataGridView grid = ApprovalUi.Get<DataGridView>(frm, "dgvDispApproval");
             Assert.Equal(new object[] { 2, 1, "承認　太郎", "－", "－" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
-            Assert.Equal(CommonDefine.ApprovalStatusString[0], Part7Ui.Get<Label>(frm, "label1").Text);
+            Assert.Equal(CommonDefine.ApprovalStatusString[0], ApprovalUi.Get<Label>(frm, "label1").Text);
 
             grid.CurrentCell = grid.Rows[0].Cells[2];
-            Part7Ui.Call(frm, "dgvDispApproval_CellDoubleClick", grid, new DataGridViewCellEventArgs(2, 0));
+            ApprovalUi.Call(frm, "dgvDispApproval_CellDoubleClick", grid, new DataGridViewCellEventArgs(2, 0));
             Assert.True(frm.ExecApprovalScreen);
             Assert.Equal(new[] { Code, Estimate, 1 }, ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()].IntExecParameter.ToArray());
         }
@@ -265,23 +265,23 @@ namespace ProcessManagement.Tests
         [Fact]
         public void ApproversKeepTheRouteOrderAndOnlyTheFinalOneSendsBack()
         {
-            Part7Ui.Person(3, "申請　花子");
-            Part7Ui.Route(Estimate, 3, 2);      // 3 acts after 2, who holds the final authority
+            ApprovalUi.Person(3, "申請　花子");
+            ApprovalUi.Route(Estimate, 3, 2);      // 3 acts after 2, who holds the final authority
             FrmApprovalScreen frm = Open(1);
-            TextBox date = Part7Ui.Get<TextBox>(frm, "txtHoppesDate");
+            TextBox date = ApprovalUi.Get<TextBox>(frm, "txtHoppesDate");
             frm.ActiveControl = date;
             date.Text = "1231";
-            Part7Ui.Answer(() => Part7Ui.Call(frm, "txtHoppesDate_Validated", date, EventArgs.Empty));
+            ApprovalUi.Answer(() => ApprovalUi.Call(frm, "txtHoppesDate_Validated", date, EventArgs.Empty));
             Assert.Equal(new DateTime(DateTime.Today.Year, 12, 31).ToShortDateString(), date.Text);
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnPetition_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnPetition_Click"));
 
             frm = Open(3);
-            Assert.Equal(new[] { "承認順番エラー" }, Part7Ui.Answer(() => Part7Ui.Click(frm, "btnApproval_Click")));
-            Assert.Equal(new[] { "不承認不可" }, Part7Ui.Answer(() => Part7Ui.Click(frm, "btnNotApproval_Click")));
-            Assert.Equal(1L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM ProcessApproval WHERE ConstructionCode = {0}", Code))));
+            Assert.Equal(new[] { "承認順番エラー" }, ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnApproval_Click")));
+            Assert.Equal(new[] { "不承認不可" }, ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnNotApproval_Click")));
+            Assert.Equal(1L, Convert.ToInt64(ApprovalUi.Scalar(string.Format("SELECT COUNT(*) FROM ProcessApproval WHERE ConstructionCode = {0}", Code))));
 
-            Part7Ui.Answer(() => Part7Ui.Click(Open(2), "btnApproval_Click"));
-            Part7Ui.Answer(() => Part7Ui.Click(Open(3), "btnApproval_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(Open(2), "btnApproval_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(Open(3), "btnApproval_Click"));
             Assert.Equal(2, Status(3));
         }
 
@@ -294,8 +294,8 @@ namespace ProcessManagement.Tests
             ConstructionBudgetLedgerTests.ApproveBudget(ConstructionBudgetLedgerTests.Constr1);
 
             // The ledger is made from the budget: the sales expense line of 200,000 is on it.
-            Assert.NotNull(Part7Ui.Scalar(string.Format("SELECT ConstructionCode FROM ConstructionLedger WHERE ConstructionCode = {0}", ConstructionBudgetLedgerTests.Constr1)));
-            Assert.Equal(200000.0, Convert.ToDouble(Part7Ui.Scalar(string.Format("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND GroupCount = 1 AND ComponentCode = 1", ConstructionBudgetLedgerTests.Constr1))));
+            Assert.NotNull(ApprovalUi.Scalar(string.Format("SELECT ConstructionCode FROM ConstructionLedger WHERE ConstructionCode = {0}", ConstructionBudgetLedgerTests.Constr1)));
+            Assert.Equal(200000.0, Convert.ToDouble(ApprovalUi.Scalar(string.Format("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE ConstructionCode = {0} AND GroupCount = 1 AND ComponentCode = 1", ConstructionBudgetLedgerTests.Constr1))));
         }
 
         [Fact]
@@ -311,7 +311,7 @@ namespace ProcessManagement.Tests
             ProductDefine.ProductType = 0;
             try
             {
-                Part7Ui.Login(1);
+                ApprovalUi.Login(1);
                 ConstructionBudgetLedgerTests.Join();
                 ConstructionBudgetLedgerTests.ApproveBudget(ConstructionBudgetLedgerTests.Constr1);
             }
@@ -321,10 +321,10 @@ namespace ProcessManagement.Tests
                 CommonMotions.LoginUserSecurity = before;
             }
             // The budget's purchases (budget group 5) are added to the combined construction's ledger (its group 4).
-            Assert.Equal(300000.0, Convert.ToDouble(Part7Ui.Scalar("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 4"
+            Assert.Equal(300000.0, Convert.ToDouble(ApprovalUi.Scalar("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 4"
                 + " AND ConstructionCode = (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)")));
             // Its 外注 line (budget group 2) is added too, with its amount.
-            Assert.Equal(500000.0, Convert.ToDouble(Part7Ui.Scalar("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 2 AND FirstString = '基礎工事'"
+            Assert.Equal(500000.0, Convert.ToDouble(ApprovalUi.Scalar("SELECT ExecutionAmount FROM ConstructionLedgerDetail WHERE GroupCount = 2 AND FirstString = '基礎工事'"
                 + " AND ConstructionCode = (SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101)")));
         }
     }

@@ -27,10 +27,10 @@ namespace ProcessManagement.Tests
         public PersonApprovalTests()
         {
             TestDatabase.Initialize();
-            Part7Ui.Person(2, "承認　太郎");
-            Part7Ui.Person(Applicant, "申請　花子");
+            ApprovalUi.Person(2, "承認　太郎");
+            ApprovalUi.Person(Applicant, "申請　花子");
             TestDatabase.Execute(string.Format("UPDATE PersonInChargeMaster SET PaidVacationDays = 10 WHERE PersonCode = {0}", Applicant));
-            foreach (int code in new[] { Leave, Overtime, Attendance }) Part7Ui.Route(code, 2);
+            foreach (int code in new[] { Leave, Overtime, Attendance }) ApprovalUi.Route(code, 2);
             foreach (string t in new[] { "PersonApproval", "PersonApprovalComment", "AttendanceNotice", "AttendanceNoticeLink", "AttendanceDailyData", "AttendanceData", "AttNPaidHolidyaLink" })
                 TestDatabase.Execute(string.Format("DELETE FROM {0} WHERE PersonCode = {1}", t, Applicant));
         }
@@ -38,7 +38,7 @@ namespace ProcessManagement.Tests
         /// <summary>The routes made here are taken away again, so other tests see no route.</summary>
         public void Dispose()
         {
-            Part7Ui.CloseAll();
+            ApprovalUi.CloseAll();
             TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode IN (8, 11, 12, 15, 19) AND DepartmentCode = 1");
         }
 
@@ -55,7 +55,7 @@ namespace ProcessManagement.Tests
 
         private static FrmApprovalPerson Open(int person, int approvalCode, int orderDate = 0)
         {
-            Part7Ui.Login(person);
+            ApprovalUi.Login(person);
             FrmApprovalPerson frm = new FrmApprovalPerson { PersonCode = Applicant, ApprovalCode = approvalCode, OrderDate = orderDate > 0 ? orderDate : Month, OrderNo = 1, DepartmentCode = 1 };
             frm.Show();
             Application.DoEvents();
@@ -64,19 +64,19 @@ namespace ProcessManagement.Tests
 
         private static int Status(int approvalCode, int seqNo)
         {
-            return CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalStatus FROM PersonApproval WHERE PersonCode = {0} AND ApprovalCode = {1} AND OrderDate = {2} AND SeqNo = {3}", Applicant, approvalCode, Month, seqNo)) ?? -1);
+            return CommonMotions.cnvInt(ApprovalUi.Scalar(string.Format("SELECT ApprovalStatus FROM PersonApproval WHERE PersonCode = {0} AND ApprovalCode = {1} AND OrderDate = {2} AND SeqNo = {3}", Applicant, approvalCode, Month, seqNo)) ?? -1);
         }
 
         /// <summary>The applicant applies, then the approver approves.</summary>
         private static void ApplyAndApprove(int approvalCode)
         {
             FrmApprovalPerson frm = Open(Applicant, approvalCode);
-            Part7Ui.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(5).ToShortDateString();
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnPetition_Click"));
+            ApprovalUi.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(5).ToShortDateString();
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnPetition_Click"));
             Assert.Equal(0, Status(approvalCode, 1));
 
             frm = Open(2, approvalCode);
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnApproval_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnApproval_Click"));
             Assert.Equal(2, Status(approvalCode, 2));
             Assert.Equal(2, Status(approvalCode, 1));
         }
@@ -87,9 +87,9 @@ namespace ProcessManagement.Tests
             Notice(Leave, 2, 1);
             ApplyAndApprove(Leave);
 
-            Assert.Equal(2L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0} AND WorkKindFlg = 6", Applicant))));
-            Assert.Equal(8m, Convert.ToDecimal(Part7Ui.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
-            Assert.Equal(Month, CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(2L, Convert.ToInt64(ApprovalUi.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0} AND WorkKindFlg = 6", Applicant))));
+            Assert.Equal(8m, Convert.ToDecimal(ApprovalUi.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(Month, CommonMotions.cnvInt(ApprovalUi.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
         }
 
         [Fact]
@@ -99,7 +99,7 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute(string.Format("UPDATE AttendanceNotice SET FromDate = '{0:yyyy-MM-dd} 13:00', ToDate = '{1:yyyy-MM-dd} 12:00' WHERE PersonCode = {2}", Day, Day.AddDays(2), Applicant));
             ApplyAndApprove(Leave);
 
-            Assert.Equal(1L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0} AND DATE(AttendanceDate) = '{1:yyyy-MM-dd}'", Applicant, Day.AddDays(2)))));
+            Assert.Equal(1L, Convert.ToInt64(ApprovalUi.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0} AND DATE(AttendanceDate) = '{1:yyyy-MM-dd}'", Applicant, Day.AddDays(2)))));
         }
 
         [Fact]
@@ -108,7 +108,7 @@ namespace ProcessManagement.Tests
             Notice(Overtime, 0);
             ApplyAndApprove(Overtime);
 
-            object[] day = (object[])Part7Ui.Query(string.Format("SELECT DATE(AttendanceDate), DayTimes, Overtime FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))[0];
+            object[] day = (object[])ApprovalUi.Query(string.Format("SELECT DATE(AttendanceDate), DayTimes, Overtime FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))[0];
             Assert.Equal(Day.Date, CommonMotions.cnvDate(day[0]));
             Assert.Equal(3m, Convert.ToDecimal(day[2]));
         }
@@ -119,7 +119,7 @@ namespace ProcessManagement.Tests
             Assert.True(new IOAttendanceData().InsertAction(new AttendanceData { PersonCode = Applicant, AttendanceMonth = Month, AttendDayCount = 20 }));
             ApplyAndApprove(Attendance);
 
-            object[] book = (object[])Part7Ui.Query(string.Format("SELECT OrderDate, OrderNo FROM AttendanceData WHERE PersonCode = {0}", Applicant))[0];
+            object[] book = (object[])ApprovalUi.Query(string.Format("SELECT OrderDate, OrderNo FROM AttendanceData WHERE PersonCode = {0}", Applicant))[0];
             Assert.Equal(new object[] { Month, 1 }, new object[] { CommonMotions.cnvInt(book[0]), CommonMotions.cnvInt(book[1]) });
         }
     
@@ -128,12 +128,12 @@ namespace ProcessManagement.Tests
         {
             Notice(Leave, 2, 1);
             ApplyAndApprove(Leave);
-            Part7Ui.Answer(() => Part7Ui.Click(Open(2, Leave), "btnNotApproval_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(Open(2, Leave), "btnNotApproval_Click"));
 
             Assert.Equal(3, Status(Leave, 1));
-            Assert.Equal(0L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))));
-            Assert.Equal(10m, Convert.ToDecimal(Part7Ui.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
-            Assert.Equal(0, CommonMotions.cnvInt(Part7Ui.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(0L, Convert.ToInt64(ApprovalUi.Scalar(string.Format("SELECT COUNT(*) FROM AttendanceDailyData WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(10m, Convert.ToDecimal(ApprovalUi.Scalar(string.Format("SELECT PaidVacationDays FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))));
+            Assert.Equal(0, CommonMotions.cnvInt(ApprovalUi.Scalar(string.Format("SELECT ApprovalDate FROM AttendanceNotice WHERE PersonCode = {0}", Applicant))));
         }
 
         [Fact]
@@ -142,9 +142,9 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute(string.Format("UPDATE PersonInChargeMaster SET PaidVacationDays = 1, PaidVacationDaysPrev = 0 WHERE PersonCode = {0}", Applicant));
             Notice(Leave, 2, 1);
             ApplyAndApprove(Leave);
-            Part7Ui.Answer(() => Part7Ui.Click(Open(2, Leave), "btnNotApproval_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(Open(2, Leave), "btnNotApproval_Click"));
 
-            object[] man = (object[])Part7Ui.Query(string.Format("SELECT PaidVacationDays, PaidVacationDaysPrev FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))[0];
+            object[] man = (object[])ApprovalUi.Query(string.Format("SELECT PaidVacationDays, PaidVacationDaysPrev FROM PersonInChargeMaster WHERE PersonCode = {0}", Applicant))[0];
             Assert.Equal(new[] { 1m, 0m }, new[] { Convert.ToDecimal(man[0]), Convert.ToDecimal(man[1]) });
         }
 
@@ -154,8 +154,8 @@ namespace ProcessManagement.Tests
             foreach (int code in new[] { 11, 12, Attendance })
             {
                 ClsExcute.ClearProcess();
-                Part7Ui.Route(code, 2);
-                Part7Ui.Click(Open(2, code, AppliedMonth), "btnTargetData_Click");
+                ApprovalUi.Route(code, 2);
+                ApprovalUi.Click(Open(2, code, AppliedMonth), "btnTargetData_Click");
                 ProcessParameter next = ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()];
                 if (code == Attendance)
                     Assert.Equal((int)ClsExcute.ProcessExecuteNo.AttendanceList, next.ProcNo);
@@ -166,8 +166,8 @@ namespace ProcessManagement.Tests
                     Assert.Equal(new[] { 1, code == 11 ? 1 : 0, Applicant }, next.IntExecParameter.GetRange(0, 3));
                     using (Form list = (Form)typeof(ClsExcute).GetMethod("CreateProcessForm", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { next }))
                     {
-                        Part7Ui.Answer(() => list.Show());
-                        Assert.Equal(AppliedMonth, Part7Ui.Get<ComboBox>(list, "cmbTargetMonth").SelectedValue);
+                        ApprovalUi.Answer(() => list.Show());
+                        Assert.Equal(AppliedMonth, ApprovalUi.Get<ComboBox>(list, "cmbTargetMonth").SelectedValue);
                     }
                 }
             }

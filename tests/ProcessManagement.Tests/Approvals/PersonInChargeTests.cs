@@ -27,14 +27,14 @@ namespace ProcessManagement.Tests
             qualification.DeleteAction(qualification.CreatePrimarykeyString(9));
             Assert.True(qualification.InsertAction(new QualificationMaster { DCode = 9, QCode = 0, Qualification = "建築", DisplayOrder = 1 }));
             Assert.True(qualification.InsertAction(new QualificationMaster { DCode = 9, QCode = 1, Qualification = "一級建築士", DisplayOrder = 1 }));
-            Part7Ui.Login(1);
+            ApprovalUi.Login(1);
             ClsExcute.ClearProcess();
             ClsExcute.NextProcess((int)ClsExcute.ProcessExecuteNo.PersonInCharge);
         }
 
         public void Dispose()
         {
-            Part7Ui.CloseAll();
+            ApprovalUi.CloseAll();
         }
 
         private static FrmPersonInCharge Open()
@@ -48,59 +48,59 @@ namespace ProcessManagement.Tests
         /// <summary>Types into a box and leaves it, as the user does.</summary>
         private static void Type(Form frm, string box, string text, string validated = "txtInput_Validated")
         {
-            TextBox txt = Part7Ui.Get<TextBox>(frm, box);
+            TextBox txt = ApprovalUi.Get<TextBox>(frm, box);
             txt.Text = text;
-            Part7Ui.Call(frm, validated, txt, EventArgs.Empty);
+            ApprovalUi.Call(frm, validated, txt, EventArgs.Empty);
         }
 
         private static void Select(FrmPersonInCharge frm, int personCode)
         {
-            DataGridView list = Part7Ui.Get<DataGridView>(frm, "dgvMaster");
+            DataGridView list = ApprovalUi.Get<DataGridView>(frm, "dgvMaster");
             list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => CommonMotions.cnvInt(r.Cells[1].Value) == personCode).Cells[2];
-            Part7Ui.Click(frm, "btnDataSelect_Click");
+            ApprovalUi.Click(frm, "btnDataSelect_Click");
         }
 
         /// <summary>A new person through the entry form: names, entry date, rights, department, salary and a qualification.</summary>
         private static int Add(FrmPersonInCharge frm, string name, string given, string kana, string givenKana)
         {
-            Part7Ui.Click(frm, "btnDataLineEntry_Click");
+            ApprovalUi.Click(frm, "btnDataLineEntry_Click");
             Type(frm, "txtInput1", name, "txtInput_TextChanged");
             Type(frm, "txtInput2", given, "txtInput_TextChanged");
             Type(frm, "textBox10", kana, "txtInput_TextChanged");
             Type(frm, "textBox4", givenKana, "txtInput_TextChanged");
             Type(frm, "txtInput4", Month + "/01");
-            Part7Ui.Get<ComboBox>(frm, "cmbSecManage").SelectedValue = 1;
-            Part7Ui.Get<ComboBox>(frm, "cmbDepartment").SelectedValue = 1;
+            ApprovalUi.Get<ComboBox>(frm, "cmbSecManage").SelectedValue = 1;
+            ApprovalUi.Get<ComboBox>(frm, "cmbDepartment").SelectedValue = 1;
             Type(frm, "txtInput13", Month + "/01");
-            Part7Ui.Click(frm, "BtnDepartMentAdd_Click");
+            ApprovalUi.Click(frm, "BtnDepartMentAdd_Click");
             Type(frm, "txtInput10", Month + "/01");
             Type(frm, "txtInput6", "300000", "txtInputSalary_Validated");
-            Part7Ui.Click(frm, "btnSalaryAdd_Click");
+            ApprovalUi.Click(frm, "btnSalaryAdd_Click");
 
             PickQualification(frm);
 
-            int code = CommonMotions.cnvInt(Part7Ui.Get<Label>(frm, "lblPersonCode").Text);
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click"));
+            int code = CommonMotions.cnvInt(ApprovalUi.Get<Label>(frm, "lblPersonCode").Text);
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataEntry_Click"));
             return code;
         }
 
         /// <summary>Double-clicks the first qualification name and picks 一級建築士 in FrmQualificationDiag.</summary>
         private static void PickQualification(FrmPersonInCharge frm)
         {
-            DataGridView qualification = Part7Ui.Get<DataGridView>(frm, "dgvQualification");
-            Part7Ui.Answer(() => Part7Ui.Call(frm, "dgvQualification_CellDoubleClick", qualification, new DataGridViewCellEventArgs(1, 0)), fill: f =>
+            DataGridView qualification = ApprovalUi.Get<DataGridView>(frm, "dgvQualification");
+            ApprovalUi.Answer(() => ApprovalUi.Call(frm, "dgvQualification_CellDoubleClick", qualification, new DataGridViewCellEventArgs(1, 0)), fill: f =>
             {
                 if (!(f is FrmQualificationDiag)) return false;
-                Part7Ui.Get<ComboBox>(f, "cmbDivision").SelectedValue = 9;
-                Part7Ui.Get<DataGridView>(f, "dgvQualification").Rows[0].Cells[0].Value = true;
-                Part7Ui.Click(f, "btnSelect_Click");
+                ApprovalUi.Get<ComboBox>(f, "cmbDivision").SelectedValue = 9;
+                ApprovalUi.Get<DataGridView>(f, "dgvQualification").Rows[0].Cells[0].Value = true;
+                ApprovalUi.Click(f, "btnSelect_Click");
                 return true;
             });
         }
 
         private static object[] Row(string sql, int code)
         {
-            return (object[])Part7Ui.Query(string.Format(sql, code))[0];
+            return (object[])ApprovalUi.Query(string.Format(sql, code))[0];
         }
 
         [Fact]
@@ -118,20 +118,20 @@ namespace ProcessManagement.Tests
             Assert.Equal(1, CommonMotions.cnvInt(Row("SELECT DepartmentCode FROM ChgChargeDep WHERE PersonCode = {0}", second)[0]));
 
             Select(frm, first);
-            Assert.Equal("山田", Part7Ui.Get<TextBox>(frm, "txtInput1").Text);
+            Assert.Equal("山田", ApprovalUi.Get<TextBox>(frm, "txtInput1").Text);
             Type(frm, "txtInput11", "03-1234-5678", "txtInput_TextChanged");
             PickQualification(frm);     // a second qualification, picked from the one already held
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataEntry_Click"));
             Assert.Equal("03-1234-5678", Row("SELECT PhoneNumber FROM PersonInChargeMaster WHERE PersonCode = {0}", first)[0]);
             Assert.Equal(2L, Convert.ToInt64(Row("SELECT COUNT(*) FROM PersonQualification WHERE PersonCode = {0}", first)[0]));
 
             Select(frm, second);
             Type(frm, "txtInput3", "2024/03/31");
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataDelete_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataDelete_Click"));
             object[] deleted = Row("SELECT DeleteFlg, DATE(EndDate) FROM PersonInChargeMaster WHERE PersonCode = {0}", second);
             Assert.Equal(1, CommonMotions.cnvInt(deleted[0]));
             Assert.Equal(new DateTime(2024, 3, 31), CommonMotions.cnvDate(deleted[1]));
-            Assert.DoesNotContain(Part7Ui.Get<DataGridView>(frm, "dgvMaster").Rows.Cast<DataGridViewRow>(), r => CommonMotions.cnvInt(r.Cells[1].Value) == second);
+            Assert.DoesNotContain(ApprovalUi.Get<DataGridView>(frm, "dgvMaster").Rows.Cast<DataGridViewRow>(), r => CommonMotions.cnvInt(r.Cells[1].Value) == second);
         }
     
         [Fact]
@@ -142,8 +142,8 @@ namespace ProcessManagement.Tests
             Select(frm, code);
             Type(frm, "txtInput10", DateTime.Today.AddMonths(1).ToString("yyyy/MM/01"));
             Type(frm, "txtInput6", "400000", "txtInputSalary_Validated");
-            Part7Ui.Click(frm, "btnSalaryAdd_Click");
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click"));
+            ApprovalUi.Click(frm, "btnSalaryAdd_Click");
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataEntry_Click"));
             Assert.Equal(2L, Convert.ToInt64(Row("SELECT COUNT(*) FROM PersonSalaryMaster WHERE PersonCode = {0}", code)[0]));
             Assert.Equal(300000, CommonMotions.cnvInt(Row("SELECT MonthlySalary FROM PersonInChargeMaster WHERE PersonCode = {0}", code)[0]));
         }
@@ -158,10 +158,10 @@ namespace ProcessManagement.Tests
                 FrmPersonInCharge frm = Open();
                 int code = Add(frm, "山田", "一郎", "ヤマダ", "イチロウ");
                 Select(frm, code);
-                Part7Ui.Get<ComboBox>(frm, "cmbDepartment").SelectedValue = 2;
+                ApprovalUi.Get<ComboBox>(frm, "cmbDepartment").SelectedValue = 2;
                 Type(frm, "txtInput13", DateTime.Today.ToString("yyyy/MM/dd"));
-                Part7Ui.Click(frm, "BtnDepartMentAdd_Click");
-                Assert.DoesNotContain("登録エラー", Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click")));
+                ApprovalUi.Click(frm, "BtnDepartMentAdd_Click");
+                Assert.DoesNotContain("登録エラー", ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataEntry_Click")));
                 Assert.Equal(2, CommonMotions.cnvInt(Row("SELECT DepartmentCode FROM PersonInChargeMaster WHERE PersonCode = {0}", code)[0]));
             }
             finally
@@ -174,16 +174,16 @@ namespace ProcessManagement.Tests
         public void EntryNeedsADepartmentAndDeletionARetirementDate()
         {
             FrmPersonInCharge frm = Open();
-            Part7Ui.Click(frm, "btnDataLineEntry_Click");
+            ApprovalUi.Click(frm, "btnDataLineEntry_Click");
             Type(frm, "txtInput1", "佐藤", "txtInput_TextChanged");
             Type(frm, "txtInput4", Month + "/01");
-            Part7Ui.Get<ComboBox>(frm, "cmbSecManage").SelectedValue = 1;
-            Assert.Equal(new[] { "データ確認" }, Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click")));
-            Assert.Empty(Part7Ui.Query("SELECT * FROM PersonInChargeMaster WHERE PersonCode = 20190401"));
+            ApprovalUi.Get<ComboBox>(frm, "cmbSecManage").SelectedValue = 1;
+            Assert.Equal(new[] { "データ確認" }, ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataEntry_Click")));
+            Assert.Empty(ApprovalUi.Query("SELECT * FROM PersonInChargeMaster WHERE PersonCode = 20190401"));
 
-            Part7Ui.Answer(() => Select(frm, 1));   // the unsaved entry is discarded
-            Assert.Equal(new[] { "入力エラー" }, Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataDelete_Click")));
-            Assert.Equal(0, CommonMotions.cnvInt(Part7Ui.Scalar("SELECT DeleteFlg FROM PersonInChargeMaster WHERE PersonCode = 1")));
+            ApprovalUi.Answer(() => Select(frm, 1));   // the unsaved entry is discarded
+            Assert.Equal(new[] { "入力エラー" }, ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataDelete_Click")));
+            Assert.Equal(0, CommonMotions.cnvInt(ApprovalUi.Scalar("SELECT DeleteFlg FROM PersonInChargeMaster WHERE PersonCode = 1")));
         }
     }
 }

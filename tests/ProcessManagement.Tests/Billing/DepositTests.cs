@@ -49,10 +49,10 @@ namespace ProcessManagement.Tests
         private static FrmSelectPayment OpenPaymentConfirmation()
         {
             FrmRequestInput req = BillingTestData.OpenRequestInput();
-            Part7Ui.Answer(() => { Part7Ui.Click(req, "ProcessExecute_PaymentConfirmation"); Application.DoEvents(); }, fill: f =>
+            ApprovalUi.Answer(() => { ApprovalUi.Click(req, "ProcessExecute_PaymentConfirmation"); Application.DoEvents(); }, fill: f =>
             {
                 if (!(f is FrmReqPrtSelContruction)) return false;
-                Part7Ui.Click(f, "btnSelect_Click");
+                ApprovalUi.Click(f, "btnSelect_Click");
                 return true;
             });
             return Application.OpenForms.OfType<FrmSelectPayment>().Single();
@@ -62,18 +62,18 @@ namespace ProcessManagement.Tests
         public void DepositIsEnteredForTheOrdererAndListed()
         {
             FrmSelectPayment frm = OpenPaymentConfirmation();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvMaster");
             Assert.Equal("請求試験工事", grid[20, RequestRow].Value);
             Assert.Equal("330,000", grid[23, RequestRow].Value);
 
             grid.CurrentCell = grid[20, RequestRow];
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDeposit_Click"), fill: f =>
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDeposit_Click"), fill: f =>
             {
                 if (!(f is FrmEntryDeposit)) return false;
-                DataGridView dep = Part7Ui.Get<DataGridViewEX>(f, "dgv1");
+                DataGridView dep = ApprovalUi.Get<DataGridViewEX>(f, "dgv1");
                 BillingTestData.Type(dep, 5, 0, DateTime.Today.ToString("yyyy/MM/dd"));
                 BillingTestData.Type(dep, 6, 0, "330000");
-                f.BeginInvoke((Action)(() => Part7Ui.Click(f, "btnAccept_Click")));
+                f.BeginInvoke((Action)(() => ApprovalUi.Click(f, "btnAccept_Click")));
                 return true;
             });
             object[] deposit = BillingTestData.Row("SELECT SeqNo, DepositAmountCash, DepositAmount, RemainingClearing, DepositPersonCode FROM DepositData WHERE OrderersDivision = 9 AND OrderersCode = 5");
@@ -81,10 +81,10 @@ namespace ProcessManagement.Tests
             Assert.Equal("330,000", grid[8, RequestRow].Value);
 
             object[] listed = null;
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "button1_Click"), fill: f =>
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "button1_Click"), fill: f =>
             {
                 if (!(f is FrmSimpleSelPay)) return false;
-                listed = Part7Ui.Get<DataGridView>(f, "dgvData").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+                listed = ApprovalUi.Get<DataGridView>(f, "dgvData").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
                 f.Close();
                 return true;
             });
@@ -96,18 +96,18 @@ namespace ProcessManagement.Tests
         public void DepositDateTypedAsMonthAndDayIsSavedInThisYear()
         {
             FrmSelectPayment frm = OpenPaymentConfirmation();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvMaster");
             grid.CurrentCell = grid[20, RequestRow];
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDeposit_Click"), fill: f =>
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDeposit_Click"), fill: f =>
             {
                 if (!(f is FrmEntryDeposit)) return false;
-                DataGridView dep = Part7Ui.Get<DataGridViewEX>(f, "dgv1");
+                DataGridView dep = ApprovalUi.Get<DataGridViewEX>(f, "dgv1");
                 BillingTestData.Type(dep, 5, 0, DateTime.Today.ToString("MMdd"));
                 BillingTestData.Type(dep, 6, 0, "330000");
-                f.BeginInvoke((Action)(() => Part7Ui.Click(f, "btnAccept_Click")));
+                f.BeginInvoke((Action)(() => ApprovalUi.Click(f, "btnAccept_Click")));
                 return true;
             });
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(Part7Ui.Scalar("SELECT DepositDate FROM DepositData WHERE OrderersDivision = 9 AND OrderersCode = 5")));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(ApprovalUi.Scalar("SELECT DepositDate FROM DepositData WHERE OrderersDivision = 9 AND OrderersCode = 5")));
         }
 
         [Fact]
@@ -115,12 +115,12 @@ namespace ProcessManagement.Tests
         {
             Assert.True(new IODepositData().InsertAction(new DepositData { OrderersDivision = 9, OrderersCode = 5, TargetDate = m_Month, SeqNo = 1, BusinessPeriod = 1, DepositDate = DateTime.Today, DepositAmount = 330000, DepositAmountCash = 330000, RemainingClearing = 330000, DepositPersonCode = 1 }));
             FrmSelectPayment frm = OpenPaymentConfirmation();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvMaster");
             grid.CurrentCell = grid[20, RequestRow];
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDepositSel_Click"), fill: f =>
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDepositSel_Click"), fill: f =>
             {
                 if (!(f is FrmEntryDeposit)) return false;
-                f.BeginInvoke((Action)(() => Part7Ui.Call(f, "DataSelection")));
+                f.BeginInvoke((Action)(() => ApprovalUi.Call(f, "DataSelection")));
                 return true;
             });
             Assert.Equal(m_RequestNo, CommonMotions.cnvInt(grid[24, RequestRow].Value));
@@ -128,20 +128,20 @@ namespace ProcessManagement.Tests
             BillingTestData.Type(grid, 31, RequestRow, "30000");
             Assert.Equal("0", grid[38, RequestRow].Value);
 
-            Assert.Equal(new[] { "登録確認", "登録完了メッセージ" }, Part7Ui.Answer(() => Part7Ui.Click(frm, "Registration_Click")));
+            Assert.Equal(new[] { "登録確認", "登録完了メッセージ" }, ApprovalUi.Answer(() => ApprovalUi.Click(frm, "Registration_Click")));
             object[] detail = BillingTestData.Row(string.Format("SELECT DepositMonth, SeqNo, DepositAmount, TaxAmount FROM DepositDataDetail WHERE RequestNo = {0}", m_RequestNo));
             Assert.Equal(new long[] { m_Month, 1, 300000, 30000 }, detail.Select(Convert.ToInt64).ToArray());
-            Assert.Equal(0L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT UnpaidAmount FROM RequestHead WHERE RequestNo = {0}", m_RequestNo))));
-            Assert.Equal(300000L, Convert.ToInt64(Part7Ui.Scalar(string.Format("SELECT PaymentAmount FROM ConstructionLedgerExcute WHERE ConstructionCode = {0} AND GroupCount = 16", BillingTestData.Code))));
+            Assert.Equal(0L, Convert.ToInt64(ApprovalUi.Scalar(string.Format("SELECT UnpaidAmount FROM RequestHead WHERE RequestNo = {0}", m_RequestNo))));
+            Assert.Equal(300000L, Convert.ToInt64(ApprovalUi.Scalar(string.Format("SELECT PaymentAmount FROM ConstructionLedgerExcute WHERE ConstructionCode = {0} AND GroupCount = 16", BillingTestData.Code))));
         }
 
         [Fact]
         public void DepositCannotBeChosenOnTheOrdererHeading()
         {
             FrmSelectPayment frm = OpenPaymentConfirmation();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvMaster");
             grid.CurrentCell = grid[20, 0];
-            Assert.Equal(new[] { "選択エラー" }, Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDepositSel_Click"), fill: f => { f.Close(); return true; }));
+            Assert.Equal(new[] { "選択エラー" }, ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDepositSel_Click"), fill: f => { f.Close(); return true; }));
         }
     }
 }

@@ -49,8 +49,8 @@ namespace ProcessManagement.Tests
         private bool SaveTo(Form f)
         {
             if (!(f is FrmSaveFilePath)) return false;
-            Part7Ui.Get<TextBox>(f, "txtPath").Text = m_Dir;
-            Part7Ui.Click(f, "btnOK_Click");
+            ApprovalUi.Get<TextBox>(f, "txtPath").Text = m_Dir;
+            ApprovalUi.Click(f, "btnOK_Click");
             return true;
         }
 
@@ -63,7 +63,7 @@ namespace ProcessManagement.Tests
         public void PaymentListTotalsTheCompanyAndOpensTheTotalsList()
         {
             FrmReqSumList frm = OpenPaymentList();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvData");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvData");
             Assert.Equal("手間工業", grid[12, 0].Value);
             grid.CurrentCell = grid[12, 0];                          // the company's name takes no typing
             Assert.False(grid.BeginEdit(true));
@@ -72,12 +72,12 @@ namespace ProcessManagement.Tests
             Assert.Equal("220,000", RowOf(grid, "合計").Cells[24].Value);
             Assert.Equal("200,000", RowOf(grid, "総合計").Cells[24].Value);
 
-            Part7Ui.Click(frm, "btnTotalDsp_Click");
+            ApprovalUi.Click(frm, "btnTotalDsp_Click");
             FrmReqSumTotalList totals = Application.OpenForms.OfType<FrmReqSumTotalList>().Single();
-            DataGridView list = Part7Ui.Get<DataGridViewEX>(totals, "dgvData");
+            DataGridView list = ApprovalUi.Get<DataGridViewEX>(totals, "dgvData");
             Assert.Equal(new object[] { 9951, "手間工業", "200,000", "20,000", "220,000" }, list.Rows[0].Cells.Cast<DataGridViewCell>().Take(5).Select(c => c.Value).ToArray());
 
-            Part7Ui.Answer(() => Part7Ui.Click(totals, "btnCsvOutput_Click"), fill: SaveTo);
+            ApprovalUi.Answer(() => ApprovalUi.Click(totals, "btnCsvOutput_Click"), fill: SaveTo);
             string[] lines = Csv(string.Format("支払集計{0}_手間.csv", m_Month));
             Assert.StartsWith("取引No,取引日,借方勘定科目", lines[0]);
             Assert.StartsWith("1,", lines[1]);
@@ -91,7 +91,7 @@ namespace ProcessManagement.Tests
         public void PaymentListWritesTheJournalOfEachConstruction()
         {
             FrmReqSumList frm = OpenPaymentList();
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnCsvOutput_Click"), fill: SaveTo);
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnCsvOutput_Click"), fill: SaveTo);
             string[] lines = Csv(string.Format("支払根拠{0}_手間.csv", m_Month));
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("1,", lines[1]);
@@ -109,17 +109,17 @@ namespace ProcessManagement.Tests
 
             // The month's first opening finds nothing to carry over and says so before taking the input in.
             FrmReqSumList frm = null;
-            Part7Ui.Answer(() => frm = OpenPaymentList());
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvData");
+            ApprovalUi.Answer(() => frm = OpenPaymentList());
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvData");
             Assert.Equal("150,000", RowOf(grid, "小計").Cells[20].Value);
-            Assert.Equal(150000L, Convert.ToInt64(Part7Ui.Scalar("SELECT BillPrice FROM BillingDataDetail WHERE CompanyCode = 9951")));
-            Assert.Equal(2, Part7Ui.Scalar("SELECT Status FROM InputBillingStatus WHERE CompanyCode = 9951"));
+            Assert.Equal(150000L, Convert.ToInt64(ApprovalUi.Scalar("SELECT BillPrice FROM BillingDataDetail WHERE CompanyCode = 9951")));
+            Assert.Equal(2, ApprovalUi.Scalar("SELECT Status FROM InputBillingStatus WHERE CompanyCode = 9951"));
 
             grid.CurrentCell = grid[12, 0];
-            Part7Ui.Call(frm, "GridDoubleClick", grid, new DataGridViewCellEventArgs(12, 0));
+            ApprovalUi.Call(frm, "GridDoubleClick", grid, new DataGridViewCellEventArgs(12, 0));
             FrmInputBillingList list = Application.OpenForms.OfType<FrmInputBillingList>().Single();
-            Assert.Equal(new object[] { "手間工業", "請求試験工事", "150,000", "2,000", "0", "0", "Web入力" }, Part7Ui.Get<DataGridView>(list, "dgvData").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
-            Assert.Equal("152,000 円", Part7Ui.Get<Label>(list, "lblTotal").Text);
+            Assert.Equal(new object[] { "手間工業", "請求試験工事", "150,000", "2,000", "0", "0", "Web入力" }, ApprovalUi.Get<DataGridView>(list, "dgvData").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
+            Assert.Equal("152,000 円", ApprovalUi.Get<Label>(list, "lblTotal").Text);
             list.Close();
             frm.Close();
         }
@@ -129,13 +129,13 @@ namespace ProcessManagement.Tests
         public void LabourKindPickedInTheGridIsSavedAsItsKey()
         {
             FrmReqSumList frm = OpenPaymentList();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvData");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvData");
             grid.CurrentCell = grid[19, 0];
             Assert.True(grid.BeginEdit(true));
             ((ComboBox)grid.EditingControl).SelectedIndex = 1;     // 通常
             Assert.True(grid.EndEdit());                           // the cell is left for 登録
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDataEntry_Click"));
-            Assert.Equal(0, Part7Ui.Scalar("SELECT LabourKind FROM BillingDataDetail WHERE CompanyCode = 9951"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDataEntry_Click"));
+            Assert.Equal(0, ApprovalUi.Scalar("SELECT LabourKind FROM BillingDataDetail WHERE CompanyCode = 9951"));
             frm.Close();
         }
 

@@ -47,15 +47,15 @@ namespace ProcessManagement.Tests
         public void RequestIsPrintedWithItsAddressAndCommentAndNumbered()
         {
             FrmRequestPrintSel frm = Open(ClsExcute.ProcessExecuteNo.RequestPrint, new FrmRequestPrintSel { ConstructionCode = BillingTestData.Code, OrderNo = 1 });
-            DataGridView grid = Part7Ui.Get<DataGridView>(frm, "dgvRequest");
+            DataGridView grid = ApprovalUi.Get<DataGridView>(frm, "dgvRequest");
             grid[0, 0].Value = true;
             string address = null;
-            var texts = Part7Ui.Answer(() => Part7Ui.Click(frm, "btnPrint_Click"), DialogResult.OK, f =>
+            var texts = ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnPrint_Click"), DialogResult.OK, f =>
             {
                 if (!(f is FrmRequestPrint)) return false;
-                address = Part7Ui.Get<TextBox>(f, "txtOrderersName").Text;
-                Part7Ui.Get<TextBox>(f, "txtComment1").Text = "毎度ありがとうございます";
-                f.BeginInvoke((Action)(() => Part7Ui.Click(f, "btnExecProc1_Click")));
+                address = ApprovalUi.Get<TextBox>(f, "txtOrderersName").Text;
+                ApprovalUi.Get<TextBox>(f, "txtComment1").Text = "毎度ありがとうございます";
+                f.BeginInvoke((Action)(() => ApprovalUi.Click(f, "btnExecProc1_Click")));
                 return true;
             });
             Assert.Equal(new[] { "FrmRequestPrint", "印刷確認" }, texts);
@@ -69,7 +69,7 @@ namespace ProcessManagement.Tests
             Assert.Equal("発注者商事", address);
             object[] invoice = BillingTestData.Row("SELECT InvoiceNo, RequestName, TotalAmount, TaxAmount, Comment1 FROM InvoiceData WHERE OrderersDivision = 9 AND OrderersCode = 5");
             Assert.Equal(new object[] { "発注者商事", 330000L, 30000L, "毎度ありがとうございます" }, invoice.Skip(1).Select(x => x is string ? x : (object)Convert.ToInt64(x)).ToArray());
-            Assert.Equal(invoice[0], Part7Ui.Scalar(string.Format("SELECT InvoiceNo FROM RequestHead WHERE RequestNo = {0}", m_RequestNo)));
+            Assert.Equal(invoice[0], ApprovalUi.Scalar(string.Format("SELECT InvoiceNo FROM RequestHead WHERE RequestNo = {0}", m_RequestNo)));
             Assert.Equal(Convert.ToString(invoice[0]), grid[5, 0].Value);
         }
 
@@ -77,7 +77,7 @@ namespace ProcessManagement.Tests
         public void ApprovalStatusShowsWhatIsBilledAndWhatRemains()
         {
             FrmReqApprovalStatus frm = Open(ClsExcute.ProcessExecuteNo.RequestStatus, new FrmReqApprovalStatus());
-            DataGridViewRow row = Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0];
+            DataGridViewRow row = ApprovalUi.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0];
             Assert.Equal(new object[] { "請求試験工事", "出 来 高", "1,000,000", "300,000", "700,000" }, Cells(row).Skip(2).Take(5).ToArray());
             Assert.Equal(BillingTestData.Code, CommonMotions.cnvInt(row.Cells[8].Value));
         }
@@ -87,7 +87,7 @@ namespace ProcessManagement.Tests
         {
             CommonMotions.LoginUserSecurity.SecRange = CommonDefine.SecurityRangeList[2].Key;
             FrmReqApprovalStatus frm = Open(ClsExcute.ProcessExecuteNo.RequestStatus, new FrmReqApprovalStatus());
-            Assert.Equal(BillingTestData.Code, CommonMotions.cnvInt(Part7Ui.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0].Cells[8].Value));
+            Assert.Equal(BillingTestData.Code, CommonMotions.cnvInt(ApprovalUi.Get<DataGridViewEX>(frm, "dgvMaster").Rows[0].Cells[8].Value));
         }
 
         [Fact]
@@ -97,13 +97,13 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute(string.Format("UPDATE RequestHead SET InvoiceNo = 99502 WHERE RequestNo = {0}", m_RequestNo));
 
             FrmReqBillingStatus split = Open(ClsExcute.ProcessExecuteNo.BillingStatus, new FrmReqBillingStatus { BillingSplitFlg = 1 });
-            DataGridViewRow row = Part7Ui.Get<DataGridViewEX>(split, "dgvMaster").Rows[0];
+            DataGridViewRow row = ApprovalUi.Get<DataGridViewEX>(split, "dgvMaster").Rows[0];
             Assert.Equal(new object[] { "工事部", "管理者", "発注者商事", "請求試験工事", "300,000", BillingTestData.Code }, Cells(row).Skip(3).Take(6).ToArray());
             Assert.Equal(99502, row.Cells[12].Value);
             split.Close();
 
             FrmReqBillingStatus whole = Open(ClsExcute.ProcessExecuteNo.BillingStatus, new FrmReqBillingStatus { BillingSplitFlg = 0 });
-            Assert.True(CommonMotions.chkCellBlank(Part7Ui.Get<DataGridViewEX>(whole, "dgvMaster")[12, 0].Value));
+            Assert.True(CommonMotions.chkCellBlank(ApprovalUi.Get<DataGridViewEX>(whole, "dgvMaster")[12, 0].Value));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ProcessManagement.Tests
 
         public static void Construction()
         {
-            Part7Ui.Login(1);
+            ApprovalUi.Login(1);
             foreach (string t in new[] { "ConstructionBaseInfo", "ConstructionBaseInfoDetail", "ConstructionLedger", "ConstructionLedgerDetail", "ConstructionLedgerExcute" })
                 TestDatabase.Execute(string.Format("DELETE FROM {0} WHERE ConstructionCode = {1}", t, Code));
             foreach (string t in new[] { "RequestHead", "RemoveRequest" })
@@ -44,7 +44,7 @@ namespace ProcessManagement.Tests
         /// </summary>
         public static int Billing()
         {
-            Part7Ui.Login(1);
+            ApprovalUi.Login(1);
             int month = CommonMotions.cnvInt(DateTime.Today.ToString("yyyyMM"));
             DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             TestDatabase.Execute("DELETE FROM ClosingDateOfMonth WHERE SeqNo = 1");
@@ -80,7 +80,7 @@ namespace ProcessManagement.Tests
 
         public static object[] Row(string sql)
         {
-            System.Collections.ArrayList rows = Part7Ui.Query(sql);
+            System.Collections.ArrayList rows = ApprovalUi.Query(sql);
             return rows.Count == 0 ? null : (object[])rows[0];
         }
     }
@@ -100,7 +100,7 @@ namespace ProcessManagement.Tests
         public void RequestInputBillsTheConstructionWithItsTaxRow()
         {
             FrmRequestInput frm = BillingTestData.OpenRequestInput();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgv1");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgv1");
             Assert.Equal("請求試験工事", grid[4, AmountRow].Value);
             Assert.Equal("1,000,000", grid[5, AmountRow].Value);
 
@@ -108,7 +108,7 @@ namespace ProcessManagement.Tests
             Assert.Equal("50,000", grid[FirstRound, TaxRow].Value);
             Assert.Equal("550,000", grid[FirstRound, 2].Value);
 
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntry_Click"));
             object[] head = BillingTestData.Row(string.Format("SELECT OrderNo, RequestTotalAmount, RequestAmount, TaxAmount, OrderersName FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(new object[] { 1, 550000L, 500000L, 50000L, "発注者商事" }, head.Select(x => x is int || x is string ? x : (object)Convert.ToInt64(x)).ToArray());
             object[] detail = BillingTestData.Row(string.Format("SELECT RequestAmount, TaxAmount FROM RequestDataDetail WHERE MainConstructionCode = {0}", BillingTestData.Code));
@@ -119,7 +119,7 @@ namespace ProcessManagement.Tests
         public void RequestWithoutAnAmountIsRefusedAndNothingIsSaved()
         {
             FrmRequestInput frm = BillingTestData.OpenRequestInput();
-            List<string> texts = Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            List<string> texts = ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntry_Click"));
             Assert.Equal(new[] { "入力エラー" }, texts);
             Assert.Null(BillingTestData.Row(string.Format("SELECT RequestNo FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code)));
         }
@@ -128,8 +128,8 @@ namespace ProcessManagement.Tests
         internal static int ApprovedRequest()
         {
             FrmRequestInput frm = BillingTestData.OpenRequestInput();
-            BillingTestData.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "300000");
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            BillingTestData.Type(ApprovalUi.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "300000");
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntry_Click"));
             Assert.True(new IOProcessApproval().InsertAction(new ProcessApproval { ConstructionCode = BillingTestData.Code, ApprovalCode = 5, OrderNo = 1, SeqNo = 1, PersonCode = 1, ApprovalStatus = 2 }));
             return CommonMotions.cnvInt(BillingTestData.Row(string.Format("SELECT RequestNo FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code))[0]);
         }
@@ -138,14 +138,14 @@ namespace ProcessManagement.Tests
         public void SavedRequestMovedToAnotherMonthIsNumberedInThatMonthWithItsLines()
         {
             FrmRequestInput frm = BillingTestData.OpenRequestInput();
-            BillingTestData.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "500000");
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            BillingTestData.Type(ApprovalUi.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "500000");
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntry_Click"));
             frm.Close();
 
             frm = BillingTestData.OpenRequestInput();
             DateTime next = DateTime.Today.AddMonths(1);
-            BillingTestData.Type(Part7Ui.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, BillingDateRow, next.ToString("yyyy/MM/dd"));
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            BillingTestData.Type(ApprovalUi.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, BillingDateRow, next.ToString("yyyy/MM/dd"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntry_Click"));
             int month = CommonMotions.cnvInt(next.ToString("yyyyMM"));
             object[] head = BillingTestData.Row(string.Format("SELECT RequestNo, RequestMonth FROM RequestHead WHERE ReqConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(month, CommonMotions.cnvInt(head[0]) / 1000);
@@ -156,11 +156,11 @@ namespace ProcessManagement.Tests
 
         private static List<string> CancelRequest(FrmRequestInput frm)
         {
-            return Part7Ui.Answer(() => Part7Ui.Click(frm, "btnDelRequest_Click"), fill: f =>
+            return ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnDelRequest_Click"), fill: f =>
             {
                 if (!(f is FrmCancelRequest)) return false;
-                Part7Ui.Get<TextBox>(f, "txtReason").Text = "金額誤り";
-                Part7Ui.Click(f, "btnOK_Click");
+                ApprovalUi.Get<TextBox>(f, "txtReason").Text = "金額誤り";
+                ApprovalUi.Click(f, "btnOK_Click");
                 return true;
             });
         }
@@ -170,7 +170,7 @@ namespace ProcessManagement.Tests
         {
             int requestNo = ApprovedRequest();
             FrmRequestInput frm = BillingTestData.OpenRequestInput();
-            Assert.True(Part7Ui.Get<Button>(frm, "btnDelRequest").Enabled);
+            Assert.True(ApprovalUi.Get<Button>(frm, "btnDelRequest").Enabled);
             CancelRequest(frm);
 
             object[] removed = BillingTestData.Row(string.Format("SELECT RequestNo, RemoveComment, RequestTotalAmount FROM RemoveRequest WHERE ReqConstructionCode = {0}", BillingTestData.Code));
@@ -178,10 +178,10 @@ namespace ProcessManagement.Tests
             Assert.Equal("金額誤り", removed[1]);
             Assert.Equal(330000L, Convert.ToInt64(removed[2]));
 
-            Assert.True(Part7Ui.Get<Button>(frm, "btnCancelDsp").Visible);
-            Part7Ui.Click(frm, "btnCancelDsp_Click");
+            Assert.True(ApprovalUi.Get<Button>(frm, "btnCancelDsp").Visible);
+            ApprovalUi.Click(frm, "btnCancelDsp_Click");
             FrmCancelDisplay list = Application.OpenForms.OfType<FrmCancelDisplay>().Single();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(list, "dgvData");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(list, "dgvData");
             Assert.Equal(new object[] { "1回目", "330,000", "金額誤り" }, new[] { grid[1, 0].Value, grid[3, 0].Value, grid[5, 0].Value });
             frm.Close();
             Assert.Empty(Application.OpenForms.OfType<FrmCancelDisplay>());
@@ -212,12 +212,12 @@ namespace ProcessManagement.Tests
             FrmReqInputList frm = new FrmReqInputList { ExecuteFlg = (int)ClsExcute.ProcessExecuteNo.RequestInput, ExecuteSubFlg = 1 };
             frm.Show();
             Application.DoEvents();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgvEntry");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgvEntry");
             Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "請求試験第二工事".Equals(r.Cells[5].Value));
             TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = {0}", second));
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "請求試験工事".Equals(r.Cells[5].Value));
             grid.CurrentCell = row.Cells[5];
-            Part7Ui.Call(frm, "dgvMaster_CellDoubleClick", null, new DataGridViewCellEventArgs(5, row.Index));
+            ApprovalUi.Call(frm, "dgvMaster_CellDoubleClick", null, new DataGridViewCellEventArgs(5, row.Index));
 
             ProcessParameter next = ClsExcute.ProcControlPara[ClsExcute.GetNowProcessPoint()];
             Assert.Equal((int)ClsExcute.ProcessExecuteNo.RequestInput, next.ProcNo);
@@ -229,7 +229,7 @@ namespace ProcessManagement.Tests
         public void NoteAndNameTypedOnTheRequestLineAreSavedWithTheAmounts()
         {
             FrmRequestInput frm = BillingTestData.OpenRequestInput();
-            DataGridView grid = Part7Ui.Get<DataGridViewEX>(frm, "dgv1");
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(frm, "dgv1");
             int noteCol = grid.ColumnCount - 1;
             BillingTestData.Type(grid, FirstRound, AmountRow, "500000");
             BillingTestData.Type(grid, noteCol, AmountRow, "前払い分");
@@ -243,11 +243,11 @@ namespace ProcessManagement.Tests
                 Assert.False(grid.BeginEdit(true));
             }
 
-            Part7Ui.Answer(() => Part7Ui.Click(frm, "btnEntry_Click"));
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntry_Click"));
             object[] saved = BillingTestData.Row(string.Format("SELECT Note, RequestAmount0, TaxAmount, ConstructionName FROM RequestData WHERE MainConstructionCode = {0}", BillingTestData.Code));
             Assert.Equal(new object[] { "前払い分", 500000L, 50000L, "本社ビル改修工事" }, new[] { saved[0], Convert.ToInt64(saved[1]), Convert.ToInt64(saved[2]), saved[3] });
             frm.Close();
-            grid = Part7Ui.Get<DataGridViewEX>(BillingTestData.OpenRequestInput(), "dgv1");
+            grid = ApprovalUi.Get<DataGridViewEX>(BillingTestData.OpenRequestInput(), "dgv1");
             Assert.Equal("前払い分", grid[noteCol, AmountRow].Value);
         }
     }

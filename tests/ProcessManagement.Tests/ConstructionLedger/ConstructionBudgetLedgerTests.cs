@@ -272,7 +272,7 @@ namespace ProcessManagement.Tests
                 Pump(300);
                 // A ledger still open 10 s on is closed here, so the test ends and names it.
                 DateTime limit = DateTime.Now.AddSeconds(10);
-                Assert.Equal(new[] { "エラー表示" }, Part7Ui.Answer(() => Call(frm, "dgvList_CellDoubleClick", Field<DataGridViewEX>(frm, "dgvList"),
+                Assert.Equal(new[] { "エラー表示" }, ApprovalUi.Answer(() => Call(frm, "dgvList_CellDoubleClick", Field<DataGridViewEX>(frm, "dgvList"),
                     new DataGridViewCellEventArgs(0, 0)), DialogResult.OK, f =>
                     {
                         if (DateTime.Now < limit) return false;
@@ -421,7 +421,7 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute("UPDATE OrderersMaster SET EntryDate = NOW(), UpdateDate = NOW() WHERE EntryDate IS NULL");
             TestDatabase.Execute("INSERT INTO ConstructionBaseInfoDetail (ConstructionCode, DetailNo, DetailString, EntryDate, UpdateDate) VALUES"
                 + " (1000000101, 1, '見本不動産', NOW(), NOW()), (1000000102, 1, '見本不動産', NOW(), NOW())");
-            Part7Ui.Person(2, "承認　太郎");
+            ApprovalUi.Person(2, "承認　太郎");
         }
 
         /// <summary>Person 1 requests the budget's approval and person 2, the only one on the route, approves it.</summary>
@@ -429,16 +429,16 @@ namespace ProcessManagement.Tests
         {
             PersonInChargeMaster user = CommonMotions.LoginUserData;
             SecurityMaster security = CommonMotions.LoginUserSecurity;
-            Part7Ui.Route(3, 2);
+            ApprovalUi.Route(3, 2);
             foreach (int person in new[] { 1, 2 })
             {
-                Part7Ui.Login(person);
+                ApprovalUi.Login(person);
                 using (FrmApprovalScreen frm = new FrmApprovalScreen { ConstructionCode = code, ApprovalCode = 3, OrderNo = CommonDefine.s_Default_OrderNo })
                 {
                     frm.Show();
                     Application.DoEvents();
-                    Part7Ui.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
-                    Part7Ui.Answer(() => Part7Ui.Click(frm, person == 1 ? "btnPetition_Click" : "btnApproval_Click"));
+                    ApprovalUi.Get<TextBox>(frm, "txtHoppesDate").Text = DateTime.Today.AddDays(7).ToShortDateString();
+                    ApprovalUi.Answer(() => ApprovalUi.Click(frm, person == 1 ? "btnPetition_Click" : "btnApproval_Click"));
                 }
             }
             TestDatabase.Execute("DELETE FROM ApprovalMaster WHERE ApprovalCode = 3 AND DepartmentCode = 1");
@@ -467,7 +467,7 @@ namespace ProcessManagement.Tests
                 }
                 // Period 1 under type 0 takes the old expenses: 一般管理費 8 % of 10,000,000.
                 Assert.Equal(800000.0, Convert.ToDouble(Row("SELECT ExecutionAmount FROM ConstructionBudgetDetail WHERE ConstructionCode = 1000000101 AND GroupCount = 1 AND ComponentCode = 1")[0]));
-                Part7Ui.Login(1);
+                ApprovalUi.Login(1);
                 Join();
                 // The combined order is 15,000,000; its gross profit is that less the expenses (16 %, 2,400,000) and the 外注 lines (1,000,000).
                 using (FrmConstructionLedger frm = OpenLedger(Convert.ToInt32(Row("SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101")[0])))

@@ -452,8 +452,8 @@ namespace ProcessManagement.Tests
         public void MenuPersonApprovals_ListTwoMonthsOfOneKindAndNumberAsTwoApplications()
         {
             TestDatabase.Initialize();
-            Part7Ui.Person(2, "承認　太郎");
-            Part7Ui.Route(20, 2, 1);
+            ApprovalUi.Person(2, "承認　太郎");
+            ApprovalUi.Route(20, 2, 1);
             TestDatabase.Execute("DELETE FROM PersonApproval WHERE PersonCode = 1 AND ApprovalCode = 20");
             foreach (int month in new[] { 202404, 202405 })
                 TestDatabase.Execute("INSERT INTO PersonApproval (PersonCode, ApprovalCode, OrderDate, OrderNo, SeqNo, PersonCodeApproval, PetitionApprovalDate, ApprovalStatus, EntryDate, UpdateDate)"
