@@ -14,7 +14,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Part 7 helpers: logging in as a person, private members of the screens, and answering the
+    /// Approval test helpers: logging in as a person, private members of the screens, and answering the
     /// dialogs they open.
     /// </summary>
     internal static class ApprovalUi

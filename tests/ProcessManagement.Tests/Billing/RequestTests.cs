@@ -12,7 +12,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Part 5 data: a construction that can be billed, written through the program's own IO classes.
+    /// Billing test data: a construction that can be billed, written through the program's own IO classes.
     /// </summary>
     internal static class BillingTestData
     {

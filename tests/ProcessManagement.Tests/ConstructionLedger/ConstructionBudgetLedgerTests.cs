@@ -14,7 +14,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Part 3: construction budget, ledger and list. The screens run under Xvfb and save to the
+    /// Construction budget, ledger, list and join. The screens run under Xvfb and save to the
     /// test database; message boxes are answered from a timer.
     /// </summary>
     public class ConstructionBudgetLedgerTests
@@ -27,7 +27,7 @@ namespace ProcessManagement.Tests
         internal static void Seed()
         {
             TestDatabase.Initialize();
-            // Only this part's constructions, the ones joined from them and their rows are removed.
+            // Only these tests' constructions, the ones joined from them and their rows are removed.
             const string Mine = "(1000000101, 1000000102)";
             const string Joined = "(SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode IN " + Mine + ")";
             foreach (string codes in new[] { Joined, Mine })

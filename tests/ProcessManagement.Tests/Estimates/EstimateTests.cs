@@ -13,7 +13,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Drives the part 2 screens as a user would: modal dialogs (message boxes and pickers) are
+    /// Drives the estimate screens as a user would: modal dialogs (message boxes and pickers) are
     /// answered from a timer while the test clicks the screen's own buttons.
     /// </summary>
     internal sealed class EstimateUi : IDisposable

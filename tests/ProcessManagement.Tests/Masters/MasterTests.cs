@@ -11,7 +11,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Part 8 helpers: private members of the screens, answering their message boxes, reading MariaDB.
+    /// Master test helpers: private members of the screens, answering their message boxes, reading MariaDB.
     /// </summary>
     internal static class MasterUi
     {

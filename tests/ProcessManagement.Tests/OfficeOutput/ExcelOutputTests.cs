@@ -112,7 +112,7 @@ namespace ProcessManagement.Tests
             return book;
         }
 
-        /// <summary>Takes the try's construction out again, so that it shows in no other part's lists.</summary>
+        /// <summary>Takes the try's construction out again, so that it shows in no other test's lists.</summary>
         private static void RemoveConstruction(int code)
         {
             foreach (string t in new[] { "ConstructionBaseInfo", "ConstructionBaseInfoDetail", "EstimateData", "EstimateDataBody", "EstimateDataDetail", "ConstructionLedger", "ConstructionLedgerExcute" })

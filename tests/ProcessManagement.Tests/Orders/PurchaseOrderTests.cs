@@ -14,7 +14,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Part 4 helpers: seed rows, private members of the screens, and driving the dialogs they open.
+    /// Order test helpers: seed rows, private members of the screens, and driving the dialogs they open.
     /// </summary>
     internal static class PurchaseOrderUi
     {

@@ -14,7 +14,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Part 6 helpers: private members of the screens, and answering the message boxes they show.
+    /// Site management test helpers: private members of the screens, and answering the message boxes they show.
     /// </summary>
     internal static class DailyReportUi
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace ProcessManagement.Tests
 {
     /// <summary>
-    /// Part 1: log in, the menu's construction lists and search, the process dispatch, copy and log cleaning.
+    /// Start and menu: log in, the menu's construction lists and search, the process dispatch, copy and log cleaning.
     /// </summary>
     public class StartMenuTests
     {
