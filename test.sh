@@ -45,10 +45,10 @@ dotnet build tests/ProcessManagement.Tests/ProcessManagement.Tests.csproj -c Rel
 export MONO_IOMAP=all LANG=ja_JP.UTF-8
 RUNNER="$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
 TESTS=tests/ProcessManagement.Tests
-# Each part's tests run on a freshly loaded database, as each part's jobs are tried on one.
+# Each folder's tests run on a freshly loaded database.
 passed=0; failed=0
-for group in Foundation Part1 Part2 Part3 Part4 Part5 Part6 Part7 Part8 Part9; do
-  classes=$(cat "$TESTS"/${group}*.cs 2>/dev/null | grep -o 'public class [A-Za-z0-9_]*Tests' | awk '{print "-class ProcessManagement.Tests." $3}')
+for group in Database Start Estimates ConstructionLedger Orders Billing SiteManagement Approvals Masters OfficeOutput; do
+  classes=$(cat "$TESTS"/$group/*.cs 2>/dev/null | grep -o 'public class [A-Za-z0-9_]*Tests' | awk '{print "-class ProcessManagement.Tests." $3}')
   [ -n "$classes" ] || continue
   db/setup.sh >/dev/null || exit 1
   LOG="$(mktemp)"
