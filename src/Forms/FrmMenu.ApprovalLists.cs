@@ -761,10 +761,10 @@ namespace ProcessManagement.Forms
                     // The colours come from the last message the check returned and the tooltip
                     // title from the first. The colours are applied to column 5 only when the
                     // check fails.
-                    int rLogi = clsMessage.Count - 1;
-                    wrkRow.Cells[5].Style.BackColor = CommonMotions.getBackForeColor(clsMessage[rLogi].BackColor, DataModel.TermMaster.PalceOfColorDef.BackColor);
-                    wrkRow.Cells[5].Style.ForeColor = CommonMotions.getBackForeColor(clsMessage[rLogi].ForeColor, DataModel.TermMaster.PalceOfColorDef.ForeColor);
-                    wrkRow.Cells[5].ToolTipText = clsMessage[0].SendTitle + "／" + clsMessage[rLogi].SendMessage;
+                    int lastIndex = clsMessage.Count - 1;
+                    wrkRow.Cells[5].Style.BackColor = CommonMotions.getBackForeColor(clsMessage[lastIndex].BackColor, DataModel.TermMaster.PalceOfColorDef.BackColor);
+                    wrkRow.Cells[5].Style.ForeColor = CommonMotions.getBackForeColor(clsMessage[lastIndex].ForeColor, DataModel.TermMaster.PalceOfColorDef.ForeColor);
+                    wrkRow.Cells[5].ToolTipText = clsMessage[0].SendTitle + "／" + clsMessage[lastIndex].SendMessage;
 
                 }
             }
