@@ -319,7 +319,7 @@ namespace ProcessManagement.Forms
 
                 // The status keys are looked up by display text, so renaming these strings in
                 // ProjectsStatus makes First throw.
-                int WinningOrder = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
+                int NonOrderCode = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
                 int RequestConfirm = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("請求確認")).Key;
 
                 // --------------------SQL（親子・本体）
@@ -380,7 +380,7 @@ namespace ProcessManagement.Forms
                 strSQL1.AppendFormat("   OR DATE(A.BILLINGDATE) > DATE('{0}'))", DateTime.Today.AddMonths(-1).ToShortDateString()); //前月まで対象
                 // Parents exclude the request-confirm status itself with <, while children and the
                 // parent subquery keep it with <=.
-                strSQL1.AppendFormat(" AND A.ConstructionStatusFlg <> {0}", WinningOrder);    // 非受注は表示しない
+                strSQL1.AppendFormat(" AND A.ConstructionStatusFlg <> {0}", NonOrderCode);    // 非受注は表示しない
                 strSQL1.AppendFormat(" AND A.ConstructionStatusFlg < {0}", RequestConfirm);   // 請求確認以降は表示しない
 
                 //条件フィルター
@@ -426,7 +426,7 @@ namespace ProcessManagement.Forms
                 // Children are listed only when they are linked through constructionlink to a
                 // parent that still passes the parent filters.
                 strSQL1.AppendFormat(" WHERE A.TYINGFLG = {0}", 1);           // 子本体
-                strSQL1.AppendFormat(" AND A.ConstructionStatusFlg <> {0}", WinningOrder);    // 非受注は表示しない
+                strSQL1.AppendFormat(" AND A.ConstructionStatusFlg <> {0}", NonOrderCode);    // 非受注は表示しない
                 strSQL1.AppendFormat(" AND A.ConstructionStatusFlg <= {0}", RequestConfirm);  // 請求確認以降は表示しない
                 strSQL1.AppendFormat(" AND (DATE(A.BILLINGDATE) = DATE('{0}')", DateTime.MinValue.ToShortDateString());
                 strSQL1.AppendFormat("   OR DATE(A.BILLINGDATE) > DATE('{0}'))", DateTime.Today.AddMonths(-1).ToShortDateString()); //前月まで対象
@@ -435,7 +435,7 @@ namespace ProcessManagement.Forms
                 strSQL1.Append("                Where Link.FluctuationCode");
                 strSQL1.Append("                in (SELECT AX.ConstructionCode From constructionbaseinfo As AX");
                 strSQL1.AppendFormat("              Where AX.TyingFlg = {0}", 2);
-                strSQL1.AppendFormat("              AND AX.ConstructionStatusFlg <> {0}", WinningOrder);    // 非受注は表示しない
+                strSQL1.AppendFormat("              AND AX.ConstructionStatusFlg <> {0}", NonOrderCode);    // 非受注は表示しない
                 strSQL1.AppendFormat("              AND AX.ConstructionStatusFlg <= {0}", RequestConfirm);  // 請求確認以降は表示しない
                 strSQL1.AppendFormat("              AND (DATE(AX.BILLINGDATE) = DATE('{0}')", DateTime.MinValue.ToShortDateString());
                 strSQL1.AppendFormat("                OR DATE(AX.BILLINGDATE) > DATE('{0}'))))", DateTime.Today.AddMonths(-1).ToShortDateString()); //前月まで対象

@@ -336,7 +336,7 @@ namespace ProcessManagement.Forms
             try
             {
                 int iDepartment = CommonMotions.cnvInt(cmbDepartment.SelectedValue);
-                int iFromPrecon = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
+                int iNonOrder = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
                 strSQL.Append("SELECT");
 
                 // Department code 0, the blank combo entry, groups by department. Any other code
@@ -375,7 +375,7 @@ namespace ProcessManagement.Forms
                     strSQL.AppendFormat(" AND B.ConstructionYear = {0}", this.SalseGraphNum.Value);
                 // Projects in the "非 受 注" status are excluded. First throws if that label is
                 // missing, and the exception is caught and logged below.
-                strSQL.AppendFormat(" AND B.CONSTRUCTIONSTATUSFLG <> {0}", iFromPrecon); //非受注除外
+                strSQL.AppendFormat(" AND B.CONSTRUCTIONSTATUSFLG <> {0}", iNonOrder); //非受注除外
                 strSQL.AppendFormat(" AND B.TyingFlg != {0}", 2);//非連動
                 strSQL.Append(" LEFT JOIN constructionbaseinfodetail AS E");
                 strSQL.Append("       On E.ConstructionCode = B.ConstructionCode");
