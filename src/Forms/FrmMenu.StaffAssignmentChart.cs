@@ -534,11 +534,11 @@ namespace ProcessManagement.Forms
                 // days of preparation, 3 days of paperwork, 21 days of construction, and the rest
                 // for completion documents. Each boundary is rounded to the nearest day.
                 int iOnePoint = (int)Math.Round((double)term.Days * 0.1);
-                int iSevenPoint = (int)Math.Round((double)term.Days * 0.2);
+                int iTwoPoint = (int)Math.Round((double)term.Days * 0.2);
                 int iNinePoint = (int)Math.Round((double)term.Days * 0.9);
 
                 int iJunbi = iStart + iOnePoint;
-                int iKousei = iStart + iSevenPoint;
+                int iKousei = iStart + iTwoPoint;
                 int iJisshi = iStart + iNinePoint;
 
                 string tipText = "";
