@@ -533,9 +533,9 @@ namespace ProcessManagement.Forms
                 // The phases are split at 10%, 20% and 90% of the span. For 30 days that gives 3
                 // days of preparation, 3 days of paperwork, 21 days of construction, and the rest
                 // for completion documents. Each boundary is rounded to the nearest day.
-                int iOnePoint = (int)Math.Round((double)term.Days * 0.1);
-                int iTwoPoint = (int)Math.Round((double)term.Days * 0.2);
-                int iNinePoint = (int)Math.Round((double)term.Days * 0.9);
+                int iOnePoint = (int)Math.Round(term.Days * 0.1);
+                int iTwoPoint = (int)Math.Round(term.Days * 0.2);
+                int iNinePoint = (int)Math.Round(term.Days * 0.9);
 
                 int iJunbi = iStart + iOnePoint;
                 int iKousei = iStart + iTwoPoint;
