@@ -173,10 +173,10 @@ namespace ProcessManagement.Forms
         private void chartSalesGraph_GetToolTipText(object sender, ToolTipEventArgs e)
         {
             // 表示権限設定
-            int     iInLink = 3;
+            int     iGeneralRank = 3;
             // Users whose rank equals entry 3 of SecurityRankList get no tooltip at all.
             if (CommonMotions.LoginUserSecurity.SecRank ==
-                CommonDefine.SecurityRankList[iInLink].Key)
+                CommonDefine.SecurityRankList[iGeneralRank].Key)
             {
                 return;
             }
