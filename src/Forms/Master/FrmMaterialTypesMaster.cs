@@ -968,22 +968,22 @@ namespace ProcessManagement.Forms.Master
 
                 int iBodyRow = 0;
                 // 取得した工事件数を最大行数とする
-                foreach (MaterialKindMaster he in RsKoj)
+                foreach (MaterialKindMaster rec in RsKoj)
                 {
                     // グリッドに表示されている資材種類名称をグリッドにセット
                     dgvMaster.Rows.Add(iBodyRow + 1,                            // 行番号
-                                        he.MaterialKindCode,                    // 資材品目キー
-                                        he.MaterialKindName.ToString()          // 工事区分名称
+                                        rec.MaterialKindCode,                   // 資材品目キー
+                                        rec.MaterialKindName.ToString()         // 工事区分名称
                                        );
                     // iBodyRow matches the index of the row just added only because the grid was
                     // cleared first.
                     dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.RowState].Value = DataRowState.Unchanged;
-                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.DeleteFlg].Value = he.DeleteFlg.ToString();            // 削除フラグ
-                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.MaterialTypesKey].Value = he.MaterialKindCode.ToString();// 資材種類キー
-                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.NameString].Value = he.MaterialKindName;                // 資材種類名称
-                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.NameString].ToolTipText = he.MaterialKindName;
+                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.DeleteFlg].Value = rec.DeleteFlg.ToString();           // 削除フラグ
+                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.MaterialTypesKey].Value = rec.MaterialKindCode.ToString();// 資材種類キー
+                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.NameString].Value = rec.MaterialKindName;               // 資材種類名称
+                    dgvMaster.Rows[iBodyRow].Cells[(int)DispColumn.NameString].ToolTipText = rec.MaterialKindName;
                     // 削除フラグ・・・１「削除」の場合は非表示に
-                    if (he.DeleteFlg == 1)
+                    if (rec.DeleteFlg == 1)
                     {
                         dgvMaster.Rows[iBodyRow].Visible = false;
                     }
