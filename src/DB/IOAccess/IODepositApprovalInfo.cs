@@ -100,7 +100,7 @@ namespace ProcessManagement.DB.IOAccess
 
 			StringBuilder sb = new StringBuilder();
 
-			ArrayList altCat = new ArrayList();
+			ArrayList alRecords = new ArrayList();
 			try
 			{
 				sb.Append(this.CreateSelectSQL());
@@ -109,12 +109,12 @@ namespace ProcessManagement.DB.IOAccess
 				// history rows.
 				sb.Append(AddSQLString);
 
-                if (!this.ExecuteReader(sb.ToString(), ref altCat, bConnect))
+                if (!this.ExecuteReader(sb.ToString(), ref alRecords, bConnect))
 				{
 					return false;
 				}
 
-				foreach (object[] objwrk in altCat)
+				foreach (object[] objwrk in alRecords)
 				{
                     DepositApprovalInfo wrk = new DepositApprovalInfo();
 
@@ -144,28 +144,28 @@ namespace ProcessManagement.DB.IOAccess
 
             StringBuilder sb = new StringBuilder();
 
-            ArrayList altCat = new ArrayList();
+            ArrayList alRecords = new ArrayList();
             try
             {
                 sb.Append(this.CreateSelectSQL());
 
                 sb.Append(AddSQLString);
 
-                if (!this.ExecuteReader(sb.ToString(), ref altCat, bConnect))
+                if (!this.ExecuteReader(sb.ToString(), ref alRecords, bConnect))
                 {
                     return false;
                 }
 
                 // Finding no matching row counts as failure. The caller gets false either way, so
                 // it cannot tell "not found" from a database error.
-                if (altCat.Count == 0)
+                if (alRecords.Count == 0)
                 {
                     return false;
                 }
 
                 // Only the first row is used. Without an ORDER BY in AddSQLString, which row that
                 // is depends on the database.
-                this.Reader2Struct((object[])altCat[0], ref data);
+                this.Reader2Struct((object[])alRecords[0], ref data);
 
                 return true;
             }
