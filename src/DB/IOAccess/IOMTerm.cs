@@ -132,13 +132,13 @@ namespace ProcessManagement.DB.IOAccess
                 // Enum.GetValues returns members in value order, which here equals declaration
                 // order. The column list therefore lines up with the value list only while both
                 // follow NameColumn.
-                foreach (NameColumn ePIDC in Enum.GetValues(typeof(NameColumn)))
+                foreach (NameColumn eColumn in Enum.GetValues(typeof(NameColumn)))
                 {
                     if (blflg == false)
                     {
                         sb.Append(", ");
                     }
-                    sb.Append(ePIDC);
+                    sb.Append(eColumn);
                     blflg = false;
                 }
                 sb.Append(") VALUES (");
@@ -190,13 +190,13 @@ namespace ProcessManagement.DB.IOAccess
                 bool blflg = true;
                 sb.Append("INSERT INTO TermMaster");
                 sb.Append(" (");
-                foreach (NameColumn ePIDC in Enum.GetValues(typeof(NameColumn)))
+                foreach (NameColumn eColumn in Enum.GetValues(typeof(NameColumn)))
                 {
                     if (blflg == false)
                     {
                         sb.Append(", ");
                     }
-                    sb.Append(ePIDC);
+                    sb.Append(eColumn);
                     blflg = false;
                 }
                 // All rows go into one multi-row INSERT statement. If data is empty, the statement
