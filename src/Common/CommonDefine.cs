@@ -943,7 +943,7 @@ namespace ProcessManagement.Common
         /// <summary>
         /// 支払確認の業者区分（1：手間支払承認、0：業者支払承認）
         /// </summary>
-        public enum B037ErrIcon
+        public enum PaymentLabourKind
         {
             All = 1,
             Casual = 0,

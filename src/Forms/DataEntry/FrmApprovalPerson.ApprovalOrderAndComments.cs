@@ -193,13 +193,13 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     case (int)CommonDefine.ApprovalCodeEnum.AttendanceSeicho:
                         // 出退勤表報告
-                        pExecPara.IntExecParameter.Add((int)CommonDefine.B037ErrIcon.All);
+                        pExecPara.IntExecParameter.Add((int)CommonDefine.PaymentLabourKind.All);
                         pExecPara.IntExecParameter.Add(m_PersonCode);
                         break;
 
                     case (int)CommonDefine.ApprovalCodeEnum.AttendanceSeichoHihon:
                         // 出退勤表報告
-                        pExecPara.IntExecParameter.Add((int)CommonDefine.B037ErrIcon.Casual);
+                        pExecPara.IntExecParameter.Add((int)CommonDefine.PaymentLabourKind.Casual);
                         pExecPara.IntExecParameter.Add(m_PersonCode);
                         break;
 
