@@ -231,7 +231,7 @@ namespace ProcessManagement.Common
                 }
 
                 // Join is assumed unless JoinFlg equals Standard; any other value takes the
-                // Reform-link path.
+                // join-link path.
                 bool JoinFlag = true;
                 if (CommonMotions.cnvInt(((object[])alParam[0])[1]) == (int)ConstructionBaseInfo.JoinFlgDef.Standard)
                 {
@@ -242,10 +242,10 @@ namespace ProcessManagement.Common
                 // only from the joined columns, not from the A rows. First throws if the text is
                 // absent, and the exception is caught below.
                 int intProjectCode = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
-                int IntLinkReform = (int)ConstructionLink.DataTypeDef.JoinType;
+                int IntLinkJoin = (int)ConstructionLink.DataTypeDef.JoinType;
                 int IntLinkRelation = (int)ConstructionLink.DataTypeDef.FluctuationType;
 
-                // Joined job: each Reform child of the parent, together with each child's own
+                // Joined job: each join-linked child of the parent, together with each child's own
                 // Relation-linked job in column 2.
                 if (JoinFlag)
                 {
@@ -255,7 +255,7 @@ namespace ProcessManagement.Common
                     strWhere += string.Format(" LEFT JOIN CONSTRUCTIONLINK D ON D.CONSTRUCTIONCODE = A.FLUCTUATIONCODE AND D.LINKTYPE = {0}", IntLinkRelation);
                     strWhere += string.Format(" LEFT OUTER JOIN CONSTRUCTIONBASEINFO F ON F.CONSTRUCTIONCODE = D.CONSTRUCTIONCODE AND F.CONSTRUCTIONSTATUSFLG != {0}", intProjectCode);
                     strWhere += string.Format(" WHERE A.CONSTRUCTIONCODE = {0}", ParConstCode);
-                    strWhere += string.Format(" AND A.LINKTYPE = {0}", IntLinkReform);
+                    strWhere += string.Format(" AND A.LINKTYPE = {0}", IntLinkJoin);
                     strWhere += " ORDER BY A.FLUCTUATIONCODE ASC";
                     if (ParentAdd)
                     {
