@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 
+using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.MySql;
 using ProcessManagement.DB.Core;
 
 namespace ProcessManagement.DB.IOAccess
 {
-    using Common = ProcessManagement.Common.CommonMotions;
     /// <summary>
     /// 届出書類情報IO
     /// </summary>
@@ -153,7 +153,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
         }
@@ -197,7 +197,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -276,7 +276,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -337,7 +337,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -385,7 +385,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -417,7 +417,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -500,7 +500,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -530,11 +530,11 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (global::MySql.Data.MySqlClient.MySqlException ex)
             {
-                logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", Common.GetMethodName(1), ex.Message);
+                logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}", Common.GetMethodName(1), ex.Message);
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
             }
 
         }
@@ -574,7 +574,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
             }
 
             return sbsql.ToString();
@@ -604,12 +604,12 @@ namespace ProcessManagement.DB.IOAccess
                     return wrk;
                 }
 
-                wrk = Common.cnvInt(((object[]) wrkarr[0])[0]);
+                wrk = CommonMotions.cnvInt(((object[]) wrkarr[0])[0]);
 
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
             }
             return wrk;
         }
@@ -652,7 +652,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
             }
             return wrk;
         }

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 
+using ProcessManagement.Common;
 using ProcessManagement.DataModel;
 using ProcessManagement.DB.MySql;
 using ProcessManagement.DB.Core;
 
 namespace ProcessManagement.DB.IOAccess
 {
-    using Common = ProcessManagement.Common.CommonMotions;
     /// <summary>
     /// 承認文書コメントIO
     /// </summary>
@@ -136,7 +136,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
         }
@@ -179,7 +179,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -255,7 +255,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -314,7 +314,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -360,7 +360,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -392,7 +392,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -461,7 +461,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
                 return false;
             }
 
@@ -489,12 +489,12 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (global::MySql.Data.MySqlClient.MySqlException ex)
             {
-                logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", Common.GetMethodName(1), ex.Message);
+                logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
                 throw;
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}", Common.GetMethodName(1), ex.Message);
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
                 throw;
             }
 
@@ -534,7 +534,7 @@ namespace ProcessManagement.DB.IOAccess
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
             }
 
             return sbsql.ToString();
@@ -564,12 +564,12 @@ namespace ProcessManagement.DB.IOAccess
                     return wrk;
                 }
 
-                wrk = Common.cnvInt(((object[])wrkarr[0])[0]);
+                wrk = CommonMotions.cnvInt(((object[])wrkarr[0])[0]);
 
             }
             catch (Exception ex)
             {
-                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", Common.GetMethodName(2), ex.Message, sbsql.ToString());
+                logger.ErrorFormat("システムエラー：{0}：{1}：{2}", CommonMotions.GetMethodName(2), ex.Message, sbsql.ToString());
             }
             return wrk;
         }
