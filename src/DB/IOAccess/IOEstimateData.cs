@@ -428,16 +428,16 @@ namespace ProcessManagement.DB.IOAccess
         {
             try
             {
-                wrk.ConstructionCode = (int)0;
-                wrk.LineCount = (int)0;
-                wrk.ComponentCode = (int)0;
+                wrk.ConstructionCode = 0;
+                wrk.LineCount = 0;
+                wrk.ComponentCode = 0;
                 wrk.FixedItemCode = string.Empty;
                 wrk.ItemName = string.Empty;
                 wrk.SpecName = string.Empty;
-                wrk.PriceValue = (double)0;
+                wrk.PriceValue = 0;
                 wrk.Note = string.Empty;
-                wrk.MyExpensesFlg = (int)0;
-                wrk.InputFlg = (int)0;
+                wrk.MyExpensesFlg = 0;
+                wrk.InputFlg = 0;
                 wrk.EntryDate = System.DateTime.Now;
                 wrk.UpdateDate = System.DateTime.Now;
 
