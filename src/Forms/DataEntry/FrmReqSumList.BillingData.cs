@@ -557,7 +557,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 //一括更新中は無視
-                if (m_Abandonments)
+                if (m_Updating)
                 {
                     return;
                 }
@@ -718,7 +718,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 Int64 nCalcPrice;
                 // This flag suppresses the selection handler while cells are being written.
-                m_Abandonments = true;
+                m_Updating = true;
                 // Each row's billed amount is rewritten as that row's payment plus discount plus
                 // offset. For example, 100 + 10 + 0 becomes "110". The row totals then match the
                 // company total that was checked above.
@@ -743,7 +743,7 @@ namespace ProcessManagement.Forms.DataEntry
                         Row.Cells[(int)DispColumn.RowState].Value = DataRowState.Modified;
                     }
                 }
-                m_Abandonments = false;
+                m_Updating = false;
 
                 return true;
             }

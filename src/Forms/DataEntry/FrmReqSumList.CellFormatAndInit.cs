@@ -418,13 +418,13 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // This flag is raised while the view and grid are rebuilt and lowered again
                 // afterwards.
-                m_Abandonments = true;
+                m_Updating = true;
 
                 // 表示処理
                 showView();
                 DispGridData(false);
 
-                m_Abandonments = false;
+                m_Updating = false;
             }
             catch (Exception excp)
             {

@@ -89,7 +89,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// <summary>親画面も終了する</summary>
         private bool m_ParentEnd = false;
         /// <summary>画面更新中（セルのイベントを変更としない）</summary>
-        private bool m_Abandonments = false;
+        private bool m_Updating = false;
         /// <summary>データ変更フラグ</summary>
         private bool m_bChengeAns = false;
         /// <summary>ユーザー権限</summary>
@@ -223,7 +223,7 @@ namespace ProcessManagement.Forms.DataEntry
 
         private void cmbDepartment_TextChanged(object sender, EventArgs e)
         {
-            if (m_Abandonments) return;
+            if (m_Updating) return;
             // Declining to drop unsaved changes puts the previous department back.
             if (!DataChangeMsg())
             {
@@ -239,7 +239,7 @@ namespace ProcessManagement.Forms.DataEntry
 
         private void cmbPerson_TextChanged(object sender, EventArgs e)
         {
-            if (m_Abandonments) return;
+            if (m_Updating) return;
             if (!DataChangeMsg())
             {
                 cmbPerson.TextChanged -= new EventHandler(cmbPerson_TextChanged);
@@ -254,7 +254,7 @@ namespace ProcessManagement.Forms.DataEntry
 
         private void rdbCompany_CheckedChanged(object sender, EventArgs e)
         {
-            if (m_Abandonments) return;
+            if (m_Updating) return;
             DispShowView();
         }
         #endregion

@@ -39,7 +39,7 @@ namespace ProcessManagement.Forms.DataEntry
 			{
 				// Set for the whole load so cell events fired by filling the grid do not flag
 				// unsaved changes; finally always clears it.
-				m_Abandonments = true;
+				m_Updating = true;
 				LoadTargetMonth();
 				InitCombBox();
                 SetcmbDepartment();
@@ -104,7 +104,7 @@ namespace ProcessManagement.Forms.DataEntry
 			}
 			finally
 			{
-				m_Abandonments = false;
+				m_Updating = false;
 			}
         }
 		///--------------------------------------------------------
@@ -178,13 +178,13 @@ namespace ProcessManagement.Forms.DataEntry
 				dlg.Update();
 
 				// 画面更新処理中
-				m_Abandonments = true;
+				m_Updating = true;
 
 				// 画面データ表示
 				DispGridData(false);
 
 				// 画面更新処理中解除
-				m_Abandonments = false;
+				m_Updating = false;
 
 				// 現場毎に行番号を振る
 				InitLineCountNumbering();
@@ -1029,7 +1029,7 @@ namespace ProcessManagement.Forms.DataEntry
 				setTotalGoukei();
 
 				// Changes made during a load are not counted as unsaved edits.
-				if (!m_Abandonments){
+				if (!m_Updating){
 					m_bChengeAns = true;
 				}
 			}
