@@ -401,10 +401,10 @@ namespace ProcessManagement.Forms.DataEntry {
                 // order they answered.
                 sbSql.Append(" And A.SeqNo > 1");
                 sbSql.Append(" Order By A.SeqNo");
-                ArrayList arrLore = new ArrayList();
-                if (!ioss.ExecuteReader(sbSql.ToString(), ref arrLore, true)) return false;
+                ArrayList arrList = new ArrayList();
+                if (!ioss.ExecuteReader(sbSql.ToString(), ref arrList, true)) return false;
                 m_ApprovalList.Clear();
-                foreach (object[] objVal in arrLore) {
+                foreach (object[] objVal in arrList) {
                     int nPersonID = CommonMotions.cnvInt(objVal[0]);
                     int nSeqNo = CommonMotions.cnvInt(objVal[1]);
                     int nDepNo = CommonMotions.cnvInt(objVal[2]);
@@ -458,10 +458,10 @@ namespace ProcessManagement.Forms.DataEntry {
                 strWhere.Append(" FROM PERSONINCHARGEMASTER A, DEPARTMENTMASTER B");
                 strWhere.AppendFormat(" WHERE A.PERSONCODE = {0}", m_PersonCode);
                 strWhere.Append(" AND B.DEPARTMENTCODE = A.DEPARTMENTCODE");
-                ArrayList arrLore = new ArrayList();
-                if (!ioss.ExecuteReader(strWhere.ToString(), ref arrLore, true)) return false;
-                if (arrLore.Count < 1) return false;
-                object[] Obj = (object[])arrLore[0];
+                ArrayList arrList = new ArrayList();
+                if (!ioss.ExecuteReader(strWhere.ToString(), ref arrList, true)) return false;
+                if (arrList.Count < 1) return false;
+                object[] Obj = (object[])arrList[0];
                 m_dispLabelControl[(int)DispHeader.PersonName].Text = CommonMotions.cnvString(Obj[1]);
                 m_dispLabelControl[(int)DispHeader.DepartmentName].Text = CommonMotions.cnvString(Obj[3]);
                 // The approval code is used directly as an index into the list of approval names,
@@ -523,11 +523,11 @@ namespace ProcessManagement.Forms.DataEntry {
                 sbSql.Append(" LEFT JOIN PERSONINCHARGEMASTER D ON D.PersonCode = C.PersonCodeApproval");
                 sbSql.Append(" LEFT JOIN DEPARTMENTMASTER E ON E.DEPARTMENTCODE = D.DEPARTMENTCODE");
                 sbSql.AppendFormat(" WHERE A.PersonCode = {0}", Pettion.PersonCode);
-                ArrayList arrLore = new ArrayList();
-                if (!ioss.ExecuteReader(sbSql.ToString(), ref arrLore, true)) return;
-                if (arrLore.Count < 1) return;
+                ArrayList arrList = new ArrayList();
+                if (!ioss.ExecuteReader(sbSql.ToString(), ref arrList, true)) return;
+                if (arrList.Count < 1) return;
 
-                object[] objVal = (object[])arrLore[0];
+                object[] objVal = (object[])arrList[0];
                 strPName = CommonMotions.cnvString(objVal[10]);
                 strPDepart = CommonMotions.cnvString(objVal[8]);
                 // If there is no answering approver name, the applicant's own name and department
@@ -607,11 +607,11 @@ namespace ProcessManagement.Forms.DataEntry {
                     sbSql.Append("      ON C.DEPARTMENTCODE = ifnull(F.DEPARTMENTCODE, B.DEPARTMENTCODE)");
                     sbSql.Append(" WHERE");
                     sbSql.AppendFormat(" B.PERSONCODE = {0}", nPersonID);
-                    ArrayList arrLore = new ArrayList();
-                    if (!ioss.ExecuteReader(sbSql.ToString(), ref arrLore, true)) return false;
+                    ArrayList arrList = new ArrayList();
+                    if (!ioss.ExecuteReader(sbSql.ToString(), ref arrList, true)) return false;
                     // This assumes the person exists in the master. If no row comes back, an
                     // exception is thrown and the catch returns false.
-                    object[] objVal1 = (object[])arrLore[0];
+                    object[] objVal1 = (object[])arrList[0];
                     int nAState = (int)ApprovalStatusKind.Cancel;
                     string strAPName = "未処理";
                     string strPersonNM = CommonMotions.cnvString(objVal1[3]);
