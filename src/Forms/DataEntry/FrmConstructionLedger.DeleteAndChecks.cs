@@ -189,16 +189,16 @@ namespace ProcessManagement.Forms.DataEntry
                 // ignored. The whole set is then rebuilt from the grid, so a cell cleared to zero
                 // simply drops out.
                 ExcuteDB.DeleteAction(primarykeyString, false);
-                DataGridViewEX vex = this.dgvAllDisplay;
+                DataGridViewEX dgvDsp = this.dgvAllDisplay;
                 // Month columns start at column 30 and end before the last four columns, which
                 // hold other figures. With 40 columns, months are 30 to 35.
-                int num6 = vex.ColumnCount - 4;
+                int num6 = dgvDsp.ColumnCount - 4;
                 // lineCnt counts every grid row, skipped ones included. A saved row's LineCount
                 // therefore follows its position in the grid, so the third row becomes 30. This
                 // matches the RowLineCnt * 10 numbering in CreateInsertRowData.
                 int lineCnt = 0;
                 List<ConstructionLedgerExcute> newList = new List<ConstructionLedgerExcute>();
-                foreach (DataGridViewRow row in vex.Rows)
+                foreach (DataGridViewRow row in dgvDsp.Rows)
                 {
                     lineCnt++;
                     // Rows of groups 12, 13 and 15 are never saved here. A row is also skipped
@@ -404,7 +404,7 @@ namespace ProcessManagement.Forms.DataEntry
             int firstDisplayedScrollingRowIndex = 0;
             try
             {
-                DataGridViewEX vex = this.dgvAllDisplay;
+                DataGridViewEX dgvDsp = this.dgvAllDisplay;
                 foreach (DataGridViewRow row in this.dgvAllDisplay.Rows)
                 {
                     if (((!CommonMotions.chkObjectIsNull(row.Cells[0x11].Value) && (CommonMotions.cnvInt(row.Cells[0x11].Value) == 0)) && (!CommonMotions.chkObjectIsNull(row.Cells[0x10].Value) && (CommonMotions.cnvInt(row.Cells[0x10].Value) == 0))) && !this.BlankLine(row.Index))
@@ -470,7 +470,7 @@ namespace ProcessManagement.Forms.DataEntry
                                 flag &= flag2;
                             }
                         }
-                        int num3 = vex.ColumnCount - 4;
+                        int num3 = dgvDsp.ColumnCount - 4;
                         for (int j = 30; j < num3; j++)
                         {
                             flag2 = true;
@@ -635,23 +635,23 @@ namespace ProcessManagement.Forms.DataEntry
         }
 
         /// <summary>
-        /// bLook true allows editing. The default false gives a read-only view with the edit
+        /// bEditable true allows editing. The default false gives a read-only view with the edit
         /// buttons hidden and both panels disabled.
         /// </summary>
-        private void SeeModeLock(bool bLook = false)
+        private void SeeModeLock(bool bEditable = false)
         {
             try
             {
-                this.dgvAllDisplay.ReadOnly = !bLook;
-                this.btnDataEntry.Visible = bLook;
-                this.btnLineAdd.Visible = bLook;
-                this.btnLineDel.Visible = bLook;
-                this.btnComplate.Visible = bLook;
-                this.btnDispUp.Visible = bLook;
-                this.btnDispDown.Visible = bLook;
-                this.btnReLoadData.Visible = bLook;
-                this.pnlGroup1.Enabled = bLook;
-                this.pnlGroup2.Enabled = bLook;
+                this.dgvAllDisplay.ReadOnly = !bEditable;
+                this.btnDataEntry.Visible = bEditable;
+                this.btnLineAdd.Visible = bEditable;
+                this.btnLineDel.Visible = bEditable;
+                this.btnComplate.Visible = bEditable;
+                this.btnDispUp.Visible = bEditable;
+                this.btnDispDown.Visible = bEditable;
+                this.btnReLoadData.Visible = bEditable;
+                this.pnlGroup1.Enabled = bEditable;
+                this.pnlGroup2.Enabled = bEditable;
             }
             catch (Exception exception)
             {
@@ -725,10 +725,10 @@ namespace ProcessManagement.Forms.DataEntry
         {
             try
             {
-                DataGridViewEX vex = this.dgvAllDisplay;
-                int index = vex.ColumnCount - 3;
-                int num2 = vex.ColumnCount - 2;
-                DataGridViewRow row = vex.Rows[RowCnt];
+                DataGridViewEX dgvDsp = this.dgvAllDisplay;
+                int index = dgvDsp.ColumnCount - 3;
+                int num2 = dgvDsp.ColumnCount - 2;
+                DataGridViewRow row = dgvDsp.Rows[RowCnt];
                 if (CommonMotions.cnvInt(row.Cells[index].Value) < 0)
                 {
                     row.Cells[index].Style.ForeColor = Color.Red;
@@ -810,16 +810,16 @@ namespace ProcessManagement.Forms.DataEntry
             FrmSubContractorDiag diag = new FrmSubContractorDiag();
             try
             {
-                DataGridViewEX vex = this.dgvAllDisplay;
+                DataGridViewEX dgvDsp = this.dgvAllDisplay;
                 diag.ConstructionCode = this.m_ConstructionCode;
                 diag.StartupSource = 13;
                 diag.ShowDialog();
                 if (diag.EndButton == DialogResult.OK)
                 {
                     SubContractorMaster selectData = diag.SelectData;
-                    vex.CurrentRow.Cells[9].Value = diag.DataType;
-                    vex.CurrentRow.Cells[10].Value = selectData.CompanyCode;
-                    vex.CurrentRow.Cells[11].Value = selectData.CompanyName;
+                    dgvDsp.CurrentRow.Cells[9].Value = diag.DataType;
+                    dgvDsp.CurrentRow.Cells[10].Value = selectData.CompanyCode;
+                    dgvDsp.CurrentRow.Cells[11].Value = selectData.CompanyName;
                     this.m_bChengeAns = true;
                 }
             }
