@@ -137,9 +137,9 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 StringBuilder sb = new StringBuilder();
-                int nAtteindacenNo = ClsConvertCode.ConvAppToWorkingNo(m_ApprovalCode);
+                int nAttendanceNo = ClsConvertCode.ConvAppToWorkingNo(m_ApprovalCode);
 
-                sb.Append(cAttBaseDB.CreatePrimarykeyString(m_PersonCode, nAtteindacenNo, m_OrderDate, m_OrderNo));
+                sb.Append(cAttBaseDB.CreatePrimarykeyString(m_PersonCode, nAttendanceNo, m_OrderDate, m_OrderNo));
                 AttendanceNotice cAttBaseRec = new AttendanceNotice();                      // 勤怠届出キャッチ用
                 if (!cAttBaseDB.SelectAction(sb.ToString(), ref cAttBaseRec, true))         // 勤怠届出テーブルを参照
                 {
@@ -211,7 +211,7 @@ namespace ProcessManagement.Forms.DataEntry
                         // The key is rebuilt from the form's m_ fields, matching the key used for
                         // the first select, rather than from the fields of the record that was
                         // read.
-                        sb.Append(cAttBaseDB.CreatePrimarykeyString(m_PersonCode, nAtteindacenNo, m_OrderDate, m_OrderNo));
+                        sb.Append(cAttBaseDB.CreatePrimarykeyString(m_PersonCode, nAttendanceNo, m_OrderDate, m_OrderNo));
                         if (!cAttBaseDB.UpdateAction(sb.ToString(), cAttBaseRec, true))
                         {
                             linkDB.rollback();
