@@ -3265,7 +3265,7 @@ namespace ProcessManagement.Forms.DataEntry
             IOProcessApproval IOLocalDB = new IOProcessApproval();
             try
             {
-                bool chipFlag = false;
+                bool bApprover = false;
                 // 自分の承認権限があるかを探す
                 foreach (DataGridViewRow GridRecord in dgvEntryData.Rows)
                 {
@@ -3275,13 +3275,13 @@ namespace ProcessManagement.Forms.DataEntry
                         && CommonMotions.cnvInt(GridRecord.Cells[(int)DspGridCol.ApprovalPersonCode].Value)
                         == CommonMotions.LoginUserData.PersonCode)
                     {
-                        chipFlag = true;
+                        bApprover = true;
                         break;
                     }
                 }
 
                 // 承認権限がなければおしまい
-                if (!chipFlag)
+                if (!bApprover)
                 {
                     return true;
                 }
