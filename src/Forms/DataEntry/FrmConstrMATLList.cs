@@ -1287,10 +1287,10 @@ namespace ProcessManagement.Forms.DataEntry
                     // The value was saved as (int)SortOrder, where 1 is Ascending, and any other
                     // value is taken as Descending. IntSaveParameter only ever gets 4 or 6
                     // entries, so a count above 4 means index 5 exists.
-                    ListSortDirection Srtder = (ClsExcute.ProcControlPara[iProcPoint].IntSaveParameter[5] == 1
+                    ListSortDirection sortDirection = (ClsExcute.ProcControlPara[iProcPoint].IntSaveParameter[5] == 1
                                               ? ListSortDirection.Ascending
                                               : ListSortDirection.Descending);
-                    dgv.Sort(clmn, Srtder);
+                    dgv.Sort(clmn, sortDirection);
                 }
             }
             catch (Exception ex)
