@@ -852,10 +852,10 @@ namespace ProcessManagement.Forms.DataEntry
                 m_HeaderToolTip.SetToolTip(m_DspLabelCtrl[(int)DspLblCtrlName.Adress], Adress);
 
                 //「経費率」取得
-                ConstructionBaseInfoDetail NewAdropt = new ConstructionBaseInfoDetail();
+                ConstructionBaseInfoDetail NewExpenses = new ConstructionBaseInfoDetail();
                 strwhere = Access.CreatePrimarykeyString(m_ConstructionCode, 1);
-                Access.SelectAction(strwhere, ref NewAdropt, true);
-                m_DspLabelCtrl[(int)DspLblCtrlName.Expenses1].Text = NewAdropt.DetailString;
+                Access.SelectAction(strwhere, ref NewExpenses, true);
+                m_DspLabelCtrl[(int)DspLblCtrlName.Expenses1].Text = NewExpenses.DetailString;
                 
                 // 「発注決定金額」取得
                 // Double型からInt型に変換
