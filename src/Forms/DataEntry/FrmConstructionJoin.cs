@@ -1242,8 +1242,8 @@ namespace ProcessManagement.Forms.DataEntry
                 // Scans every checked row that has a code; all of them must carry OrderDiv and
                 // OrderCode. On success, the fields take the last checked row's values, which
                 // equal the arguments. With no row checked they are reset to 0 and 0.
-                int GntOrdererCode2 = 0;
-                int GntOrdererCode3 = 0;
+                int RowOrderDiv = 0;
+                int RowOrderCode = 0;
                 bool Match = true;
                 foreach (DataGridViewRow dgvRow in dgvMaster.Rows)
                 {
@@ -1262,13 +1262,13 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         continue;
                     }
-                    GntOrdererCode2 = CommonMotions.cnvInt(
+                    RowOrderDiv = CommonMotions.cnvInt(
                         dgvRow.Cells[(int)DispGridColumn.OrderersDivision].Value);
-                    GntOrdererCode3 = CommonMotions.cnvInt(
+                    RowOrderCode = CommonMotions.cnvInt(
                         dgvRow.Cells[(int)DispGridColumn.OrderersCode].Value);
                     //異なっていたらエラー
-                    if (OrderDiv != GntOrdererCode2 ||
-                        OrderCode != GntOrdererCode3)
+                    if (OrderDiv != RowOrderDiv ||
+                        OrderCode != RowOrderCode)
                     {
                         Match = false;
                     }
@@ -1276,8 +1276,8 @@ namespace ProcessManagement.Forms.DataEntry
                 if (Match)
                 {
                     //エラーにならない場合においては、発注者区分および発注者コードを更新
-                    m_OrderersDivision = GntOrdererCode2;
-                    m_OrdererCode = GntOrdererCode3;
+                    m_OrderersDivision = RowOrderDiv;
+                    m_OrdererCode = RowOrderCode;
                 }
                 return Match;
             }
@@ -2503,13 +2503,13 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     return true;
                 }
-                int Byf6SeqNo = 0;
+                int nFieldSeqNo = 0;
                 //工事日報フィールド
                 foreach (DailyDataField data in LstTable6)
                 {
                     //工事コードを置き換え
                     data.ConstructionCode = m_ConstructionCode;
-                    data.SeqNo = ++Byf6SeqNo;
+                    data.SeqNo = ++nFieldSeqNo;
                 }
                 //新規登録
                 if (!DailyData6.InsertAction(LstTable6, false))
