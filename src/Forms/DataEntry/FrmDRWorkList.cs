@@ -2141,7 +2141,7 @@ namespace ProcessManagement.Forms.DataEntry
                 ArrayList manList = new ArrayList();
                 GetPersonList(ref manList);
                 // 休日明細数
-                int nMarges = 0;
+                int nHolidayLineCount = 0;
 
                 StringBuilder strSQL = new StringBuilder();
                 ArrayList alItemList = new ArrayList();
@@ -2320,7 +2320,7 @@ namespace ProcessManagement.Forms.DataEntry
                                 WKindFlg = (int)WorkKind.Holiday_;
                             }
                             SetPrintHolidayColor(WKindFlg, hRow);
-                            nMarges++;  // 休日
+                            nHolidayLineCount++;  // 休日
                         }
                         SetPrintWorkingKindColor(hRow, WKindFlg);
 
@@ -2335,7 +2335,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                         if (Holiday.Length > 0)
                         {
-                            nMarges++; // 通常勤務(休み明細)
+                            nHolidayLineCount++; // 通常勤務(休み明細)
                         }
 
                         // 対象日付を連結
