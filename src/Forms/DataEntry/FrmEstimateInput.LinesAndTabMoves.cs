@@ -1116,14 +1116,14 @@ namespace ProcessManagement.Forms.DataEntry
                 return;
             }
 
-            bool _Boo = false;
+            bool bVisible = false;
             if (Cotegory == CommonDefine.TabCotegory.Total)
             {
-                _Boo = true;
+                bVisible = true;
             }
-            btnDataEntry.Visible = _Boo;
-            btnDataDelete.Visible = _Boo;
-            btnEnd.Visible = _Boo;
+            btnDataEntry.Visible = bVisible;
+            btnDataDelete.Visible = bVisible;
+            btnEnd.Visible = bVisible;
         }
         /// <summary>
         /// ボタンの表示：行追加ページ
