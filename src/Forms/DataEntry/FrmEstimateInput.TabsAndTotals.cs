@@ -97,7 +97,7 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 object objWork = null;
-                object objWorkBuy = null;
+                object objWorkSpec = null;
                 object objUnitCnt = null;
                 if (bCodeCheck)
                 {
@@ -124,15 +124,15 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 objWork = rowData.Cells[(int)GridComponentColumn.ItemName].Value;
-                objWorkBuy = rowData.Cells[(int)GridComponentColumn.SpecName].Value;
+                objWorkSpec = rowData.Cells[(int)GridComponentColumn.SpecName].Value;
                 // At least one of the product name and the spec name must be non-blank.
-                if (CommonMotions.chkObjectIsNull(objWork) && CommonMotions.chkObjectIsNull(objWorkBuy))
+                if (CommonMotions.chkObjectIsNull(objWork) && CommonMotions.chkObjectIsNull(objWorkSpec))
                 {
                     return false;
                 }
                 else
                 {
-                    if (Convert.ToString(objWork).Trim() == "" && Convert.ToString(objWorkBuy).Trim() == "")
+                    if (Convert.ToString(objWork).Trim() == "" && Convert.ToString(objWorkSpec).Trim() == "")
                     {
                         return false;
                     }
