@@ -2194,13 +2194,13 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // ClsProcessExist.ConstructionCode is set before GetProcessList, because the list
                 // is fetched through that static state.
-                List<KeyValuePair<int, string>> lofd = new List<KeyValuePair<int, string>>();
+                List<KeyValuePair<int, string>> procList = new List<KeyValuePair<int, string>>();
 
                 //工事コード設定
                 ClsProcessExist.ConstructionCode = m_ConstructionCode;
 
                 //操作リスト取得
-                ClsProcessExist.GetProcessList(ref lofd, s_CurrentProcessNo);
+                ClsProcessExist.GetProcessList(ref procList, s_CurrentProcessNo);
 
                 //要素リセット
                 m_ProcessContextMenuStrip.Items.Clear();
@@ -2223,12 +2223,12 @@ namespace ProcessManagement.Forms.DataEntry
                 bool[] bflg = new bool[(int)Mydiv.end];
 
                 //キーが現在表示されているものでないなら表示を行う
-                for (int i = 1; i < lofd.Count; i++)
+                for (int i = 1; i < procList.Count; i++)
                 {
                     // The loop starts at index 1, so the first list entry is never added. This
                     // screen's own number is also skipped, as are screens GetImplementationProcess
                     // rejects.
-                    KeyValuePair<int, string> w1 = lofd[i];
+                    KeyValuePair<int, string> w1 = procList[i];
                     if (w1.Key != s_CurrentProcessNo)
                     {
                         if (ClsExcute.GetImplementationProcess(w1.Key))
