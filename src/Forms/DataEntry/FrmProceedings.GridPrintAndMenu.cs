@@ -963,9 +963,9 @@ namespace ProcessManagement.Forms.DataEntry
                 ToolStripMenuItem tsmicons = new ToolStripMenuItem();
                 tsmicons.Text = "施工管理";
                 m_ProcessContextMenuStrip.Items.Add(tsmicons);
-                ToolStripMenuItem tsmititi = new ToolStripMenuItem();
-                tsmititi.Text = "業務管理";
-                m_ProcessContextMenuStrip.Items.Add(tsmititi);
+                ToolStripMenuItem tsmibusiness = new ToolStripMenuItem();
+                tsmibusiness.Text = "業務管理";
+                m_ProcessContextMenuStrip.Items.Add(tsmibusiness);
 
                 // There is one flag per top-level menu: 0 for order management, 1 for construction
                 // management, 2 for business management. A flag becomes true after the first item,
@@ -1008,7 +1008,7 @@ namespace ProcessManagement.Forms.DataEntry
                             SetDropDownItems(prclist.Value, ProcessExecute_ConstructionBudget, ref tsmicons, ref bFirst[1]);
                             continue;
                         case (int)ProcessID.ConstructionCopy:
-                            SetDropDownItems(prclist.Value, ProcessExecute_ConstructionCopyList, ref tsmititi, ref bFirst[2]);
+                            SetDropDownItems(prclist.Value, ProcessExecute_ConstructionCopyList, ref tsmibusiness, ref bFirst[2]);
                             continue;
                         case (int)ProcessID.PurchaseOrderEntry:
                             SetDropDownItems(prclist.Value, ProcessExecute_PurchaseOrderEntry, ref tsmicons, ref bFirst[1]);
@@ -1020,7 +1020,7 @@ namespace ProcessManagement.Forms.DataEntry
                             SetDropDownItems(prclist.Value, ProcessExecute_ConstructionLedger, ref tsmicons, ref bFirst[1]);
                             continue;
                         case (int)ProcessID.TAndPCosts:
-                            SetDropDownItems(prclist.Value, ProcessExecute_TAndPCosts, ref tsmititi, ref bFirst[2]);
+                            SetDropDownItems(prclist.Value, ProcessExecute_TAndPCosts, ref tsmibusiness, ref bFirst[2]);
                             continue;
                         case (int)ProcessID.DRConstruction:
                             SetDropDownItems(prclist.Value, ProcessExecute_DRConstruction, ref tsmicons, ref bFirst[1]);
@@ -1029,13 +1029,13 @@ namespace ProcessManagement.Forms.DataEntry
                             SetDropDownItems(prclist.Value, ProcessExecute_Proceedings, ref tsmicons, ref bFirst[1]);
                             continue;
                         case (int)ProcessID.DRWork:
-                            SetDropDownItems(prclist.Value, ProcessExecute_DRWork, ref tsmititi, ref bFirst[2]);
+                            SetDropDownItems(prclist.Value, ProcessExecute_DRWork, ref tsmibusiness, ref bFirst[2]);
                             continue;
                         case (int)ProcessID.MaterialReserve:
-                            SetDropDownItems(prclist.Value, ProcessExecute_MaterialReserve, ref tsmititi, ref bFirst[2]);
+                            SetDropDownItems(prclist.Value, ProcessExecute_MaterialReserve, ref tsmibusiness, ref bFirst[2]);
                             continue;
                         case (int)ProcessID.MaterialReturn:
-                            SetDropDownItems(prclist.Value, ProcessExecute_MaterialReturn, ref tsmititi, ref bFirst[2]);
+                            SetDropDownItems(prclist.Value, ProcessExecute_MaterialReturn, ref tsmibusiness, ref bFirst[2]);
                             continue;
                         case (int)ProcessID.PaymentConfirmation:
                             SetDropDownItems(prclist.Value, ProcessExecute_PaymentConfirmation, ref tsmicons, ref bFirst[1]);
