@@ -979,7 +979,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 8 visible columns: (1900 - 1060) / 8 = 105 each, and the remainder is dropped.
                 if (bNormal == false)
                 {
-                    int iCellmisibleCnt = 0;
+                    int iCellVisibleCnt = 0;
                     int iCellSizeSum = 0;
                     int iNotVisibleSize = 0;
 
@@ -989,7 +989,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                         if (dgvGridView.Columns[j].Visible == true)
                         {
-                            iCellmisibleCnt++;
+                            iCellVisibleCnt++;
                         }
                         else
                         {
@@ -998,7 +998,7 @@ namespace ProcessManagement.Forms.DataEntry
                     }
 
                     // 列を拡張する数
-                    iAddCellSize = (dgvGridView.Width - (m_GridWidthSize - iNotVisibleSize)) / iCellmisibleCnt;
+                    iAddCellSize = (dgvGridView.Width - (m_GridWidthSize - iNotVisibleSize)) / iCellVisibleCnt;
                 }
                 // 1列分のサイズを再設定
                 for (int i = 0; i < dgvGridView.ColumnCount; i++)
