@@ -225,7 +225,7 @@ namespace ProcessManagement.Forms.DataEntry
                 // 表示可能な列数
                 int iVisibleCellCount = 0;
                 // 列ごとの補正幅
-                int iFooter = 0;
+                int iAddCellSize = 0;
 
                 // When maximized, the growth of the grid over its initial width is split evenly
                 // across the visible columns, with the remainder dropped. A grid grown from 1260
@@ -239,7 +239,7 @@ namespace ProcessManagement.Forms.DataEntry
                     int iCellSizeValue = 0;
 
                     // 非表示列の幅の合計
-                    int iNotSizeTtt = 0;
+                    int iNotVisibleSize = 0;
 
                     // 可視列を数える
                     for ( int i = 0; i < m_CellSize.Length; i++ )
@@ -251,12 +251,12 @@ namespace ProcessManagement.Forms.DataEntry
                         }
                         else
                         {
-                            iNotSizeTtt += m_CellSize[i];
+                            iNotVisibleSize += m_CellSize[i];
                         }
                     }
 
                     // 増えたグリッド幅を可視列数で割って列ごとの補正幅とする
-                    iFooter = ( dgv.Width - ( m_GridWidthSize - iNotSizeTtt ) ) / iVisibleCellCount;
+                    iAddCellSize = ( dgv.Width - ( m_GridWidthSize - iNotVisibleSize ) ) / iVisibleCellCount;
                 }
 
                 // 横幅を可変させる
@@ -266,7 +266,7 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         continue;
                     }
-                    dgv.Columns[i].Width = m_CellSize[i] + iFooter;
+                    dgv.Columns[i].Width = m_CellSize[i] + iAddCellSize;
                 }
             }
             catch ( Exception err )
