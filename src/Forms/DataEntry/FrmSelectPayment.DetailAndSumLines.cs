@@ -563,15 +563,15 @@ namespace ProcessManagement.Forms.DataEntry
                                 break;
                             case 1:
                                 //明細データ行有り1行
-                                int lDPTail = this.m_depositOrderers.FindIndex(
+                                int lDPIndex = this.m_depositOrderers.FindIndex(
                                     x => x.KB == (int)EnumKB.KB_DETAIL
                                     && x.OrderersDivision == OrderersDivision
                                     && x.OrderersCode == OrderersCode
                                     && x.DepositDetails[0].DepositMonth == nDepositMonth
                                     && x.DepositDetails[0].SeqNo == nSeqNo);
                                 // If no index is found, lBillVal keeps the recomputed sums.
-                                if (lDPTail < 0) { return; }
-                                DepositDetail depositDetail = this.m_depositOrderers[lDPTail].DepositDetails[0];
+                                if (lDPIndex < 0) { return; }
+                                DepositDetail depositDetail = this.m_depositOrderers[lDPIndex].DepositDetails[0];
 
                                 {
                                     lBillVal[0] = deposit.CnstrPrice_Prev;
@@ -581,7 +581,7 @@ namespace ProcessManagement.Forms.DataEntry
                                     depositDetail.Fees = lBillVal[1];
                                     depositDetail.OtherAdjustments = lBillVal[2];
                                     //明細行の更新
-                                    UpdateDepositOrdererRows(prevDepoDetails[0], lDPTail, true);
+                                    UpdateDepositOrdererRows(prevDepoDetails[0], lDPIndex, true);
                                 }
 
                                 break;
