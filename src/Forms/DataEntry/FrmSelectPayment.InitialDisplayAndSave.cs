@@ -277,32 +277,32 @@ namespace ProcessManagement.Forms.DataEntry
                 deposit.No = 0;
 
                 // 入金データ
-                Deposit srcPoposit = new Deposit();
+                Deposit srcDeposit = new Deposit();
                 // Head and total rows pass no payment, so they get no Deposit entry, but they
                 // still receive one empty Request and one empty DepositDetail.
                 if (indata != null)
                 {
-                    srcPoposit.DepositMonth = indata.TargetDate;
-                    srcPoposit.SeqNo = indata.SeqNo;
-                    srcPoposit.DepositDate = indata.DepositDate.ToString("yyyy/MM/dd");
-                    srcPoposit.DepositAmountCash = indata.DepositAmountCash;
-                    srcPoposit.DepositAmountBill = indata.DepositAmountBill;
+                    srcDeposit.DepositMonth = indata.TargetDate;
+                    srcDeposit.SeqNo = indata.SeqNo;
+                    srcDeposit.DepositDate = indata.DepositDate.ToString("yyyy/MM/dd");
+                    srcDeposit.DepositAmountCash = indata.DepositAmountCash;
+                    srcDeposit.DepositAmountBill = indata.DepositAmountBill;
 
-                    srcPoposit.Fees = indata.Fees;
-                    srcPoposit.OtherAdjustments = indata.OtherAdjustments;
-                    srcPoposit.CnstrPrice = indata.CnstrPrice;
+                    srcDeposit.Fees = indata.Fees;
+                    srcDeposit.OtherAdjustments = indata.OtherAdjustments;
+                    srcDeposit.CnstrPrice = indata.CnstrPrice;
                     // The _Prev fields start equal to the loaded values, so a later comparison
                     // sees no change until the user edits them.
-                    srcPoposit.Fees_Prev = indata.Fees;
-                    srcPoposit.OtherAdjustments_Prev = indata.OtherAdjustments;
-                    srcPoposit.CnstrPrice_Prev = indata.CnstrPrice;
+                    srcDeposit.Fees_Prev = indata.Fees;
+                    srcDeposit.OtherAdjustments_Prev = indata.OtherAdjustments;
+                    srcDeposit.CnstrPrice_Prev = indata.CnstrPrice;
 
                     // The remaining-clearing amount comes from the paired entry, not from the
                     // payment itself.
-                    srcPoposit.RemainingValue_Prev = Recleaned;
-                    srcPoposit.Note = indata.Note;
+                    srcDeposit.RemainingValue_Prev = Recleaned;
+                    srcDeposit.Note = indata.Note;
 
-                    deposit.Deposits.Add(srcPoposit);
+                    deposit.Deposits.Add(srcDeposit);
                 }
 
                 // 請求データ
