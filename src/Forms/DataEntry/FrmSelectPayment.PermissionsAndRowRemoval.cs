@@ -64,7 +64,7 @@ namespace ProcessManagement.Forms.DataEntry
             int constructioninstructor = 0;
             try
             {
-                System.Collections.ArrayList compavs = new System.Collections.ArrayList();
+                System.Collections.ArrayList arrList = new System.Collections.ArrayList();
                 StringBuilder sb1 = new StringBuilder();
                 sb1.Append(" SELECT ");
                 sb1.Append(" SALESDEPCODE ");
@@ -81,13 +81,13 @@ namespace ProcessManagement.Forms.DataEntry
                 // Only the first request's construction code decides the result, so an orderer
                 // whose requests span several jobs is judged by that job alone.
                 sb1.AppendFormat(" WHERE CONSTRUCTIONCODE  = {0}; ", depositOrderer.Requests[0].ConstructionCode);
-                if (ioCons.ExecuteReader(sb1.ToString(), ref compavs, true) == false)
+                if (ioCons.ExecuteReader(sb1.ToString(), ref arrList, true) == false)
                 {
                     return false;
                 }
                 // With several rows only the last one's codes are kept; with no rows every code
                 // stays 0 and only the full-authority check below can succeed.
-                foreach (object[] items in compavs)
+                foreach (object[] items in arrList)
                 {
                     salesdepcode = CommonMotions.cnvInt(items[0]);
                     salespersoncode = CommonMotions.cnvInt(items[1]);
@@ -178,7 +178,7 @@ namespace ProcessManagement.Forms.DataEntry
             bool b_invoice = false;
             try
             {
-                System.Collections.ArrayList compavs = new System.Collections.ArrayList();
+                System.Collections.ArrayList arrList = new System.Collections.ArrayList();
                 StringBuilder sb1 = new StringBuilder();
                 sb1.Append(" SELECT ");
                 sb1.Append("   SALESDEPCODE ");
@@ -204,14 +204,14 @@ namespace ProcessManagement.Forms.DataEntry
                 sb1.AppendFormat("   H.REQUESTMONTH = {0} ", depositOrderer.RequestMonth);
                 sb1.AppendFormat("   AND H.ORDERERSDIVISION = {0} ", depositOrderer.OrderersDivision);
                 sb1.AppendFormat("   AND H.ORDERERSCODE = {0} ", depositOrderer.OrderersCode);
-                if (ioRequestHead.ExecuteReader(sb1.ToString(), ref compavs, true) == false)
+                if (ioRequestHead.ExecuteReader(sb1.ToString(), ref arrList, true) == false)
                 {
                     return false;
                 }
                 // Editing is refused unless at least one request in the month is linked to an
                 // invoice row; the left join leaves INVOICENO null for unlinked requests and
                 // cnvInt is taken to map that to 0.
-                foreach (object[] items in compavs)
+                foreach (object[] items in arrList)
                 {
                     if (CommonMotions.cnvInt(items[10]) != 0)
                     {
@@ -224,7 +224,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 // Unlike the single-job check, each job row is tested in turn and the first that
                 // grants access returns true.
-                foreach (object[] items in compavs)
+                foreach (object[] items in arrList)
                 {
                     salesdepcode = CommonMotions.cnvInt(items[0]);
                     salespersoncode = CommonMotions.cnvInt(items[1]);
