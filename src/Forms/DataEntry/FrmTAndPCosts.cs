@@ -605,19 +605,19 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 //行の日
                 int LineDay = CommonMotions.cnvInt(row.Cells[1].Value);
-                int LineSweep = 0;
+                int SameDayRows = 0;
                 //上の行の日が一致
                 if ((index != 0) && (LineDay == CommonMotions.cnvInt(dgv.Rows[index - 1].Cells[1].Value)))
                 {
-                    LineSweep += 1;
+                    SameDayRows += 1;
                 }
                 //下の行の日が一致
                 if ((index < (dgv.RowCount - 1)) && (LineDay == CommonMotions.cnvInt(dgv.Rows[index + 1].Cells[1].Value)))
                 {
-                    LineSweep += 1;
+                    SameDayRows += 1;
                 }
                 //同一日の前後行がない場合(データ不問で削除)
-                if (LineSweep == 0)
+                if (SameDayRows == 0)
                 {
                     // If this is the day's only row, the row is kept and cleared instead of
                     // removed, so every day keeps at least one row. Columns 0 and 1 keep the label
