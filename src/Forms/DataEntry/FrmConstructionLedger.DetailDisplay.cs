@@ -302,9 +302,8 @@ namespace ProcessManagement.Forms.DataEntry
                             // matching header is neither shown nor added to the paid total.
                             for (int kk = 30; kk < CtrlDispGrid.ColumnCount; kk++)
                             {
-                                string jjj = A;
                                 string columHead = CtrlDispGrid.Columns[kk].HeaderText;
-                                if (jjj.Equals(columHead))
+                                if (A.Equals(columHead))
                                 {
                                     Dsp[kk] = dtmpVal.ToString("#,0");
                                     int nCount = CommonMotions.cnvInt(work1[nDspColumnCount + 13]);
