@@ -552,19 +552,19 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 DataGridViewEX grd = dgvAllDisplay;
 
-                int nCompkCnt = 0;
-                int nCompkRow = 0;
-                double dCompkRate = 0;
+                int estimateTotal = 0;
+                int executionTotal = 0;
+                double rateTotal = 0;
 
-                int nNafterCnt = 0;
-                int nHeadRow = 0;
+                int totalAmount = 0;
+                int balanceAmount = 0;
 
                 // The size depends on the grid having more than 30 columns. With 30 or fewer,
                 // creating this array fails.
-                int[] nEndRow = new int[grd.ColumnCount - 30];
+                int[] monthTotals = new int[grd.ColumnCount - 30];
 
                 // 内訳合計行取得
-                GetDetailTotal(ref nCompkCnt, ref nCompkRow, ref dCompkRate, ref nNafterCnt, ref nHeadRow, ref nEndRow);
+                GetDetailTotal(ref estimateTotal, ref executionTotal, ref rateTotal, ref totalAmount, ref balanceAmount, ref monthTotals);
 
  
                 ConstructionLedger Ledger = new ConstructionLedger();
@@ -645,13 +645,13 @@ namespace ProcessManagement.Forms.DataEntry
 
 
                 // 完成行
-                double dNafterTotal = 0;
-                DataGridViewRow[] dgvNafterRow = grd.Rows.Cast<DataGridViewRow>()
+                double dCompleteTotal = 0;
+                DataGridViewRow[] dgvCompleteRow = grd.Rows.Cast<DataGridViewRow>()
                     .Where(x => CommonMotions.cnvInt(x.Cells[nGrpNo].Value) == 10).ToArray();
 
-                if (dgvNafterRow.Count() > 0)
+                if (dgvCompleteRow.Count() > 0)
                 {
-                    dNafterTotal = dgvNafterRow.Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
+                    dCompleteTotal = dgvCompleteRow.Sum(y => CommonMotions.cnvDouble(y.Cells[TotalPoint].Value));
                 }
                 
 
@@ -667,7 +667,7 @@ namespace ProcessManagement.Forms.DataEntry
 
 
                 // 契約額
-                double dTotalExpenses = Ledger.Allowance + dNafterTotal + dBlankTotal;
+                double dTotalExpenses = Ledger.Allowance + dCompleteTotal + dBlankTotal;
 
                 if (dTotalExpenses < 0)
                 {
@@ -677,7 +677,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // The contract amount is the count returned by GetDetailTotal minus that absolute
                 // sum. For example, 1000 - 500 gives 500.
-                dTotalPayment = nNafterCnt - dTotalExpenses;
+                dTotalPayment = totalAmount - dTotalExpenses;
                 Ledger.TotalPayment = dTotalPayment;
 
 
@@ -693,7 +693,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // This is the same absolute value as dTotalExpenses, worked out again.
-                double dTotalZero = nNafterCnt - (Ledger.Allowance + dNafterTotal + dBlankTotal);
+                double dTotalZero = totalAmount - (Ledger.Allowance + dCompleteTotal + dBlankTotal);
                 if (dTotalZero < 0)
                 {
                     dTotalZero *= -1;
