@@ -919,13 +919,13 @@ namespace ProcessManagement.Forms.DataEntry
 
             //変数の宣言と初期化処理
             int iSumEstimate = 0;      // 見積金額
-            int iSumMeetToEstimates = 0;      // 見積金額
-            int iSumNegotiatePeriod = 0;      // 希望期限
+            int iSumNegotiation = 0;      // 見積金額
+            int iSumHopePrice = 0;      // 希望期限
             int iSumExecPrice = 0;
             double dPercentValue = 0;         // 掛率値
             // The totals are read before the total row is added, so the new row's own cells are
             // never part of the sum.
-            GetDetailTotal(ref iSumEstimate, ref iSumMeetToEstimates, ref iSumNegotiatePeriod, ref iSumExecPrice, ref dPercentValue, true);
+            GetDetailTotal(ref iSumEstimate, ref iSumNegotiation, ref iSumHopePrice, ref iSumExecPrice, ref dPercentValue, true);
 
             //　総合計行作成
             if (CrearteRow)
@@ -962,8 +962,8 @@ namespace ProcessManagement.Forms.DataEntry
             if (iCalRow == 0) { return; }
 
             gridDsp.Rows[iCalRow].Cells[10].Value = iSumEstimate.ToString("#,0"); 	 	// 見積金額
-            gridDsp.Rows[iCalRow].Cells[11].Value = iSumMeetToEstimates.ToString("#,0");   // 見積金額
-            gridDsp.Rows[iCalRow].Cells[12].Value = iSumNegotiatePeriod.ToString("#,0");      // 希望期限
+            gridDsp.Rows[iCalRow].Cells[11].Value = iSumNegotiation.ToString("#,0");   // 見積金額
+            gridDsp.Rows[iCalRow].Cells[12].Value = iSumHopePrice.ToString("#,0");      // 希望期限
             gridDsp.Rows[iCalRow].Cells[14].Value = iSumExecPrice.ToString("#,0");       // 実行予算
             // The ratio is the execution budget total as a percentage of construction cost, and is
             // 0 when the cost is 0.
