@@ -963,12 +963,12 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // 工事予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("工事予算書承認")).Key;
 
                 // The First lookup above throws if 工事予算書承認 is missing from AppovalList, and the
                 // catch turns that into false.
-                if (m_ApprovalCode != nBugDetail)
+                if (m_ApprovalCode != nBudget)
                 {
                     return true;
                 }
@@ -2044,10 +2044,10 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // 工事予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("工事予算書承認")).Key;
 
-                if (m_ApprovalCode != nBugDetail)
+                if (m_ApprovalCode != nBudget)
                 {
                     return true;
                 }
@@ -2237,7 +2237,7 @@ namespace ProcessManagement.Forms.DataEntry
                     int nEstimate = ClsExcute.AppovalList.First(
                         x => x.Value.Equals("積算見積書承認")).Key;
                     // 積算予算書承認
-                    int nBugDetail = ClsExcute.AppovalList.First(
+                    int nBudget = ClsExcute.AppovalList.First(
                         x => x.Value.Equals("積算予算書承認")).Key;
 
                     // Estimate and budget requests (labels 積算見積書承認 and 積算予算書承認 in AppovalList)
@@ -2254,7 +2254,7 @@ namespace ProcessManagement.Forms.DataEntry
                         {
                             // m_ApprovalCode is swapped only for the nested call. The nested call
                             // catches its own exceptions, so the restore on the next line always runs.
-                            m_ApprovalCode = nBugDetail;
+                            m_ApprovalCode = nBudget;
                             // 積算予算のほうも処理し、積算見積にもどす
                             ApprovalDataUpDate(statusCode, bInSideFlg, false);
                             // The code is restored before the final-step check below, which must see
@@ -2262,13 +2262,13 @@ namespace ProcessManagement.Forms.DataEntry
                             m_ApprovalCode = nEstimate;
                         }
                     }
-                    else if (nBugDetail
+                    else if (nBudget
                         == m_ApprovalCode)
                     {
                         // 積算見積のほうも処理し、積算予算にもどす
                         m_ApprovalCode = nEstimate;
                         ApprovalDataUpDate(statusCode, bInSideFlg, false);
-                        m_ApprovalCode = nBugDetail;
+                        m_ApprovalCode = nBudget;
                     }
                 }
 
@@ -3410,7 +3410,7 @@ namespace ProcessManagement.Forms.DataEntry
                 int nEstimate = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算見積書承認")).Key;
                 // 積算予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算予算書承認")).Key;
 
                 // フラグメント初期化
@@ -3423,11 +3423,11 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         return;
                     }
-                    m_ApprovalCode = nBugDetail;
-                    nFrag = nBugDetail;
+                    m_ApprovalCode = nBudget;
+                    nFrag = nBudget;
                 }
                 //　予算書関係
-                else if (Rec.ApprovalCode == nBugDetail)
+                else if (Rec.ApprovalCode == nBudget)
                 {
                     m_ApprovalCode = nEstimate;
                     nFrag = nEstimate;
@@ -3547,7 +3547,7 @@ namespace ProcessManagement.Forms.DataEntry
                 int nEstimate = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算見積書承認")).Key;
                 // 積算予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算予算書承認")).Key;
 
                 // 承認コードとの見合い
@@ -3561,9 +3561,9 @@ namespace ProcessManagement.Forms.DataEntry
                         return true;
                     }
 
-                    nConsApp = nBugDetail;
+                    nConsApp = nBudget;
                 }
-                else if (CurApprovalCode == nBugDetail)
+                else if (CurApprovalCode == nBudget)
                 {
 
                     nConsApp = nEstimate;
