@@ -1007,9 +1007,9 @@ namespace ProcessManagement.Forms.DataEntry
                 //データグリッド取得
                 ProcessManagement.Forms.CustomControls.DataGridViewEX dgv = this.m_dispGridControl[CurTabCnt];
                 //支払い種別ごとの集計
-                int TotalCache = 0;
-                int TotalJournal = 0;
-                int TotalOther = 0;
+                int TotalPersonalCredit = 0;
+                int TotalCash = 0;
+                int TotalCorporateCredit = 0;
                 //金額算出
                 foreach (DataGridViewRow row in dgv.Rows)
                 {
@@ -1018,21 +1018,21 @@ namespace ProcessManagement.Forms.DataEntry
                     switch (CommonMotions.cnvInt(row.Cells[8].Value))
                     {
                         case 0:
-                            TotalCache += CommonMotions.cnvInt(row.Cells[10].Value);
+                            TotalPersonalCredit += CommonMotions.cnvInt(row.Cells[10].Value);
                             break;
                         case 1:
-                            TotalJournal += CommonMotions.cnvInt(row.Cells[10].Value);
+                            TotalCash += CommonMotions.cnvInt(row.Cells[10].Value);
                             break;
                         case 2:
-                            TotalOther += CommonMotions.cnvInt(row.Cells[10].Value);
+                            TotalCorporateCredit += CommonMotions.cnvInt(row.Cells[10].Value);
                             break;
                     }
                 }
                 // Totals use the value in column 10 formatted with thousands separators, e.g.
                 // 1234567 becomes "1,234,567".
-                this.m_label_TabTotal[CurTabCnt, 0].Text = TotalCache.ToString("#,0");
-                this.m_label_TabTotal[CurTabCnt, 1].Text = TotalJournal.ToString("#,0");
-                this.m_label_TabTotal[CurTabCnt, 2].Text = TotalOther.ToString("#,0");
+                this.m_label_TabTotal[CurTabCnt, 0].Text = TotalPersonalCredit.ToString("#,0");
+                this.m_label_TabTotal[CurTabCnt, 1].Text = TotalCash.ToString("#,0");
+                this.m_label_TabTotal[CurTabCnt, 2].Text = TotalCorporateCredit.ToString("#,0");
             }
             catch (Exception exception)
             {
