@@ -2813,22 +2813,22 @@ namespace ProcessManagement.Forms.DataEntry
                     ConstPerson = CommonMotions.cnvString(currRec[(int)GetData.CONSTNAME]);         // 工事担当者名
 
                     // 構築年度 or　工事年度
-                    int iICConstCode = 0;
+                    int iYearOrPeriod = 0;
                     // The hidden period column shows the same year field that the period filter
                     // used.
                     if (CommonMotions.BasePeriodYear())
                     {
-                        iICConstCode = CommonMotions.cnvInt(currRec[(int)GetData.CONSTRUCTIONPERIOD]);      // 構築年度
+                        iYearOrPeriod = CommonMotions.cnvInt(currRec[(int)GetData.CONSTRUCTIONPERIOD]);      // 構築年度
                     }
                     else
                     {
-                        iICConstCode = CommonMotions.cnvInt(currRec[(int)GetData.CONSTRUCTIONYEAR]);        // 工事年度
+                        iYearOrPeriod = CommonMotions.cnvInt(currRec[(int)GetData.CONSTRUCTIONYEAR]);        // 工事年度
                     }
 
                     // 行追加
                     int iAddRow = dgv.Rows.Add(new object[]{
                         iCurrentLine++, SalesDep, SalesPerson, ConstDep, ConstPerson, ConstName, StatusName,
-                        StateString, iICConstCode, CommonMotions.cnvStringCodeFromInt(iConstCode, "-", 8) , iJoinFlg
+                        StateString, iYearOrPeriod, CommonMotions.cnvStringCodeFromInt(iConstCode, "-", 8) , iJoinFlg
                     });
 
                     // 各セルに色付けをします
