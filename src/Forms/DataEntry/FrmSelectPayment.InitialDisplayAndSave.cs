@@ -376,10 +376,10 @@ namespace ProcessManagement.Forms.DataEntry
                 deposit.OrderersName = m_depositOrderers[SourceIndex].OrderersName;
 
                 //入金データ
-                Deposit vw_Poposit1 = new Deposit();
+                Deposit vw_Deposit = new Deposit();
                 // Each copied row gets empty Deposit, Request and DepositDetail entries. Code that
                 // reads element 0 of these lists can then rely on that element existing.
-                deposit.Deposits.Add(vw_Poposit1);
+                deposit.Deposits.Add(vw_Deposit);
 
                 //請求データ
                 Request vw_Request = new Request();
