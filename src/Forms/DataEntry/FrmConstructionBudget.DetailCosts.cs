@@ -453,10 +453,10 @@ namespace ProcessManagement.Forms.DataEntry
                         DateTime    EdDate = ParentDate[1];
 
                         // Both month counts are truncated to whole months before being compared.
-                        int diffTrailer = CommonMotions.cnvTruncate( DateTimeUtil.GetElapsedMonths( StDate, EdDate ) );
+                        int diffParent = CommonMotions.cnvTruncate( DateTimeUtil.GetElapsedMonths( StDate, EdDate ) );
                         int diffConstruction = CommonMotions.cnvTruncate( DateTimeUtil.GetElapsedMonths( m_ConstructionBaseInfo.ConstructionPeriodStart, m_ConstructionBaseInfo.ConstructionPeriodEnd ) );        //指示工期
 
-                        if( diffTrailer == diffConstruction )
+                        if( diffParent == diffConstruction )
                         {
                             CostsValue = 0.0;
                             strCreateContent = string.Empty;
@@ -465,7 +465,7 @@ namespace ProcessManagement.Forms.DataEntry
                         {
                             // Example: 8 months here against 6 for the siblings charges 2 months.
                             // A shorter period gives a negative cost.
-                            JobHour = diffConstruction - diffTrailer;
+                            JobHour = diffConstruction - diffParent;
                             CostsValue = CommonDefine.InstructorMonthryCost * JobHour;
 
                             AmountConfigRate = CostsValue / SalesAmount * 100;
