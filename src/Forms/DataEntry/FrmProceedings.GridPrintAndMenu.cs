@@ -29,7 +29,7 @@ namespace ProcessManagement.Forms.DataEntry
         /// </summary>
         private void SetcmbDepartment()
         {
-            IOMDepartment Dp2Exe = new IOMDepartment();
+            IOMDepartment DepDB = new IOMDepartment();
             bool bSaveInit = m_bInitFlg;
             // While m_bInitFlg is true, the combo is rebuilt in init mode. The old value is
             // restored in finally, so a nested call leaves the outer caller's state as it was.
@@ -43,7 +43,7 @@ namespace ProcessManagement.Forms.DataEntry
                 System.Text.StringBuilder sbSQL = new StringBuilder();
                 CommonMotions.CreateDepCombBoxSQL(ref sbSQL, nowYearOrPeriod, false, false, true);
                 System.Collections.ArrayList alResult = new ArrayList();
-                if (!Dp2Exe.ExecuteReader(sbSQL.ToString(), ref alResult, true))
+                if (!DepDB.ExecuteReader(sbSQL.ToString(), ref alResult, true))
                     return;
 
                 List<KeyValuePair<int, string>> dpList = new List<KeyValuePair<int, string>>();
@@ -77,8 +77,8 @@ namespace ProcessManagement.Forms.DataEntry
             }
             finally
             { 
-               Dp2Exe.close();
-               Dp2Exe = null;
+               DepDB.close();
+               DepDB = null;
                m_bInitFlg = bSaveInit;
             }
         }
