@@ -99,9 +99,9 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // TargetMonth is a yyyyMM number, so 202403 gives year 2024 and month 3. A month
                 // outside 1..12 makes DaysInMonth throw, and the exception is only logged here.
-                int nStrMonth = CommonMotions.cnvTruncate(m_TargetMonth / 100);
-                int nWork = m_TargetMonth - (nStrMonth * 100);
-                int nEndDay = System.DateTime.DaysInMonth(nStrMonth, nWork);
+                int nYear = CommonMotions.cnvTruncate(m_TargetMonth / 100);
+                int nMonth = m_TargetMonth - (nYear * 100);
+                int nEndDay = System.DateTime.DaysInMonth(nYear, nMonth);
                 // The tax rate is looked up for the last day of the month, e.g. 202402 in a leap
                 // year gives 20240229.
                 int nTarget = m_TargetMonth * 100 + nEndDay; //対象締日
@@ -230,12 +230,12 @@ namespace ProcessManagement.Forms.DataEntry
                     // it apart from a successful export.
                     return false;
                 }
-                int nStrMonth = CommonMotions.cnvTruncate(m_TargetMonth / 100);
-                int nWork = m_TargetMonth - (nStrMonth * 100);
+                int nYear = CommonMotions.cnvTruncate(m_TargetMonth / 100);
+                int nMonth = m_TargetMonth - (nYear * 100);
                 // The transaction date is the last day of the target month, matching the cutoff
                 // date used for the tax rate in CreateSQL.
-                int nEndDay = DateTimeUtil.DaysInMonth(new DateTime(nStrMonth, nWork, 1));
-                DateTime wkYMD = new DateTime(nStrMonth, nWork, nEndDay);
+                int nEndDay = DateTimeUtil.DaysInMonth(new DateTime(nYear, nMonth, 1));
+                DateTime wkYMD = new DateTime(nYear, nMonth, nEndDay);
 
                 StreamWriter sr = null;
                 //CSV出力ファイルを
