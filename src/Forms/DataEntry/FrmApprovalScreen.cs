@@ -3841,10 +3841,9 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewRow[] DsRow = ResultRow.ToArray();
 
                 //　承認状態が承認済みか確認する
-                int nAppList = (int)DspGridCol.ApprovalStatus;
                 // This reads the displayed status text of the user's first row, the same way
                 // ChkApprovalOrder does.
-                string strMsg = CommonMotions.cnvString(DsRow[0].Cells[nAppList].Value);
+                string strMsg = CommonMotions.cnvString(DsRow[0].Cells[(int)DspGridCol.ApprovalStatus].Value);
 
                 int nAppStatus = ApprovalPersonStat.StatusSyounin;
                 string strReqiest = CommonDefine.ApprovalStatusString[nAppStatus];
