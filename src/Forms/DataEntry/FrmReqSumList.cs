@@ -46,10 +46,10 @@ namespace ProcessManagement.Forms.DataEntry
                 SetcmbPersons();
 
                 // 初期表示設定
-                int costomcode = 0;
+                int depcode = 0;
 				int personcode = 0;
-				SetLoginParametar(ref costomcode, ref personcode);
-				InitDepPersonCode(costomcode, personcode);
+				SetLoginParametar(ref depcode, ref personcode);
+				InitDepPersonCode(depcode, personcode);
 
 				// ユーザー権限
 				ClsSecurityPermission.SetUserType(m_UserInfo);
