@@ -963,12 +963,12 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // 工事予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("工事予算書承認")).Key;
 
                 // The First lookup above throws if 工事予算書承認 is missing from AppovalList, and the
                 // catch turns that into false.
-                if (m_ApprovalCode != nBugDetail)
+                if (m_ApprovalCode != nBudget)
                 {
                     return true;
                 }
@@ -2044,10 +2044,10 @@ namespace ProcessManagement.Forms.DataEntry
             try
             {
                 // 工事予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("工事予算書承認")).Key;
 
-                if (m_ApprovalCode != nBugDetail)
+                if (m_ApprovalCode != nBudget)
                 {
                     return true;
                 }
@@ -2237,7 +2237,7 @@ namespace ProcessManagement.Forms.DataEntry
                     int nEstimate = ClsExcute.AppovalList.First(
                         x => x.Value.Equals("積算見積書承認")).Key;
                     // 積算予算書承認
-                    int nBugDetail = ClsExcute.AppovalList.First(
+                    int nBudget = ClsExcute.AppovalList.First(
                         x => x.Value.Equals("積算予算書承認")).Key;
 
                     // Estimate and budget requests (labels 積算見積書承認 and 積算予算書承認 in AppovalList)
@@ -2254,7 +2254,7 @@ namespace ProcessManagement.Forms.DataEntry
                         {
                             // m_ApprovalCode is swapped only for the nested call. The nested call
                             // catches its own exceptions, so the restore on the next line always runs.
-                            m_ApprovalCode = nBugDetail;
+                            m_ApprovalCode = nBudget;
                             // 積算予算のほうも処理し、積算見積にもどす
                             ApprovalDataUpDate(statusCode, bInSideFlg, false);
                             // The code is restored before the final-step check below, which must see
@@ -2262,13 +2262,13 @@ namespace ProcessManagement.Forms.DataEntry
                             m_ApprovalCode = nEstimate;
                         }
                     }
-                    else if (nBugDetail
+                    else if (nBudget
                         == m_ApprovalCode)
                     {
                         // 積算見積のほうも処理し、積算予算にもどす
                         m_ApprovalCode = nEstimate;
                         ApprovalDataUpDate(statusCode, bInSideFlg, false);
-                        m_ApprovalCode = nBugDetail;
+                        m_ApprovalCode = nBudget;
                     }
                 }
 
@@ -3265,7 +3265,7 @@ namespace ProcessManagement.Forms.DataEntry
             IOProcessApproval IOLocalDB = new IOProcessApproval();
             try
             {
-                bool chipFlag = false;
+                bool bApprover = false;
                 // 自分の承認権限があるかを探す
                 foreach (DataGridViewRow GridRecord in dgvEntryData.Rows)
                 {
@@ -3275,13 +3275,13 @@ namespace ProcessManagement.Forms.DataEntry
                         && CommonMotions.cnvInt(GridRecord.Cells[(int)DspGridCol.ApprovalPersonCode].Value)
                         == CommonMotions.LoginUserData.PersonCode)
                     {
-                        chipFlag = true;
+                        bApprover = true;
                         break;
                     }
                 }
 
                 // 承認権限がなければおしまい
-                if (!chipFlag)
+                if (!bApprover)
                 {
                     return true;
                 }
@@ -3410,7 +3410,7 @@ namespace ProcessManagement.Forms.DataEntry
                 int nEstimate = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算見積書承認")).Key;
                 // 積算予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算予算書承認")).Key;
 
                 // フラグメント初期化
@@ -3423,11 +3423,11 @@ namespace ProcessManagement.Forms.DataEntry
                     {
                         return;
                     }
-                    m_ApprovalCode = nBugDetail;
-                    nFrag = nBugDetail;
+                    m_ApprovalCode = nBudget;
+                    nFrag = nBudget;
                 }
                 //　予算書関係
-                else if (Rec.ApprovalCode == nBugDetail)
+                else if (Rec.ApprovalCode == nBudget)
                 {
                     m_ApprovalCode = nEstimate;
                     nFrag = nEstimate;
@@ -3547,7 +3547,7 @@ namespace ProcessManagement.Forms.DataEntry
                 int nEstimate = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算見積書承認")).Key;
                 // 積算予算書承認
-                int nBugDetail = ClsExcute.AppovalList.First(
+                int nBudget = ClsExcute.AppovalList.First(
                     x => x.Value.Equals("積算予算書承認")).Key;
 
                 // 承認コードとの見合い
@@ -3561,9 +3561,9 @@ namespace ProcessManagement.Forms.DataEntry
                         return true;
                     }
 
-                    nConsApp = nBugDetail;
+                    nConsApp = nBudget;
                 }
-                else if (CurApprovalCode == nBugDetail)
+                else if (CurApprovalCode == nBudget)
                 {
 
                     nConsApp = nEstimate;
@@ -3841,10 +3841,9 @@ namespace ProcessManagement.Forms.DataEntry
                 DataGridViewRow[] DsRow = ResultRow.ToArray();
 
                 //　承認状態が承認済みか確認する
-                int nAppList = (int)DspGridCol.ApprovalStatus;
                 // This reads the displayed status text of the user's first row, the same way
                 // ChkApprovalOrder does.
-                string strMsg = CommonMotions.cnvString(DsRow[0].Cells[nAppList].Value);
+                string strMsg = CommonMotions.cnvString(DsRow[0].Cells[(int)DspGridCol.ApprovalStatus].Value);
 
                 int nAppStatus = ApprovalPersonStat.StatusSyounin;
                 string strReqiest = CommonDefine.ApprovalStatusString[nAppStatus];

@@ -39,17 +39,17 @@ namespace ProcessManagement.Forms.DataEntry
 			{
 				// Set for the whole load so cell events fired by filling the grid do not flag
 				// unsaved changes; finally always clears it.
-				m_Abandonments = true;
+				m_Updating = true;
 				LoadTargetMonth();
 				InitCombBox();
                 SetcmbDepartment();
                 SetcmbPersons();
 
                 // 初期表示設定
-                int costomcode = 0;
+                int depcode = 0;
 				int personcode = 0;
-				SetLoginParametar(ref costomcode, ref personcode);
-				InitDepPersonCode(costomcode, personcode);
+				SetLoginParametar(ref depcode, ref personcode);
+				InitDepPersonCode(depcode, personcode);
 
 				// ユーザー権限
 				ClsSecurityPermission.SetUserType(m_UserInfo);
@@ -104,7 +104,7 @@ namespace ProcessManagement.Forms.DataEntry
 			}
 			finally
 			{
-				m_Abandonments = false;
+				m_Updating = false;
 			}
         }
 		///--------------------------------------------------------
@@ -178,13 +178,13 @@ namespace ProcessManagement.Forms.DataEntry
 				dlg.Update();
 
 				// 画面更新処理中
-				m_Abandonments = true;
+				m_Updating = true;
 
 				// 画面データ表示
 				DispGridData(false);
 
 				// 画面更新処理中解除
-				m_Abandonments = false;
+				m_Updating = false;
 
 				// 現場毎に行番号を振る
 				InitLineCountNumbering();
@@ -1029,7 +1029,7 @@ namespace ProcessManagement.Forms.DataEntry
 				setTotalGoukei();
 
 				// Changes made during a load are not counted as unsaved edits.
-				if (!m_Abandonments){
+				if (!m_Updating){
 					m_bChengeAns = true;
 				}
 			}

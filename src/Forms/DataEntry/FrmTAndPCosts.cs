@@ -605,19 +605,19 @@ namespace ProcessManagement.Forms.DataEntry
                 }
                 //行の日
                 int LineDay = CommonMotions.cnvInt(row.Cells[1].Value);
-                int LineSweep = 0;
+                int SameDayRows = 0;
                 //上の行の日が一致
                 if ((index != 0) && (LineDay == CommonMotions.cnvInt(dgv.Rows[index - 1].Cells[1].Value)))
                 {
-                    LineSweep += 1;
+                    SameDayRows += 1;
                 }
                 //下の行の日が一致
                 if ((index < (dgv.RowCount - 1)) && (LineDay == CommonMotions.cnvInt(dgv.Rows[index + 1].Cells[1].Value)))
                 {
-                    LineSweep += 1;
+                    SameDayRows += 1;
                 }
                 //同一日の前後行がない場合(データ不問で削除)
-                if (LineSweep == 0)
+                if (SameDayRows == 0)
                 {
                     // If this is the day's only row, the row is kept and cleared instead of
                     // removed, so every day keeps at least one row. Columns 0 and 1 keep the label
@@ -1007,9 +1007,9 @@ namespace ProcessManagement.Forms.DataEntry
                 //データグリッド取得
                 ProcessManagement.Forms.CustomControls.DataGridViewEX dgv = this.m_dispGridControl[CurTabCnt];
                 //支払い種別ごとの集計
-                int TotalCache = 0;
-                int TotalJournal = 0;
-                int TotalOther = 0;
+                int TotalPersonalCredit = 0;
+                int TotalCash = 0;
+                int TotalCorporateCredit = 0;
                 //金額算出
                 foreach (DataGridViewRow row in dgv.Rows)
                 {
@@ -1018,21 +1018,21 @@ namespace ProcessManagement.Forms.DataEntry
                     switch (CommonMotions.cnvInt(row.Cells[8].Value))
                     {
                         case 0:
-                            TotalCache += CommonMotions.cnvInt(row.Cells[10].Value);
+                            TotalPersonalCredit += CommonMotions.cnvInt(row.Cells[10].Value);
                             break;
                         case 1:
-                            TotalJournal += CommonMotions.cnvInt(row.Cells[10].Value);
+                            TotalCash += CommonMotions.cnvInt(row.Cells[10].Value);
                             break;
                         case 2:
-                            TotalOther += CommonMotions.cnvInt(row.Cells[10].Value);
+                            TotalCorporateCredit += CommonMotions.cnvInt(row.Cells[10].Value);
                             break;
                     }
                 }
                 // Totals use the value in column 10 formatted with thousands separators, e.g.
                 // 1234567 becomes "1,234,567".
-                this.m_label_TabTotal[CurTabCnt, 0].Text = TotalCache.ToString("#,0");
-                this.m_label_TabTotal[CurTabCnt, 1].Text = TotalJournal.ToString("#,0");
-                this.m_label_TabTotal[CurTabCnt, 2].Text = TotalOther.ToString("#,0");
+                this.m_label_TabTotal[CurTabCnt, 0].Text = TotalPersonalCredit.ToString("#,0");
+                this.m_label_TabTotal[CurTabCnt, 1].Text = TotalCash.ToString("#,0");
+                this.m_label_TabTotal[CurTabCnt, 2].Text = TotalCorporateCredit.ToString("#,0");
             }
             catch (Exception exception)
             {
