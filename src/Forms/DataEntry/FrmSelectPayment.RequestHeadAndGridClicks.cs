@@ -289,11 +289,11 @@ namespace ProcessManagement.Forms.DataEntry
                             }
                         }
 
-                        int RequestNo = CommonMotions.cnvInt(oCells[2].Value);          //請求番号
-                        int TargetDate = CommonMotions.cnvInt(oCells[3].Value);         //対象年月
-                        int OrderNo  = CommonMotions.cnvInt(oCells[1].Value);             //工事コード
+                        int OrderesDivision = CommonMotions.cnvInt(oCells[2].Value);    //発注者区分
+                        int OrderesCode = CommonMotions.cnvInt(oCells[3].Value);        //発注者コード
+                        int TargetMonth  = CommonMotions.cnvInt(oCells[1].Value);         //対象年月
 
-                        this.EntryDeposit(RequestNo, TargetDate, OrderNo, (int)r);
+                        this.EntryDeposit(OrderesDivision, OrderesCode, TargetMonth, r);
 
                         break;
                     // Columns 28 and 29 pick a payment for the current row.
