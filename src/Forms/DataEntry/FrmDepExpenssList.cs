@@ -2592,7 +2592,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // The excluded project status is looked up by its display text. If that text is
                 // not in ProjectsStatus, First throws, and the partial SQL is logged below.
-                int Appointment = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
+                int NonOrderCode = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
 
                 int Dep = CommonMotions.cnvInt(cmbDepartment.SelectedValue);
 
@@ -2693,7 +2693,7 @@ namespace ProcessManagement.Forms.DataEntry
                     strSQL.AppendFormat(@" AND B.ConstructionYear = {0}", numUDConstPro.Value);
                 }
 
-                strSQL.AppendFormat(@" AND B.CONSTRUCTIONSTATUSFLG != {0}", Appointment);
+                strSQL.AppendFormat(@" AND B.CONSTRUCTIONSTATUSFLG != {0}", NonOrderCode);
                 strSQL.AppendFormat(@" AND B.TyingFlg != {0}", (int)CommonDefine.TyingFlg.OrderScheduled);
 
                 strSQL.Append(@" LEFT JOIN constructionbaseinfodetail AS E");

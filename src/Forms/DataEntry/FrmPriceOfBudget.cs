@@ -1100,7 +1100,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 // CPUに負担がかかるSQLのため工期を絞り込む
                 Int32 Preiod = (int)numUDConstPro.Value;
-                Int32 NotifyValue = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
+                Int32 NonOrderCode = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
 
                 StringBuilder sbStr = new StringBuilder();
                 sbStr.Append("Select");
@@ -1127,7 +1127,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     sbStr.AppendFormat("  AND B.ConstructionYear = {0}", Preiod);
                 }
-                sbStr.AppendFormat("  AND B.CONSTRUCTIONSTATUSFLG != {0}", NotifyValue);
+                sbStr.AppendFormat("  AND B.CONSTRUCTIONSTATUSFLG != {0}", NonOrderCode);
                 sbStr.Append("     GROUP BY A.COMPLATEFLG) As OrderValue");
 
 
@@ -1154,7 +1154,7 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     sbStr.AppendFormat("     B.ConstructionYear = {0}", Preiod);
                 }
-                sbStr.AppendFormat(" AND B.CONSTRUCTIONSTATUSFLG != {0}", NotifyValue);
+                sbStr.AppendFormat(" AND B.CONSTRUCTIONSTATUSFLG != {0}", NonOrderCode);
                 sbStr.Append("     GROUP BY A.COMPLATEFLG, D.NameCode) As ExpValue");
                 sbStr.Append(" Where ExpValue.COMPLATEFLG = OrderValue.COMPLATEFLG");
                 sbStr.Append(" ORDER BY COMPLATEFLG, ExpCode");

@@ -865,7 +865,7 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 const int nCompletionCode = 2;
 
-                int nEndConstruction = Enumerable.First(ProcessManagement.Common.CommonDefine.ProjectsStatus, x => x.Value.Equals("非 受 注")).Key;
+                int nNonOrder = Enumerable.First(ProcessManagement.Common.CommonDefine.ProjectsStatus, x => x.Value.Equals("非 受 注")).Key;
                 int nApproval = Enumerable.First(ProcessManagement.Common.ClsExcute.AppovalList, x => x.Value.Equals("請求承認")).Key;
 
                 // 担当者情報を取得する為のセキュリティ対応SQLを作る
@@ -1013,7 +1013,7 @@ namespace ProcessManagement.Forms.DataEntry
                 }
 
                 // 非受注物件 以外
-                strSQL.AppendFormat(" AND (B.ConstructionStatusFlg != {0}))", nEndConstruction);
+                strSQL.AppendFormat(" AND (B.ConstructionStatusFlg != {0}))", nNonOrder);
 
                 // 請求済データ
                 strSQL.AppendFormat(" AND H.REQUESTMONTH IS NOT NULL", new object[] {});

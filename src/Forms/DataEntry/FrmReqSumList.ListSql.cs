@@ -323,7 +323,7 @@ namespace ProcessManagement.Forms.DataEntry
 
                 // First throws if no status carries this text. The catch below then logs the
                 // error, and strSQL keeps only what was appended so far.
-                int intCompCode = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
+                int NonOrderCode = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注")).Key;
 
                 #region FROM句
                 strSQL.Append(" From BillingDataDetail as Bdd");
@@ -336,7 +336,7 @@ namespace ProcessManagement.Forms.DataEntry
                 strSQL.Append("        On Bdd.ConstructionCode = Cbi.ConstructionCode ");
                 // The status filter sits in the ON clause, not in WHERE. A project with the
                 // excluded status still yields its billing row, but all Cbi columns are null.
-                strSQL.AppendFormat("  And Cbi.ConstructionStatusFlg != {0}", intCompCode);
+                strSQL.AppendFormat("  And Cbi.ConstructionStatusFlg != {0}", NonOrderCode);
                 strSQL.Append("      Left Join PersonInChargeMaster as Picm "); //担当者マスタ
                 // The same fallback as the ApprovalPersonCode column, so the name and department
                 // shown belong to that person.
