@@ -3323,8 +3323,6 @@ namespace ProcessManagement.Common
             try
             {
                 StringBuilder sb = new StringBuilder();
-                KeyValuePair<int, string> TargetCorder = CommonDefine.ProjectsStatus.First(x => x.Value.Equals("非 受 注"));
-                int nTargetCorder = TargetCorder.Key;
 
                 bool FirstFlg = true;
 
