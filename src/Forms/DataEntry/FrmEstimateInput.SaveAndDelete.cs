@@ -745,18 +745,18 @@ namespace ProcessManagement.Forms.DataEntry
                         // A -1 from TabToRowCount for either value means the page is not linked to
                         // a row, and the count is stored as 0. Otherwise the zero-based value is
                         // turned into a count, for example 4 becomes 5.
-                        TabToRowCount(tabCnt, ref iRow, ref iTabCnt);
+                        TabToRowCount(tabCnt, ref iTabCnt, ref iRow);
 
-                        if (iRow == -1 || iTabCnt == -1)
+                        if (iTabCnt == -1 || iRow == -1)
                         {
-                            iTabCnt = 0;
+                            iRow = 0;
                         }
                         else
                         {
-                            iTabCnt++;
+                            iRow++;
                         }
                     }
-                    etdbd.DetailLineCount = iTabCnt;
+                    etdbd.DetailLineCount = iRow;
 
                     etdbdl.Add(etdbd);
                 }

@@ -472,10 +472,10 @@ namespace ProcessManagement.Forms.DataEntry
                     int MyLineCnt = -1;
                     int MyTabCnt = -1;
                     // Tabから行数と親TAB番号を返す
-                    TabToRowCount(TabIndex, ref MyLineCnt, ref MyTabCnt);
-                    if (MyLineCnt != -1 && MyTabCnt != -1)
+                    TabToRowCount(TabIndex, ref MyTabCnt, ref MyLineCnt);
+                    if (MyTabCnt != -1 && MyLineCnt != -1)
                     {
-                        OldItemName = m_EntryPage[MyLineCnt].EntryLabel[2].Text;
+                        OldItemName = m_EntryPage[MyTabCnt].EntryLabel[2].Text;
                         // This keeps the first character of the parent label and adds "－", the
                         // sequence number and "：". For example, a parent "A:..." with ItemCnt 2
                         // gives "A－2：name".
@@ -1066,19 +1066,19 @@ namespace ProcessManagement.Forms.DataEntry
                         }
                         else
                         {
-                            int MyLineCnt = 0;
+                            int MyTabCnt = 0;
                             // 品名コードを持つ対象行数を取り出す
-                            RowToTabCount(tabCnt, i, ref MyLineCnt);
-                            // This relies on RowToTabCount leaving MyLineCnt at or above zero only
+                            RowToTabCount(tabCnt, i, ref MyTabCnt);
+                            // This relies on RowToTabCount leaving MyTabCnt at or above zero only
                             // when a child tab is linked to the row. The value starts at 0, so it
                             // must be set to a negative number when no tab is found.
-                            if (MyLineCnt >= 0)
+                            if (MyTabCnt >= 0)
                             {
                                 // 項目ページ計算して、行小計の値を置き換える。
-                                CalculateItemPageTotal(MyLineCnt);
+                                CalculateItemPageTotal(MyTabCnt);
                                 // This copies the child page's formatted label text. It is summed
                                 // back through cnvInt on the next line.
-                                ent.Rows[i].Cells[(int)GridComponentColumn.LineTotal].Value = m_EntryPage[MyLineCnt].EntryLabel[1].Text.ToString();
+                                ent.Rows[i].Cells[(int)GridComponentColumn.LineTotal].Value = m_EntryPage[MyTabCnt].EntryLabel[1].Text.ToString();
                             }
                             else
                             {
