@@ -348,14 +348,23 @@ namespace ProcessManagement.Forms.DataEntry
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
+		/// <summary>
+		/// Asks before a period or department switch drops unsaved changes; true when the
+		/// switch may go on.
+		/// </summary>
+		private bool ConfirmSwitch()
+		{
+			return m_bChengeAns == false
+				|| MessageBox.Show("データに変更があります、登録せずに切り替えてよろしいでしょうか？", "切替確認",
+						MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.No;
+		}
+
 		private void numUDConstPro_ValueChanged(object sender, EventArgs e)
 		{
 			// イベントを動作させない
 			SetControlEvent(false);
 
-			if (m_bChengeAns == true
-				&& MessageBox.Show("データに変更があります、登録せずに切り替えてよろしいでしょうか？", "切替確認",
-						MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+			if (!ConfirmSwitch())
 			{
 				numUDConstPro.Value = m_DispConstrYear;
 				SetControlEvent(true);
@@ -390,9 +399,7 @@ namespace ProcessManagement.Forms.DataEntry
 				// 工事期ナビゲートイベントを動作させない
 				SetControlEvent(false);
 
-				if (m_bChengeAns == true
-					&& MessageBox.Show("データに変更があります、登録せずに切り替えてよろしいでしょうか？", "切替確認",
-							MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+				if (!ConfirmSwitch())
 				{
 					cmbDepartment.SelectedValue = m_DispDepartmentCode;
 					return;
