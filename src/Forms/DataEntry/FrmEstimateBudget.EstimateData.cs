@@ -321,10 +321,10 @@ namespace ProcessManagement.Forms.DataEntry
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append("SELECT A.LARGECODE, A.MIDDLECODE, B.LARGENAME, C.MIDDLENAME, C.COMMENTTEXT, C.DISPLAYORDER, IFNULL(D.TOTAL, 0)");
                 strSql.Append(" FROM COMMONCOSTLINKMS A");
-                // The subquery is grouped by component and item but joined on item code only, so
-                // an item code used under several components gives one row per component total.
+                // The subquery is grouped by component and item and joined on both, so each fixed
+                // item takes only its total under the common temporary component (A.LARGECODE).
                 strSql.Append(" LEFT JOIN (SELECT E.COMPONENTCODE, E.ITEMCODE, SUM(E.LINETOTAL) TOTAL FROM ESTIMATEDATADETAIL E");
-                strSql.AppendFormat(" WHERE E.CONSTRUCTIONCODE = {0} GROUP BY E.COMPONENTCODE, E.ITEMCODE) D ON A.ITEMCODE = D.ITEMCODE", m_ConstructionCode);
+                strSql.AppendFormat(" WHERE E.CONSTRUCTIONCODE = {0} GROUP BY E.COMPONENTCODE, E.ITEMCODE) D ON A.LARGECODE = D.COMPONENTCODE AND A.ITEMCODE = D.ITEMCODE", m_ConstructionCode);
                 strSql.Append(", COMMONCOSTLARGE B");
                 strSql.Append(", COMMONCOSTMIDDLE C");
                 strSql.AppendFormat(" WHERE A.LARGECODE = {0}", m_CommonCosts.CommonTemporyPublic);

@@ -615,5 +615,27 @@ namespace ProcessManagement.Tests
             Assert.True(new IOAllFreeSQL().ExecuteReader("SELECT CompanyCode, EstimatePrice FROM estimatebudgetdetail WHERE ConstructionCode = " + code + " AND GroupCount = 1 ORDER BY CompanyCode", ref rows));
             Assert.Equal(new[] { "2005:15000", "2006:6000" }, rows.Cast<object[]>().Select(r => r[0] + ":" + r[1]).ToArray());
         }
+
+        [Fact]
+        public void EstimateBudgetListsAFixedCommonItemOnceWhenItsItemIsAlsoUsedUnderAnotherComponent()
+        {
+            const int code = 2024020121;
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 2005);
+            // public works: 運搬費 (item 4) is 50,000 under 共通仮設費 (3) and 100,000 under 建築工事 (2010)
+            EstimateUi.Sql("INSERT INTO componentlinkmaster (ComponentCode, ItemCode, DisplayOrder) VALUES (2010, 4, 3)",
+                        "INSERT INTO estimatedatadetail (ConstructionCode, PageCount, LineCount, DataType, ComponentCode, ItemCode, ItemName, UnitCount, UnitName, LineTotal, CompanyCode) VALUES ("
+                        + code + ", 3, 1, 2, 3, 4, '運搬費', 1, '式', 50000, 2005), (" + code + ", 1, 2, 2, 2010, 4, '運搬費', 1, '式', 100000, 2005)");
+            using (EstimateUi ui = new EstimateUi())
+            {
+                FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                frm.Show();
+                DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
+                string[] fixedItems = grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[1].Value) == "4" && Convert.ToString(r.Cells[6].Value).Trim() == "運搬費")
+                    .Select(r => Convert.ToString(r.Cells[8].Value)).ToArray();
+                Assert.Equal(new[] { "50,000" }, fixedItems);
+            }
+        }
     }
 }
