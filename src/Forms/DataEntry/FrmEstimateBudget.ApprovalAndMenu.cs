@@ -79,8 +79,8 @@ namespace ProcessManagement.Forms.DataEntry
                                 // be written into this one.
                                 Cost = -1;
                                 Cost = GetSaveDataToNegotiationPrice(DetailDataList, GroupNo, CompCode, ItemNo, PubCost, Num, ref Notes, ref Estimate);
-                                // Notes is written before the price test, so it changes even when
-                                // no price was found.
+                                // Notes is written before the price test, so it is cleared when
+                                // no saved record matched.
                                 row.Cells[(int)DataGridInfo.ColEstimate.Notes].Value = Notes;
                                 // -1 means no saved record matched, so the Cost cell keeps
                                 // whatever value it already had.
@@ -128,9 +128,6 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     if (GroupNo == RecordSet.GroupCount)
                     {
-                        // Notes is taken from each record of the group as it is visited, so it is
-                        // set even when no price matches.
-                        Notes = RecordSet.Notes;
                         switch (GroupNo)
                         {
                             case (int)CommonDefine.Grp.NoCost:        //直工
@@ -161,6 +158,8 @@ namespace ProcessManagement.Forms.DataEntry
                         }
                         if (bSearch)
                         {
+                            // Notes is taken from the matching record only.
+                            Notes = RecordSet.Notes;
                             break;
                         }
                     }

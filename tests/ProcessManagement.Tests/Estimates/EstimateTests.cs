@@ -637,5 +637,30 @@ namespace ProcessManagement.Tests
                 Assert.Equal(new[] { "50,000" }, fixedItems);
             }
         }
+
+        [Fact]
+        public void EstimateBudgetShowsSavedNotesOnlyOnTheSubcontractorRowTheyWereSavedFor()
+        {
+            const int code = 2024020122;
+            EstimateUi.SeedConstruction(code);
+            EstimateUi.SeedEstimate(code, 0);
+            // 足場 goes to 山田建設, whose budget row was saved with a note; 養生 to 内装サービス, not yet saved
+            EstimateUi.Sql("DELETE FROM subcontractormaster WHERE CompanyCode = 2006",
+                        "INSERT INTO subcontractormaster (CompanyCode, DisplayOrder, CompanyName, DeleteFlg) VALUES (2006, 2, '内装サービス', 0)",
+                        "UPDATE estimatedatadetail SET CompanyCode = 2004 + LineCount WHERE ConstructionCode = " + code + " AND PageCount = 2",
+                        "INSERT INTO estimatebudget (ConstructionCode, ConstructionTime, DataCreateDate) VALUES (" + code + ", 3, NOW())",
+                        "INSERT INTO estimatebudgetdetail (ConstructionCode, GroupCount, LineCount, ComponentCode, ItemCode, CompanyCode, FirstString, SecondString, EstimatePrice, NegotiationPrice, Notes)"
+                        + " VALUES (" + code + ", 1, 1, 2010, 0, 2005, '山田建設', '仮設工事', 15000, 14000, '先行手配')");
+            using (EstimateUi ui = new EstimateUi())
+            {
+                FrmEstimateBudget frm = new FrmEstimateBudget { ConstructionCode = code };
+                frm.Show();
+                DataGridView grid = EstimateUi.Find<DataGridView>(frm, "dgvAllDisplay");
+                Assert.True(EstimateUi.Pump(() => grid.Rows.Count > 2));
+                Func<string, DataGridViewRow> line = name => grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[6].Value).Trim() == name);
+                Assert.Equal("先行手配", line("山田建設").Cells[10].Value);
+                Assert.Equal("", line("内装サービス").Cells[10].Value);
+            }
+        }
     }
 }
