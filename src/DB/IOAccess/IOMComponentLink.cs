@@ -270,11 +270,12 @@ namespace ProcessManagement.DB.IOAccess
         /// 部品紐付マスターの項目を更新する。
         /// </summary>
         /// <param name="ComponentCode"></param>
+        /// <param name="ItemCode"></param>
         /// <param name="FeildNo"></param>
         /// <param name="value"></param>
         /// <param name="bConnect"></param>
         /// <returns></returns>
-        public bool UpdateFeild(int ComponentCode, int FeildNo, object value, bool bConnect = true)
+        public bool UpdateFeild(int ComponentCode, int ItemCode, int FeildNo, object value, bool bConnect = true)
         {
             StringBuilder wSb = new StringBuilder();
             try
@@ -294,7 +295,7 @@ namespace ProcessManagement.DB.IOAccess
                         break;
                 }
                 wSb.Append(", UpdateDate = NOW()");
-                wSb.Append(CreatePrimarykeyString(ComponentCode));
+                wSb.Append(CreatePrimarykeyString(ComponentCode, ItemCode));
                 if (ExecuteNonQuery(wSb.ToString(), bConnect) == false)
                 {
                     return false;

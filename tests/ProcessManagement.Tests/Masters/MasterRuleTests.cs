@@ -108,5 +108,15 @@ namespace ProcessManagement.Tests
             Assert.Equal(0, MasterUi.Count("FROM CostDataOfDepartment WHERE DepartmentCode = 1"));
             MasterUi.Close(f);
         }
+
+        [Fact]
+        public void ComponentLinkFieldUpdateChangesOnlyTheGivenItem()
+        {
+            TestDatabase.Execute("DELETE FROM ComponentLinkMaster WHERE ComponentCode = 9101");
+            TestDatabase.Execute("INSERT INTO ComponentLinkMaster (ComponentCode, ItemCode, DisplayOrder) VALUES (9101, 1, 1), (9101, 2, 2)");
+            Assert.True(new IOMComponentLink().UpdateFeild(9101, 2, (int)IOMComponentLink.NameColumn.DisplayOrder, 5));
+            Assert.Equal(1, MasterUi.Count("FROM ComponentLinkMaster WHERE ComponentCode = 9101 AND DisplayOrder = 5"));
+        }
+
     }
 }
