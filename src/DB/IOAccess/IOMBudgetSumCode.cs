@@ -398,12 +398,18 @@ namespace ProcessManagement.DB.IOAccess
         /// <summary>
         /// 指定項目更新
         /// </summary>
-        /// <param name="ConstructionCode"></param>
+        /// <param name="BlockCode"></param>
+        /// <param name="GroupCode"></param>
+        /// <param name="ComponentCode"></param>
+        /// <param name="ItemCode"></param>
         /// <param name="FeildNo"></param>
         /// <param name="value"></param>
         /// <param name="bConnect"></param>
         /// <returns></returns>
-        public bool UpdateFeild(int ConstructionCode,
+        public bool UpdateFeild(int BlockCode,
+                                int GroupCode,
+                                int ComponentCode,
+                                int ItemCode,
                                 int FeildNo,
                                 object value,
                                 bool bConnect = true)
@@ -444,7 +450,7 @@ namespace ProcessManagement.DB.IOAccess
                 }
 
                 strSQL.Append(", UpdateDate = NOW()");
-                strSQL.Append(this.CreatePrimarykeyString(ConstructionCode));
+                strSQL.Append(this.CreatePrimarykeyString(BlockCode, GroupCode, ComponentCode, ItemCode));
 
                 if (ExecuteNonQuery(strSQL.ToString(), bConnect) == false)
                 {

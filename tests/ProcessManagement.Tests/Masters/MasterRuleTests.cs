@@ -118,5 +118,14 @@ namespace ProcessManagement.Tests
             Assert.Equal(1, MasterUi.Count("FROM ComponentLinkMaster WHERE ComponentCode = 9101 AND DisplayOrder = 5"));
         }
 
+        [Fact]
+        public void BudgetSumCodeFieldUpdateChangesOnlyTheGivenRecord()
+        {
+            TestDatabase.Execute("DELETE FROM BudgetSumCode WHERE BlockCode = 9102");
+            TestDatabase.Execute("INSERT INTO BudgetSumCode (BlockCode, GroupCode, ComponentCode, ItemCode, ElementsName) VALUES (9102, 1, 1, 1, '元一'), (9102, 1, 1, 2, '元二')");
+            Assert.True(new IOMBudgetSumCode().UpdateFeild(9102, 1, 1, 2, (int)IOMBudgetSumCode.TableColumn.ElementsName, "新名"));
+            Assert.Equal(1, MasterUi.Count("FROM BudgetSumCode WHERE BlockCode = 9102 AND ElementsName = '新名'"));
+        }
+
     }
 }
