@@ -326,9 +326,9 @@ namespace ProcessManagement.DB.IOAccess {
         /// <returns></returns>
         public bool LogicalDeleteAction(int NameCode, bool bConnect = true)
         {
-            // NameCode is passed as the first argument of CreatePrimarykeyString, which builds the
-            // DepartmentCode condition from it, so the key matches on DepartmentCode.
-            string sqlPrimary = CreatePrimarykeyString(NameCode);
+            // The key matches on NameCode alone, so the name is flagged in every department and
+            // period.
+            string sqlPrimary = string.Format(" Where NameCode = {0}", NameCode);
             
             try
             {

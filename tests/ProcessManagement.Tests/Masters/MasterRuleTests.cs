@@ -127,5 +127,15 @@ namespace ProcessManagement.Tests
             Assert.Equal(1, MasterUi.Count("FROM BudgetSumCode WHERE BlockCode = 9102 AND ElementsName = '新名'"));
         }
 
+        [Fact]
+        public void DepartmentExpensesLogicalDeleteFlagsTheNameCode()
+        {
+            TestDatabase.Execute("DELETE FROM DepartmentExpensesMaster WHERE NameCode = 9103 OR DepartmentCode = 9103");
+            TestDatabase.Execute("INSERT INTO DepartmentExpensesMaster (DepartmentCode, ExpensesPeriod, NameCode, EntryDate, UpdateDate) VALUES (1, 1, 9103, NOW(), NOW()), (9103, 1, 1, NOW(), NOW())");
+            Assert.True(new IOMDepartmentExpenses().LogicalDeleteAction(9103));
+            Assert.Equal(1, MasterUi.Count("FROM DepartmentExpensesMaster WHERE NameCode = 9103 AND DeleteFlg = 1"));
+            Assert.Equal(0, MasterUi.Count("FROM DepartmentExpensesMaster WHERE DepartmentCode = 9103 AND DeleteFlg = 1"));
+        }
+
     }
 }
