@@ -266,7 +266,7 @@ namespace ProcessManagement.DB.IOAccess
         public bool LogicalDeleteAction(int NameCode, bool bConnect = true)
         {
             //主キー条件ごと削除
-            string strPrimaryKey = CreatePrimarykeyString(NameCode, 0);
+            string strPrimaryKey = string.Format(" Where NameCode = {0}", NameCode);
             // When the select itself fails, no update is tried, and the method still falls through
             // to return true.
             try

@@ -137,5 +137,15 @@ namespace ProcessManagement.Tests
             Assert.Equal(0, MasterUi.Count("FROM DepartmentExpensesMaster WHERE DepartmentCode = 9103 AND DeleteFlg = 1"));
         }
 
+        [Fact]
+        public void ExpensesLogicalDeleteFlagsTheNameCode()
+        {
+            TestDatabase.Execute("DELETE FROM ExpensesMaster WHERE NameCode = 9104 OR DivisionCode = 9104");
+            TestDatabase.Execute("INSERT INTO ExpensesMaster (DivisionCode, NameCode, EntryDate, UpdateDate) VALUES (1, 9104, NOW(), NOW()), (9104, 1, NOW(), NOW())");
+            Assert.True(new IOMExpenses().LogicalDeleteAction(9104));
+            Assert.Equal(1, MasterUi.Count("FROM ExpensesMaster WHERE NameCode = 9104 AND DeleteFlg = 1"));
+            Assert.Equal(0, MasterUi.Count("FROM ExpensesMaster WHERE DivisionCode = 9104 AND DeleteFlg = 1"));
+        }
+
     }
 }
