@@ -361,9 +361,9 @@ namespace ProcessManagement.DB.IOAccess
         /// <returns>true -> 成功、false -> 失敗</returns>
         public bool LogicalDeleteAction(int NameCode, bool bConnect = true)
         {
-            // The single argument is passed as the first parameter of CreatePrimarykeyString, so
-            // it is used in the TypeCode condition of the WHERE clause.
-            string SQLString = CreatePrimarykeyString(NameCode);
+            // The key matches on NameCode alone, so the name is flagged under every type and
+            // period.
+            string SQLString = string.Format(" Where NameCode = {0}", NameCode);
             try
             {
                 List<TypeExpensesMaster> expensesLise = new List<TypeExpensesMaster>();

@@ -147,5 +147,14 @@ namespace ProcessManagement.Tests
             Assert.Equal(0, MasterUi.Count("FROM ExpensesMaster WHERE DivisionCode = 9104 AND DeleteFlg = 1"));
         }
 
+        [Fact]
+        public void TypeExpensesLogicalDeleteFlagsTheNameCode()
+        {
+            TestDatabase.Execute("DELETE FROM TypeExpensesMaster WHERE NameCode = 9105 OR TypeCode = 9105");
+            TestDatabase.Execute("INSERT INTO TypeExpensesMaster (TypeCode, ExpensesPeriod, NameCode, EntryDate, UpdateDate) VALUES (1, 1, 9105, NOW(), NOW()), (9105, 1, 1, NOW(), NOW())");
+            Assert.True(new IOMTypeExpenses().LogicalDeleteAction(9105));
+            Assert.Equal(1, MasterUi.Count("FROM TypeExpensesMaster WHERE NameCode = 9105 AND DeleteFlg = 1"));
+            Assert.Equal(0, MasterUi.Count("FROM TypeExpensesMaster WHERE TypeCode = 9105 AND DeleteFlg = 1"));
+        }
     }
 }
