@@ -108,5 +108,53 @@ namespace ProcessManagement.Tests
             Assert.Equal(0, MasterUi.Count("FROM CostDataOfDepartment WHERE DepartmentCode = 1"));
             MasterUi.Close(f);
         }
+
+        [Fact]
+        public void ComponentLinkFieldUpdateChangesOnlyTheGivenItem()
+        {
+            TestDatabase.Execute("DELETE FROM ComponentLinkMaster WHERE ComponentCode = 9101");
+            TestDatabase.Execute("INSERT INTO ComponentLinkMaster (ComponentCode, ItemCode, DisplayOrder) VALUES (9101, 1, 1), (9101, 2, 2)");
+            Assert.True(new IOMComponentLink().UpdateFeild(9101, 2, (int)IOMComponentLink.NameColumn.DisplayOrder, 5));
+            Assert.Equal(1, MasterUi.Count("FROM ComponentLinkMaster WHERE ComponentCode = 9101 AND DisplayOrder = 5"));
+        }
+
+        [Fact]
+        public void BudgetSumCodeFieldUpdateChangesOnlyTheGivenRecord()
+        {
+            TestDatabase.Execute("DELETE FROM BudgetSumCode WHERE BlockCode = 9102");
+            TestDatabase.Execute("INSERT INTO BudgetSumCode (BlockCode, GroupCode, ComponentCode, ItemCode, ElementsName) VALUES (9102, 1, 1, 1, '元一'), (9102, 1, 1, 2, '元二')");
+            Assert.True(new IOMBudgetSumCode().UpdateFeild(9102, 1, 1, 2, (int)IOMBudgetSumCode.TableColumn.ElementsName, "新名"));
+            Assert.Equal(1, MasterUi.Count("FROM BudgetSumCode WHERE BlockCode = 9102 AND ElementsName = '新名'"));
+        }
+
+        [Fact]
+        public void DepartmentExpensesLogicalDeleteFlagsTheNameCode()
+        {
+            TestDatabase.Execute("DELETE FROM DepartmentExpensesMaster WHERE NameCode = 9103 OR DepartmentCode = 9103");
+            TestDatabase.Execute("INSERT INTO DepartmentExpensesMaster (DepartmentCode, ExpensesPeriod, NameCode, EntryDate, UpdateDate) VALUES (1, 1, 9103, NOW(), NOW()), (9103, 1, 1, NOW(), NOW())");
+            Assert.True(new IOMDepartmentExpenses().LogicalDeleteAction(9103));
+            Assert.Equal(1, MasterUi.Count("FROM DepartmentExpensesMaster WHERE NameCode = 9103 AND DeleteFlg = 1"));
+            Assert.Equal(0, MasterUi.Count("FROM DepartmentExpensesMaster WHERE DepartmentCode = 9103 AND DeleteFlg = 1"));
+        }
+
+        [Fact]
+        public void ExpensesLogicalDeleteFlagsTheNameCode()
+        {
+            TestDatabase.Execute("DELETE FROM ExpensesMaster WHERE NameCode = 9104 OR DivisionCode = 9104");
+            TestDatabase.Execute("INSERT INTO ExpensesMaster (DivisionCode, NameCode, EntryDate, UpdateDate) VALUES (1, 9104, NOW(), NOW()), (9104, 1, NOW(), NOW())");
+            Assert.True(new IOMExpenses().LogicalDeleteAction(9104));
+            Assert.Equal(1, MasterUi.Count("FROM ExpensesMaster WHERE NameCode = 9104 AND DeleteFlg = 1"));
+            Assert.Equal(0, MasterUi.Count("FROM ExpensesMaster WHERE DivisionCode = 9104 AND DeleteFlg = 1"));
+        }
+
+        [Fact]
+        public void TypeExpensesLogicalDeleteFlagsTheNameCode()
+        {
+            TestDatabase.Execute("DELETE FROM TypeExpensesMaster WHERE NameCode = 9105 OR TypeCode = 9105");
+            TestDatabase.Execute("INSERT INTO TypeExpensesMaster (TypeCode, ExpensesPeriod, NameCode, EntryDate, UpdateDate) VALUES (1, 1, 9105, NOW(), NOW()), (9105, 1, 1, NOW(), NOW())");
+            Assert.True(new IOMTypeExpenses().LogicalDeleteAction(9105));
+            Assert.Equal(1, MasterUi.Count("FROM TypeExpensesMaster WHERE NameCode = 9105 AND DeleteFlg = 1"));
+            Assert.Equal(0, MasterUi.Count("FROM TypeExpensesMaster WHERE TypeCode = 9105 AND DeleteFlg = 1"));
+        }
     }
 }
