@@ -881,20 +881,22 @@ namespace ProcessManagement.Forms.DataEntry
             {
                 string sqlcheck = "SELECT SUM(B.ORDERSDECISIONPRICE) + IFNULL(SUM(E.ORDERSDECISIONPRICE), 0)";
                 sqlcheck += " FROM CONSTRUCTIONLINK A";
-                sqlcheck += " LEFT JOIN CONSTRUCTIONLINK D";
-                sqlcheck += string.Format(" ON (D.CONSTRUCTIONCODE = A.FLUCTUATIONCODE AND D.LINKTYPE = {0})"
-                    , (int)CommonDefine.ConstLinkType.Integration);
-                sqlcheck += " LEFT JOIN CONSTRUCTIONBASEINFO E ON (E.CONSTRUCTIONCODE = D.FLUCTUATIONCODE)";
-                sqlcheck += " LEFT JOIN PROCESSAPPROVAL F ON (F.CONSTRUCTIONCODE = E.CONSTRUCTIONCODE";
+                sqlcheck += " LEFT JOIN (SELECT D.CONSTRUCTIONCODE, SUM(G.ORDERSDECISIONPRICE) AS ORDERSDECISIONPRICE";
+                sqlcheck += " FROM CONSTRUCTIONLINK D";
+                sqlcheck += " INNER JOIN CONSTRUCTIONBASEINFO G ON (G.CONSTRUCTIONCODE = D.FLUCTUATIONCODE)";
+                sqlcheck += " INNER JOIN PROCESSAPPROVAL F ON (F.CONSTRUCTIONCODE = G.CONSTRUCTIONCODE";
                 sqlcheck += string.Format(" AND F.APPROVALCODE = {0}", (int)CommonDefine.Approval.ConstBudgetMatching);
                 sqlcheck += string.Format(" AND F.ORDERNO = {0}", CommonDefine.s_Default_OrderNo);
                 sqlcheck += string.Format(" AND F.SEQNO = 1 AND F.APPROVALSTATUS = {0})", (int)CommonDefine.ReqApprovalStatus.ApprovalRelease);
+                sqlcheck += string.Format(" WHERE D.LINKTYPE = {0} GROUP BY D.CONSTRUCTIONCODE) E"
+                    , (int)CommonDefine.ConstLinkType.Integration);
+                sqlcheck += " ON (E.CONSTRUCTIONCODE = A.FLUCTUATIONCODE)";
                 sqlcheck += ", CONSTRUCTIONBASEINFO B, PROCESSAPPROVAL C";
                 sqlcheck += string.Format(" WHERE A.CONSTRUCTIONCODE = {0}", m_ConstructionCode);
                 // Sums the approved fixed order prices of the projects merged into this one, plus
-                // those of projects integrated with them. E and F are LEFT JOINs, so a merged
-                // project with no integration still appears in the result. The approval filter on
-                // F sits inside the join, so it does not drop the row.
+                // those of approved projects integrated with them. E holds one summed row per
+                // merged project and is a LEFT JOIN, so a merged project with no approved
+                // integration still appears in the result, once.
                 sqlcheck += string.Format(" AND A.LINKTYPE = {0}", (int)CommonDefine.ConstLinkType.Merge);
                 sqlcheck += " AND B.CONSTRUCTIONCODE = A.FLUCTUATIONCODE";
                 sqlcheck += " AND (C.CONSTRUCTIONCODE = B.CONSTRUCTIONCODE";
