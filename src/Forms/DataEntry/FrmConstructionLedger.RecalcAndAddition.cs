@@ -1103,9 +1103,7 @@ namespace ProcessManagement.Forms.DataEntry
                     oValue[9] = conBudgetDetailRec.CompanyType;
                     oValue[10] = conBudgetDetailRec.CompanyCode;
                     oValue[11] = conBudgetDetailRec.CompanyName;
-                    // For new rows both the estimate and execution columns take the execution
-                    // amount.
-                    oValue[12] = conBudgetDetailRec.ExecutionAmount.ToString("#,0");       // ExecutionAmount
+                    oValue[12] = conBudgetDetailRec.EstimatePrice.ToString("#,0");       // EstimatePrice
                     oValue[13] = conBudgetDetailRec.ExecutionAmount.ToString("#,0");    // ExecutionAmount
                     oValue[14] = conBudgetDetailRec.AmountConfigRate.ToString("0.00");  // AmountConfigRate
                     oValue[19] = "1";

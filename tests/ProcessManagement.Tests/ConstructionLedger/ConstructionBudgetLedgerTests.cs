@@ -757,5 +757,48 @@ namespace ProcessManagement.Tests
                 + " AND DATE_FORMAT(TargetMonth, '%Y/%m') = '" + month + "'");
             Assert.Equal(12000.0, Convert.ToDouble(posted[0]));
         }
+
+        [Fact]
+        public void JoinedPriceCountsEachConstructionOnceAndOnlyApprovedIntegrations()
+        {
+            Seed();
+            // 1000000100 is joined from the first construction, which has integrated the second (approved) and 1000000103 (not approved).
+            TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = 1000000103");
+            TestDatabase.Execute("INSERT INTO ConstructionBaseInfo (ConstructionCode, OrdersDecisionPrice) VALUES (1000000103, 2000000)");
+            TestDatabase.Execute("INSERT INTO ConstructionLink (ConstructionCode, FluctuationCode, LinkType) VALUES"
+                + " (1000000100, 1000000101, 1), (1000000101, 1000000102, 0), (1000000101, 1000000103, 0)");
+            TestDatabase.Execute("INSERT INTO ProcessApproval (ConstructionCode, ApprovalCode, OrderNo, SeqNo, ApprovalStatus) VALUES"
+                + " (1000000101, 3, 1, 1, 2), (1000000102, 3, 1, 1, 2)");
+            try
+            {
+                // 10,000,000 of the first and 5,000,000 of the second
+                using (FrmConstructionLedger frm = new FrmConstructionLedger { ConstructionCode = 1000000100 })
+                {
+                    Assert.Equal(15000000, (int)Call(frm, "GetJoinTotal"));
+                }
+            }
+            finally
+            {
+                TestDatabase.Execute("DELETE FROM ConstructionBaseInfo WHERE ConstructionCode = 1000000103");
+            }
+        }
+
+        [Fact]
+        public void VariationLabourOfANewCompanyAddsItsEstimateToTheLedger()
+        {
+            Seed();
+            SaveBudget(Constr1);
+            SaveBudget(Constr2);
+            // 外注 lines on both budgets
+            TestDatabase.Execute("INSERT INTO ConstructionBudgetDetail (ConstructionCode, GroupCount, LineCount, FirstString, ExecutionAmount, EntryDate, UpdateDate) VALUES"
+                + " (1000000101, 2, 5, '基礎工事', 500000, NOW(), NOW()), (1000000102, 2, 5, '屋根工事', 300000, NOW(), NOW())");
+            SaveLedger(Constr1);
+            // The second construction is a variation of the first; its 担当者給与 line is person 2's, estimated 300,000 and run at 250,000.
+            TestDatabase.Execute("UPDATE ConstructionBudgetDetail SET CompanyCode = 2, EstimatePrice = 300000, ExecutionAmount = 250000 WHERE ConstructionCode = 1000000102 AND GroupCount = 14");
+            TestDatabase.Execute("INSERT INTO ConstructionLink (ConstructionCode, FluctuationCode, LinkType) VALUES (1000000101, 1000000102, 0)");
+            Assert.True(ClsChangeLedgerData.AddingLedgerData(Constr2));
+            object[] line = Row("SELECT EstimatePrice, ExecutionAmount FROM ConstructionLedgerDetail WHERE ConstructionCode = 1000000101 AND GroupCount = 11 AND CompanyCode = 2");
+            Assert.Equal(new[] { 300000.0, 250000.0 }, line.Select(Convert.ToDouble));
+        }
     }
 }
