@@ -1805,6 +1805,16 @@ namespace ProcessManagement.Forms.DataEntry
                         return;
                     }
                 }
+                // An existing combined job keeps its own rows; only the links this run added to
+                // it are removed.
+                if (m_ProcessType == (int)ProcessAction.LinkAdd)
+                {
+                    for (int i = 0; i < DateCodeList.Count; i++)
+                    {
+                        LinkDB.DeleteAction(LinkDB.CreatePrimarykeyString(ConstructionCode, DateCodeList[i]), false);
+                    }
+                    return;
+                }
                 // The key string built by BaseDB is used for all six tables.
                 string PrimaryKey =
                     BaseDB.CreatePrimarykeyString(ConstructionCode);

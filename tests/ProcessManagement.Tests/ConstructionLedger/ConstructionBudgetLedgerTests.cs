@@ -757,5 +757,73 @@ namespace ProcessManagement.Tests
                 + " AND DATE_FORMAT(TargetMonth, '%Y/%m') = '" + month + "'");
             Assert.Equal(12000.0, Convert.ToDouble(posted[0]));
         }
+
+        /// <summary>工事結合 for department 1 / person 1 with the named construction checked.</summary>
+        internal static FrmConstructionJoin JoinChecking(string name)
+        {
+            FrmConstructionJoin frm = new FrmConstructionJoin();
+            frm.Show();
+            Pump(300);
+            Field<ComboBox>(frm, "cmbDepartment").SelectedValue = 1;
+            Field<ComboBox>(frm, "cmbConstructionPerson").SelectedValue = 1;
+            DataGridViewEX dgv = Field<DataGridViewEX>(frm, "dgvMaster");
+            DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[2].Value, name));
+            dgv.CurrentCell = row.Cells[5];
+            row.Cells[5].Value = true;
+            Call(frm, "dgvMaster_CellValueChanged", dgv, new DataGridViewCellEventArgs(5, row.Index));
+            return frm;
+        }
+
+        [Fact]
+        public void FailedAdditionToACombinedConstructionKeepsTheCombinedOne()
+        {
+            Seed();
+            SeedForJoin();
+            int productType = ProductDefine.ProductType;
+            ProductDefine.ProductType = 0;
+            int code = 0;
+            try
+            {
+                // The first construction alone is combined.
+                using (FrmConstructionJoin frm = JoinChecking("見本ビル新築工事"))
+                {
+                    using (Press<FrmJoinSelect>("btnOK"))
+                    {
+                        Call(frm, "NewOrdererCreate");
+                    }
+                    using (Answer(DialogResult.OK))
+                    {
+                        Assert.True((bool)Call(frm, "JoinData"));
+                    }
+                }
+                code = Convert.ToInt32(Row("SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000101")[0]);
+                // Person 1 has written today's report on the combined construction and on the second one, so adding the
+                // second one fails at the reports, after its link is written.
+                TestDatabase.Execute(string.Format("INSERT INTO DailyDataConstruction (PersonCode, DailyDataDate, ConstructionCode) VALUES (1, CURDATE(), {0}), (1, CURDATE(), 1000000102)", code));
+                using (FrmConstructionJoin frm = JoinChecking("見本倉庫改修工事"))
+                {
+                    using (Pick<FrmConstructionDiag>("dgvMaster", 2, "見本ビル新築工事"))
+                    {
+                        Call(frm, "btnSerchWork_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Equal(code, Field<int>(frm, "m_ConstructionCode"));
+                    using (Answer(DialogResult.OK))
+                    {
+                        Assert.False((bool)Call(frm, "JoinData"));
+                    }
+                }
+            }
+            finally
+            {
+                ProductDefine.ProductType = productType;
+                TestDatabase.Execute("DELETE FROM DailyDataConstruction WHERE ConstructionCode IN (1000000102, " + code + ")");
+            }
+            // The combined construction keeps its rows and its first link; only the second construction is let go.
+            Assert.NotNull(Row("SELECT * FROM ConstructionBaseInfo WHERE JoinFlg = 1 AND ConstructionCode = " + code));
+            Assert.NotNull(Row("SELECT * FROM ConstructionBaseInfoDetail WHERE DetailNo = 2 AND DetailString = '見本ビル新築工事' AND ConstructionCode = " + code));
+            Assert.NotNull(Row("SELECT * FROM ConstructionLedger WHERE ConstructionCode = " + code));
+            Assert.Equal("1000000101", Convert.ToString(Row("SELECT GROUP_CONCAT(FluctuationCode) FROM ConstructionLink WHERE ConstructionCode = " + code)[0]));
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT JoinFlg FROM ConstructionBaseInfo WHERE ConstructionCode = 1000000102")[0]));
+        }
     }
 }
