@@ -310,6 +310,7 @@ namespace ProcessManagement.Forms.SubForms
                     }
 
                 }
+                m_bChengeAns = true;
             }
             catch (Exception ex)
             {

@@ -327,5 +327,21 @@ namespace ProcessManagement.Tests
             Assert.Equal(new object[] { 9601 }, DailyReportUi.Query(string.Format("SELECT PersonCode FROM ActionScheduleData WHERE TargetYear = {0} AND TargetMonth = {1}", day.Year, day.Month)).Cast<object[]>().Select(r => (object)Convert.ToInt32(r[0])).ToArray());
             Assert.Equal(new object[] { 9904 }, DailyReportUi.Query("SELECT VehicleCode FROM VehicleScheduleData WHERE VehicleCode IN (9903, 9904)").Cast<object[]>().Select(r => (object)Convert.ToInt32(r[0])).ToArray());
         }
+
+        [Fact]
+        public void ClosingAfterBookingASlotAsksBeforeDiscardingIt()
+        {
+            DailyReportUi.Login();
+            DateTime day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 15);
+            DailyReportUi.Vehicle(9905, "確認車両");
+            FrmVehicleCalendar frm = Shown(new FrmVehicleCalendar { SelectVehicleCode = 9905, ToMounth = day.Month, DirectFlg = true });
+            int cell = DailyReportUi.Get<System.Collections.Generic.List<Label>>(frm, "m_lblDays").FindIndex(l => l.Text == "15");
+            DailyReportUi.Call(frm, "Reservation_DoubleClick", DailyReportUi.Get<Label[]>(frm, "m_ReservationPersonName1")[cell], EventArgs.Empty);
+            // Answering No to the question keeps the screen and the booking.
+            Assert.Contains(DailyReportUi.AnswerBoxes(() => DailyReportUi.Call(frm, "btnEnd_Click", null, EventArgs.Empty), DialogResult.No), t => t.Contains("登録せずに終了"));
+            Assert.True(frm.Visible);
+            DailyReportUi.AnswerBoxes(() => frm.Close(), DialogResult.Yes);
+            Assert.Empty(DailyReportUi.Query("SELECT * FROM VehicleScheduleData WHERE VehicleCode = 9905"));
+        }
     }
 }
