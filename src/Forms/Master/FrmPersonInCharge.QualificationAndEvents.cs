@@ -627,11 +627,18 @@ namespace ProcessManagement.Forms.Master
         }
         private void btnRefDepDel_Click(object sender, EventArgs e)
         {
-            DataGridViewEX dgv = dgvRefDepartment;
-            int rowIndex = dgv.CurrentRow.Index;
-            if (CommonMotions.cnvDate(dgv.Rows[rowIndex].Cells[1].Value).ToShortDateString().Length == 0) return;
+            try
+            {
+                DataGridViewEX dgv = dgvRefDepartment;
+                int rowIndex = dgv.CurrentRow.Index;
+                if (CommonMotions.cnvDate(dgv.Rows[rowIndex].Cells[1].Value).ToShortDateString().Length == 0) return;
 
-            RefDepGridDataRemove(rowIndex);
+                RefDepGridDataRemove(rowIndex);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+            }
         }
         private void BtnDepartMentAdd_Click(object sender, EventArgs e)
         {
