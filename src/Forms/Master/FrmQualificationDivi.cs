@@ -970,7 +970,8 @@ namespace ProcessManagement.Forms.Master
                 {
                     return;
                 }
-                dgvMaster.Rows.Add(1);
+                int nRow = dgvMaster.Rows.Add(1);
+                dgv.Rows[nRow].Cells[(int)DispColumn.NewFlg].Value = DataRowState.Unchanged;
                 LineReNumbering();
             }
             catch (Exception ex)

@@ -174,6 +174,21 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void QualificationDivisionTypedIntoTheRowAppendedFromTheLastRowIsSaved()
+        {
+            string from = "FROM QualificationMaster WHERE QCode = 0 AND DeleteFlg = 0 AND Qualification = '試験末尾区分'";
+            TestDatabase.Execute("DELETE " + from);
+            FrmQualificationDivi f = MasterUi.Open(new FrmQualificationDivi());
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
+            dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[2];
+            MasterUi.Call(f, "GridLastLine");
+            dgv.Rows[dgv.Rows.Count - 1].Cells[2].Value = "試験末尾区分";
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, MasterUi.Count(from));
+            MasterUi.Close(f);
+        }
+
+        [Fact]
         public void QualificationsOfTheChosenDivisionAreAddedRenamedAndFlaggedDeleted()
         {
             TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode = 99");
