@@ -261,8 +261,11 @@ namespace ProcessManagement.Forms.Master
                     return;
                 }
                 int inScrollIndex = dgvMaster.FirstDisplayedScrollingRowIndex;
-                // Returns no result; the grid is reloaded from the database afterwards either way.
-                SalesGraphDataEntry();
+                // A failed save keeps the grid as entered; only a saved grid is reloaded.
+                if (SalesGraphDataEntry() == false)
+                {
+                    return;
+                }
                 if (DispGridData() == false)
                 {
                     return;
@@ -473,7 +476,7 @@ namespace ProcessManagement.Forms.Master
         /// <summary>
         /// GridData登録処理
         /// </summary>
-        private void SalesGraphDataEntry()
+        private bool SalesGraphDataEntry()
         {
             var IOSalesGraphData = new IOSalesGraphData();
 
@@ -549,15 +552,17 @@ namespace ProcessManagement.Forms.Master
                         {
                             IOSalesGraphData.rollback();
                             MessageBox.Show("登録に失敗しました。", "登録エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
+                            return false;
                         }
                     }
                 }
                 IOSalesGraphData.commit();
+                return true;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                return false;
             }
             finally
             {

@@ -290,5 +290,29 @@ namespace ProcessManagement.Tests
             MasterUi.GridMaster(() => MasterUi.Open(new FrmSalesGraphData()), 3, "FROM SalesGraphData WHERE ConstructionPeriod = " + period, "DataName");
             Assert.Equal(2, MasterUi.Count("FROM SalesGraphData WHERE ConstructionPeriod = " + (period - 1)));
         }
+
+        [Fact]
+        public void SalesGraphLineWhoseInsertFailsStaysInTheGridWithoutTheCompletedMessage()
+        {
+            TestDatabase.Initialize();
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            TestDatabase.Execute("DELETE FROM SalesGraphData WHERE ConstructionPeriod = " + period);
+            TestDatabase.Execute(string.Format("INSERT INTO SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName) VALUES (1, {0}, CURDATE(), 1, '当期売上')", period));
+            TestDatabase.Execute("CREATE TRIGGER SalesGraphDataInsertFails BEFORE INSERT ON SalesGraphData FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            try
+            {
+                FrmSalesGraphData f = MasterUi.Open(new FrmSalesGraphData());
+                DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
+                dgv.Rows[dgv.Rows.Count - 1].Cells[3].Value = "試験失敗";
+                List<string> boxes = MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+                Assert.Equal(2, boxes.Count);     // the confirmation and the error, no completed message
+                Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[3].Value) == "試験失敗");
+                MasterUi.Close(f);
+            }
+            finally
+            {
+                TestDatabase.Execute("DROP TRIGGER IF EXISTS SalesGraphDataInsertFails");
+            }
+        }
     }
 }
