@@ -174,6 +174,21 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void QualificationDivisionTypedIntoTheRowAppendedFromTheLastRowIsSaved()
+        {
+            string from = "FROM QualificationMaster WHERE QCode = 0 AND DeleteFlg = 0 AND Qualification = '試験末尾区分'";
+            TestDatabase.Execute("DELETE " + from);
+            FrmQualificationDivi f = MasterUi.Open(new FrmQualificationDivi());
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
+            dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[2];
+            MasterUi.Call(f, "GridLastLine");
+            dgv.Rows[dgv.Rows.Count - 1].Cells[2].Value = "試験末尾区分";
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, MasterUi.Count(from));
+            MasterUi.Close(f);
+        }
+
+        [Fact]
         public void QualificationsOfTheChosenDivisionAreAddedRenamedAndFlaggedDeleted()
         {
             TestDatabase.Execute("DELETE FROM QualificationMaster WHERE DCode = 99");
@@ -274,6 +289,30 @@ namespace ProcessManagement.Tests
             TestDatabase.Execute(string.Format("INSERT INTO SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName) VALUES (1, {0}, CURDATE(), 1, '前期売上'), (2, {0}, CURDATE(), 2, '前期経費'), (1, {1}, CURDATE(), 1, '当期売上')", period - 1, period));
             MasterUi.GridMaster(() => MasterUi.Open(new FrmSalesGraphData()), 3, "FROM SalesGraphData WHERE ConstructionPeriod = " + period, "DataName");
             Assert.Equal(2, MasterUi.Count("FROM SalesGraphData WHERE ConstructionPeriod = " + (period - 1)));
+        }
+
+        [Fact]
+        public void SalesGraphLineWhoseInsertFailsStaysInTheGridWithoutTheCompletedMessage()
+        {
+            TestDatabase.Initialize();
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            TestDatabase.Execute("DELETE FROM SalesGraphData WHERE ConstructionPeriod = " + period);
+            TestDatabase.Execute(string.Format("INSERT INTO SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName) VALUES (1, {0}, CURDATE(), 1, '当期売上')", period));
+            TestDatabase.Execute("CREATE TRIGGER SalesGraphDataInsertFails BEFORE INSERT ON SalesGraphData FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            try
+            {
+                FrmSalesGraphData f = MasterUi.Open(new FrmSalesGraphData());
+                DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
+                dgv.Rows[dgv.Rows.Count - 1].Cells[3].Value = "試験失敗";
+                List<string> boxes = MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+                Assert.Equal(2, boxes.Count);     // the confirmation and the error, no completed message
+                Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[3].Value) == "試験失敗");
+                MasterUi.Close(f);
+            }
+            finally
+            {
+                TestDatabase.Execute("DROP TRIGGER IF EXISTS SalesGraphDataInsertFails");
+            }
         }
     }
 }
