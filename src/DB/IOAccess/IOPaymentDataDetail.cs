@@ -557,7 +557,7 @@ namespace ProcessManagement.DB.IOAccess
         /// Whereの文字列を作成
         /// </summary>
         /// <returns>string sb.toString()</returns>
-        public string CreatePrimarykeyString(int CompanyCode, int TargetDate, int SeqNo = -1, int LineCount = -1, int LabourKind = 1)
+        public string CreatePrimarykeyString(int CompanyCode, int TargetDate, int SeqNo = -1, int LineCount = -1, int LabourKind = -1)
         {
             StringBuilder sb = new StringBuilder();
             try

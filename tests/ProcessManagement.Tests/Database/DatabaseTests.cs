@@ -54,6 +54,16 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void PaymentDetailKeyWithoutLabourKindCoversEveryLabourKind()
+        {
+            TestDatabase.Execute("DELETE FROM PaymentDataDetail WHERE CompanyCode = 9001");
+            var io = new IOPaymentDataDetail();
+            Assert.True(io.InsertAction(new PaymentDataDetail { CompanyCode = 9001, TargetDate = 209901, SeqNo = 1, LineCount = 1, LabourKind = 0 }));
+            Assert.True(io.InsertAction(new PaymentDataDetail { CompanyCode = 9001, TargetDate = 209901, SeqNo = 1, LineCount = 1, LabourKind = 1 }));
+            Assert.Equal(2, io.DataCount(io.CreatePrimarykeyString(9001, 209901)));
+        }
+
+        [Fact]
         public void InitializeReadsDefinitionFileAndSystemMaster()
         {
             TestDatabase.Initialize();
