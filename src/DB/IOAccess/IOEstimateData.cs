@@ -329,11 +329,12 @@ namespace ProcessManagement.DB.IOAccess
         /// Ｕｐｄａｔｅ（フィールド）処理
         /// </summary>
         /// <param name="ConstructionCode">工事コード</param>
+        /// <param name="LineCount">行番</param>
         /// <param name="FeildNo">フィールド番号</param>
         /// <param name="value">値</param>
         /// <param name="bConnect">接続／切断</param>
         /// <returns>true：成功、false：失敗</returns>
-        public bool UpdateFeild(int ConstructionCode, int FeildNo, object value, bool bConnect = true)
+        public bool UpdateFeild(int ConstructionCode, int LineCount, int FeildNo, object value, bool bConnect = true)
         {
             var strSQL = new StringBuilder();
 
@@ -375,7 +376,7 @@ namespace ProcessManagement.DB.IOAccess
                         break;
                 }
                 strSQL.Append(", UpdateDate = NOW()");
-                strSQL.Append(CreatePrimarykeyString(ConstructionCode));
+                strSQL.Append(CreatePrimarykeyString(ConstructionCode, LineCount));
 
                 if (!ExecuteNonQuery(strSQL.ToString(), bConnect))
                 {

@@ -64,6 +64,23 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void EstimateLineFieldUpdateLeavesTheOtherLines()
+        {
+            TestDatabase.Execute("DELETE FROM EstimateData WHERE ConstructionCode = 9001");
+            var io = new IOEstimateData();
+            Assert.True(io.InsertAction(new List<EstimateData>
+            {
+                new EstimateData { ConstructionCode = 9001, LineCount = 1, ItemName = "足場" },
+                new EstimateData { ConstructionCode = 9001, LineCount = 2, ItemName = "塗装" },
+            }));
+            Assert.True(io.UpdateFeild(9001, 1, (int)IOEstimateData.TableColumn.ItemName, "仮設足場"));
+
+            var read = new List<EstimateData>();
+            Assert.True(io.SelectAction(io.CreatePrimarykeyString(9001) + " ORDER BY LineCount", ref read));
+            Assert.Equal(new[] { "仮設足場", "塗装" }, read.ConvertAll(x => x.ItemName));
+        }
+
+        [Fact]
         public void InitializeReadsDefinitionFileAndSystemMaster()
         {
             TestDatabase.Initialize();
