@@ -81,6 +81,19 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void PersonRowThatFailsToParseFailsTheSelect()
+        {
+            TestDatabase.Execute("DELETE FROM PersonInChargeMaster WHERE PersonCode = 9001");
+            var io = new IOMPersonInCharge();
+            Assert.True(io.InsertAction(new PersonInChargeMaster { PersonCode = 9001, PersonName = "試験" }));
+            TestDatabase.Execute("UPDATE PersonInChargeMaster SET Birthday = NULL WHERE PersonCode = 9001");
+
+            var read = new List<PersonInChargeMaster>();
+            Assert.False(io.SelectAction(io.CreatePrimarykeyString(9001), ref read));
+            TestDatabase.Execute("DELETE FROM PersonInChargeMaster WHERE PersonCode = 9001");
+        }
+
+        [Fact]
         public void InitializeReadsDefinitionFileAndSystemMaster()
         {
             TestDatabase.Initialize();
