@@ -156,8 +156,8 @@ namespace ProcessManagement.DB.IOAccess
                 foreach (var objwork in pSelectBuff)
                 {
                     AttendanceNotice wrk = new AttendanceNotice();
-                    // If a row fails to parse, Reader2Struct only logs it, so a partly filled or
-                    // default object is still added to the list.
+                    // If a row fails to parse, Reader2Struct logs and rethrows, so the select
+                    // reports failure.
                     Reader2Struct(((object[])objwork), ref wrk);
                     data.Add(wrk);
                 }
@@ -553,7 +553,7 @@ namespace ProcessManagement.DB.IOAccess
                 wrk.NoticePeriod = float.Parse(objwrk[8].ToString());
                 wrk.TransferDay = DateTime.Parse(objwrk[9].ToString());
                 // These two fields rely on the column value not being null. A null throws, and the
-                // catch leaves the fields after this one unassigned.
+                // select then reports failure.
                 wrk.Reason = objwrk[10].ToString();
                 wrk.Note = objwrk[11].ToString();
                 wrk.ApprovalDate = Int32.Parse(objwrk[12].ToString());
@@ -565,14 +565,13 @@ namespace ProcessManagement.DB.IOAccess
             catch (global::MySql.Data.MySqlClient.MySqlException ex)
             {
                 logger.ErrorFormat("ＭｙＳＱＬエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
-                // Errors are only logged. Fields assigned before the failure keep their new values
-                // and the caller is not told.
-                return;
+                // Errors are logged and rethrown, so the calling select reports failure.
+                throw;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(2), ex.Message);
-                return;
+                throw;
             }
         }
 

@@ -94,6 +94,18 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void AttendanceNoticeRowThatFailsToParseFailsTheSelect()
+        {
+            TestDatabase.Execute("DELETE FROM AttendanceNotice WHERE PersonCode = 9001");
+            var io = new IOAttendanceNotice();
+            Assert.True(io.InsertAction(new AttendanceNotice { PersonCode = 9001, AttendanceNo = 1, AttendanceMonth = 209901, OrderNo = 1 }));
+            TestDatabase.Execute("UPDATE AttendanceNotice SET TransferDay = NULL WHERE PersonCode = 9001");
+
+            var read = new List<AttendanceNotice>();
+            Assert.False(io.SelectAction(io.CreatePrimarykeyString(9001), ref read));
+        }
+
+        [Fact]
         public void InitializeReadsDefinitionFileAndSystemMaster()
         {
             TestDatabase.Initialize();
