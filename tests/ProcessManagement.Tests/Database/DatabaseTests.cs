@@ -54,6 +54,58 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void PaymentDetailKeyWithoutLabourKindCoversEveryLabourKind()
+        {
+            TestDatabase.Execute("DELETE FROM PaymentDataDetail WHERE CompanyCode = 9001");
+            var io = new IOPaymentDataDetail();
+            Assert.True(io.InsertAction(new PaymentDataDetail { CompanyCode = 9001, TargetDate = 209901, SeqNo = 1, LineCount = 1, LabourKind = 0 }));
+            Assert.True(io.InsertAction(new PaymentDataDetail { CompanyCode = 9001, TargetDate = 209901, SeqNo = 1, LineCount = 1, LabourKind = 1 }));
+            Assert.Equal(2, io.DataCount(io.CreatePrimarykeyString(9001, 209901)));
+        }
+
+        [Fact]
+        public void EstimateLineFieldUpdateLeavesTheOtherLines()
+        {
+            TestDatabase.Execute("DELETE FROM EstimateData WHERE ConstructionCode = 9001");
+            var io = new IOEstimateData();
+            Assert.True(io.InsertAction(new List<EstimateData>
+            {
+                new EstimateData { ConstructionCode = 9001, LineCount = 1, ItemName = "足場" },
+                new EstimateData { ConstructionCode = 9001, LineCount = 2, ItemName = "塗装" },
+            }));
+            Assert.True(io.UpdateFeild(9001, 1, (int)IOEstimateData.TableColumn.ItemName, "仮設足場"));
+
+            var read = new List<EstimateData>();
+            Assert.True(io.SelectAction(io.CreatePrimarykeyString(9001) + " ORDER BY LineCount", ref read));
+            Assert.Equal(new[] { "仮設足場", "塗装" }, read.ConvertAll(x => x.ItemName));
+        }
+
+        [Fact]
+        public void PersonRowThatFailsToParseFailsTheSelect()
+        {
+            TestDatabase.Execute("DELETE FROM PersonInChargeMaster WHERE PersonCode = 9001");
+            var io = new IOMPersonInCharge();
+            Assert.True(io.InsertAction(new PersonInChargeMaster { PersonCode = 9001, PersonName = "試験" }));
+            TestDatabase.Execute("UPDATE PersonInChargeMaster SET Birthday = NULL WHERE PersonCode = 9001");
+
+            var read = new List<PersonInChargeMaster>();
+            Assert.False(io.SelectAction(io.CreatePrimarykeyString(9001), ref read));
+            TestDatabase.Execute("DELETE FROM PersonInChargeMaster WHERE PersonCode = 9001");
+        }
+
+        [Fact]
+        public void AttendanceNoticeRowThatFailsToParseFailsTheSelect()
+        {
+            TestDatabase.Execute("DELETE FROM AttendanceNotice WHERE PersonCode = 9001");
+            var io = new IOAttendanceNotice();
+            Assert.True(io.InsertAction(new AttendanceNotice { PersonCode = 9001, AttendanceNo = 1, AttendanceMonth = 209901, OrderNo = 1 }));
+            TestDatabase.Execute("UPDATE AttendanceNotice SET TransferDay = NULL WHERE PersonCode = 9001");
+
+            var read = new List<AttendanceNotice>();
+            Assert.False(io.SelectAction(io.CreatePrimarykeyString(9001), ref read));
+        }
+
+        [Fact]
         public void InitializeReadsDefinitionFileAndSystemMaster()
         {
             TestDatabase.Initialize();
