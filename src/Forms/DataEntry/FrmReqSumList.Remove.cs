@@ -19,10 +19,10 @@ namespace ProcessManagement.Forms.DataEntry
         /// Returns true only when a stored detail line that matches a grid row still pending as
         /// modified has an UpdateDate different from the one held in column 2 of that row. Only
         /// groups that hold at least one row marked Deleted are checked. A false result can also
-        /// mean nothing was checked or the check failed, so the result alone does not mean saving
-        /// may go on.
+        /// mean nothing was checked. A failed check also returns false but sets bError, so the
+        /// caller must test bError before saving goes on.
         /// </summary>
-        private bool CheckDataDelete(IOBillingDataDetail IoBdD, ref List<BillingDataDetail> BdDList, bool bError)
+        private bool CheckDataDelete(IOBillingDataDetail IoBdD, ref List<BillingDataDetail> BdDList, ref bool bError)
         {
             try
             {
@@ -69,9 +69,6 @@ namespace ProcessManagement.Forms.DataEntry
                                     "登録エラー",
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
-                        // bError is a value parameter, so this assignment is not seen by the
-                        // caller. Only the false return value and the message box come out of this
-                        // path.
                         bError = true;
                         return false;
                     }
@@ -117,8 +114,7 @@ namespace ProcessManagement.Forms.DataEntry
             }
             catch (Exception ex)
             {
-                // Any exception is logged and reported as "no change", the same result as an empty
-                // check.
+                // Any exception is logged and reported through bError with a false result.
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(), ex.Message);
                 bError = true;
                 return false;
