@@ -398,17 +398,19 @@ namespace ProcessManagement.Forms.Master
         {
             try
             {
-                int iMinPeriod = 0;
-                int iMaxPeriod = 0;
-                // Both bounds stay 0 if the query fails or no period is found. Min() on an empty
-                // array throws, and the exception is caught inside.
+                int iNowPeriod = CommonMotions.GetPeriodYear();
+                int iMinPeriod = iNowPeriod;
+                int iMaxPeriod = iNowPeriod;
+                // Both bounds stay at the current period if the query fails or no period is
+                // found. Min() on an empty array throws, and the exception is caught inside.
                 GetPeriodYear(ref iMinPeriod, ref iMaxPeriod);
-                numUDConstPro.Minimum = iMinPeriod;
-                numUDConstPro.Maximum = iMaxPeriod;
+                // The range always takes in the current period, so a period newer than every
+                // stored one can be selected and entered.
+                numUDConstPro.Minimum = Math.Min(iMinPeriod, iNowPeriod);
+                numUDConstPro.Maximum = Math.Max(iMaxPeriod, iNowPeriod);
                 // Setting Minimum, Maximum or Value can raise ValueChanged and reload the grid
-                // before the explicit load below. A value outside the range makes the setter
-                // throw, and the rest of loading is skipped.
-                numUDConstPro.Value = CommonMotions.GetPeriodYear();
+                // before the explicit load below.
+                numUDConstPro.Value = iNowPeriod;
                 dgvMaster.Rows.Clear();
                 DispGridData();
                 m_bChengeAns = false;
@@ -500,9 +502,14 @@ namespace ProcessManagement.Forms.Master
 
                 string wkWhere = string.Format(" WHERE CONSTRUCTIONPERIOD = {0}", numUDConstPro.Value);
                 // Saving replaces the whole period. All its rows are deleted, then the named rows
-                // are reinserted in the same transaction, and an insert failure rolls back the
-                // delete too.
-                IOSalesGraphData.DeleteAction(wkWhere, false);
+                // are reinserted in the same transaction, and a delete or insert failure rolls
+                // back the whole save.
+                if (IOSalesGraphData.DeleteAction(wkWhere, false) == false)
+                {
+                    IOSalesGraphData.rollback();
+                    MessageBox.Show("登録に失敗しました。", "登録エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
 				
                 foreach (DataGridViewRow dgvr in this.dgvMaster.Rows)
                 {

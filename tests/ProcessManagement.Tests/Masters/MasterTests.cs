@@ -292,6 +292,44 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
+        public void SalesGraphLineOfACurrentPeriodNewerThanEveryStoredPeriodIsSavedToIt()
+        {
+            TestDatabase.Initialize();
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            TestDatabase.Execute("DELETE FROM SalesGraphData");
+            TestDatabase.Execute(string.Format("INSERT INTO SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName) VALUES (1, {0}, CURDATE(), 1, '前期売上')", period - 1));
+            FrmSalesGraphData f = MasterUi.Open(new FrmSalesGraphData());
+            Assert.Equal(period, (int)MasterUi.Get<NumericUpDown>(f, "numUDConstPro").Value);
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
+            dgv.Rows[dgv.Rows.Count - 1].Cells[3].Value = "当期売上";
+            MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+            Assert.Equal(1, MasterUi.Count("FROM SalesGraphData WHERE DataName = '当期売上' AND ConstructionPeriod = " + period));
+            MasterUi.Close(f);
+        }
+
+        [Fact]
+        public void SalesGraphSaveWhoseDeleteFailsKeepsTheStoredLinesAlone()
+        {
+            TestDatabase.Initialize();
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            TestDatabase.Execute("DELETE FROM SalesGraphData WHERE ConstructionPeriod = " + period);
+            TestDatabase.Execute(string.Format("INSERT INTO SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName) VALUES (1, {0}, CURDATE() - INTERVAL 1 DAY, 1, '当期売上')", period));
+            TestDatabase.Execute("CREATE TRIGGER SalesGraphDataDeleteFails BEFORE DELETE ON SalesGraphData FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            try
+            {
+                FrmSalesGraphData f = MasterUi.Open(new FrmSalesGraphData());
+                MasterUi.Get<DataGridView>(f, "dgvMaster").Rows[0].Cells[3].Value = "当期売上改";
+                MasterUi.Drive(() => MasterUi.Click(f, "btnDataEntry_Click"));
+                Assert.Equal(1, MasterUi.Count("FROM SalesGraphData WHERE ConstructionPeriod = " + period));   // not the old line and the new one side by side
+                MasterUi.Close(f);
+            }
+            finally
+            {
+                TestDatabase.Execute("DROP TRIGGER IF EXISTS SalesGraphDataDeleteFails");
+            }
+        }
+
+        [Fact]
         public void SalesGraphLineWhoseInsertFailsStaysInTheGridWithoutTheCompletedMessage()
         {
             TestDatabase.Initialize();
