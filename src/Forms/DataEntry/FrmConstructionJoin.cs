@@ -2304,7 +2304,7 @@ namespace ProcessManagement.Forms.DataEntry
                 StringBuilder SQL1 =
                     new StringBuilder();
                 SQL1.Append(sb.ToString());
-                SQL1.Append(" ORDER BY DAILYDATADATE, CONSTRUCTIONCODE");
+                SQL1.Append(" ORDER BY DAILYDATADATE, PERSONCODE, CONSTRUCTIONCODE");
                 List<DailyDataConstruction> LstTable1 = new List<DailyDataConstruction>();
                 if (!DailyData1.SelectAction(SQL1.ToString(), ref LstTable1, false))
                 {
@@ -2314,14 +2314,16 @@ namespace ProcessManagement.Forms.DataEntry
                 if (LstTable1.Count >= 1)
                 {
                     // DailyDataConstruction rows are rekeyed in place. Rows are ordered by date,
-                    // then code, and only the first row of each date is moved to
-                    // m_ConstructionCode. Later rows on the same date keep their source code.
-                    // Example: (4/1, 100), (4/1, 200), (4/2, 200) moves the first and third rows.
+                    // person, then code, and the first row of each person and date is moved to
+                    // m_ConstructionCode. A person's later rows on the same date keep their source
+                    // code, as moving them would repeat the key; their details are moved below.
+                    // Example: (4/1, P1, 100), (4/1, P1, 200), (4/1, P2, 200) moves the first and third.
                     DateTime BaseDate = DateTime.MinValue;
+                    int BasePerson = -1;
                     foreach (DailyDataConstruction data in LstTable1)
                     {
-                        //同一日なら何もしない
-                        if (BaseDate.Date == data.DailyDataDate.Date)
+                        //同一人・同一日なら何もしない
+                        if (BaseDate.Date == data.DailyDataDate.Date && BasePerson == data.PersonCode)
                         {
                             continue;
                         }
@@ -2335,6 +2337,7 @@ namespace ProcessManagement.Forms.DataEntry
                             return false;
                         }
                         BaseDate = data.DailyDataDate;
+                        BasePerson = data.PersonCode;
                     }
                 }
                 #endregion

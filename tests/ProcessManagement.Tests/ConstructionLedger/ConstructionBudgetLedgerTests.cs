@@ -801,8 +801,8 @@ namespace ProcessManagement.Tests
             Assert.Equal(new[] { 300000.0, 250000.0 }, line.Select(Convert.ToDouble));
         }
 
-        /// <summary>工事結合 for department 1 / person 1 with the named construction checked.</summary>
-        internal static FrmConstructionJoin JoinChecking(string name)
+        /// <summary>工事結合 for department 1 / person 1 with the named constructions checked.</summary>
+        internal static FrmConstructionJoin JoinChecking(params string[] names)
         {
             FrmConstructionJoin frm = new FrmConstructionJoin();
             frm.Show();
@@ -810,11 +810,48 @@ namespace ProcessManagement.Tests
             Field<ComboBox>(frm, "cmbDepartment").SelectedValue = 1;
             Field<ComboBox>(frm, "cmbConstructionPerson").SelectedValue = 1;
             DataGridViewEX dgv = Field<DataGridViewEX>(frm, "dgvMaster");
-            DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[2].Value, name));
-            dgv.CurrentCell = row.Cells[5];
-            row.Cells[5].Value = true;
-            Call(frm, "dgvMaster_CellValueChanged", dgv, new DataGridViewCellEventArgs(5, row.Index));
+            foreach (string name in names)
+            {
+                DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[2].Value, name));
+                dgv.CurrentCell = row.Cells[5];
+                row.Cells[5].Value = true;
+                Call(frm, "dgvMaster_CellValueChanged", dgv, new DataGridViewCellEventArgs(5, row.Index));
+            }
             return frm;
+        }
+
+        [Fact]
+        public void JoiningMovesEveryPersonsDailyReportOfTheSameDay()
+        {
+            Seed();
+            SeedForJoin();
+            int productType = ProductDefine.ProductType;
+            ProductDefine.ProductType = 0;
+            // Person 1 wrote today's report on the first construction and person 2 on the second.
+            TestDatabase.Execute("INSERT INTO DailyDataConstruction (PersonCode, DailyDataDate, ConstructionCode) VALUES (1, CURDATE(), 1000000101), (2, CURDATE(), 1000000102)");
+            try
+            {
+                using (FrmConstructionJoin frm = JoinChecking("見本ビル新築工事", "見本倉庫改修工事"))
+                {
+                    using (Press<FrmJoinSelect>("btnOK"))
+                    {
+                        Call(frm, "NewOrdererCreate");
+                    }
+                    using (Answer(DialogResult.OK))
+                    {
+                        Assert.True((bool)Call(frm, "JoinData"));
+                    }
+                }
+                int code = Convert.ToInt32(Row("SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000102")[0]);
+                // Both reports are now the combined construction's.
+                Assert.Equal("1,2", Convert.ToString(Row("SELECT GROUP_CONCAT(PersonCode ORDER BY PersonCode) FROM DailyDataConstruction"
+                    + " WHERE DailyDataDate = CURDATE() AND ConstructionCode = " + code)[0]));
+            }
+            finally
+            {
+                ProductDefine.ProductType = productType;
+                TestDatabase.Execute("DELETE FROM DailyDataConstruction WHERE PersonCode IN (1, 2) AND DailyDataDate = CURDATE()");
+            }
         }
 
         [Fact]
