@@ -854,7 +854,7 @@ namespace ProcessManagement.Forms.DataEntry
                 this.lblReqOrder.Text = string.Format(s_CntTemplate, m_nMaxOrderNo); //  回数
 
                 // 工事名称
-                this.dgv1[(int)ColumnName1.ConstrName, (int)HeaderRowIndex.RequestMonth].Value = requestHeadItem.ReqConstructionName.Trim();
+                this.dgv1[(int)ColumnName1.ConstrName, (int)HeaderRowIndex.RequestMonth].Value = CommonMotions.cnvString(requestHeadItem.ReqConstructionName).Trim();
                 #region 書式設定
 
                 // 編集権限がある場合、工事名称を編集可能にする

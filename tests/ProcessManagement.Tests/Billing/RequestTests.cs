@@ -250,5 +250,14 @@ namespace ProcessManagement.Tests
             grid = ApprovalUi.Get<DataGridViewEX>(BillingTestData.OpenRequestInput(), "dgv1");
             Assert.Equal("前払い分", grid[noteCol, AmountRow].Value);
         }
+
+        [Fact]
+        public void JobWithoutANameEntryOpensWithItsLines()
+        {
+            TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = {0} AND DetailNo = 2", BillingTestData.Code));
+            DataGridView grid = ApprovalUi.Get<DataGridViewEX>(BillingTestData.OpenRequestInput(), "dgv1");
+            Assert.Equal("", grid[4, 0].Value);
+            Assert.Equal("1,000,000", grid[5, AmountRow].Value);
+        }
     }
 }
