@@ -106,7 +106,7 @@ namespace ProcessManagement.Forms.DataEntry
                         nKey = CommonMotions.cnvInt(dgv1[2, nCntPerm].Value);
                         dicRqData.TryGetValue(nKey, out rqData);
                         dicRqDateDetail.TryGetValue(nKey, out rqDatesDetail);
-                        rqData.ConstructionName = dgv1[4, nCntPerm].Value.ToString().Trim();
+                        rqData.ConstructionName = CommonMotions.cnvString(dgv1[4, nCntPerm].Value).Trim();
                         lContractAmount = GetContractAmount(nKey);
                         lPaidAmount = GetPaidAmount(m_nMaxOrderNo, nKey);
                         rqData.ContractAmount = lContractAmount;

@@ -259,5 +259,16 @@ namespace ProcessManagement.Tests
             Assert.Equal("", grid[4, 0].Value);
             Assert.Equal("1,000,000", grid[5, AmountRow].Value);
         }
+
+        [Fact]
+        public void JobWithoutANameEntryIsSavedWithTheTypedAmount()
+        {
+            TestDatabase.Execute(string.Format("DELETE FROM ConstructionBaseInfoDetail WHERE ConstructionCode = {0} AND DetailNo = 2", BillingTestData.Code));
+            FrmRequestInput frm = BillingTestData.OpenRequestInput();
+            BillingTestData.Type(ApprovalUi.Get<DataGridViewEX>(frm, "dgv1"), FirstRound, AmountRow, "500000");
+            ApprovalUi.Answer(() => ApprovalUi.Click(frm, "btnEntry_Click"));
+            object[] saved = BillingTestData.Row(string.Format("SELECT RequestAmount0, TaxAmount FROM RequestData WHERE MainConstructionCode = {0}", BillingTestData.Code));
+            Assert.Equal(new[] { 500000L, 50000L }, saved.Select(Convert.ToInt64).ToArray());
+        }
     }
 }
