@@ -918,7 +918,8 @@ namespace ProcessManagement.Forms.DataEntry
         public bool AcceptData()
         {
             // 入力された情報を取得
-            SetDispData();
+            if (SetDispData() == false)
+                return false;
             // 請求書情報を保存
             // 請求情報と紐づく請求明細情報を保存
             bool bResult = SaveDispData();
@@ -937,18 +938,19 @@ namespace ProcessManagement.Forms.DataEntry
         /// <summary>
         /// 入力された情報を取得
         /// </summary>
-        private void SetDispData()
+        private bool SetDispData()
         {
             try
             {
                 // 請求情報を一時的に取得
                 SetRequestHead();
                 // 請求明細情報を一時的に取得
-                SetRequestData();
+                return SetRequestData();
             }
             catch (Exception e)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), e.Message);
+                return false;
             }
         }
     }

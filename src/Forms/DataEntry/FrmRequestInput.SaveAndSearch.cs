@@ -47,7 +47,7 @@ namespace ProcessManagement.Forms.DataEntry
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
             }
         }
-        private void SetRequestData()
+        private bool SetRequestData()
         {
             try
             {
@@ -101,8 +101,7 @@ namespace ProcessManagement.Forms.DataEntry
                         }
 
                         // The job key must exist in both dictionaries. Otherwise rqData or
-                        // rqDatesDetail is null and the row fails, and the exception is only
-                        // logged.
+                        // rqDatesDetail is null and the row fails, and the save stops.
                         nKey = CommonMotions.cnvInt(dgv1[2, nCntPerm].Value);
                         dicRqData.TryGetValue(nKey, out rqData);
                         dicRqDateDetail.TryGetValue(nKey, out rqDatesDetail);
@@ -167,10 +166,13 @@ namespace ProcessManagement.Forms.DataEntry
                     rqData.UnclaimedAmount = lContractAmount - (lPaidAmount + lRqAmountTotal);
                 }
 
+                return true;
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("システムエラー：{0}：{1}", CommonMotions.GetMethodName(1), ex.Message);
+                MessageBox.Show("請求データ取得エラー", "登録エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
         /// <summary>
@@ -238,7 +240,10 @@ namespace ProcessManagement.Forms.DataEntry
                     return false;
                 }
                 
-                this.SetDispData();
+                if (!this.SetDispData())
+                {
+                    return false;
+                }
 
                 if (!SaveDispData())
                 {
