@@ -283,6 +283,27 @@ namespace ProcessManagement.Tests
             MasterUi.Close(f);
         }
 
+        /// <summary>lead: the values before the name, {0} the row's code, {1} the current period.</summary>
+        [Theory]
+        [InlineData(typeof(FrmUnitMaster), 2, "UnitMaster (UnitKey, DisplayOrder, UnitName)", "{0}, {0}", 3)]
+        public void GridMasterDeleteAsksFirstWhileAnotherRowHoldsAnUnsavedEdit(Type form, int nameColumn, string table, string lead, int boxCount)
+        {
+            TestDatabase.Initialize();
+            int period = ProcessManagement.Common.CommonMotions.GetPeriodYear();
+            string nameField = table.Substring(table.LastIndexOf(' ') + 1).TrimEnd(')');
+            TestDatabase.Execute("DELETE FROM " + table.Split(' ')[0] + " WHERE " + nameField + " LIKE '試験%'");
+            TestDatabase.Execute(string.Format("INSERT INTO " + table + " VALUES ({0}, '試験甲'), ({1}, '試験乙')", string.Format(lead, 98, period), string.Format(lead, 99, period)));
+            Form f = (Form)Activator.CreateInstance(form);
+            if (f is FrmDivision) ((FrmDivision)f).DivisionCode = 1;
+            MasterUi.Open(f);
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
+            dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[nameColumn].Value) == "試験甲").Cells[nameColumn].Value = "試験甲改";
+            dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[nameColumn].Value) == "試験乙").Cells[nameColumn];
+            List<string> boxes = MasterUi.Drive(() => MasterUi.Click(f, "btnLineDelete_Click"));
+            Assert.Equal(boxCount, boxes.Count);     // the unsaved-changes question, the delete question and the completed message (none on the materials screen, whose delete waits for the save)
+            MasterUi.Close(f);
+        }
+
         [Fact]
         public void SubContractorItemsAreAddedRenamedAndDeleted()
         {
