@@ -286,6 +286,7 @@ namespace ProcessManagement.Tests
         /// <summary>lead: the values before the name, {0} the row's code, {1} the current period.</summary>
         [Theory]
         [InlineData(typeof(FrmUnitMaster), 2, "UnitMaster (UnitKey, DisplayOrder, UnitName)", "{0}, {0}", 3)]
+        [InlineData(typeof(FrmSubContractorItem), 2, "SubContractorItemMaster (ItemCode, DisplayOrder, ItemName)", "{0}, {0}", 3)]
         public void GridMasterDeleteAsksFirstWhileAnotherRowHoldsAnUnsavedEdit(Type form, int nameColumn, string table, string lead, int boxCount)
         {
             TestDatabase.Initialize();
