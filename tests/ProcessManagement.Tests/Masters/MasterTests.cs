@@ -289,6 +289,7 @@ namespace ProcessManagement.Tests
         [InlineData(typeof(FrmSubContractorItem), 2, "SubContractorItemMaster (ItemCode, DisplayOrder, ItemName)", "{0}, {0}", 3)]
         [InlineData(typeof(FrmSubContractorJobCategory), 2, "SubContractorJobCategory (JobCategoryCode, DisplayOrder, JobCategoryName)", "{0}, {0}", 3)]
         [InlineData(typeof(FrmDivision), 2, "DivisionMaster (DivisionCode, NameCode, DisplayOrder, NameString)", "1, {0}, {0}", 3)]
+        [InlineData(typeof(FrmMaterialTypesMaster), 4, "MaterialKindMaster (MaterialKindCode, DisplayOrder, MaterialKindName)", "{0}, {0}", 2)]
         public void GridMasterDeleteAsksFirstWhileAnotherRowHoldsAnUnsavedEdit(Type form, int nameColumn, string table, string lead, int boxCount)
         {
             TestDatabase.Initialize();
