@@ -201,6 +201,11 @@ namespace ProcessManagement.Forms.Master
                 {
                     return;
                 }
+                // 削除後の再表示で未登録の変更は破棄されるため確認する
+                if (m_bChengeAns && MessageBox.Show("データに変更があります、登録せずに削除してよろしいでしょうか？", "削除確認", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                {
+                    return;
+                }
                 if (MessageBox.Show("選択した行データを削除します。", "削除確認", MessageBoxButtons.YesNo, MessageBoxIcon.Information) != DialogResult.Yes)
                 {
                     return;

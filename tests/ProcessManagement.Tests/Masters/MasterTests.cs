@@ -290,6 +290,7 @@ namespace ProcessManagement.Tests
         [InlineData(typeof(FrmSubContractorJobCategory), 2, "SubContractorJobCategory (JobCategoryCode, DisplayOrder, JobCategoryName)", "{0}, {0}", 3)]
         [InlineData(typeof(FrmDivision), 2, "DivisionMaster (DivisionCode, NameCode, DisplayOrder, NameString)", "1, {0}, {0}", 3)]
         [InlineData(typeof(FrmMaterialTypesMaster), 4, "MaterialKindMaster (MaterialKindCode, DisplayOrder, MaterialKindName)", "{0}, {0}", 2)]
+        [InlineData(typeof(FrmSalesGraphData), 3, "SalesGraphData (GraphDataCode, ConstructionPeriod, SalesDataDays, DisplayOrder, DataName)", "{0}, {1}, CURDATE(), {0}", 3)]
         public void GridMasterDeleteAsksFirstWhileAnotherRowHoldsAnUnsavedEdit(Type form, int nameColumn, string table, string lead, int boxCount)
         {
             TestDatabase.Initialize();
