@@ -2516,13 +2516,13 @@ namespace ProcessManagement.Forms.DataEntry
                 {
                     return true;
                 }
-                int nFieldSeqNo = 0;
                 //工事日報フィールド
+                // A patrol's SeqNo is its row in the daily report's patrol grid (AM/PM slots), so
+                // it is kept, not renumbered.
                 foreach (DailyDataField data in LstTable6)
                 {
                     //工事コードを置き換え
                     data.ConstructionCode = m_ConstructionCode;
-                    data.SeqNo = ++nFieldSeqNo;
                 }
                 //新規登録
                 if (!DailyData6.InsertAction(LstTable6, false))
