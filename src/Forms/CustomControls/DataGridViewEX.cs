@@ -110,6 +110,16 @@ namespace ProcessManagement.Forms.CustomControls
             base.OnCellValidated(e);
         }
 
+        /// <summary>
+        /// Mono は入力のないテキストセルの編集の終了でも値を確定して CellValueChanged を起こすため、.NET と同じく起こさない。
+        /// </summary>
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            if (s_OnMono && EditingControl is TextBox && !m_EditTyped && CurrentCell != null
+                && CurrentCell.RowIndex == e.RowIndex && CurrentCell.ColumnIndex == e.ColumnIndex) return;
+            base.OnCellValueChanged(e);
+        }
+
         private void EditingControl_TextChanged(object sender, EventArgs e)
         {
             if (IsCurrentCellInEditMode) m_EditTyped = true;

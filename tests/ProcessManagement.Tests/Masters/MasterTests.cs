@@ -283,6 +283,23 @@ namespace ProcessManagement.Tests
             MasterUi.Close(f);
         }
 
+        [Fact]
+        public void BusinessTypeCellLeftWithoutTypingDoesNotCountAsAnUnsavedEdit()
+        {
+            TestDatabase.Initialize();
+            TestDatabase.Execute("DELETE FROM BusinessTypeMaster WHERE BusinessTypeCode = 99 OR BusinessTypeName LIKE '試験%'");
+            TestDatabase.Execute("INSERT INTO BusinessTypeMaster (BusinessTypeCode, DisplayOrder, BusinessTypeName) VALUES (99, 99, '試験乙')");
+            FrmBusinessTypeMaster f = MasterUi.Open(new FrmBusinessTypeMaster());
+            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
+            // Entering the cell starts its edit; leaving it untouched ends the edit with no input.
+            dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == "試験乙").Cells[2];
+            dgv.BeginEdit(true);
+            dgv.EndEdit();
+            List<string> boxes = MasterUi.Drive(() => MasterUi.Click(f, "btnLineDelete_Click"));
+            Assert.Equal(2, boxes.Count);     // the delete question and the completed message only
+            MasterUi.Close(f);
+        }
+
         /// <summary>lead: the values before the name, {0} the row's code, {1} the current period.</summary>
         [Theory]
         [InlineData(typeof(FrmUnitMaster), 2, "UnitMaster (UnitKey, DisplayOrder, UnitName)", "{0}, {0}", 3)]
