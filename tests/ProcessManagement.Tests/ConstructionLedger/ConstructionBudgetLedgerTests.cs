@@ -821,14 +821,18 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
-        public void JoiningMovesEveryPersonsDailyReportOfTheSameDay()
+        public void JoiningMovesEveryPersonsDailyReportOfTheSameDayAndKeepsEachPatrolInItsSlot()
         {
             Seed();
             SeedForJoin();
             int productType = ProductDefine.ProductType;
             ProductDefine.ProductType = 0;
-            // Person 1 wrote today's report on the first construction and person 2 on the second.
+            // Person 1 wrote today's report on the first construction and patrolled it at the second
+            // AM slot; person 2 wrote one on the second construction and patrolled it at the first
+            // PM slot (the daily report's patrol grid rows 4 and 7).
             TestDatabase.Execute("INSERT INTO DailyDataConstruction (PersonCode, DailyDataDate, ConstructionCode) VALUES (1, CURDATE(), 1000000101), (2, CURDATE(), 1000000102)");
+            TestDatabase.Execute("INSERT INTO DailyDataField (PersonCode, DailyDataDate, ConstructionCode, SeqNo, ContentsText) VALUES"
+                + " (1, CURDATE(), 1000000101, 4, '足場点検'), (2, CURDATE(), 1000000102, 7, '養生確認')");
             try
             {
                 using (FrmConstructionJoin frm = JoinChecking("見本ビル新築工事", "見本倉庫改修工事"))
@@ -846,45 +850,13 @@ namespace ProcessManagement.Tests
                 // Both reports are now the combined construction's.
                 Assert.Equal("1,2", Convert.ToString(Row("SELECT GROUP_CONCAT(PersonCode ORDER BY PersonCode) FROM DailyDataConstruction"
                     + " WHERE DailyDataDate = CURDATE() AND ConstructionCode = " + code)[0]));
-            }
-            finally
-            {
-                ProductDefine.ProductType = productType;
-                TestDatabase.Execute("DELETE FROM DailyDataConstruction WHERE PersonCode IN (1, 2) AND DailyDataDate = CURDATE()");
-            }
-        }
-
-        [Fact]
-        public void JoiningKeepsEachPatrolInItsSlot()
-        {
-            Seed();
-            SeedForJoin();
-            int productType = ProductDefine.ProductType;
-            ProductDefine.ProductType = 0;
-            // Person 1 patrolled the first construction at the second AM slot and person 2 the
-            // second one at the first PM slot (the daily report's grid rows 4 and 7).
-            TestDatabase.Execute("INSERT INTO DailyDataField (PersonCode, DailyDataDate, ConstructionCode, SeqNo, ContentsText) VALUES"
-                + " (1, CURDATE(), 1000000101, 4, '足場点検'), (2, CURDATE(), 1000000102, 7, '養生確認')");
-            try
-            {
-                using (FrmConstructionJoin frm = JoinChecking("見本ビル新築工事", "見本倉庫改修工事"))
-                {
-                    using (Press<FrmJoinSelect>("btnOK"))
-                    {
-                        Call(frm, "NewOrdererCreate");
-                    }
-                    using (Answer(DialogResult.OK))
-                    {
-                        Assert.True((bool)Call(frm, "JoinData"));
-                    }
-                }
-                int code = Convert.ToInt32(Row("SELECT ConstructionCode FROM ConstructionLink WHERE FluctuationCode = 1000000102")[0]);
                 Assert.Equal("1:4,2:7", Convert.ToString(Row("SELECT GROUP_CONCAT(PersonCode, ':', SeqNo ORDER BY PersonCode) FROM DailyDataField"
                     + " WHERE DailyDataDate = CURDATE() AND ConstructionCode = " + code)[0]));
             }
             finally
             {
                 ProductDefine.ProductType = productType;
+                TestDatabase.Execute("DELETE FROM DailyDataConstruction WHERE PersonCode IN (1, 2) AND DailyDataDate = CURDATE()");
                 TestDatabase.Execute("DELETE FROM DailyDataField WHERE PersonCode IN (1, 2) AND DailyDataDate = CURDATE()");
             }
         }

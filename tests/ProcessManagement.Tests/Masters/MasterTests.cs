@@ -269,21 +269,6 @@ namespace ProcessManagement.Tests
         }
 
         [Fact]
-        public void BusinessTypeDeleteAsksFirstWhileAnotherRowHoldsAnUnsavedEdit()
-        {
-            TestDatabase.Initialize();
-            TestDatabase.Execute("DELETE FROM BusinessTypeMaster WHERE BusinessTypeCode IN (98, 99) OR BusinessTypeName LIKE '試験%'");
-            TestDatabase.Execute("INSERT INTO BusinessTypeMaster (BusinessTypeCode, DisplayOrder, BusinessTypeName) VALUES (98, 98, '試験甲'), (99, 99, '試験乙')");
-            FrmBusinessTypeMaster f = MasterUi.Open(new FrmBusinessTypeMaster());
-            DataGridView dgv = MasterUi.Get<DataGridView>(f, "dgvMaster");
-            dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == "試験甲").Cells[2].Value = "試験甲改";
-            dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[2].Value) == "試験乙").Cells[2];
-            List<string> boxes = MasterUi.Drive(() => MasterUi.Click(f, "btnLineDelete_Click"));
-            Assert.Equal(3, boxes.Count);     // the unsaved-changes question, the delete question and the completed message
-            MasterUi.Close(f);
-        }
-
-        [Fact]
         public void BusinessTypeCellLeftWithoutTypingDoesNotCountAsAnUnsavedEdit()
         {
             TestDatabase.Initialize();
@@ -302,6 +287,7 @@ namespace ProcessManagement.Tests
 
         /// <summary>lead: the values before the name, {0} the row's code, {1} the current period.</summary>
         [Theory]
+        [InlineData(typeof(FrmBusinessTypeMaster), 2, "BusinessTypeMaster (BusinessTypeCode, DisplayOrder, BusinessTypeName)", "{0}, {0}", 3)]
         [InlineData(typeof(FrmUnitMaster), 2, "UnitMaster (UnitKey, DisplayOrder, UnitName)", "{0}, {0}", 3)]
         [InlineData(typeof(FrmSubContractorItem), 2, "SubContractorItemMaster (ItemCode, DisplayOrder, ItemName)", "{0}, {0}", 3)]
         [InlineData(typeof(FrmSubContractorJobCategory), 2, "SubContractorJobCategory (JobCategoryCode, DisplayOrder, JobCategoryName)", "{0}, {0}", 3)]
